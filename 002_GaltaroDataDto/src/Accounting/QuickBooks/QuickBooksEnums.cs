@@ -1,0 +1,35 @@
+namespace Galtaro.Data.Dto.Accounting.QuickBooks;
+
+public interface IQbCompanyItem
+{
+    /// <summary>
+    /// Company scope for items that implement this.
+    /// </summary>
+    public int CompanyId { get; }
+}
+
+public enum QbSortDirection
+{
+    Ascending = 0,
+    Descending = 1,
+}
+
+/// <summary>
+/// Values start at 1, so 0 selects no source.
+/// </summary>
+public enum InvoiceDateSource
+{
+    OrderDate = 1,
+    DatePosted = 2,
+    InstallDate = 3,
+}
+
+/// <summary>
+/// A mutable struct with public fields; Country is null when left at default.
+/// </summary>
+public struct QuickBookVersion
+{
+    public string Country;
+    public short majorVersion;
+    public short minorVersion;
+}

@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace Galtaro.Data.Dto.ConsumerActions.Actions
+{
+    public class CreateAccountActionDto : IConsumerActionPayload
+    {
+        /// <summary>
+        /// Uses the same "i" key as other payloads. Renaming it breaks links already issued.
+        /// </summary>
+        [JsonPropertyName("i")]
+        public int EntityId { get; set; }
+    }
+}

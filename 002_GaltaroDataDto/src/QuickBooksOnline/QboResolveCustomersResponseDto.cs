@@ -1,0 +1,4 @@
+namespace Galtaro.Data.Dto.QuickBooksOnline;
+
+/// <summary>One resolve result per <see cref="QboResolveCustomersRequestDto.CustomerIds"/> entry.</summary>
+public record QboResolveCustomersResponseDto(IReadOnlyList<QboCustomerResolveResultDto> Results);

@@ -1,0 +1,6 @@
+namespace Galtaro.Data.Dto.QuickBooksOnline;
+
+/// <summary>
+/// A QBO tax agency record.
+/// </summary>
+public record QboTaxAgencyDto(string? Id, string? Name);

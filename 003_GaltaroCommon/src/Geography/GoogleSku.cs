@@ -1,0 +1,16 @@
+namespace Galtaro.Common.Geography;
+
+/// <summary>The billed Google request kinds.</summary>
+public enum GoogleSku
+{
+    /// <summary>
+    /// Values start at 1, so default(GoogleSku), 0, names no request kind.
+    /// </summary>
+    Autocomplete = 1,
+    PlaceDetails = 2,
+    Geocoding = 3,
+    Directions = 4,
+    ComputeRoutes = 5,
+    DistanceMatrix = 6,
+    RouteMatrix = 7,
+}

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
+using Galtaro.Data.Dto.Accounting;
+using Galtaro.Data.Dto.Accounting.Enums;
+using Galtaro.Data.Dto.Accounting.QuickBooks;
+
+namespace Galtaro.Api.Client.Serialization;
+
+// Source-generated metadata lets these types serialize without runtime reflection, which keeps
+// them usable under trimming and native AOT. A type not listed here has no generated metadata in
+// this context, so passing it through this context fails rather than falling back to reflection.
+// List<T>, IReadOnlyList<int> and int are registered separately because each root type passed to
+// the serializer needs its own entry. Camel-case naming changes the JSON property names, so any
+// change here must match what the server sends and expects. Default mode generates both metadata
+// and fast-path serialization code. Output is unindented to keep payloads compact.
+[JsonSourceGenerationOptions(
+	GenerationMode = JsonSourceGenerationMode.Default,
+	PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+	WriteIndented = false)]
+[JsonSerializable(typeof(AccountingProviderInfoDto))]
+[JsonSerializable(typeof(AccountingProviderCapabilitiesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListSnapshotDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWritesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultDto))]
+[JsonSerializable(typeof(QbCustomerDto))]
+[JsonSerializable(typeof(QbVendorDto))]
+[JsonSerializable(typeof(QbItemDto))]
+[JsonSerializable(typeof(int))]
+[JsonSerializable(typeof(QuickBooksDesktopSnapshotInfoDto))]
+[JsonSerializable(typeof(QuickBooksDesktopBindingRequestDto))]
+[JsonSerializable(typeof(AccountingListRecordDto))]
+[JsonSerializable(typeof(AccountingListKindEnum))]
+[JsonSerializable(typeof(AccountingDirectorySourceEnum))]
+[JsonSerializable(typeof(AccountingProviderTypeEnum))]
+[JsonSerializable(typeof(AccountingExecutionModelEnum))]
+[JsonSerializable(typeof(AccountingCandidateFilterEnum))]
+[JsonSerializable(typeof(AccountingInvoiceCandidateDto))]
+[JsonSerializable(typeof(List<AccountingInvoiceCandidateDto>))]
+[JsonSerializable(typeof(AccountingBillCandidateDto))]
+[JsonSerializable(typeof(List<AccountingBillCandidateDto>))]
+[JsonSerializable(typeof(AccountingPaymentCandidateDto))]
+[JsonSerializable(typeof(List<AccountingPaymentCandidateDto>))]
+[JsonSerializable(typeof(AccountingSendRequestDto))]
+[JsonSerializable(typeof(AccountingSendResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopPayloadRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopRecordKindEnum))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultItemDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopCcFeeAccountStatusDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSetCcFeeAccountRequestDto))]
+[JsonSerializable(typeof(QbInvoiceDto))]
+[JsonSerializable(typeof(List<QbInvoiceDto>))]
+[JsonSerializable(typeof(QbInvoiceDetailDto))]
+[JsonSerializable(typeof(QbBillDto))]
+[JsonSerializable(typeof(List<QbBillDto>))]
+[JsonSerializable(typeof(QbBillDetailDto))]
+[JsonSerializable(typeof(QbPaymentDto))]
+[JsonSerializable(typeof(List<QbPaymentDto>))]
+[JsonSerializable(typeof(QbPaymentDetail))]
+[JsonSerializable(typeof(IReadOnlyList<int>))]
+public partial class AccountingJsonContext : JsonSerializerContext
+{
+}

@@ -1,0 +1,62 @@
+namespace Galtaro.Api.Client.Serialization;
+
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using Galtaro.Data.Dto;
+using Galtaro.Data.Dto.Accounting;
+using Galtaro.Data.Dto.Accounting.QuickBooks;
+using Galtaro.Data.Dto.Accounting.Enums;
+
+// Supplemental source-generated AOT context for accounting endpoints.
+[JsonSourceGenerationOptions(WriteIndented = false, PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
+
+// QuickBooks POCO DTOs
+[JsonSerializable(typeof(QbCustomerDto))]
+[JsonSerializable(typeof(QbVendorDto))]
+[JsonSerializable(typeof(QbItemDto))]
+[JsonSerializable(typeof(int))]
+
+// Accounting DTOs
+[JsonSerializable(typeof(AccountingProviderInfoDto))]
+[JsonSerializable(typeof(AccountingProviderCapabilitiesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListSnapshotDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWritesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSnapshotInfoDto))]
+[JsonSerializable(typeof(QuickBooksDesktopBindingRequestDto))]
+[JsonSerializable(typeof(AccountingListRecordDto))]
+[JsonSerializable(typeof(AccountingListKindEnum))]
+[JsonSerializable(typeof(AccountingDirectorySourceEnum))]
+[JsonSerializable(typeof(AccountingProviderTypeEnum))]
+[JsonSerializable(typeof(AccountingExecutionModelEnum))]
+[JsonSerializable(typeof(AccountingCandidateFilterEnum))]
+[JsonSerializable(typeof(AccountingInvoiceCandidateDto))]
+[JsonSerializable(typeof(List<AccountingInvoiceCandidateDto>))]
+[JsonSerializable(typeof(AccountingBillCandidateDto))]
+[JsonSerializable(typeof(List<AccountingBillCandidateDto>))]
+[JsonSerializable(typeof(AccountingPaymentCandidateDto))]
+[JsonSerializable(typeof(List<AccountingPaymentCandidateDto>))]
+[JsonSerializable(typeof(AccountingSendRequestDto))]
+[JsonSerializable(typeof(AccountingSendResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopPayloadRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopRecordKindEnum))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultItemDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopCcFeeAccountStatusDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSetCcFeeAccountRequestDto))]
+[JsonSerializable(typeof(QbInvoiceDto))]
+[JsonSerializable(typeof(List<QbInvoiceDto>))]
+[JsonSerializable(typeof(QbInvoiceDetailDto))]
+[JsonSerializable(typeof(QbBillDto))]
+[JsonSerializable(typeof(List<QbBillDto>))]
+[JsonSerializable(typeof(QbBillDetailDto))]
+[JsonSerializable(typeof(QbPaymentDto))]
+[JsonSerializable(typeof(List<QbPaymentDto>))]
+[JsonSerializable(typeof(QbPaymentDetail))]
+
+// Misc types used across the graph
+[JsonSerializable(typeof(IReadOnlyList<int>))]
+public partial class AccountingJsonContext : JsonSerializerContext;

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using Galtaro.Data.Dto.Accounting;
+using Galtaro.Data.Dto.Accounting.QuickBooks;
+using Galtaro.Data.Dto.Accounting.Enums;
+
+namespace Galtaro.Api.Client.Serialization;
+
+// Source-generated AOT-safe context for the accounting DTO graph. The nested
+// QuickBooks DTOs (QbCustomerDto, QbInvoiceDetailDto, etc.) cascade through
+// the List<...> wrappers and nested types used in the provider result DTOs.
+[JsonSourceGenerationOptions(
+    GenerationMode = JsonSourceGenerationMode.Default,
+    PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+    WriteIndented = false)]
+[JsonSerializable(typeof(AccountingProviderInfoDto))]
+[JsonSerializable(typeof(AccountingProviderCapabilitiesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListSnapshotDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWritesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultDto))]
+[JsonSerializable(typeof(QbCustomerDto))]
+[JsonSerializable(typeof(QbVendorDto))]
+[JsonSerializable(typeof(QbItemDto))]
+[JsonSerializable(typeof(int))]
+[JsonSerializable(typeof(QuickBooksDesktopSnapshotInfoDto))]
+[JsonSerializable(typeof(QuickBooksDesktopBindingRequestDto))]
+[JsonSerializable(typeof(AccountingListRecordDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Accounting.AccountingListKindEnum))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Accounting.AccountingDirectorySourceEnum))]
+[JsonSerializable(typeof(AccountingProviderTypeEnum))]
+[JsonSerializable(typeof(AccountingExecutionModelEnum))]
+[JsonSerializable(typeof(AccountingCandidateFilterEnum))]
+[JsonSerializable(typeof(AccountingInvoiceCandidateDto))]
+[JsonSerializable(typeof(List<AccountingInvoiceCandidateDto>))]
+[JsonSerializable(typeof(AccountingBillCandidateDto))]
+[JsonSerializable(typeof(List<AccountingBillCandidateDto>))]
+[JsonSerializable(typeof(AccountingPaymentCandidateDto))]
+[JsonSerializable(typeof(List<AccountingPaymentCandidateDto>))]
+[JsonSerializable(typeof(AccountingSendRequestDto))]
+[JsonSerializable(typeof(AccountingSendResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopPayloadRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopRecordKindEnum))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultItemDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopCcFeeAccountStatusDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSetCcFeeAccountRequestDto))]
+[JsonSerializable(typeof(QbInvoiceDto))]
+[JsonSerializable(typeof(List<QbInvoiceDto>))]
+[JsonSerializable(typeof(QbInvoiceDetailDto))]
+[JsonSerializable(typeof(QbBillDto))]
+[JsonSerializable(typeof(List<QbBillDto>))]
+[JsonSerializable(typeof(QbBillDetailDto))]
+[JsonSerializable(typeof(QbPaymentDto))]
+[JsonSerializable(typeof(List<QbPaymentDto>))]
+[JsonSerializable(typeof(QbPaymentDetail))]
+[JsonSerializable(typeof(IReadOnlyList<int>))]
+public partial class AccountingJsonContext : JsonSerializerContext
+{
+}

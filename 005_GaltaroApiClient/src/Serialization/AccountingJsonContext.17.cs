@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using Galtaro.Data.Dto.Accounting;
+using Galtaro.Data.Dto.Accounting.Enums;
+using Galtaro.Data.Dto.Accounting.QuickBooks;
+
+namespace Galtaro.Api.Client.Serialization;
+
+// Compile-time System.Text.Json metadata for the accounting records this client sends and
+// receives. Only the types listed here get generated type info, so a record or collection shape
+// used at a call site must be registered by that exact type. List<T> and IReadOnlyList<int> are
+// separate entries from their element types. Camel-case naming applies to every registered type,
+// so the wire names are fixed here. Changing the policy renames every property sent or read.
+// WriteIndented is false, so payloads are written without extra whitespace.
+[JsonSourceGenerationOptions(WriteIndented = false, PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
+[JsonSerializable(typeof(AccountingProviderInfoDto))]
+[JsonSerializable(typeof(AccountingProviderCapabilitiesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListSnapshotDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWritesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultDto))]
+[JsonSerializable(typeof(QbCustomerDto))]
+[JsonSerializable(typeof(QbVendorDto))]
+[JsonSerializable(typeof(QbItemDto))]
+[JsonSerializable(typeof(int))]
+[JsonSerializable(typeof(QuickBooksDesktopSnapshotInfoDto))]
+[JsonSerializable(typeof(QuickBooksDesktopBindingRequestDto))]
+[JsonSerializable(typeof(AccountingListRecordDto))]
+[JsonSerializable(typeof(AccountingListKindEnum))]
+[JsonSerializable(typeof(AccountingDirectorySourceEnum))]
+[JsonSerializable(typeof(AccountingProviderTypeEnum))]
+[JsonSerializable(typeof(AccountingExecutionModelEnum))]
+[JsonSerializable(typeof(AccountingCandidateFilterEnum))]
+[JsonSerializable(typeof(AccountingInvoiceCandidateDto))]
+[JsonSerializable(typeof(List<AccountingInvoiceCandidateDto>))]
+[JsonSerializable(typeof(AccountingBillCandidateDto))]
+[JsonSerializable(typeof(List<AccountingBillCandidateDto>))]
+[JsonSerializable(typeof(AccountingPaymentCandidateDto))]
+[JsonSerializable(typeof(List<AccountingPaymentCandidateDto>))]
+[JsonSerializable(typeof(AccountingSendRequestDto))]
+[JsonSerializable(typeof(AccountingSendResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopPayloadRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopRecordKindEnum))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultItemDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopCcFeeAccountStatusDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSetCcFeeAccountRequestDto))]
+[JsonSerializable(typeof(QbInvoiceDto))]
+[JsonSerializable(typeof(List<QbInvoiceDto>))]
+[JsonSerializable(typeof(QbInvoiceDetailDto))]
+[JsonSerializable(typeof(QbBillDto))]
+[JsonSerializable(typeof(List<QbBillDto>))]
+[JsonSerializable(typeof(QbBillDetailDto))]
+[JsonSerializable(typeof(QbPaymentDto))]
+[JsonSerializable(typeof(List<QbPaymentDto>))]
+[JsonSerializable(typeof(QbPaymentDetail))]
+[JsonSerializable(typeof(IReadOnlyList<int>))]
+public partial class AccountingJsonContext : JsonSerializerContext;

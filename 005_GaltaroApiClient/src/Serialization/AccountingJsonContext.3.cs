@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using Galtaro.Data.Dto.Accounting;
+using Galtaro.Data.Dto.Accounting.Enums;
+using Galtaro.Data.Dto.Accounting.QuickBooks;
+
+namespace Galtaro.Api.Client.Serialization;
+
+// camelCase property names. Enums are written as numbers.
+[JsonSourceGenerationOptions(
+    GenerationMode = JsonSourceGenerationMode.Default,
+    PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+    WriteIndented = false)]
+[JsonSerializable(typeof(AccountingProviderInfoDto))]
+[JsonSerializable(typeof(AccountingProviderCapabilitiesDto))]
+
+// QuickBooks Desktop bridge
+[JsonSerializable(typeof(QuickBooksDesktopListSnapshotDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWritesDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopListWriteResultDto))]
+[JsonSerializable(typeof(QbCustomerDto))]
+[JsonSerializable(typeof(QbVendorDto))]
+[JsonSerializable(typeof(QbItemDto))]
+[JsonSerializable(typeof(int))]
+[JsonSerializable(typeof(QuickBooksDesktopSnapshotInfoDto))]
+[JsonSerializable(typeof(QuickBooksDesktopBindingRequestDto))]
+[JsonSerializable(typeof(AccountingListRecordDto))]
+[JsonSerializable(typeof(AccountingListKindEnum))]
+[JsonSerializable(typeof(AccountingDirectorySourceEnum))]
+[JsonSerializable(typeof(AccountingProviderTypeEnum))]
+[JsonSerializable(typeof(AccountingExecutionModelEnum))]
+[JsonSerializable(typeof(AccountingCandidateFilterEnum))]
+[JsonSerializable(typeof(AccountingInvoiceCandidateDto))]
+[JsonSerializable(typeof(List<AccountingInvoiceCandidateDto>))]
+[JsonSerializable(typeof(AccountingBillCandidateDto))]
+[JsonSerializable(typeof(List<AccountingBillCandidateDto>))]
+[JsonSerializable(typeof(AccountingPaymentCandidateDto))]
+[JsonSerializable(typeof(List<AccountingPaymentCandidateDto>))]
+[JsonSerializable(typeof(AccountingSendRequestDto))]
+[JsonSerializable(typeof(AccountingSendResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopPayloadRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopRecordKindEnum))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultItemDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsRequestDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSyncResultsResponseDto))]
+[JsonSerializable(typeof(QuickBooksDesktopCcFeeAccountStatusDto))]
+[JsonSerializable(typeof(QuickBooksDesktopSetCcFeeAccountRequestDto))]
+
+// QuickBooks typed DTOs
+[JsonSerializable(typeof(QbInvoiceDto))]
+[JsonSerializable(typeof(List<QbInvoiceDto>))]
+[JsonSerializable(typeof(QbInvoiceDetailDto))]
+[JsonSerializable(typeof(QbBillDto))]
+[JsonSerializable(typeof(List<QbBillDto>))]
+[JsonSerializable(typeof(QbBillDetailDto))]
+[JsonSerializable(typeof(QbPaymentDto))]
+[JsonSerializable(typeof(List<QbPaymentDto>))]
+[JsonSerializable(typeof(QbPaymentDetail))]
+[JsonSerializable(typeof(IReadOnlyList<int>))]
+public partial class AccountingJsonContext : JsonSerializerContext { }

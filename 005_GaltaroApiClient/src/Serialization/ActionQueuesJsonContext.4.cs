@@ -1,0 +1,48 @@
+namespace Galtaro.Api.Client.Serialization;
+
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+using Galtaro.Data.Dto;
+using Galtaro.Data.Dto.ActionQueues;
+
+// Source-generated metadata for every DTO these clients read or write, using camelCase property
+// names and compact output. A type deserialized through this context must be listed here, or the
+// lookup fails at runtime. The IEnumerable properties used by the list calls are generated for the
+// collection element types registered here.
+[JsonSourceGenerationOptions(GenerationMode = JsonSourceGenerationMode.Default, PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase, WriteIndented = false)]
+[JsonSerializable(typeof(ActionQueueSummaryDto))]
+[JsonSerializable(typeof(List<ActionQueueSummaryDto>))]
+[JsonSerializable(typeof(ActionQueueColumnDto))]
+[JsonSerializable(typeof(ActionQueueActionSummaryDto))]
+[JsonSerializable(typeof(ActionQueueItemDto))]
+[JsonSerializable(typeof(ActionQueueFactDto))]
+[JsonSerializable(typeof(List<ActionQueueFactDto>))]
+[JsonSerializable(typeof(List<ActionQueueItemDto>))]
+[JsonSerializable(typeof(PagedResult<ActionQueueItemDto>))]
+[JsonSerializable(typeof(ActionQueueInvokeRequestDto))]
+[JsonSerializable(typeof(ActionQueueInvokeResultDto))]
+[JsonSerializable(typeof(ActionQueueDashboardDto))]
+[JsonSerializable(typeof(ActionQueueDashboardRowDto))]
+[JsonSerializable(typeof(ActionQueueUserCountDto))]
+[JsonSerializable(typeof(ActionQueueOutcomeCountDto))]
+[JsonSerializable(typeof(ActionQueueClaimDto))]
+[JsonSerializable(typeof(PagedResult<ActionQueueClaimDto>))]
+[JsonSerializable(typeof(ActionQueueReassignRequestDto))]
+[JsonSerializable(typeof(ActionQueueDto))]
+[JsonSerializable(typeof(List<ActionQueueDto>))]
+[JsonSerializable(typeof(ActionQueueActionDto))]
+[JsonSerializable(typeof(ActionQueueOutcomeDto))]
+[JsonSerializable(typeof(ActionQueueSubscriptionDto))]
+[JsonSerializable(typeof(ActionQueueActionDescriptorDto))]
+[JsonSerializable(typeof(List<ActionQueueActionDescriptorDto>))]
+[JsonSerializable(typeof(ActionQueueQueryInfoDto))]
+[JsonSerializable(typeof(List<ActionQueueQueryInfoDto>))]
+[JsonSerializable(typeof(ActionQueueChangedPayload))]
+[JsonSerializable(typeof(ActionQueueItemTypeEnum))]
+[JsonSerializable(typeof(ActionQueueDistributionModeEnum))]
+[JsonSerializable(typeof(ActionQueueEffectEnum))]
+[JsonSerializable(typeof(ActionQueueItemStatusEnum))]
+[JsonSerializable(typeof(ActionQueueClientBehaviorEnum))]
+[JsonSerializable(typeof(Dictionary<string, string>))]
+public partial class ActionQueuesJsonContext : JsonSerializerContext;

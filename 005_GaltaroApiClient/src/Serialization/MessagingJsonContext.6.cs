@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Collections.Immutable;
+using System.Text.Json.Serialization;
+using Galtaro.Data.Dto.Messaging;
+using Galtaro.Data.Dto.Messaging.Email;
+
+namespace Galtaro.Api.Client.Serialization;
+
+/// <summary>
+/// JSON serialization context for message-domain model types.
+/// </summary>
+[JsonSourceGenerationOptions(
+	PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+	WriteIndented = false)]
+[JsonSerializable(typeof(PagedConversationsDto))]
+[JsonSerializable(typeof(ImmutableList<MessageThreadDto>))]
+[JsonSerializable(typeof(MessageThreadDto))]
+[JsonSerializable(typeof(ImmutableList<ChannelDto>))]
+[JsonSerializable(typeof(ChannelDto))]
+[JsonSerializable(typeof(ImmutableList<MessageDto>))]
+[JsonSerializable(typeof(MessageDto))]
+[JsonSerializable(typeof(SendMessageDto))]
+[JsonSerializable(typeof(MessageAttachmentDto))]
+[JsonSerializable(typeof(IncomingMessageDto))]
+[JsonSerializable(typeof(CallbackMessageDto))]
+[JsonSerializable(typeof(MessageFilterDto))]
+[JsonSerializable(typeof(List<SmsTemplateDto>))]
+[JsonSerializable(typeof(SmsTemplateDto))]
+[JsonSerializable(typeof(SendTypedTemplateRequestDto))]
+[JsonSerializable(typeof(SendTemplateRecipientDto))]
+[JsonSerializable(typeof(List<MessageDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.MessageTemplates.ProviderKey))]
+[JsonSerializable(typeof(EntitySendMessageRequestDto))]
+[JsonSerializable(typeof(EntitySendMessageResultDto))]
+[JsonSerializable(typeof(EntitySendMessageRecipientResultDto))]
+[JsonSerializable(typeof(BulkSendMessageRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Messaging.EmailFromEnum))]
+[JsonSerializable(typeof(EmailSenderOptionsDto))]
+[JsonSerializable(typeof(EmailSenderOptionDto))]
+[JsonSerializable(typeof(BulkSendMessageResultDto))]
+[JsonSerializable(typeof(BulkSendMessageRecipientResultDto))]
+[JsonSerializable(typeof(BulkSendRecipientDto))]
+[JsonSerializable(typeof(BulkSendJobStatusDto))]
+[JsonSerializable(typeof(BulkSendJobState))]
+[JsonSerializable(typeof(SendChannelEnum))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.MessageTemplates.TemplateCategory))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.MessageTemplates.TemplateSendContexts))]
+[JsonSerializable(typeof(List<int>))]
+[JsonSerializable(typeof(Areas.Messaging.MessagingArea.SetChannelMonitorsRequest))]
+[JsonSerializable(typeof(Areas.Messaging.MessagingArea.SetChannelMessageTypesRequest))]
+[JsonSerializable(typeof(MessageTypeFlags))]
+[JsonSerializable(typeof(EmailMessageDto))]
+[JsonSerializable(typeof(EmailAddressDto))]
+[JsonSerializable(typeof(List<EmailAddressDto>))]
+[JsonSerializable(typeof(EmailChannelDto))]
+[JsonSerializable(typeof(List<EmailChannelDto>))]
+[JsonSerializable(typeof(EmailChannelUpsertDto))]
+[JsonSerializable(typeof(EmailSendRequestDto))]
+[JsonSerializable(typeof(EmailSendResultDto))]
+[JsonSerializable(typeof(EmailAttachmentDto))]
+[JsonSerializable(typeof(List<EmailProviderEnum>))]
+[JsonSerializable(typeof(EmailProviderEnum))]
+[JsonSerializable(typeof(EmailChannelPurposeEnum))]
+[JsonSerializable(typeof(EmailChannelHealthEnum))]
+[JsonSerializable(typeof(EmailPriorityEnum))]
+[JsonSerializable(typeof(EmailSendOutcomeEnum))]
+[JsonSerializable(typeof(Areas.Messaging.MessagingArea.SetPrivateRequest))]
+[JsonSerializable(typeof(LegacyEmailImportItemDto))]
+[JsonSerializable(typeof(EmailOAuthStartDto))]
+[JsonSerializable(typeof(List<LegacyEmailImportItemDto>))]
+[JsonSerializable(typeof(Areas.Messaging.MessagingArea.SetSystemChannelRequest))]
+[JsonSerializable(typeof(Areas.Messaging.MessagingArea.SetUserDefaultChannelRequest))]
+[JsonSerializable(typeof(Areas.Messaging.MessagingArea.SetEmailChannelPasswordRequest))]
+public partial class MessagingJsonContext : JsonSerializerContext
+{
+}

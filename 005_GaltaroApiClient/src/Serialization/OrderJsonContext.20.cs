@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using Galtaro.Data.Dto;
+using Galtaro.Data.Dto.Orders;
+using Galtaro.Data.Dto.Orders.Actions;
+using Galtaro.Data.Dto.Orders.Fulfillment;
+using Galtaro.Data.Dto.Orders.Search;
+using Galtaro.Data.Dto.Entities.Search;
+using Galtaro.Data.Dto.PetContainment;
+
+namespace Galtaro.Api.Client.Serialization
+{
+    // Source-generated System.Text.Json context: serializer metadata for every listed type is
+    // produced at compile time, so a DTO sent or read through this context must appear in a
+    // JsonSerializable attribute here, or the call fails at runtime for lack of type info. Each
+    // generic shape counts as its own type, which is why List<T> and PagedResult<OrderListItemDto>
+    // are declared alongside their element DTOs. Property names are written and read in camel
+    // case, so a C# property OrderId maps to "orderId"; the server's field names must follow the
+    // same rule unless a member overrides its name with an attribute. WriteIndented is false, so
+    // output has no added whitespace. The string and List<string> entries let plain text and
+    // string arrays go through the same context as the DTOs.
+    [JsonSourceGenerationOptions(
+        PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+        WriteIndented = false)]
+    [JsonSerializable(typeof(OrderInformationDto))]
+    [JsonSerializable(typeof(OrderActionConfigDto))]
+    [JsonSerializable(typeof(List<OrderActionConfigDto>))]
+    [JsonSerializable(typeof(OrderItemImportPreviewRequestDto))]
+    [JsonSerializable(typeof(OrderItemImportPreviewDto))]
+    [JsonSerializable(typeof(OrderItemImportCommitRequestDto))]
+    [JsonSerializable(typeof(OrderItemImportResultDto))]
+    [JsonSerializable(typeof(OrderListItemDto))]
+    [JsonSerializable(typeof(List<OrderListItemDto>))]
+    [JsonSerializable(typeof(PagedResult<OrderListItemDto>))]
+    [JsonSerializable(typeof(NewOrderRequestDto))]
+    [JsonSerializable(typeof(OrderPatchRequestDto))]
+    [JsonSerializable(typeof(OrderItemPatchRequestDto))]
+    [JsonSerializable(typeof(UpsellFilterDto))]
+    [JsonSerializable(typeof(AddOrderItemRequestDto))]
+    [JsonSerializable(typeof(ReplaceOrderItemProductRequestDto))]
+    [JsonSerializable(typeof(AddOrderPaymentRequestDto))]
+    [JsonSerializable(typeof(OrderPaymentDto))]
+    [JsonSerializable(typeof(List<OrderPaymentDto>))]
+    [JsonSerializable(typeof(OrderCommissionDto))]
+    [JsonSerializable(typeof(List<OrderCommissionDto>))]
+    [JsonSerializable(typeof(CommissionPayrollEmployeeDto))]
+    [JsonSerializable(typeof(List<CommissionPayrollEmployeeDto>))]
+    [JsonSerializable(typeof(CommissionPayrollLineDto))]
+    [JsonSerializable(typeof(List<CommissionPayrollLineDto>))]
+    [JsonSerializable(typeof(CommissionPayrollDto))]
+    [JsonSerializable(typeof(CommissionPayrollStampRequestDto))]
+    [JsonSerializable(typeof(CommissionPayrollUnstampRequestDto))]
+    [JsonSerializable(typeof(CommissionPayrollResultDto))]
+    [JsonSerializable(typeof(OrderPostResultDto))]
+    [JsonSerializable(typeof(OrderDeleteResultDto))]
+    [JsonSerializable(typeof(EventOrderLinkResultDto))]
+    [JsonSerializable(typeof(OrderItemDto))]
+    [JsonSerializable(typeof(ReturnConfigOptionsDto))]
+    [JsonSerializable(typeof(OrderItemReturnDto))]
+    [JsonSerializable(typeof(ConfigureBatteryPlanDto))]
+    [JsonSerializable(typeof(ConfigureBatteryPlanOptionsDto))]
+    [JsonSerializable(typeof(OrderEntityDto))]
+    [JsonSerializable(typeof(OrderRoleDto))]
+    [JsonSerializable(typeof(List<OrderRoleDto>))]
+    [JsonSerializable(typeof(AddOrderEntityRequestDto))]
+    [JsonSerializable(typeof(OrderEntityPatchRequestDto))]
+    [JsonSerializable(typeof(OrderTypeDto))]
+    [JsonSerializable(typeof(OrderTermDto))]
+    [JsonSerializable(typeof(OrderCategoryDto))]
+    [JsonSerializable(typeof(AccountingClassDto))]
+    [JsonSerializable(typeof(InvoiceDto))]
+    [JsonSerializable(typeof(string))]
+    [JsonSerializable(typeof(List<string>))]
+    [JsonSerializable(typeof(AvailableSerialDto))]
+    [JsonSerializable(typeof(List<AvailableSerialDto>))]
+    [JsonSerializable(typeof(OrderStatusDto))]
+    [JsonSerializable(typeof(AdvancedOrderSearchRequestDto))]
+    [JsonSerializable(typeof(AdvancedSearchTokenDto))]
+    [JsonSerializable(typeof(AdvancedOrderSearchResultDto))]
+    [JsonSerializable(typeof(AdvancedOrderSearchRowDto))]
+    [JsonSerializable(typeof(AdvancedOrderRoleEntityDto))]
+    [JsonSerializable(typeof(AdvancedEntityAddressDto))]
+    [JsonSerializable(typeof(OrderFulfillmentStatusChangeRequestDto))]
+    [JsonSerializable(typeof(OrderFulfillmentStatusHistoryDto))]
+    [JsonSerializable(typeof(List<OrderFulfillmentStatusHistoryDto>))]
+    public partial class OrderJsonContext : JsonSerializerContext;
+}

@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using Galtaro.Data.Dto.Orders;
+using Galtaro.Data.Dto.Orders.Actions;
+using Galtaro.Data.Dto;
+using Galtaro.Data.Dto.Payments;
+using Galtaro.Data.Dto.Payments.Enums;
+using Galtaro.Data.Dto.Orders.Search;
+using Galtaro.Data.Dto.Orders.Fulfillment;
+using Galtaro.Data.Dto.PetContainment;
+using Galtaro.Data.Dto.Entities.Search;
+
+namespace Galtaro.Api.Client.Serialization;
+
+/// <summary>
+/// Source-generation serializer context for the app's order-domain RestSharp calls.
+/// </summary>
+[JsonSourceGenerationOptions(
+	PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+	WriteIndented = false)]
+[JsonSerializable(typeof(OrderInformationDto))]
+// Order Actions.
+[JsonSerializable(typeof(OrderActionConfigDto))]
+[JsonSerializable(typeof(System.Collections.Generic.List<OrderActionConfigDto>))]
+// Order Add Items via Import.
+[JsonSerializable(typeof(OrderItemImportPreviewRequestDto))]
+[JsonSerializable(typeof(OrderItemImportPreviewDto))]
+[JsonSerializable(typeof(OrderItemImportCommitRequestDto))]
+[JsonSerializable(typeof(OrderItemImportResultDto))]
+[JsonSerializable(typeof(OrderListItemDto))]
+[JsonSerializable(typeof(System.Collections.Generic.List<OrderListItemDto>))]
+[JsonSerializable(typeof(PagedResult<OrderListItemDto>))]
+[JsonSerializable(typeof(NewOrderRequestDto))]
+[JsonSerializable(typeof(OrderPatchRequestDto))]
+[JsonSerializable(typeof(OrderItemPatchRequestDto))]
+[JsonSerializable(typeof(UpsellFilterDto))]
+[JsonSerializable(typeof(AddOrderItemRequestDto))]
+[JsonSerializable(typeof(ReplaceOrderItemProductRequestDto))]
+[JsonSerializable(typeof(AddOrderPaymentRequestDto))]
+[JsonSerializable(typeof(OrderPaymentDto))]
+[JsonSerializable(typeof(List<OrderPaymentDto>))]
+[JsonSerializable(typeof(OrderCommissionDto))]
+[JsonSerializable(typeof(List<OrderCommissionDto>))]
+[JsonSerializable(typeof(CommissionPayrollEmployeeDto))]
+[JsonSerializable(typeof(List<CommissionPayrollEmployeeDto>))]
+[JsonSerializable(typeof(CommissionPayrollLineDto))]
+[JsonSerializable(typeof(List<CommissionPayrollLineDto>))]
+[JsonSerializable(typeof(CommissionPayrollDto))]
+[JsonSerializable(typeof(CommissionPayrollStampRequestDto))]
+[JsonSerializable(typeof(CommissionPayrollUnstampRequestDto))]
+[JsonSerializable(typeof(CommissionPayrollResultDto))]
+[JsonSerializable(typeof(OrderPostResultDto))]
+[JsonSerializable(typeof(OrderDeleteResultDto))]
+[JsonSerializable(typeof(EventOrderLinkResultDto))]
+[JsonSerializable(typeof(OrderItemDto))]
+// Returns — order line RMA + ReturnConfiguration options
+[JsonSerializable(typeof(ReturnConfigOptionsDto))]
+[JsonSerializable(typeof(OrderItemReturnDto))]
+[JsonSerializable(typeof(ConfigureBatteryPlanDto))]
+[JsonSerializable(typeof(ConfigureBatteryPlanOptionsDto))]
+[JsonSerializable(typeof(OrderEntityDto))]
+[JsonSerializable(typeof(OrderRoleDto))]
+[JsonSerializable(typeof(List<OrderRoleDto>))]
+[JsonSerializable(typeof(AddOrderEntityRequestDto))]
+[JsonSerializable(typeof(OrderEntityPatchRequestDto))]
+[JsonSerializable(typeof(OrderTypeDto))]
+[JsonSerializable(typeof(OrderTermDto))]
+[JsonSerializable(typeof(OrderCategoryDto))]
+[JsonSerializable(typeof(AccountingClassDto))]
+[JsonSerializable(typeof(InvoiceDto))]
+// string and string list responses.
+[JsonSerializable(typeof(string))]
+[JsonSerializable(typeof(List<string>))]
+// available serials.
+[JsonSerializable(typeof(AvailableSerialDto))]
+[JsonSerializable(typeof(List<AvailableSerialDto>))]
+// order status dropdown options.
+[JsonSerializable(typeof(OrderStatusDto))]
+// advanced order search request/result records.
+[JsonSerializable(typeof(AdvancedOrderSearchRequestDto))]
+[JsonSerializable(typeof(AdvancedSearchTokenDto))]
+[JsonSerializable(typeof(AdvancedOrderSearchResultDto))]
+[JsonSerializable(typeof(AdvancedOrderSearchRowDto))]
+[JsonSerializable(typeof(AdvancedOrderRoleEntityDto))]
+[JsonSerializable(typeof(AdvancedEntityAddressDto))]
+// per-order fulfillment status + append-only history.
+[JsonSerializable(typeof(OrderFulfillmentStatusChangeRequestDto))]
+[JsonSerializable(typeof(OrderFulfillmentStatusHistoryDto))]
+[JsonSerializable(typeof(List<OrderFulfillmentStatusHistoryDto>))]
+public partial class OrderJsonContext : JsonSerializerContext
+{
+}

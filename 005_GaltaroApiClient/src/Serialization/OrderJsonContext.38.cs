@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+namespace Galtaro.Api.Client.Serialization;
+// The source generator emits serialization metadata only for the types listed here and the types
+// reachable from their members, so a new request or response type needs its own attribute; using
+// this context for an unlisted type fails at run time, not at build time. Closed generic types
+// such as List<T> and PagedResult<T> are listed separately because each one gets its own generated
+// type-info property. The camel-case policy applies on both reads and writes, and name matching
+// stays case-sensitive unless changed, so incoming JSON keys must already be camel case or those
+// values are silently left at their defaults. With no converters declared, enums are written as
+// numbers. The string and List<string> entries let plain-text and string-list bodies go through
+// this same context. The class must stay partial because the generator supplies its body.
+[JsonSourceGenerationOptions(PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderInformationDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Actions.OrderActionConfigDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.Actions.OrderActionConfigDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Actions.OrderItemImportPreviewRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Actions.OrderItemImportPreviewDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Actions.OrderItemImportCommitRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Actions.OrderItemImportResultDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderListItemDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.OrderListItemDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.PagedResult<Galtaro.Data.Dto.Orders.OrderListItemDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.NewOrderRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderPatchRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderItemPatchRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.UpsellFilterDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.AddOrderItemRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.ReplaceOrderItemProductRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.AddOrderPaymentRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderPaymentDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.OrderPaymentDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderCommissionDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.OrderCommissionDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.CommissionPayrollEmployeeDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.CommissionPayrollEmployeeDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.CommissionPayrollLineDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.CommissionPayrollLineDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.CommissionPayrollDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.CommissionPayrollStampRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.CommissionPayrollUnstampRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.CommissionPayrollResultDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderPostResultDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderDeleteResultDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.EventOrderLinkResultDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderItemDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.ReturnConfigOptionsDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderItemReturnDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.PetContainment.ConfigureBatteryPlanDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.PetContainment.ConfigureBatteryPlanOptionsDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderEntityDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderRoleDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.OrderRoleDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.AddOrderEntityRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderEntityPatchRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderTypeDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderTermDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderCategoryDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.AccountingClassDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.InvoiceDto))]
+[JsonSerializable(typeof(string))]
+[JsonSerializable(typeof(List<string>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.AvailableSerialDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.AvailableSerialDto>))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.OrderStatusDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Search.AdvancedOrderSearchRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Entities.Search.AdvancedSearchTokenDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Search.AdvancedOrderSearchResultDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Search.AdvancedOrderSearchRowDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Search.AdvancedOrderRoleEntityDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Entities.Search.AdvancedEntityAddressDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Fulfillment.OrderFulfillmentStatusChangeRequestDto))]
+[JsonSerializable(typeof(Galtaro.Data.Dto.Orders.Fulfillment.OrderFulfillmentStatusHistoryDto))]
+[JsonSerializable(typeof(List<Galtaro.Data.Dto.Orders.Fulfillment.OrderFulfillmentStatusHistoryDto>))]
+public partial class OrderJsonContext : JsonSerializerContext;

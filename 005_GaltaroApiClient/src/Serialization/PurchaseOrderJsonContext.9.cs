@@ -1,0 +1,7 @@
+using System.Text.Json.Serialization;
+
+namespace Galtaro.Api.Client.Serialization;
+
+public partial class PurchaseOrderJsonContext : JsonSerializerContext
+{
+}

@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+using Galtaro.Data.Dto.Querying;
+using Galtaro.Data.Dto.Reporting;
+
+namespace Galtaro.Api.Client.Serialization;
+
+// Source-generated System.Text.Json context: only the types listed below, and the types reachable
+// through their members, get serialization metadata. Serializing a type through this context that
+// is not listed, or reachable from a listed type, throws at runtime instead of falling back to
+// reflection. A new DTO or collection shape therefore needs its own attribute. List<T> and
+// Dictionary<string, T> are separate entries from T, so each collection form passed at the top
+// level is listed as well. The CamelCase policy changes member names on both write and read, so a
+// property named ReportId is written as "reportId". Indenting is off to keep payloads compact.
+// Changing either option changes the wire format for every type here. GenerationMode Default emits
+// both metadata and the fast-path serializer. The class must stay partial, because the generator
+// supplies the rest of it.
+[JsonSourceGenerationOptions(
+    GenerationMode = JsonSourceGenerationMode.Default,
+    WriteIndented = false,
+    PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
+[JsonSerializable(typeof(ReportCatalogItem))]
+[JsonSerializable(typeof(List<ReportCatalogItem>))]
+[JsonSerializable(typeof(ReportHomeDto))]
+[JsonSerializable(typeof(ReportDesignerGalleryDto))]
+[JsonSerializable(typeof(ReportCategoryDto))]
+[JsonSerializable(typeof(List<ReportCategoryDto>))]
+[JsonSerializable(typeof(ReportRecentRunDto))]
+[JsonSerializable(typeof(List<ReportRecentRunDto>))]
+[JsonSerializable(typeof(Dictionary<string, List<string>>))]
+[JsonSerializable(typeof(List<string>))]
+[JsonSerializable(typeof(Dictionary<string, bool>))]
+[JsonSerializable(typeof(ReportMetadata))]
+[JsonSerializable(typeof(List<ReportMetadata>))]
+[JsonSerializable(typeof(ReportRenderEngine))]
+[JsonSerializable(typeof(QueryFieldLink))]
+[JsonSerializable(typeof(PivotLayout))]
+[JsonSerializable(typeof(SavedPivotLayout))]
+[JsonSerializable(typeof(List<SavedPivotLayout>))]
+[JsonSerializable(typeof(SavedPivotLayoutList))]
+[JsonSerializable(typeof(SavePivotLayoutRequest))]
+[JsonSerializable(typeof(UpdatePivotLayoutRequest))]
+[JsonSerializable(typeof(LegacyReportSummary))]
+[JsonSerializable(typeof(List<LegacyReportSummary>))]
+[JsonSerializable(typeof(LegacyReportGroupDto))]
+[JsonSerializable(typeof(List<LegacyReportGroupDto>))]
+[JsonSerializable(typeof(LegacyCompanyGateProposal))]
+[JsonSerializable(typeof(List<LegacyCompanyGateProposal>))]
+[JsonSerializable(typeof(LegacyOnboardPreview))]
+[JsonSerializable(typeof(LegacyOnboardRequest))]
+[JsonSerializable(typeof(LegacyGeneratedQuery))]
+[JsonSerializable(typeof(LegacyCreateQueryRequest))]
+[JsonSerializable(typeof(LegacyOnboardResult))]
+[JsonSerializable(typeof(CreateReportRequest))]
+[JsonSerializable(typeof(EmailRecipientDto))]
+[JsonSerializable(typeof(List<EmailRecipientDto>))]
+[JsonSerializable(typeof(ReportPrintPages))]
+[JsonSerializable(typeof(ReportEmailDraft))]
+[JsonSerializable(typeof(ReportEmailSendRequest))]
+[JsonSerializable(typeof(ReportEmailResult))]
+[JsonSerializable(typeof(ReportEmailReconnectDto))]
+[JsonSerializable(typeof(EmailSignatureDto))]
+[JsonSerializable(typeof(ReportParameterPrompt))]
+[JsonSerializable(typeof(List<ReportParameterPrompt>))]
+[JsonSerializable(typeof(ReportGateSet))]
+[JsonSerializable(typeof(CapabilityGate))]
+[JsonSerializable(typeof(TenantGate))]
+[JsonSerializable(typeof(CompanyGate))]
+[JsonSerializable(typeof(List<CapabilityGate>))]
+[JsonSerializable(typeof(List<TenantGate>))]
+[JsonSerializable(typeof(List<CompanyGate>))]
+[JsonSerializable(typeof(TenantGateOption))]
+[JsonSerializable(typeof(List<TenantGateOption>))]
+[JsonSerializable(typeof(CompanyGateOption))]
+[JsonSerializable(typeof(List<CompanyGateOption>))]
+[JsonSerializable(typeof(ReportParameterDef))]
+[JsonSerializable(typeof(List<ReportParameterDef>))]
+[JsonSerializable(typeof(QueryParameter))]
+[JsonSerializable(typeof(List<QueryParameter>))]
+[JsonSerializable(typeof(FilterGroup))]
+[JsonSerializable(typeof(FilterRule))]
+[JsonSerializable(typeof(FilterCondition))]
+[JsonSerializable(typeof(FilterOperator))]
+[JsonSerializable(typeof(FieldDataType))]
+[JsonSerializable(typeof(DataQueryDescriptor))]
+[JsonSerializable(typeof(List<DataQueryDescriptor>))]
+[JsonSerializable(typeof(QueryFieldSchema))]
+[JsonSerializable(typeof(QueryField))]
+[JsonSerializable(typeof(List<QueryField>))]
+[JsonSerializable(typeof(QueryDefinition))]
+[JsonSerializable(typeof(List<QueryDefinition>))]
+[JsonSerializable(typeof(QueryDefinitionSet))]
+[JsonSerializable(typeof(List<QueryDefinitionSet>))]
+[JsonSerializable(typeof(QueryDefinitionField))]
+[JsonSerializable(typeof(List<QueryDefinitionField>))]
+[JsonSerializable(typeof(DataQueryResultShape))]
+[JsonSerializable(typeof(ModelEntityInfo))]
+[JsonSerializable(typeof(List<ModelEntityInfo>))]
+[JsonSerializable(typeof(ModelFieldInfo))]
+[JsonSerializable(typeof(List<ModelFieldInfo>))]
+[JsonSerializable(typeof(QueryRelationSuggestion))]
+[JsonSerializable(typeof(QueryRegistryEntry))]
+[JsonSerializable(typeof(List<QueryRegistryEntry>))]
+[JsonSerializable(typeof(QueryConsumer))]
+[JsonSerializable(typeof(List<QueryConsumer>))]
+[JsonSerializable(typeof(QueryConsumerImpact))]
+[JsonSerializable(typeof(QueryImpact))]
+[JsonSerializable(typeof(QueryParameterBinding))]
+[JsonSerializable(typeof(List<QueryParameterBinding>))]
+[JsonSerializable(typeof(ParameterOptionBinding))]
+[JsonSerializable(typeof(List<ParameterOptionBinding>))]
+[JsonSerializable(typeof(QueryDefinitionSort))]
+[JsonSerializable(typeof(List<QueryDefinitionSort>))]
+public partial class ReportingJsonContext : JsonSerializerContext;

@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using Galtaro.Data.Dto.Ai;
+using Galtaro.Data.Dto.Capabilities;
+using Galtaro.Data.Dto.ESignature;
+using Galtaro.Data.Dto.Sandbox;
+using Galtaro.Data.Dto.Security;
+using Galtaro.Data.Dto.Taxes;
+using Galtaro.Data.Dto.TenantAdmin;
+using System.Text.Json.Serialization;
+
+namespace Galtaro.Api.Client.Serialization
+{
+    // Source-generated serializer context, so the admin client can read and write these DTOs
+    // without runtime reflection. Only the types listed here, along with the property and element
+    // types the generator reaches from them, get metadata. Passing any other root type through
+    // this context fails at runtime instead of falling back to reflection. Each collection shape a
+    // call site uses, such as List, IReadOnlyList or ImmutableList of the same DTO, is therefore
+    // listed as its own root. Changing a call site to a different collection type needs a matching
+    // entry here. Property names are written in camelCase, so a C# property TenantId appears as
+    // "tenantId" in the JSON. The server has to use the same naming policy, or those properties
+    // will not bind. With WriteIndented off, output is compact, without line breaks or
+    // indentation. The class must stay partial, because the generator supplies its other half,
+    // including a static Default instance and one typed JsonTypeInfo property for each listed
+    // type.
+    [JsonSourceGenerationOptions(
+        PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+        WriteIndented = false)]
+    [JsonSerializable(typeof(TenantInfoDto))]
+    [JsonSerializable(typeof(AiUsageSummaryDto))]
+    [JsonSerializable(typeof(AiPanelUsageDto))]
+    [JsonSerializable(typeof(List<AiSessionSummaryDto>))]
+    [JsonSerializable(typeof(AiSessionDetailDto))]
+    [JsonSerializable(typeof(AiStepReplayDto))]
+    [JsonSerializable(typeof(AiSpendOverviewDto))]
+    [JsonSerializable(typeof(AiGrantCreditsRequestDto))]
+    [JsonSerializable(typeof(TaxRegionChangeDto))]
+    [JsonSerializable(typeof(List<TaxRegionChangeDto>))]
+    [JsonSerializable(typeof(TaxRegionChangeDateDto))]
+    [JsonSerializable(typeof(AddTaxRegionChangeDateRequestDto))]
+    [JsonSerializable(typeof(List<string>))]
+    [JsonSerializable(typeof(SubscriptionCatalogDto))]
+    [JsonSerializable(typeof(TenantSubscriptionDto))]
+    [JsonSerializable(typeof(SaveTenantSubscriptionRequestDto))]
+    [JsonSerializable(typeof(TenantKeyInfoDto))]
+    [JsonSerializable(typeof(List<TenantKeyInfoDto>))]
+    [JsonSerializable(typeof(SetCustomTenantKeyRequestDto))]
+    [JsonSerializable(typeof(TakeOfflineRequestDto))]
+    [JsonSerializable(typeof(TenantLifecycleResultDto))]
+    [JsonSerializable(typeof(TenantUserDto))]
+    [JsonSerializable(typeof(IReadOnlyList<TenantUserDto>))]
+    [JsonSerializable(typeof(List<TenantUserDto>))]
+    [JsonSerializable(typeof(GlobalUserCandidateDto))]
+    [JsonSerializable(typeof(IReadOnlyList<GlobalUserCandidateDto>))]
+    [JsonSerializable(typeof(List<GlobalUserCandidateDto>))]
+    [JsonSerializable(typeof(OnboardUsersRequestDto))]
+    [JsonSerializable(typeof(OnboardUsersResultDto))]
+    [JsonSerializable(typeof(OnboardUserResultItemDto))]
+    [JsonSerializable(typeof(List<OnboardUserResultItemDto>))]
+    [JsonSerializable(typeof(TenantRoleDto))]
+    [JsonSerializable(typeof(IReadOnlyList<TenantRoleDto>))]
+    [JsonSerializable(typeof(List<TenantRoleDto>))]
+    [JsonSerializable(typeof(TenantCompanyDto))]
+    [JsonSerializable(typeof(IReadOnlyList<TenantCompanyDto>))]
+    [JsonSerializable(typeof(List<TenantCompanyDto>))]
+    [JsonSerializable(typeof(SetTenantUserRolesRequestDto))]
+    [JsonSerializable(typeof(SetTenantUserRolesResultDto))]
+    [JsonSerializable(typeof(CreateGlobalUserRequestDto))]
+    [JsonSerializable(typeof(BackupToBlobResultDto))]
+    [JsonSerializable(typeof(UserSummaryDto))]
+    [JsonSerializable(typeof(List<UserSummaryDto>))]
+    [JsonSerializable(typeof(System.Collections.Immutable.ImmutableList<UserSummaryDto>))]
+    [JsonSerializable(typeof(UserDto))]
+    [JsonSerializable(typeof(UserDetailDto))]
+    [JsonSerializable(typeof(SendPasswordLinkResultDto))]
+    [JsonSerializable(typeof(PermissionDto))]
+    [JsonSerializable(typeof(List<PermissionDto>))]
+    [JsonSerializable(typeof(System.Collections.Immutable.ImmutableList<PermissionDto>))]
+    [JsonSerializable(typeof(RoleSummaryDto))]
+    [JsonSerializable(typeof(List<RoleSummaryDto>))]
+    [JsonSerializable(typeof(System.Collections.Immutable.ImmutableList<RoleSummaryDto>))]
+    [JsonSerializable(typeof(RoleDto))]
+    [JsonSerializable(typeof(TenantCapabilityInfoDto))]
+    [JsonSerializable(typeof(List<TenantCapabilityInfoDto>))]
+    [JsonSerializable(typeof(SetCapabilityRequestDto))]
+    [JsonSerializable(typeof(CapabilityEditorDescriptorDto))]
+    [JsonSerializable(typeof(CapabilityVariantDto))]
+    [JsonSerializable(typeof(CapabilityFieldDescriptorDto))]
+    [JsonSerializable(typeof(CapabilityFieldOptionDto))]
+    [JsonSerializable(typeof(List<CapabilityVariantDto>))]
+    [JsonSerializable(typeof(List<CapabilityFieldDescriptorDto>))]
+    [JsonSerializable(typeof(List<CapabilityFieldOptionDto>))]
+    [JsonSerializable(typeof(Dictionary<string, List<CapabilityFieldOptionDto>>))]
+    [JsonSerializable(typeof(ESignCatalogAdminDto))]
+    [JsonSerializable(typeof(List<ESignCatalogAdminDto>))]
+    [JsonSerializable(typeof(ESignCatalogEntryRequestDto))]
+    [JsonSerializable(typeof(UserTenantAccessResultDto))]
+    [JsonSerializable(typeof(UserTenantAccessDto))]
+    [JsonSerializable(typeof(List<UserTenantAccessDto>))]
+    [JsonSerializable(typeof(AddableTenantDto))]
+    [JsonSerializable(typeof(List<AddableTenantDto>))]
+    [JsonSerializable(typeof(TenantAccessRequestDto))]
+    [JsonSerializable(typeof(SandboxStatusDto))]
+    [JsonSerializable(typeof(SandboxJobAcceptedDto))]
+    [JsonSerializable(typeof(SandboxTtlRequestDto))]
+    [JsonSerializable(typeof(SandboxSessionRequestDto))]
+    [JsonSerializable(typeof(TenantEmailOnboardingDto))]
+    [JsonSerializable(typeof(TenantEmailImportRequestDto))]
+    public partial class TenantAdminJsonContext : JsonSerializerContext;
+}

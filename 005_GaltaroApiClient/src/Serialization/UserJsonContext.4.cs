@@ -1,0 +1,30 @@
+using System.Collections.Immutable;
+using System.Text.Json.Serialization;
+using Galtaro.Api.Client;
+using Galtaro.Data.Dto.Security;
+using Galtaro.Data.Dto.TenantAdmin;
+using static Galtaro.Api.Client.Areas.User.UserArea;
+
+namespace Galtaro.Api.Client.Serialization {
+    //see https://learn.microsoft.com/en-us/dotnet/standard/serialization/system-text-json/source-generation?pivots=dotnet-8-0
+
+    [JsonSourceGenerationOptions(GenerationMode = JsonSourceGenerationMode.Default, PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase, WriteIndented = false)]
+    [JsonSerializable(typeof(UserDto))]
+    [JsonSerializable(typeof(ImmutableList<UserDto>))]
+    [JsonSerializable(typeof(UserSummaryDto))]
+    [JsonSerializable(typeof(ImmutableList<UserSummaryDto>))]
+    [JsonSerializable(typeof(UserDetailDto))]
+    [JsonSerializable(typeof(SendPasswordLinkResultDto))]
+    [JsonSerializable(typeof(List<int>))]
+    [JsonSerializable(typeof(InviteUserRequestDto))]
+    [JsonSerializable(typeof(InviteUserResultDto))]
+    [JsonSerializable(typeof(UserInvitationDto))]
+    [JsonSerializable(typeof(List<UserInvitationDto>))]
+    [JsonSerializable(typeof(List<TenantCompanyDto>))]
+    //inbound objects:
+    [JsonSerializable(typeof(SetPasswordRequest))]
+    [JsonSerializable(typeof(SetRolesRequest))]
+    [JsonSerializable(typeof(SetMonitoredChannelsRequest))]
+    public partial class UserJsonContext : JsonSerializerContext { }
+
+}

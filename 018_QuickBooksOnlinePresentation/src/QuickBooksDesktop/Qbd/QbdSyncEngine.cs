@@ -1,0 +1,256 @@
+using System.Threading;
+using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.Accounting;
+using Galtaro.Data.Dto.Accounting.QuickBooks;
+
+namespace QuickBooksOnline.Presentation.QuickBooksDesktop.Qbd;
+
+/// <summary>
+/// Runs the QuickBooks Desktop sync for one company: gathers the unsent/failed
+/// candidates from the API, claims them (Sending), fetches their QBD payloads,
+/// loads them into QuickBooks via QBFC, and reports the results back.
+/// </summary>
+public static class QbdSyncEngine
+{
+    /// <summary>
+    /// Flags so kinds combine; All is 7 (1 | 2 | 4).
+    /// </summary>
+    [Flags]
+    public enum QbdSyncScope
+    {
+        None = 0,
+        Invoices = 1,
+        Bills = 2,
+        Payments = 4,
+        All = Invoices | Bills | Payments,
+    }
+
+    public sealed record QbdSyncSummary(int Succeeded, int Failed);
+
+    public static async Task<QbdSyncSummary> RunSyncAsync(
+        IGaltaroClient client,
+        int companyId,
+        QbdSyncScope scope,
+        IProgress<string> progress,
+        CancellationToken ct = default)
+    {
+        var accounting = client.GaltaroTenant.Accounting;
+
+        // ----- Collect candidates (unsent + failed) -----
+        progress.Report("Collecting unsent and failed records…");
+        // An empty list stands for a kind outside the scope, and the claim and payload steps below
+        // skip any kind whose list is empty.
+        var invoiceIds = scope.HasFlag(QbdSyncScope.Invoices)
+            ? await CollectCandidateIdsAsync(
+                f => accounting.GetInvoiceCandidatesAsync(companyId, f, 500),
+                c => c.OrderId)
+            : [];
+        var billIds = scope.HasFlag(QbdSyncScope.Bills)
+            ? await CollectCandidateIdsAsync(
+                f => accounting.GetBillCandidatesAsync(companyId, f, 500),
+                c => c.PackingSlipId)
+            : [];
+        var paymentIds = scope.HasFlag(QbdSyncScope.Payments)
+            ? await CollectCandidateIdsAsync(
+                f => accounting.GetPaymentCandidatesAsync(companyId, f, 500),
+                c => c.PaymentId)
+            : [];
+
+        if (invoiceIds.Count == 0 && billIds.Count == 0 && paymentIds.Count == 0)
+        {
+            progress.Report("Nothing to sync.");
+            return new QbdSyncSummary(0, 0);
+        }
+
+        progress.Report("Checking QuickBooks Desktop connection…");
+        // Checked before any claim, so an unreachable QuickBooks leaves the records Unsent/Failed
+        // instead of stuck in Sending.
+        await QbdOps.GetOpenCompanyNameAsync(ct); // fail fast before claiming
+
+        // ----- Claim (Unsent/Failed -> Sending) -----
+        var claimedInvoices = invoiceIds.Count == 0
+            ? Array.Empty<int>()
+            : (await accounting.SendInvoicesAsync(new AccountingSendRequestDto(companyId, invoiceIds))).ClaimedIds;
+        var claimedBills = billIds.Count == 0
+            ? Array.Empty<int>()
+            : (await accounting.SendBillsAsync(new AccountingSendRequestDto(companyId, billIds))).ClaimedIds;
+        var claimedPayments = paymentIds.Count == 0
+            ? Array.Empty<int>()
+            : (await accounting.SendPaymentsAsync(new AccountingSendRequestDto(companyId, paymentIds))).ClaimedIds;
+
+        // The API may claim nothing (for example, records already taken by another run); returning
+        // here skips opening QuickBooks at all.
+        if (claimedInvoices.Count == 0 && claimedBills.Count == 0 && claimedPayments.Count == 0)
+        {
+            progress.Report("Nothing to sync.");
+            return new QbdSyncSummary(0, 0);
+        }
+        progress.Report($"Claimed {claimedInvoices.Count} invoice(s), {claimedBills.Count} bill(s), {claimedPayments.Count} payment(s).");
+
+        // ----- Fetch payloads + sync to QuickBooks -----
+        List<QuickBooksDesktopSyncResultItemDto> results;
+        // Everything from here until results exist is covered by the release-on-failure handler.
+        try
+        {
+            // Payloads are fetched only for claimed IDs; a fetch failure here goes to the release
+            // path below.
+            var invoices = claimedInvoices.Count == 0
+                ? []
+                : await accounting.GetQbdInvoicePayloadsAsync(
+                    new QuickBooksDesktopPayloadRequestDto(companyId, claimedInvoices));
+            var bills = claimedBills.Count == 0
+                ? []
+                : await accounting.GetQbdBillPayloadsAsync(
+                    new QuickBooksDesktopPayloadRequestDto(companyId, claimedBills));
+            var payments = claimedPayments.Count == 0
+                ? []
+                : await accounting.GetQbdPaymentPayloadsAsync(
+                    new QuickBooksDesktopPayloadRequestDto(companyId, claimedPayments));
+
+            results = await QbdOps.RunAsync(
+                (qb, c) => SyncToQuickBooks(qb, invoices, bills, payments, progress, c),
+                ct);
+        }
+        catch (Exception ex)
+        {
+            // Anything failed before/while running: release every claimed record
+            // so it isn't stranded in Sending by reporting each as failed.
+            progress.Report($"Sync aborted: {ex.Message} — releasing claimed records…");
+            // Every claimed ID is reported as failed, including any that QuickBooks may already
+            // have accepted before the exception, because no per-record results survive an abort.
+            var releaseResults = BuildFailedResults(claimedInvoices, claimedBills, claimedPayments,
+                $"Sync aborted before this record was attempted: {ex.Message}");
+            // If this post itself throws, the original exception is replaced and the claimed
+            // records stay in Sending.
+            await accounting.PostQbdSyncResultsAsync(
+                new QuickBooksDesktopSyncResultsRequestDto(companyId, releaseResults));
+            throw; // surface the error to the UI
+        }
+
+        // ----- Report per-record results -----
+        progress.Report("Saving results…");
+        // Posting results moves each claimed record out of Sending to its final state.
+        await accounting.PostQbdSyncResultsAsync(new QuickBooksDesktopSyncResultsRequestDto(companyId, results));
+
+        // Every claimed record with a payload yields exactly one row, so succeeded plus failed
+        // equals the rows posted, e.g. 7 rows with 5 successes gives (5, 2).
+        var succeeded = results.Count(r => r.Success);
+        return new QbdSyncSummary(succeeded, results.Count - succeeded);
+    }
+
+    private static async Task<List<int>> CollectCandidateIdsAsync<T>(
+        Func<AccountingCandidateFilterEnum, Task<List<T>>> fetch,
+        Func<T, int> id)
+    {
+        var unsent = await fetch(AccountingCandidateFilterEnum.Unsent);
+        var failed = await fetch(AccountingCandidateFilterEnum.Failed);
+        // A record that is both Unsent and Failed is listed once. Each filter fetches at most 500,
+        // so up to 1000 IDs per kind per run.
+        return unsent.Select(id).Concat(failed.Select(id)).Distinct().ToList();
+    }
+
+    /// <summary>One failure result per claimed record of each kind (used to release a failed batch).</summary>
+    private static List<QuickBooksDesktopSyncResultItemDto> BuildFailedResults(
+        IReadOnlyList<int> invoiceIds,
+        IReadOnlyList<int> billIds,
+        IReadOnlyList<int> paymentIds,
+        string message)
+        => invoiceIds.Select(i => new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Invoice, i, false, null, message))
+            .Concat(billIds.Select(i => new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Bill, i, false, null, message)))
+            .Concat(paymentIds.Select(i => new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Payment, i, false, null, message)))
+            .ToList();
+
+    // Loads every payload into QuickBooks and builds the result rows.
+    private static List<QuickBooksDesktopSyncResultItemDto> SyncToQuickBooks(
+        QbdClient qb,
+        List<QbInvoiceDto> invoices,
+        List<QbBillDto> bills,
+        List<QbPaymentDto> payments,
+        IProgress<string> progress,
+        CancellationToken ct)
+    {
+        var results = new List<QuickBooksDesktopSyncResultItemDto>();
+        var orderTxnIds = new Dictionary<int, string>(); // OrderId -> QB invoice TxnID (for payment links)
+
+        // Invoices run before bills and payments so their TxnIDs exist in orderTxnIds when
+        // payments are linked.
+        foreach (var inv in invoices)
+        {
+            // Cancellation is checked only between records and is not caught by the per-record
+            // handler, so it escapes to RunSyncAsync, which then releases every claimed record as
+            // failed.
+            ct.ThrowIfCancellationRequested();
+            // Each record fails on its own: one bad invoice is recorded and the loop continues.
+            try
+            {
+                qb.EnsureCustomer(inv.CustomerFullName);
+                // Blank item names are skipped; only named items must already exist. Customers are
+                // created on demand, items never are.
+                var missingItem = inv.Details.Select(d => d.ItemFullName).FirstOrDefault(name => !string.IsNullOrEmpty(name) && !qb.ItemExists(name));
+                if (missingItem is not null) throw new QbdException($"Item '{missingItem}' does not exist in QuickBooks. Create it there first.");
+                var txnId = qb.AddInvoice(inv);
+                orderTxnIds[inv.Id] = txnId;
+                results.Add(new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Invoice, inv.Id, true, txnId, null));
+                progress.Report($"Invoice {inv.Id} → {txnId}");
+            }
+            catch (Exception ex)
+            {
+                results.Add(new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Invoice, inv.Id, false, null, ex.Message));
+                progress.Report($"Invoice {inv.Id} FAILED: {ex.Message}");
+            }
+        }
+
+        foreach (var bill in bills)
+        {
+            ct.ThrowIfCancellationRequested();
+            try
+            {
+                qb.EnsureVendor(bill.Name);
+                // Item names are NOT auto-created.
+                var missingItem = bill.Details.Select(d => d.ItemFullName).FirstOrDefault(name => !string.IsNullOrEmpty(name) && !qb.ItemExists(name));
+                if (missingItem is not null) throw new QbdException($"Item '{missingItem}' does not exist in QuickBooks. Create it there first.");
+                var txnId = qb.AddBill(bill);
+                results.Add(new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Bill, bill.Id, true, txnId, null));
+                progress.Report($"Bill {bill.Id} → {txnId}");
+            }
+            catch (Exception ex)
+            {
+                results.Add(new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Bill, bill.Id, false, null, ex.Message));
+                progress.Report($"Bill {bill.Id} FAILED: {ex.Message}");
+            }
+        }
+
+        foreach (var payment in payments)
+        {
+            ct.ThrowIfCancellationRequested();
+            try
+            {
+                // Link to the invoice synced just above; the API never saw its QB TxnID.
+                foreach (var d in payment.Details.Where(d => string.IsNullOrEmpty(d.OrderAccountingId)))
+                {
+                    // Payment details are keyed by OrderId, and invoices are stored by their Id in
+                    // the same map, so a payment can only link to an invoice that succeeded
+                    // earlier in this same run; a failed invoice leaves no entry.
+                    if (orderTxnIds.TryGetValue(d.OrderId, out var invoiceTxnId))
+                        d.OrderAccountingId = invoiceTxnId;
+                }
+                // Any detail still without a TxnID fails the whole payment rather than posting a
+                // partial one; details already filled in above stay mutated on the payload object.
+                if (payment.Details.Where(d => string.IsNullOrEmpty(d.OrderAccountingId)).ToList().Count > 0)
+                    throw new QbdException("Send the linked invoice(s) to QuickBooks first.");
+
+                qb.EnsureCustomer(payment.CustomerFullName);
+                var txnId = qb.AddPayment(payment);
+                results.Add(new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Payment, payment.Id, true, txnId, null));
+                progress.Report($"Payment {payment.Id} → {txnId}");
+            }
+            catch (Exception ex)
+            {
+                results.Add(new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Payment, payment.Id, false, null, ex.Message));
+                progress.Report($"Payment {payment.Id} FAILED: {ex.Message}");
+            }
+        }
+
+        return results;
+    }
+}

@@ -1,0 +1,133 @@
+using Microsoft.UI.Xaml;
+using System.Runtime.CompilerServices;
+using Microsoft.UI.Xaml.Controls;
+using Uno.Extensions.Localization;
+namespace QuickBooksOnline.Presentation.Shared;
+
+public sealed partial class QboItemsResolveControl : UserControl
+{
+	/// <summary>
+	/// These plain auto-properties and the registered dependency properties below are separate
+	/// stores; a value set through one is not read through the other.
+	/// </summary>
+	public object ItemsSource
+	{
+		get;
+		set;
+	}
+	public object ItemCount
+	{
+		get;
+		set;
+	}
+	public bool IsResolving
+	{
+		get;
+		set;
+	}
+	public object IncomeAccounts
+	{
+		get;
+		set;
+	}
+	public object CogsAccounts
+	{
+		get;
+		set;
+	}
+	public object AssetAccounts
+	{
+		get;
+		set;
+	}
+	public object ExpenseAccounts
+	{
+		get;
+		set;
+	}
+
+	/// <summary>
+	/// Changing ItemsSource calls OnItemsSourceChanged, so replacing the list, or setting it to
+	/// null, runs that handler each time.
+	/// </summary>
+	public static readonly global::Microsoft.UI.Xaml.DependencyProperty ItemsSourceProperty =
+	global::Microsoft.UI.Xaml.DependencyProperty.Register(
+		"ItemsSource",
+		typeof(object),
+		typeof(global::QuickBooksOnline.Presentation.Shared.QboItemsResolveControl),
+		new global::Microsoft.UI.Xaml.PropertyMetadata(
+			(object)(null)
+			, new global::Microsoft.UI.Xaml.PropertyChangedCallback(OnItemsSourceChanged)
+		)
+	);
+	/// <summary>
+	/// ItemCount is registered as object with no change callback, so any value is accepted and a
+	/// new value triggers nothing in this class.
+	/// </summary>
+	public static readonly global::Microsoft.UI.Xaml.DependencyProperty ItemCountProperty =
+	global::Microsoft.UI.Xaml.DependencyProperty.Register(
+		"ItemCount",
+		typeof(object),
+		typeof(global::QuickBooksOnline.Presentation.Shared.QboItemsResolveControl),
+		new global::Microsoft.UI.Xaml.PropertyMetadata(
+			null
+		)
+	);
+	/// <summary>
+	/// The default is boxed false rather than null because the property type is bool, and a default
+	/// value must match the registered type.
+	/// </summary>
+	public static readonly global::Microsoft.UI.Xaml.DependencyProperty IsResolvingProperty =
+	global::Microsoft.UI.Xaml.DependencyProperty.Register(
+		"IsResolving",
+		typeof(bool),
+		typeof(global::QuickBooksOnline.Presentation.Shared.QboItemsResolveControl),
+		new global::Microsoft.UI.Xaml.PropertyMetadata(
+			(object)(false)
+		)
+	);
+	/// <summary>
+	/// All four account lists share OnAccountSourceChanged, so a change to any one of them goes
+	/// through the same handler, and that handler cannot tell from its name which list changed.
+	/// </summary>
+	public static readonly global::Microsoft.UI.Xaml.DependencyProperty IncomeAccountsProperty =
+	global::Microsoft.UI.Xaml.DependencyProperty.Register(
+		"IncomeAccounts",
+		typeof(object),
+		typeof(global::QuickBooksOnline.Presentation.Shared.QboItemsResolveControl),
+		new global::Microsoft.UI.Xaml.PropertyMetadata(
+			(object)(null)
+			, new global::Microsoft.UI.Xaml.PropertyChangedCallback(OnAccountSourceChanged)
+		)
+	);
+	public static readonly global::Microsoft.UI.Xaml.DependencyProperty CogsAccountsProperty =
+	global::Microsoft.UI.Xaml.DependencyProperty.Register(
+		"CogsAccounts",
+		typeof(object),
+		typeof(global::QuickBooksOnline.Presentation.Shared.QboItemsResolveControl),
+		new global::Microsoft.UI.Xaml.PropertyMetadata(
+			(object)(null)
+			, new global::Microsoft.UI.Xaml.PropertyChangedCallback(OnAccountSourceChanged)
+		)
+	);
+	public static readonly global::Microsoft.UI.Xaml.DependencyProperty AssetAccountsProperty =
+	global::Microsoft.UI.Xaml.DependencyProperty.Register(
+		"AssetAccounts",
+		typeof(object),
+		typeof(global::QuickBooksOnline.Presentation.Shared.QboItemsResolveControl),
+		new global::Microsoft.UI.Xaml.PropertyMetadata(
+			(object)(null)
+			, new global::Microsoft.UI.Xaml.PropertyChangedCallback(OnAccountSourceChanged)
+		)
+	);
+	public static readonly global::Microsoft.UI.Xaml.DependencyProperty ExpenseAccountsProperty =
+	global::Microsoft.UI.Xaml.DependencyProperty.Register(
+		"ExpenseAccounts",
+		typeof(object),
+		typeof(global::QuickBooksOnline.Presentation.Shared.QboItemsResolveControl),
+		new global::Microsoft.UI.Xaml.PropertyMetadata(
+			(object)(null)
+			, new global::Microsoft.UI.Xaml.PropertyChangedCallback(OnAccountSourceChanged)
+		)
+	);
+}

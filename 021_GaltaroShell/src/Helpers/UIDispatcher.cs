@@ -1,0 +1,68 @@
+using System;
+using System.Threading.Tasks;
+using Microsoft.UI.Dispatching;
+
+namespace Galtaro.Shell.Helpers;
+
+public static class UIDispatcher
+{
+    /// <summary>
+    /// Uses only the current thread's queue, so off the UI thread this throws instead of
+    /// dispatching; the enqueue path below is only reached from a thread that has a queue other
+    /// than the one it runs on.
+    /// </summary>
+    private static DispatcherQueue MainDQ =>
+        DispatcherQueue.GetForCurrentThread()
+        ?? throw new System.InvalidOperationException("No DispatcherQueue available.");
+
+    public static bool HasAccess => MainDQ.HasThreadAccess;
+
+    public static Task RunAsync(System.Action action)
+    {
+        // Runs inline when already on the thread; exceptions then throw synchronously rather than
+        // through the task.
+        if (HasAccess)
+        {
+            action();
+            return Task.CompletedTask;
+        }
+
+        var tcs = new TaskCompletionSource();
+        // TryEnqueue's result is ignored; a rejected enqueue leaves the task pending forever.
+        MainDQ.TryEnqueue(() =>
+        {
+            try
+            {
+                action();
+                tcs.SetResult();
+            }
+            catch (System.Exception ex)
+            {
+                tcs.SetException(ex);
+            }
+        });
+
+        return tcs.Task;
+    }
+
+    public static Task<T> RunAsync<T>(Func<T> func)
+    {
+        if (HasAccess)
+            return Task.FromResult(func());
+
+        var tcs = new TaskCompletionSource<T>();
+        MainDQ.TryEnqueue(() =>
+        {
+            try
+            {
+                tcs.SetResult(func());
+            }
+            catch (System.Exception ex)
+            {
+                tcs.SetException(ex);
+            }
+        });
+
+        return tcs.Task;
+    }
+}

@@ -1,0 +1,3 @@
+namespace Galtaro.Shell.Presentation.Editors;
+
+public sealed partial record OptInChoice(int Id, string Name);

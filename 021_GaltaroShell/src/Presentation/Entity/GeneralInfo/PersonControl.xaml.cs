@@ -1,0 +1,91 @@
+using Microsoft.Extensions.DependencyInjection;
+using Uno.Extensions.Navigation.UI;
+using Uno.Extensions.Reactive;
+
+namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
+
+public sealed partial class PersonControl : UserControl
+{
+    private const double _mediumBreakpoint = 400;
+
+    public PersonControl()
+    {
+        this.InitializeComponent();
+        this.Loaded += OnLoaded;
+    }
+
+    private void OnLoaded(object sender, RoutedEventArgs e)
+    {
+        // Unbind the handler so re-loading the same instance (e.g., if Uno ever
+        // re-stamps the visual tree) doesn't double-assign DataContext.
+        this.Loaded -= OnLoaded;
+
+        this.DataContext = this.GetServiceProvider().GetRequiredService<PersonViewModel>();
+        // SizeChanged may fire before the DataContext is set, so the layout is applied once here
+        // from the current width as well.
+        this.ApplyHeaderResponsive(this.ActualWidth);
+    }
+
+    /// <summary>
+    /// Below 400 px, only the first and last name header columns stay visible;
+    /// the prefix, middle initial, suffix, title and note columns collapse to zero
+    /// width. Driven off the control's own width rather than the host window so the
+    /// panel stays coherent wherever the control is embedded.
+    /// </summary>
+    private void Control_SizeChanged(object sender, SizeChangedEventArgs e)
+        => this.ApplyHeaderResponsive(e.NewSize.Width);
+
+    private void ApplyHeaderResponsive(double width)
+    {
+        // At exactly 400 px the secondary columns show; below it only first and last name columns
+        // and the trailing 36 px column stay sized.
+        var showSecondary = width >= _mediumBreakpoint;
+        // These widths must match the XAML ColumnDefinitions, or the header will drift from the
+        // rows after the first resize.
+        SetCol(this.HdrPreCol,    this.HdrPre,    showSecondary,  44);
+        SetCol(this.HdrMiCol,     this.HdrMi,     showSecondary,  32);
+        SetCol(this.HdrSufCol,    this.HdrSuf,    showSecondary,  44);
+        SetCol(this.HdrTitleCol,  this.HdrTitle,  showSecondary,  90);
+        SetCol(this.HdrNoteCol,   this.HdrNote,   showSecondary, 120);
+    }
+
+    private static void SetCol(ColumnDefinition col, FrameworkElement label, bool show, double width)
+    {
+        // Zero width plus collapsing the label is needed because a collapsed label alone would
+        // leave its fixed-width column reserved.
+        col.Width = show ? new GridLength(width) : new GridLength(0);
+        label.Visibility = show ? Visibility.Visible : Visibility.Collapsed;
+    }
+
+    private async void Add_Click(object sender, RoutedEventArgs e)
+    {
+        // Before Loaded assigns the view model, clicks do nothing.
+        if (this.DataContext is not PersonViewModel vm) return;
+
+        var dialog = new PersonEditorDialog
+        {
+            Title = "Add Person",
+            XamlRoot = this.XamlRoot,
+            PrimaryButtonText = "Save",
+            CloseButtonText = "Cancel",
+            DefaultButton = ContentDialogButton.Primary,
+        };
+        var dialogVm = this.GetServiceProvider().GetRequiredService<PersonEditorViewModel>();
+
+        // Snapshot the selected entity's id at open time and seed it into the
+        // editor's Model.EntityId.
+        var currentEntity = await vm.Model.CurrentEntity;
+        // A null id is passed through when no entity is selected.
+        await dialogVm.Model.EntityId.SetAsync(currentEntity?.Id);
+
+        dialog.DataContext = dialogVm;
+
+        var result = await dialog.ShowAsync();
+        // Cancel or dismissal leaves the list untouched.
+        if (result != ContentDialogResult.Primary) return;
+
+        // Hand the paged model the dialog's draft to persist.
+        var updated = await dialogVm.Model.ToDto();
+        await vm.Model.UpsertAsync(updated);
+    }
+}

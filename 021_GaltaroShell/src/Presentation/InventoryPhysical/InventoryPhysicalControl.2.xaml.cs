@@ -1,0 +1,7 @@
+using Microsoft.UI.Xaml.Controls;
+
+namespace Galtaro.Shell.Presentation.InventoryPhysical;
+
+public sealed partial class InventoryPhysicalControl : UserControl
+{
+}
