@@ -26,7 +26,7 @@ namespace Galtaro.Components.Primitives
 
 			Content = root;
 
-			SizeChanged += PagingControl_SizeChanged;
+			SizeChanged += OnRootSizeChanged;
 		}
 
 		private Border CreateInlineLayout()
@@ -40,19 +40,19 @@ namespace Galtaro.Components.Primitives
 			PART_First = CreateNavigationButton("PART_First", "|<", "First page");
 			// The inline and compact navigation buttons share the same handlers, so both layouts
 			// always navigate the same way.
-			PART_First.Click += HandleFirstClick;
+			PART_First.Click += OnFirstClick;
 
 			PART_Prev = CreateNavigationButton("PART_Prev", "<", "Previous page");
-			PART_Prev.Click += HandlePreviousClick;
+			PART_Prev.Click += OnPrevClick;
 
 			PART_NumberedPages = CreateRow("PART_NumberedPages", 2);
 			PART_NumberedPages.VerticalAlignment = VerticalAlignment.Center;
 
 			PART_Next = CreateNavigationButton("PART_Next", ">", "Next page");
-			PART_Next.Click += HandleNextClick;
+			PART_Next.Click += OnNextClick;
 
 			PART_Last = CreateNavigationButton("PART_Last", ">|", "Last page");
-			PART_Last.Click += HandleLastClick;
+			PART_Last.Click += OnLastClick;
 
 			PART_JumpInput = CreateJumpInput("PART_JumpInput");
 			PART_JumpPanel = CreateRow("PART_JumpPanel", 4);
@@ -122,8 +122,8 @@ namespace Galtaro.Components.Primitives
 		private Border CreateCompactLayout()
 		{
 			PART_CompactPrev = CreateNavigationButton("PART_CompactPrev", "<", "Previous page");
-			// This reuses HandlePreviousClick from the inline layout.
-			PART_CompactPrev.Click += HandlePreviousClick;
+			// This reuses OnPrevClick from the inline layout.
+			PART_CompactPrev.Click += OnPrevClick;
 
 			PART_CompactIndicatorText = CreateBodyText(null);
 			PART_CompactIndicatorText.Name = "PART_CompactIndicatorText";
@@ -197,7 +197,7 @@ namespace Galtaro.Components.Primitives
 			};
 
 			PART_CompactNext = CreateNavigationButton("PART_CompactNext", ">", "Next page");
-			PART_CompactNext.Click += HandleNextClick;
+			PART_CompactNext.Click += OnNextClick;
 
 			var bar = new StackPanel
 			{

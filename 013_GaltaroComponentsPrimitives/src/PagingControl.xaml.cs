@@ -44,133 +44,6 @@ namespace Galtaro.Components.Primitives
         private bool _applyingDefault;
         private bool _allSelected;
 
-        public uint TotalItemCount
-        {
-            get => (uint)GetValue(TotalItemCountProperty);
-            set => SetValue(TotalItemCountProperty, value);
-        }
-
-        public uint CurrentPage
-        {
-            get => (uint)GetValue(CurrentPageProperty);
-            set => SetValue(CurrentPageProperty, value);
-        }
-
-        public uint PageSize
-        {
-            get => (uint)GetValue(PageSizeProperty);
-            set => SetValue(PageSizeProperty, value);
-        }
-
-        public IList<uint> PageSizeOptions
-        {
-            get => (IList<uint>)GetValue(PageSizeOptionsProperty);
-            set => SetValue(PageSizeOptionsProperty, value);
-        }
-
-        public uint DefaultPageSize
-        {
-            get => (uint)GetValue(DefaultPageSizeProperty);
-            set => SetValue(DefaultPageSizeProperty, value);
-        }
-
-        public bool ShowAllOption
-        {
-            get => (bool)GetValue(ShowAllOptionProperty);
-            set => SetValue(ShowAllOptionProperty, value);
-        }
-
-        public bool ShowPageSizeSelector
-        {
-            get => (bool)GetValue(ShowPageSizeSelectorProperty);
-            set => SetValue(ShowPageSizeSelectorProperty, value);
-        }
-
-        public bool ShowFirstButton
-        {
-            get => (bool)GetValue(ShowFirstButtonProperty);
-            set => SetValue(ShowFirstButtonProperty, value);
-        }
-
-        public bool ShowLastButton
-        {
-            get => (bool)GetValue(ShowLastButtonProperty);
-            set => SetValue(ShowLastButtonProperty, value);
-        }
-
-        public bool ShowNumberedPages
-        {
-            get => (bool)GetValue(ShowNumberedPagesProperty);
-            set => SetValue(ShowNumberedPagesProperty, value);
-        }
-
-        public bool ShowJumpToPage
-        {
-            get => (bool)GetValue(ShowJumpToPageProperty);
-            set => SetValue(ShowJumpToPageProperty, value);
-        }
-
-        public bool ShowSummary
-        {
-            get => (bool)GetValue(ShowSummaryProperty);
-            set => SetValue(ShowSummaryProperty, value);
-        }
-
-        public string SummaryFormat
-        {
-            get => (string)GetValue(SummaryFormatProperty);
-            set => SetValue(SummaryFormatProperty, value);
-        }
-
-        public int MaxNumberedPages
-        {
-            get => (int)GetValue(MaxNumberedPagesProperty);
-            set => SetValue(MaxNumberedPagesProperty, value);
-        }
-
-        public bool IsCompact
-        {
-            get => (bool)GetValue(IsCompactProperty);
-            set => SetValue(IsCompactProperty, value);
-        }
-
-        public double CompactThreshold
-        {
-            get => (double)GetValue(CompactThresholdProperty);
-            set => SetValue(CompactThresholdProperty, value);
-        }
-
-        public bool IsOverflow
-        {
-            get => (bool)GetValue(IsOverflowProperty);
-            set => SetValue(IsOverflowProperty, value);
-        }
-
-        public double OverflowThreshold
-        {
-            get => (double)GetValue(OverflowThresholdProperty);
-            set => SetValue(OverflowThresholdProperty, value);
-        }
-
-        public PagingLayoutMode LayoutMode
-        {
-            get => (PagingLayoutMode)GetValue(LayoutModeProperty);
-            set => SetValue(LayoutModeProperty, value);
-        }
-
-        /// <summary>Read-only layout in effect (resolved from width or mode).</summary>
-        public PagingLayoutMode ShownLayout
-        {
-            get => (PagingLayoutMode)GetValue(ShownLayoutProperty);
-            private set => SetValue(ShownLayoutProperty, value);
-        }
-
-        public string CompactIndicatorFormat
-        {
-            get => (string)GetValue(CompactIndicatorFormatProperty);
-            set => SetValue(CompactIndicatorFormatProperty, value);
-        }
-
 		#endregion
 
 		#region Methods
@@ -376,7 +249,7 @@ namespace Galtaro.Components.Primitives
 
         private uint SmallestPageSizeOption()
         {
-            var options = PageSizeOptions ?? DefaultPageSizeOptions;
+            var options = PageSizeOptions ?? (IList<uint>)DefaultPageSizeOptions;
             uint smallest = 0;
             foreach (var option in options)
             {
@@ -389,7 +262,7 @@ namespace Galtaro.Components.Primitives
 
         private void EnsurePageSizeWithinOptions()
         {
-            var options = PageSizeOptions ?? DefaultPageSizeOptions;
+            var options = PageSizeOptions ?? (IList<uint>)DefaultPageSizeOptions;
             if (options.Count == 0) return;
             // Only fills in a size when none was set. An explicit PageSize outside the options is
             // left alone.
@@ -417,7 +290,7 @@ namespace Galtaro.Components.Primitives
         {
             if (combo is null) return;
 
-            var options = PageSizeOptions ?? DefaultPageSizeOptions;
+            var options = PageSizeOptions ?? (IList<uint>)DefaultPageSizeOptions;
             // Suppresses selection-change handling while items are rebuilt, so clearing and
             // refilling is not read as a user choice. The finally block restores handling.
             _suppressComboEvents = true;

@@ -1,4 +1,3 @@
-using CommunityToolkit.WinUI.Helpers;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
@@ -8,11 +7,11 @@ namespace CommunityToolkit.WinUI.Controls;
 /// <summary>
 /// Implementation of a button like control which act as a <see cref="Segmented"/> item.
 /// </summary>
-[TemplatePart(SegmentedItem.PART_Root, typeof(Grid))]
-[TemplatePart(SegmentedItem.PART_IconBox, typeof(Viewbox))]
-[TemplatePart(SegmentedItem.PART_IconPresenter, typeof(ContentPresenter))]
-[TemplatePart(SegmentedItem.PART_ContentPresenter, typeof(ContentPresenter))]
+[TemplatePart(Name = SegmentedItem.PART_Root, Type = typeof(Grid))]
+[TemplatePart(Name = SegmentedItem.PART_IconBox, Type = typeof(Viewbox))]
+[TemplatePart(Name = SegmentedItem.PART_IconPresenter, Type = typeof(ContentPresenter))]
+[TemplatePart(Name = SegmentedItem.PART_ContentPresenter, Type = typeof(ContentPresenter))]
 
-public partial class SegmentedItem : ContentControl
+public partial class SegmentedItem : ListViewItem
 {
 }

@@ -26,11 +26,12 @@ internal static partial class SegmentedItemVisualStates
         storyboard.Children.Add(CreateResourceAnimation(resources, "PART_ContentPresenter", "Foreground", "SegmentedItemForegroundPressed"));
         storyboard.Children.Add(CreateResourceAnimation(resources, "PART_IconPresenter", "Foreground", "SegmentedItemForegroundPressed"));
 
-        return new VisualState
+        var state = new VisualState
         {
-            Name = "Pressed",
             Storyboard = storyboard,
         };
+        Uno.UI.Helpers.MarkupHelper.SetXName(state, "Pressed");
+        return state;
     }
 
     private static Timeline CreateScaleAnimation(ResourceDictionary resources, string targetProperty)

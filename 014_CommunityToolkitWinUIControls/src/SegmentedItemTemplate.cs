@@ -49,6 +49,7 @@ internal static class SegmentedItemTemplate
             Name = "PART_ContentPresenter",
             VerticalAlignment = VerticalAlignment.Center,
         };
+        Grid.SetColumn(contentPresenter, 1);
         contentHolder.Children.Add(contentPresenter);
 
         root.Children.Add(contentHolder);

@@ -187,7 +187,7 @@ internal sealed partial class AgendaView : UserControl, ISelectionView
 		};
 		Grid.SetColumn(timeBlock, 0);
 
-		var chip = EventBlockFactory.CreateChip(appt, palette, templating, selected: false);
+		var chip = EventBlockFactory.CreateChip(appt, palette, templating, showTime: false);
 		chip.HorizontalAlignment = HorizontalAlignment.Stretch;
 
 		// Each frame is registered so ApplySelection can find it.

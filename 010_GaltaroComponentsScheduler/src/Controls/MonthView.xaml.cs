@@ -166,7 +166,7 @@ internal sealed partial class MonthView : UserControl, ISelectionView
         var dayApps = _appointments.Where(a => OnDate(a, date)).OrderBy(a => a.IsAllDay ? 0 : 1).ThenBy(a => a.Start).ToList();
         foreach (var app in dayApps.Take(MaxChipsPerCell))
         {
-            var chip = EventBlockFactory.CreateChip(app, _palette, _templating, promoteSpanningToDot: !app.IsAllDay);
+            var chip = EventBlockFactory.CreateChip(app, _palette, _templating, showTime: !app.IsAllDay);
             chip.Height = 18;
             var frame = new SelectionFrame(chip, app, 3);
             _taps.AttachAppointment(frame, app);
@@ -188,7 +188,7 @@ internal sealed partial class MonthView : UserControl, ISelectionView
             Child = stack,
         };
         // Month cells carry no resource, so empty-day events report only the date.
-        _taps.AttachEmptyDay(cellBorder, date, resource: null);
+        _taps.AttachEmptyDay(cellBorder, date, resourceId: null);
         return cellBorder;
     }
 

@@ -371,8 +371,8 @@ namespace Galtaro.Components.Scheduler.Controls
 		{
 			if (_suppress) return;
 			// Any state other than Resource-then-Date being checked, unchecked included, reports
-			// DateThenResource.
-			GroupModeChanged?.Invoke(this, GroupResDateRadio.IsChecked == true ? SchedulerGroupMode.ResourceThenDate : SchedulerGroupMode.DateThenResource);
+			// ByDay.
+			GroupModeChanged?.Invoke(this, GroupResDateRadio.IsChecked == true ? SchedulerGroupMode.ByResource : SchedulerGroupMode.ByDay);
 		}
 
 		private void OnHideIdleToggled(object sender, RoutedEventArgs e)

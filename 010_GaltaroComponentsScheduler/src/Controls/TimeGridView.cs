@@ -804,7 +804,7 @@ internal sealed partial class TimeGridView : UserControl, ISelectionView
             foreach (AppointmentModel a in dayItems)
             {
                 any = true;
-                SelectionFrame frame = new(EventBlockFactory.CreateChip(a, _palette, _templating, isContinuation: false), a, 3);
+                SelectionFrame frame = new(EventBlockFactory.CreateChip(a, _palette, _templating, showTime: false), a, 3);
                 tap.AttachAppointment(frame, a);
                 _allDayFrames.Add(frame);
                 stack.Children.Add(frame);

@@ -110,7 +110,7 @@ namespace Galtaro.Components.Scheduler.Rendering
 				}
 				rowOccupied[row] = col + span;
 
-				FrameworkElement el = EventBlockFactory.CreateChip(a, palette, templating, allDay: true);
+				FrameworkElement el = EventBlockFactory.CreateChip(a, palette, templating, showTime: true);
 				el.Margin = new Thickness(1);
 				el.MinHeight = RowHeight - 2;
 				Grid.SetColumn(el, col);

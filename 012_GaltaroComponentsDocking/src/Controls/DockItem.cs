@@ -243,9 +243,9 @@ public class DockItem : ContentControl
     /// Returns true when the close may proceed. With no subscribers Cancel stays false, so the
     /// result is true.
     /// </summary>
-    internal bool RaiseCloseRequested(bool fromFloatingWindow = false)
+    internal bool RaiseCloseRequested(bool floating = false)
     {
-        var args = new DockItemCloseRequestedEventArgs(this, fromFloatingWindow);
+        var args = new DockItemCloseRequestedEventArgs(this, floating);
         CloseRequested?.Invoke(this, args);
         // The last handler to write args.Cancel decides, since all handlers share one args
         // instance.

@@ -4,14 +4,14 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
-using Uno.Scheduler.Contracts;
-using Uno.Scheduler.Models;
-using Uno.Scheduler.Rendering;
+using Galtaro.Components.Scheduler.Contracts;
+using Galtaro.Components.Scheduler.Models;
+using Galtaro.Components.Scheduler.Rendering;
 using Windows.ApplicationModel.DataTransfer;
 using Windows.Foundation;
 using Windows.System;
 
-namespace Uno.Scheduler.Interaction;
+namespace Galtaro.Components.Scheduler.Interaction;
 
 /// <summary>Pointer create/move/resize gestures over the time-grid event layer, snapped to the minor tick.</summary>
 internal sealed class TimeGridInteraction

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Uno.WinRTFeatureConfiguration;
 using WinRTAppData = Uno.WinRTFeatureConfiguration.ApplicationData;
 
 namespace Galtaro.App.Services.Diagnostics;

@@ -1,4 +1,4 @@
-using Uno.UI.FeatureConfiguration;
+using Uno.UI;
 
 namespace Galtaro.App.Services.Diagnostics;
 
@@ -8,7 +8,7 @@ namespace Galtaro.App.Services.Diagnostics;
 /// description of what was chosen.
 /// Must run before the host starts; the flags are inert afterward.
 /// </summary>
-internal static class RenderBackendLaunch
+internal static partial class RenderBackendLaunch
 {
     /// <summary>Set to <c>software</c>, <c>opengl</c>, or <c>vulkan</c>. Unset means the default, <c>opengl</c>.</summary>
     public const string EnvironmentVariableName = "GALTARO_RENDER_BACKEND";
@@ -53,6 +53,10 @@ internal static class RenderBackendLaunch
                 // Turning off OpenGL with Vulkan left off leaves the software renderer.
                 FeatureConfiguration.Rendering.UseOpenGLOnWin32 = false;
                 Configured = "software (override)";
+                break;
+            case "vulkan" when FallbackMarkerPath() is { } marker && File.Exists(marker):
+                // A written fallback marker keeps this machine off Vulkan.
+                Configured = "opengl (Vulkan fallback marker present)";
                 break;
             case "vulkan":
                 // Only the Vulkan flag is set; OpenGL keeps its default value.

@@ -1,0 +1,151 @@
+// Stands in for the unserved WinUI.TableView package: the column types. A column describes one table column
+// (header, width, what a cell shows, how it sorts); the table builds the header and the cells from it.
+using System.Collections.ObjectModel;
+using System.Reflection;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Data;
+
+namespace WinUI.TableView;
+
+public abstract class TableViewColumn : DependencyObject
+{
+    public static readonly DependencyProperty HeaderProperty = Register(nameof(Header), typeof(object), null, ColumnChange.Header);
+    public static readonly DependencyProperty WidthProperty = Register(nameof(Width), typeof(GridLength), GridLength.Auto, ColumnChange.Layout);
+    public static readonly DependencyProperty MinWidthProperty = Register(nameof(MinWidth), typeof(double), 0d, ColumnChange.Layout);
+    public static readonly DependencyProperty MaxWidthProperty = Register(nameof(MaxWidth), typeof(double), double.PositiveInfinity, ColumnChange.Layout);
+    public static readonly DependencyProperty VisibilityProperty = Register(nameof(Visibility), typeof(Visibility), Visibility.Visible, ColumnChange.Columns);
+    public static readonly DependencyProperty CanSortProperty = Register(nameof(CanSort), typeof(bool), true, ColumnChange.None);
+    public static readonly DependencyProperty CanFilterProperty = Register(nameof(CanFilter), typeof(bool), true, ColumnChange.None);
+    public static readonly DependencyProperty CanResizeProperty = Register(nameof(CanResize), typeof(bool), true, ColumnChange.None);
+    public static readonly DependencyProperty CanReorderProperty = Register(nameof(CanReorder), typeof(bool), true, ColumnChange.None);
+    public static readonly DependencyProperty SortDirectionProperty = Register(nameof(SortDirection), typeof(object), null, ColumnChange.Sort);
+    public static readonly DependencyProperty IsFilteredProperty = Register(nameof(IsFiltered), typeof(bool), false, ColumnChange.None);
+    public static readonly DependencyProperty TagProperty = Register(nameof(Tag), typeof(object), null, ColumnChange.None);
+    public static readonly DependencyProperty ShowColumnMenuButtonProperty = Register(nameof(ShowColumnMenuButton), typeof(bool), false, ColumnChange.None);
+
+    public object? Header { get => GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
+
+    /// <summary>Pixel, Auto (fits header and realised cells, at least <see cref="MinWidth"/>) or star (shares the rest).</summary>
+    public GridLength Width { get => (GridLength)GetValue(WidthProperty); set => SetValue(WidthProperty, value); }
+    public double MinWidth { get => (double)GetValue(MinWidthProperty); set => SetValue(MinWidthProperty, value); }
+    public double MaxWidth { get => (double)GetValue(MaxWidthProperty); set => SetValue(MaxWidthProperty, value); }
+    public Visibility Visibility { get => (Visibility)GetValue(VisibilityProperty); set => SetValue(VisibilityProperty, value); }
+
+    /// <summary>A header click sorts by this column (raises <see cref="TableView.Sorting"/> first).</summary>
+    public bool CanSort { get => (bool)GetValue(CanSortProperty); set => SetValue(CanSortProperty, value); }
+
+    /// <summary>Same as <see cref="CanSort"/> (the name some of the project's XAML uses).</summary>
+    public bool UserSortable { get => CanSort; set => CanSort = value; }
+
+    /// <summary>Kept for callers; this stand-in has no built-in filter menu.</summary>
+    public bool CanFilter { get => (bool)GetValue(CanFilterProperty); set => SetValue(CanFilterProperty, value); }
+
+    /// <summary>Kept for callers; this stand-in has no built-in filter menu, so nothing shows it.</summary>
+    public bool IsFiltered { get => (bool)GetValue(IsFilteredProperty); set => SetValue(IsFilteredProperty, value); }
+
+    /// <summary>Kept for callers (all set it to false); this stand-in draws no column menu button.</summary>
+    public bool ShowColumnMenuButton { get => (bool)GetValue(ShowColumnMenuButtonProperty); set => SetValue(ShowColumnMenuButtonProperty, value); }
+
+    /// <summary>The right edge of the header can be dragged to change the width.</summary>
+    public bool CanResize { get => (bool)GetValue(CanResizeProperty); set => SetValue(CanResizeProperty, value); }
+
+    /// <summary>The header can be dragged to another place.</summary>
+    public bool CanReorder { get => (bool)GetValue(CanReorderProperty); set => SetValue(CanReorderProperty, value); }
+
+    /// <summary>The direction the table is sorted by this column, or null.</summary>
+    public SortDirection? SortDirection { get => (SortDirection?)GetValue(SortDirectionProperty); set => SetValue(SortDirectionProperty, value); }
+
+    public object? Tag { get => GetValue(TagProperty); set => SetValue(TagProperty, value); }
+
+    /// <summary>The table this column belongs to.</summary>
+    public TableView? TableView { get; internal set; }
+
+    internal bool IsAutoGenerated { get; init; }
+
+    /// <summary>The width in pixels the table gave this column at its last layout.</summary>
+    public double ActualWidth { get; internal set; }
+
+    /// <summary>Widest content seen in an Auto column (header and realised cells).</summary>
+    internal double AutoWidth { get; set; }
+
+    /// <summary>The element a cell of this column shows for its row (the row is the cell's DataContext).</summary>
+    public abstract FrameworkElement GenerateElement();
+
+    /// <summary>The value rows are sorted by, or null when this column has nothing to sort by.</summary>
+    public virtual object? GetSortValue(object item) => null;
+
+    /// <summary>Whether <see cref="GetSortValue"/> gives anything.</summary>
+    public virtual bool HasSortValue => false;
+
+    /// <summary>Reads a dotted property path (as in a binding) from an item by reflection.</summary>
+    protected static object? ReadPath(object? item, string path)
+    {
+        foreach (var part in path.Split('.', StringSplitOptions.RemoveEmptyEntries))
+        {
+            if (item is null) return null;
+            var property = item.GetType().GetProperty(part, BindingFlags.Public | BindingFlags.Instance);
+            if (property is null || property.GetIndexParameters().Length > 0) return null;
+            item = property.GetValue(item);
+        }
+        return item;
+    }
+
+    internal enum ColumnChange { None, Header, Layout, Columns, Sort }
+
+    private static DependencyProperty Register(string name, Type type, object? defaultValue, ColumnChange change) =>
+        DependencyProperty.Register(name, type, typeof(TableViewColumn), new PropertyMetadata(defaultValue,
+            (d, _) => ((TableViewColumn)d).TableView?.OnColumnChanged((TableViewColumn)d, change)));
+}
+
+/// <summary>A column whose cells show the text of <see cref="Binding"/>.</summary>
+public class TableViewTextColumn : TableViewColumn
+{
+    /// <summary>What the cell shows, bound against the row.</summary>
+    public Binding? Binding { get; set; }
+
+    /// <summary>What the column sorts by, when it is not what the cell shows.</summary>
+    public Binding? OperationContentBinding { get; set; }
+
+    public override FrameworkElement GenerateElement()
+    {
+        var text = new TextBlock
+        {
+            VerticalAlignment = VerticalAlignment.Center,
+            TextTrimming = TextTrimming.CharacterEllipsis,
+        };
+        if (Binding is { } binding)
+            text.SetBinding(TextBlock.TextProperty, binding);
+        return text;
+    }
+
+    private string? SortPath => (OperationContentBinding ?? Binding)?.Path?.Path;
+
+    public override bool HasSortValue => SortPath is not null;
+
+    public override object? GetSortValue(object item) =>
+        SortPath is { } path ? (path.Length == 0 ? item : ReadPath(item, path)) : null;
+}
+
+/// <summary>A column whose cells show <see cref="CellTemplate"/> with the row as content.</summary>
+public class TableViewTemplateColumn : TableViewColumn
+{
+    public DataTemplate? CellTemplate { get; set; }
+
+    public override FrameworkElement GenerateElement()
+    {
+        var presenter = new ContentPresenter
+        {
+            ContentTemplate = CellTemplate,
+            HorizontalContentAlignment = HorizontalAlignment.Stretch,
+            VerticalContentAlignment = VerticalAlignment.Center,
+        };
+        presenter.SetBinding(ContentPresenter.ContentProperty, new Binding());
+        return presenter;
+    }
+}
+
+/// <summary>The columns of a table, in display order.</summary>
+public sealed class TableViewColumnsCollection : ObservableCollection<TableViewColumn>
+{
+}
