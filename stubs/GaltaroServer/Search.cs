@@ -1,0 +1,208 @@
+// Stands in for the product's server: searches. Advanced search (search/{areaKey}) computes its result
+// over the stored entities, orders or products, answers a token and then pushes "search-ready" on the
+// hub; search/result/{token} hands the result out. Product search filters the product catalog.
+using System.Collections.Concurrent;
+using System.Text.Json.Nodes;
+
+namespace GaltaroServer;
+
+static class Search
+{
+    static readonly ConcurrentDictionary<string, JsonObject> Results = new();
+
+    public static void Register(Dictionary<string, Func<Call, Reply>> h)
+    {
+        h["POST search/{areaKey}"] = Start;
+        h["POST search/{areaKey}/page"] = c => Reply.Ok(Compute(c, c.Arg("areaKey"), c.BodyObj));
+        h["GET search/result/{token}"] = c => Results.TryGetValue(c.Arg("token"), out var r)
+            ? Reply.Ok(r.DeepClone()) : Reply.Error(404, "No search result for that token.");
+        h["GET product/search"] = Products;
+    }
+
+    static Reply Start(Call c)
+    {
+        var token = Guid.NewGuid().ToString("N");
+        var result = Compute(c, c.Arg("areaKey"), c.BodyObj);
+        Results[token] = result;
+        var ready = new JsonObject { ["token"] = token, ["totalCount"] = result.I("totalCount"), ["success"] = true };
+        var server = c.S;
+        // The client starts waiting for search-ready once it holds the token, so the push follows the answer.
+        c.After.Add(async () =>
+        {
+            await Task.Delay(150);
+            await server.SendHub("search-ready", ready);
+        });
+        return Reply.Ok(new JsonObject { ["token"] = token });
+    }
+
+    static (int Skip, int Take) Paging(JsonObject request)
+    {
+        var p = request.O("paging");
+        int size = p.I("pageSize") is int s and > 0 ? s : p.I("take") is int t and > 0 ? t : int.MaxValue;
+        int skip = p.I("skip") > 0 ? p.I("skip") : p.I("page") > 1 && size != int.MaxValue ? (p.I("page") - 1) * size : 0;
+        return (skip, size);
+    }
+
+    static bool Like(string? value, string? wanted) =>
+        string.IsNullOrWhiteSpace(wanted) || (value ?? "").Contains(wanted.Trim(), StringComparison.OrdinalIgnoreCase);
+
+    static bool AnyOf(List<int> wanted, IEnumerable<int> have) => wanted.Count == 0 || have.Any(wanted.Contains);
+
+    static JsonObject Compute(Call c, string area, JsonObject r) => area.ToLowerInvariant() switch
+    {
+        "entity" => EntityResult(c, r),
+        "order" => OrderResult(c, r),
+        "product" => ProductResult(c, r),
+        _ => new JsonObject { ["totalCount"] = 0, ["rows"] = new JsonArray() },
+    };
+
+    static JsonObject EntityResult(Call c, JsonObject r)
+    {
+        var rows = new List<JsonObject>();
+        foreach (var d in c.Store.Coll(Entities.Coll).Items)
+        {
+            var e = Entities.Header(d);
+            var persons = d.A("personDtos").Objs().ToList();
+            var addresses = d.A("addressDtos").Objs().ToList();
+            var contacts = d.A("contactDtos").Objs().ToList();
+            if (!r.B("includeInactive") && e.Has("isActive") && !e.B("isActive")) continue;
+            if (r.I("entityId") > 0 && e.I("id") != r.I("entityId")) continue;
+            if (r.I("companyId") > 0 && d.A("companyDtos").Objs().All(x => x.I("companyId") != r.I("companyId"))) continue;
+            if (!AnyOf(J.Ints(r.P("entityTypeIds")), [e.I("entityTypeId")])) continue;
+            if (!AnyOf(J.Ints(r.P("entityTagIds")), d.A("tagDtos").Objs().Select(x => x.I("entityTagId")))) continue;
+            if (!AnyOf(J.Ints(r.P("entityGroupIds")), d.A("groupDtos").Objs().Select(x => x.I("groupId")))) continue;
+            if (!AnyOf(J.Ints(r.P("promotionIds")), d.A("promotionDtos").Objs().Select(x => x.I("promotionId")))) continue;
+            if (!string.IsNullOrWhiteSpace(r.S("firstName")) && !persons.Any(p => Like(p.S("firstName"), r.S("firstName")))) continue;
+            if (!string.IsNullOrWhiteSpace(r.S("lastName")) && !persons.Any(p => Like(p.S("lastName"), r.S("lastName")))
+                && !Like(e.S("name"), r.S("lastName"))) continue;
+            if (!string.IsNullOrWhiteSpace(r.S("contact")) && !contacts.Any(x => Like(x.S("contact"), r.S("contact")))) continue;
+            if (!Like(e.S("territory"), r.S("territory"))) continue;
+            bool addressFilter = new[] { "street", "city", "state", "county", "zipFrom", "zipTo" }.Any(k => !string.IsNullOrWhiteSpace(r.S(k)));
+            if (addressFilter && !addresses.Any(a => Like(a.S("street"), r.S("street")) && Like(a.S("city"), r.S("city"))
+                    && Like(a.S("state"), r.S("state")) && Like(a.S("county"), r.S("county"))
+                    && (string.IsNullOrWhiteSpace(r.S("zipFrom")) || string.CompareOrdinal(a.S("postalCode") ?? "", r.S("zipFrom")) >= 0)
+                    && (string.IsNullOrWhiteSpace(r.S("zipTo")) || string.CompareOrdinal(a.S("postalCode") ?? "", r.S("zipTo")) <= 0)))
+                continue;
+            rows.Add(new JsonObject
+            {
+                ["id"] = e.I("id"), ["entityTypeId"] = e.I("entityTypeId"), ["name"] = e.S("name") ?? "", ["fileAs"] = e.S("fileAs") ?? "",
+                ["territory"] = e.S("territory"), ["county"] = addresses.FirstOrDefault()?.S("county"),
+                ["companyShortName"] = d.A("companyDtos").Objs().FirstOrDefault()?.S("companyName"),
+                ["tagIds"] = J.Arr(d.A("tagDtos").Objs().Select(x => x.I("entityTagId"))),
+                ["contacts"] = J.Arr(contacts.Select(x => (JsonNode?)new JsonObject { ["contactTypeId"] = x.I("contactTypeId"), ["value"] = x.S("contact") })),
+                ["addresses"] = J.Arr(addresses.Select(a => (JsonNode?)new JsonObject
+                {
+                    ["addressTypeId"] = a.I("addressTypeId"), ["street"] = a.S("street"), ["subStreet"] = a.S("subStreet"),
+                    ["city"] = a.S("city"), ["state"] = a.S("state"), ["postalCode"] = a.S("postalCode"),
+                    ["postalCodeExtension"] = a.S("postalCodeExtension"),
+                })),
+                ["persons"] = J.Arr(persons.Select(p => (JsonNode?)new JsonObject { ["firstName"] = p.S("firstName"), ["lastName"] = p.S("lastName") })),
+            });
+        }
+        var (skip, take) = Paging(r);
+        return new JsonObject
+        {
+            ["totalCount"] = rows.Count,
+            ["rows"] = J.Arr(rows.OrderBy(x => x.S("fileAs")).Skip(skip).Take(take)),
+            ["contactTypeIdsPresent"] = J.Arr(rows.SelectMany(x => x.A("contacts").Objs().Select(k => k.I("contactTypeId"))).Distinct().Order()),
+            ["addressTypeIdsPresent"] = J.Arr(rows.SelectMany(x => x.A("addresses").Objs().Select(k => k.I("addressTypeId"))).Distinct().Order()),
+        };
+    }
+
+    static JsonObject OrderResult(Call c, JsonObject r)
+    {
+        var rows = new List<JsonObject>();
+        foreach (var o in c.Store.Coll(Orders.Coll).Items)
+        {
+            var date = J.Time(o.S("orderDate"));
+            if (r.I("companyId") > 0 && o.I("companyId") != r.I("companyId")) continue;
+            if (r.I("orderId") > 0 && o.I("id") != r.I("orderId")) continue;
+            if (r.I("orderStatusId") > 0 && o.I("orderStatusId") != r.I("orderStatusId")) continue;
+            if (r.I("orderCategoryId") > 0 && o.I("orderCategoryId") != r.I("orderCategoryId")) continue;
+            if (r.I("accountingClassId") > 0 && o.I("accountingClassId") != r.I("accountingClassId")) continue;
+            if (r.I("inventoryLocationId") > 0 && o.I("inventoryLocationId") != r.I("inventoryLocationId")) continue;
+            if (!AnyOf(J.Ints(r.P("orderTypeIds")), [o.I("orderTypeId")])) continue;
+            if (r.I("orderEntityId") > 0 && o.A("orderEntities").Objs().All(x => x.I("entityId") != r.I("orderEntityId"))) continue;
+            if (J.Time(r.S("orderDateFrom")) is DateTime from && date < from) continue;
+            if (J.Time(r.S("orderDateTo")) is DateTime to && date > to) continue;
+            var customer = Entities.Find(c.Store, o.O("entity").I("id"));
+            rows.Add(new JsonObject
+            {
+                ["id"] = o.I("id"), ["orderDate"] = o.S("orderDate"), ["installedDate"] = o.S("installedDate"),
+                ["orderTypeId"] = o.I("orderTypeId"), ["orderTypeName"] = o.O("orderType").S("name"),
+                ["orderStatusId"] = o.I("orderStatusId"), ["orderCategoryId"] = o.I("orderCategoryId"),
+                ["companyId"] = o.I("companyId"), ["promotionId"] = o.I("promotionId"),
+                ["taxableTotal"] = o.D("taxableTotal"), ["nonTaxableTotal"] = o.D("nonTaxableTotal"), ["subTotal"] = o.D("subTotal"),
+                ["taxTotal"] = o.D("taxTotal"), ["total"] = o.D("total"), ["balance"] = o.D("balance"),
+                ["customerEntityId"] = o.O("entity").I("id"), ["customerFullName"] = o.O("entity").S("name"),
+                ["customerFileAs"] = o.O("entity").S("fileAs") ?? "",
+                ["customerTerritory"] = customer is null ? null : Entities.Header(customer).S("territory"),
+                ["customerTagIds"] = J.Arr(customer?.A("tagDtos").Objs().Select(x => x.I("entityTagId")) ?? []),
+                ["roleEntities"] = J.Arr(o.A("orderEntities").Objs().Select(x => (JsonNode?)new JsonObject
+                {
+                    ["orderRoleId"] = x.I("orderRoleId"), ["entityId"] = x.I("entityId"), ["fileAs"] = x.O("entity").S("fileAs"),
+                })),
+            });
+        }
+        var (skip, take) = Paging(r);
+        return new JsonObject
+        {
+            ["rows"] = J.Arr(rows.OrderByDescending(x => x.S("orderDate")).Skip(skip).Take(take)),
+            ["totalCount"] = rows.Count,
+            ["subTotalSum"] = rows.Sum(x => x.D("subTotal")), ["taxTotalSum"] = rows.Sum(x => x.D("taxTotal")),
+            ["totalSum"] = rows.Sum(x => x.D("total")), ["balanceSum"] = rows.Sum(x => x.D("balance")),
+            ["roleIdsPresent"] = J.Arr(rows.SelectMany(x => x.A("roleEntities").Objs().Select(k => k.I("orderRoleId"))).Distinct().Order()),
+            ["addressTypeIdsPresent"] = new JsonArray(),
+        };
+    }
+
+    /// <summary>Catalog rows whose text fields contain every text value the request carries.</summary>
+    static JsonObject ProductResult(Call c, JsonObject r)
+    {
+        var texts = r.Where(kv => kv.Value is JsonValue v && v.GetValueKind() == System.Text.Json.JsonValueKind.String
+                                  && !string.IsNullOrWhiteSpace(J.Str(v)))
+            .Select(kv => J.Str(kv.Value)!).ToList();
+        var rows = c.Store.Coll(Meta.Coll("product-catalog")).Items.Where(p => texts.All(t => J.ContainsText(p, t))).ToList();
+        var (skip, take) = Paging(r);
+        return new JsonObject
+        {
+            ["totalCount"] = rows.Count,
+            ["rows"] = J.Arr(rows.Skip(skip).Take(take).Select(p => (JsonNode?)p.DeepClone())),
+        };
+    }
+
+    static Reply Products(Call c)
+    {
+        var term = c.Q("q")?.Trim();
+        int max = Math.Clamp(c.QI("maxResults") ?? 50, 1, 1000);
+        bool browseAll = c.QB("browseAll") == true;
+        int? Positive(string key) => c.QI(key) is int v and > 0 ? v : null;
+        var category = Positive("categoryId");
+        var status = Positive("statusId");
+        var type = Positive("typeId");
+        var tag = Positive("tagId");
+        var company = Positive("companyId");
+        var vendor = Positive("vendorId");
+        if (!browseAll && string.IsNullOrEmpty(term) && category is null && status is null && type is null
+            && tag is null && company is null && vendor is null)
+            return Reply.Ok(new JsonArray());
+        var rows = c.Store.Coll(Meta.Coll("product-catalog")).Items
+            .Where(p => category is null || p.I("productCategoryId") == category)
+            .Where(p => status is null || p.I("productStatusId") == status)
+            .Where(p => type is null || p.I("productTypeId") == type)
+            .Where(p => tag is null || J.Ints(p.P("tagIds")).Contains(tag.Value))
+            .Where(p => vendor is null || J.Ints(p.P("vendorIds")).Contains(vendor.Value))
+            .Where(p => company is null || p.A("companies").Objs().Any(x => x.I("companyId") == company))
+            .Where(p => string.IsNullOrEmpty(term) || Like(p.S("name"), term) || Like(p.S("sku"), term) || Like(p.S("description"), term))
+            .OrderBy(p => p.S("name"))
+            .Take(max)
+            .Select(p => (JsonNode?)new JsonObject
+            {
+                ["id"] = p.I("id"), ["sku"] = p.S("sku"), ["name"] = p.S("name") ?? "", ["description"] = p.S("description"),
+                ["price"] = p.D("suggestedRetailPrice"), ["productCategoryId"] = p.I("productCategoryId"),
+                ["productCategoryName"] = c.Store.Coll(Meta.Coll("product-categories")).Get(p.I("productCategoryId"))?.S("name"),
+                ["isSerialized"] = p.B("isSerialized"),
+            });
+        return Reply.Ok(J.Arr(rows));
+    }
+}
