@@ -53,7 +53,7 @@ public sealed class GoogleRoutingProvider : IRoutingProvider
         string           apiKey,
         GeoPoint         origin,
         IReadOnlyList<GeoPoint> destinations,
-        RouteDirection   direction = RouteDirection.Forward,
+        RouteDirection   direction = RouteDirection.OriginToDestinations,
         CancellationToken ct       = default,
         IGeographyKeyMonitor? monitor = null)
     {
@@ -72,7 +72,7 @@ public sealed class GoogleRoutingProvider : IRoutingProvider
 
         // Backward asks for travel from each destination to the origin rather than from the origin
         // outward.
-        bool toOrigin = direction == RouteDirection.Backward;
+        bool toOrigin = direction == RouteDirection.DestinationsToOrigin;
 
         if (!IsRoutesKnownDisabled(apiKey))
         {

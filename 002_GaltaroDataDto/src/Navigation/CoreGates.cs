@@ -19,27 +19,27 @@ public static class CoreGates
         // appears.
         r.Gate(["messaging"], CapabilityEnum.SMS);
         // Templates need the SMS feature, but an admin also qualifies for this maintenance screen.
-        r.Gate(["maintenance.templates"], CapabilityEnum.SMS, adminQualifies: true);
-        r.Gate(["maintenance.channels"], adminQualifies: true);
+        r.Gate(["maintenance.templates"], CapabilityEnum.SMS, requireAdmin: true);
+        r.Gate(["maintenance.channels"], requireAdmin: true);
         // Both the dashboard and its template maintenance share the one feature, so turning it off
         // hides both together.
         r.Gate(["eSignDashboard", "maintenance.eSignatureTemplates"], CapabilityEnum.ESignature);
-        r.Gate(["maintenance.meetingScheduler"], CapabilityEnum.MeetingScheduler, adminQualifies: true);
+        r.Gate(["maintenance.meetingScheduler"], CapabilityEnum.MeetingScheduler, requireAdmin: true);
         r.Gate(["opportunities", "entity.pipelines"], CapabilityEnum.OpportunityPipeline);
-        r.Gate(["corkboard"], required: PermissionEnum.UseCorkboard);
+        r.Gate(["corkboard"], permission: PermissionEnum.UseCorkboard);
         // An inverse rule: old-style event plans show only while the tenant lacks the pipeline
         // feature, so the two views of the same data never appear at once.
         r.Gate(["entity.generalInfo.eventPlans"], withoutCapability: CapabilityEnum.OpportunityPipeline);
-        r.Gate(["maintenance.pipelines"], CapabilityEnum.OpportunityPipeline, adminQualifies: true);
-        r.Gate(["maintenance.prospectSignup"], CapabilityEnum.ProspectSignup, adminQualifies: true);
+        r.Gate(["maintenance.pipelines"], CapabilityEnum.OpportunityPipeline, requireAdmin: true);
+        r.Gate(["maintenance.prospectSignup"], CapabilityEnum.ProspectSignup, requireAdmin: true);
         r.Gate(["signupReview"], CapabilityEnum.ProspectSignup);
         // Both conditions apply: the tenant needs the feature and the user needs the permission.
         r.Gate(["teamMap"], CapabilityEnum.LocationTracking, PermissionEnum.ViewTeamLocations);
-        r.Gate(["recurringProcess"], required: PermissionEnum.RecurringProcessingAccess);
-        r.Gate(["commissionProcessing"], required: PermissionEnum.CommissionProcess);
-        r.Gate(["import"], required: PermissionEnum.ImportData);
-        r.Gate(["advancedSearch"], required: PermissionEnum.AdvancedSearchAccess);
-        r.Gate(["maintenance.entityMerge"], required: PermissionEnum.MergeAccess);
+        r.Gate(["recurringProcess"], permission: PermissionEnum.RecurringProcessingAccess);
+        r.Gate(["commissionProcessing"], permission: PermissionEnum.CommissionProcess);
+        r.Gate(["import"], permission: PermissionEnum.ImportData);
+        r.Gate(["advancedSearch"], permission: PermissionEnum.AdvancedSearchAccess);
+        r.Gate(["maintenance.entityMerge"], permission: PermissionEnum.MergeAccess);
         // Support agent status, not admin, decides access to this queue.
         r.Gate(["support-queue"], requireSupportAgent: true);
         r.Gate(
@@ -54,7 +54,7 @@ public static class CoreGates
                 "maintenance.googleMaps",
                 "maintenance.reportPermissions",
             ],
-            adminQualifies: true);
+            requireAdmin: true);
         r.Gate(
             [
                 "maintenance.products",
@@ -89,7 +89,7 @@ public static class CoreGates
                 "maintenance.eventPlans",
                 "maintenance.eventItems",
             ],
-            adminQualifies: true);
+            requireAdmin: true);
         // Tag group rules are checked against the record being viewed, so these tabs appear only
         // on records tagged as customers.
         r.Gate(

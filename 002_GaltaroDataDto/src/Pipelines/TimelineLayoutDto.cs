@@ -75,6 +75,16 @@ public enum TimelineNodeKind
     /// A boundary a moved record is carried across.
     /// </summary>
     Boundary,
+
+    /// <summary>
+    /// A hand-off from this pipeline to a stage of another pipeline.
+    /// </summary>
+    HandOffOut,
+
+    /// <summary>
+    /// An arrival from another pipeline into a stage of this one.
+    /// </summary>
+    HandOffIn,
 }
 
 /// <summary>
@@ -238,6 +248,26 @@ public enum TimelineRouteKind
     /// Out to the gap beside the bands and back in.
     /// </summary>
     Trunk,
+
+    /// <summary>
+    /// Straight from one stage to the next.
+    /// </summary>
+    Straight,
+
+    /// <summary>
+    /// From a decision out to one of its branches.
+    /// </summary>
+    Fork,
+
+    /// <summary>
+    /// From a branch back into the lane it left.
+    /// </summary>
+    Join,
+
+    /// <summary>
+    /// Back into a stage earlier on the walk.
+    /// </summary>
+    Loop,
 }
 
 /// <summary>

@@ -11,10 +11,10 @@ namespace Galtaro.Data.Dto.QuickBooksOnline
     /// <param name="CompanyId">The QBO client company (target database) being altered.</param>
     /// <param name="TaxCodeCompanyIds">Source tax code company ids (qb.TaxCode.CompanyId) to sever.</param>
     public record QboTaxCodeClearLinksRequestDto(
-        [DisplayName("Company Id")]
+        [property: DisplayName("Company Id")]
         int CompanyId,
 
-        [DisplayName("Tax Code Company Ids")]
+        [property: DisplayName("Tax Code Company Ids")]
         IReadOnlyList<int> TaxCodeCompanyIds
     );
 }

@@ -8,8 +8,8 @@ namespace Galtaro.Data.Dto.Security
     {
         Success,
 
-        PasswordSetupRequired,
+        AccountSetupLinkSent,
 
-        SignInMoved
+        SignInMethodMoved
     }
 }

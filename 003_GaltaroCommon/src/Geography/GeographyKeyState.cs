@@ -14,4 +14,8 @@ public enum GeographyKeyState
 
     /// <summary>The key is over its quota.</summary>
     OverQuota = 4,
+
+    // Names the Google geography provider reports by; the same values as Missing and OverQuota.
+    KeyRequired = Missing,
+    QuotaExceeded = OverQuota,
 }

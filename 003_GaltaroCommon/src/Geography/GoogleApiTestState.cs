@@ -29,4 +29,13 @@ public enum GoogleApiTestState
 
     /// <summary>The API could not be reached.</summary>
     Unreachable = 9,
+
+    // Names the Google key tester classifies by; each is the same value as the state above it in meaning.
+    ApiDisabled = NotEnabled,
+    BillingDisabled = BillingOff,
+    ApiKeyInvalid = KeyInvalid,
+    ApiKeyRestricted = Restricted,
+    QuotaExceeded = OverQuota,
+    Unavailable = Unreachable,
+    Unknown = Rejected,
 }

@@ -13,4 +13,11 @@ public enum GoogleSku
     ComputeRoutes = 5,
     DistanceMatrix = 6,
     RouteMatrix = 7,
+
+    // Names the Google providers bill by; each is the same value as the request kind above it in meaning.
+    Places = PlaceDetails,
+    DirectionsLegacy = Directions,
+    DirectionsRoutes = ComputeRoutes,
+    LegacyDistanceMatrix = DistanceMatrix,
+    RoutingMatrix = RouteMatrix,
 }

@@ -11,4 +11,11 @@ public enum GoogleTestedApi
     Routes = 3,
     Directions = 4,
     DistanceMatrix = 5,
+
+    // Names the Google key tester probes by; the same values as the APIs above.
+    AutocompleteApi = PlacesNew,
+    FindAddressApi = Geocoding,
+    RouteApi = Routes,
+    RouteDirectionApi = Directions,
+    DistanceMatrixApi = DistanceMatrix,
 }

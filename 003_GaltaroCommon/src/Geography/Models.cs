@@ -9,7 +9,7 @@ public sealed record GoogleApiProbe(
     GoogleTestedApi Api,
     GoogleApiTestState State,
     string Detail,
-    string? ProjectNumber);
+    string? ProjectNumber = null);
 
 /// <summary>Latitude/longitude, a plain (latitude, longitude) pair.</summary>
 public readonly record struct GeoPoint(double Latitude, double Longitude);

@@ -305,13 +305,13 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
                             if (item != null) list.Add(FormatQueryParameterValue(item));
                         }
                         var joined = string.Join(",", list);
-                        // QueryStringWithoutEncode adds the text unescaped, so callers must pass
+                        // encode: false adds the text unescaped, so callers must pass
                         // values that are already valid in a query string.
-                        request.AddParameter(kvp.Key, joined, ParameterType.QueryStringWithoutEncode);
+                        request.AddQueryParameter(kvp.Key, joined, encode: false);
                     }
                     else
                     {
-                        request.AddParameter(kvp.Key, FormatQueryParameterValue(kvp.Value), ParameterType.QueryStringWithoutEncode);
+                        request.AddQueryParameter(kvp.Key, FormatQueryParameterValue(kvp.Value), encode: false);
                     }
                 }
             }
@@ -324,7 +324,7 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
                 // formatting or encoding.
                 if (kvp.Value != null)
                 {
-                    request.AddParameter(kvp.Key, kvp.Value, ParameterType.QueryStringWithoutEncode);
+                    request.AddQueryParameter(kvp.Key, kvp.Value, encode: false);
                 }
             }
         }
@@ -345,11 +345,11 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
                             if (item != null) list.Add(FormatQueryParameterValue(item));
                         }
                         var joined = string.Join(",", list);
-                        request.AddParameter(param.Item1, joined, ParameterType.QueryStringWithoutEncode);
+                        request.AddQueryParameter(param.Item1, joined, encode: false);
                     }
                     else
                     {
-                        request.AddParameter(param.Item1, FormatQueryParameterValue(param.Item2), ParameterType.QueryStringWithoutEncode);
+                        request.AddQueryParameter(param.Item1, FormatQueryParameterValue(param.Item2), encode: false);
                     }
                 }
             }
@@ -587,7 +587,7 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
 
     // Conditional GET. On 304 the body is ignored and the bool is what callers
     // branch on. ThrowForFailedResponse would otherwise mark 304 as unsuccessful.
-    async Task<(TResponse Value, bool NotModified)> IAuthenticatedWebClient.GetAllowNotModifiedAsync<TResponse>(string relativeUrl, object? queryParameters)
+    async Task<(TResponse Body, bool NotModified)> IAuthenticatedWebClient.GetAllowNotModifiedAsync<TResponse>(string relativeUrl, object? queryParameters)
     {
         var request = new RestRequest(relativeUrl, Method.Get);
         PopulateQueryParameters(request, queryParameters);
@@ -650,7 +650,7 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
         this.ThrowForFailedResponseInternal(response);
     }
 
-    async Task<TResponse?> IAuthenticatedWebClient.DeleteAsync<TResponse>(string relativeUrl, object? queryParameters)
+    async Task<TResponse> IAuthenticatedWebClient.DeleteAsync<TResponse>(string relativeUrl, object? queryParameters)
     {
         var request = new RestRequest(relativeUrl, Method.Delete);
         PopulateQueryParameters(request, queryParameters);

@@ -208,19 +208,19 @@ public class GaltaroTenant : IAuthenticatedWebClient
 	/// IAuthenticatedWebClient reference, which is how the areas call them, and stay hidden from
 	/// the tenant's public surface.
 	/// </summary>
-	Task<TResponse?> IAuthenticatedWebClient.GetAsync<TResponse>(string relativeUrl, object? queryParameters, TimeSpan? timeout)
+	Task<TResponse> IAuthenticatedWebClient.GetAsync<TResponse>(string relativeUrl, object? queryParameters, TimeSpan? timeout)
 		=> _client.GetAsync<TResponse>(_urlPrefix + relativeUrl, queryParameters, timeout);
 
-	Task<TResponse?> IAuthenticatedWebClient.PutAsync<TResponse>(string relativeUrl, object request)
+	Task<TResponse> IAuthenticatedWebClient.PutAsync<TResponse>(string relativeUrl, object request)
 				=> _client.PutAsync<TResponse>(_urlPrefix + relativeUrl, request);
 
-	Task<TResponse?> IAuthenticatedWebClient.PostAsync<TResponse>(string relativeUrl, object request, TimeSpan? timeout)
+	Task<TResponse> IAuthenticatedWebClient.PostAsync<TResponse>(string relativeUrl, object request, TimeSpan? timeout)
 		=> _client.PostAsync<TResponse>(_urlPrefix + relativeUrl, request, timeout);
 
-	Task<TResponse?> IAuthenticatedWebClient.PatchAsync<TResponse>(string relativeUrl, object request)
+	Task<TResponse> IAuthenticatedWebClient.PatchAsync<TResponse>(string relativeUrl, object request)
 		=> _client.PatchAsync<TResponse>(_urlPrefix + relativeUrl, request);
 
-	Task<TResponse?> IAuthenticatedWebClient.DeleteAsync<TResponse>(string relativeUrl, object? queryParameters)
+	Task<TResponse> IAuthenticatedWebClient.DeleteAsync<TResponse>(string relativeUrl, object? queryParameters)
 		=> _client.DeleteAsync<TResponse>(_urlPrefix + relativeUrl, queryParameters);
 
 	/// <summary>
@@ -251,7 +251,7 @@ public class GaltaroTenant : IAuthenticatedWebClient
 	/// The tuple's NotModified flag comes straight from the wrapped client and is not interpreted
 	/// here.
 	/// </summary>
-	Task<(TResponse? Value, bool NotModified)> IAuthenticatedWebClient.GetAllowNotModifiedAsync<TResponse>(
+	Task<(TResponse Body, bool NotModified)> IAuthenticatedWebClient.GetAllowNotModifiedAsync<TResponse>(
 		string relativeUrl, object? queryParameters)
 		=> _client.GetAllowNotModifiedAsync<TResponse>(_urlPrefix + relativeUrl, queryParameters);
 
@@ -259,13 +259,13 @@ public class GaltaroTenant : IAuthenticatedWebClient
 	/// File uploads forward the bytes, content type and optional form fields unchanged; only the
 	/// URL gets the prefix.
 	/// </summary>
-	Task<TResponse?> IAuthenticatedWebClient.PostFileAsync<TResponse>(
+	Task<TResponse> IAuthenticatedWebClient.PostFileAsync<TResponse>(
 		string relativeUrl, string fileFieldName, string fileName,
 		byte[] content, string contentType,
 		IReadOnlyDictionary<string, string>? formFields)
 		=> _client.PostFileAsync<TResponse>(_urlPrefix + relativeUrl, fileFieldName, fileName, content, contentType, formFields);
 
-	Task<TResponse?> IAuthenticatedWebClient.PutFileAsync<TResponse>(
+	Task<TResponse> IAuthenticatedWebClient.PutFileAsync<TResponse>(
 		string relativeUrl, string fileFieldName, string fileName,
 		byte[] content, string contentType,
 		IReadOnlyDictionary<string, string>? formFields)

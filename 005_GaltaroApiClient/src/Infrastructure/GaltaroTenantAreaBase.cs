@@ -39,10 +39,10 @@ public abstract class GaltaroTenantAreaBase
 	protected Task<TResponse?> GetAsync<TResponse>(string relativeUrl, object? queryParameters = null, TimeSpan? timeout = null)
 		=> _client.GetAsync<TResponse>(MakePath(relativeUrl), queryParameters, timeout);
 
-	protected Task<TResponse?> PutAsync<TResponse>(string relativeUrl, object request)
+	protected Task<TResponse?> PutAsync<TResponse>(string relativeUrl, object? request = null)
 		=> _client.PutAsync<TResponse>(MakePath(relativeUrl), request);
 
-	protected Task<TResponse?> PostAsync<TResponse>(string relativeUrl, object request, TimeSpan? timeout = null)
+	protected Task<TResponse?> PostAsync<TResponse>(string relativeUrl, object? request = null, TimeSpan? timeout = null)
 		=> _client.PostAsync<TResponse>(MakePath(relativeUrl), request, timeout);
 
 	protected Task<HttpResponseMessage> PostStreamingAsync(string relativeUrl, Func<HttpContent> createContent, CancellationToken ct)

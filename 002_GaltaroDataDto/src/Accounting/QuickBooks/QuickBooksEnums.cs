@@ -15,16 +15,6 @@ public enum QbSortDirection
 }
 
 /// <summary>
-/// Values start at 1, so 0 selects no source.
-/// </summary>
-public enum InvoiceDateSource
-{
-    OrderDate = 1,
-    DatePosted = 2,
-    InstallDate = 3,
-}
-
-/// <summary>
 /// A mutable struct with public fields; Country is null when left at default.
 /// </summary>
 public struct QuickBookVersion

@@ -1,5 +1,6 @@
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.ActionQueues;
+using Galtaro.Data.Dto;
 
 namespace Galtaro.Api.Client.Areas.ActionQueues;
 

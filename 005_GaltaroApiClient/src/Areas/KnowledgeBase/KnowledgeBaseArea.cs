@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Galtaro.Api.Client.Extensions;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto;
 using Galtaro.Data.Dto.KnowledgeBase;

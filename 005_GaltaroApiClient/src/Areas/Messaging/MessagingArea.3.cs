@@ -59,11 +59,11 @@ namespace Galtaro.Api.Client.Areas.Messaging
         public class SetChannelMessageTypesRequest
         {
             /// <summary>
-            /// Defaults to both flags, so a body built without setting this keeps conversations and
-            /// calls.
+            /// Defaults to both flags, so a body built without setting this keeps transactional and
+            /// marketing messages.
             /// </summary>
             public MessageTypeFlags MessageTypes { get; set; } =
-                MessageTypeFlags.Conversation | MessageTypeFlags.Calls;
+                MessageTypeFlags.Both;
         }
 
         // POST sendmessage with a SendMessageDto body

@@ -66,7 +66,7 @@ public class RecurringArea : GaltaroTenantAreaBase
 
     /// <summary>Run a recurring process, with the long processing timeout.</summary>
     public async Task<RecurringProcessResultDto> RunProcessAsync(RecurringProcessRequestDto request) =>
-        await PostAsync<RecurringProcessResultDto>("process/run", request, timeoutOverride: ProcessingTimeout);
+        await PostAsync<RecurringProcessResultDto>("process/run", request, timeout: ProcessingTimeout);
 
     /// <summary>Build the charge plan shown by the charge dialog.</summary>
     public async Task<RecurringChargePlanDto> BuildChargePlanAsync(RecurringChargePlanRequestDto request) =>
@@ -74,7 +74,7 @@ public class RecurringArea : GaltaroTenantAreaBase
 
     /// <summary>Run the payment-queue charge.</summary>
     public async Task<RecurringPaymentChargeResultDto> ChargePaymentQueueAsync(RecurringPaymentChargeRequestDto request) =>
-        await PostAsync<RecurringPaymentChargeResultDto>("process/charge", request, timeoutOverride: ProcessingTimeout);
+        await PostAsync<RecurringPaymentChargeResultDto>("process/charge", request, timeout: ProcessingTimeout);
 
     /// <summary>Remove the calendar event created on a schedule's behalf.</summary>
     public async Task<RemoveRecurringEventResultDto> RemoveRecurringEventAsync(int companyId, int recurringId)

@@ -146,7 +146,7 @@ public class ReportingArea : GaltaroTenantAreaBase
         PostAsync<ReportEmailResult?>(
             $"{Uri.EscapeDataString(reportCode)}/email",
             request,
-            timeoutOverride: TimeSpan.FromMinutes(2));
+            timeout: TimeSpan.FromMinutes(2));
 
     /// <summary>Render the report's pages as it prints, to be handed to the operator's
     /// local printer. dpi defaults to 300 for print-quality output.</summary>
@@ -166,7 +166,7 @@ public class ReportingArea : GaltaroTenantAreaBase
 
         return GetAsync<ReportPrintPages?>(
             $"{Uri.EscapeDataString(reportCode)}/print-pages?" + string.Join("&", query),
-            timeoutOverride: TimeSpan.FromMinutes(2));
+            timeout: TimeSpan.FromMinutes(2));
     }
 
     public Task<List<ReportMetadata>?> GetDesignerCatalogAsync() =>

@@ -1,0 +1,9 @@
+namespace Galtaro.Data.Dto.Accounting.QuickBooks;
+
+/// <summary>
+/// One line of a QuickBooks Desktop bill.
+/// </summary>
+public class QbBillDetailDto
+{
+    public string? ItemFullName { get; set; }
+}

@@ -1,0 +1,14 @@
+namespace Galtaro.Data.Dto.Accounting.QuickBooks;
+
+/// <summary>
+/// An invoice to write to QuickBooks Desktop.
+/// </summary>
+public class QbInvoiceDto
+{
+    public int Id { get; set; }
+    public string CustomerFullName { get; set; } = string.Empty;
+    public DateOnly? TransactionDate { get; set; }
+    public string? RefNumber { get; set; }
+    public string? TaxCodeName { get; set; }
+    public List<QbInvoiceDetailDto> Details { get; set; } = new();
+}

@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Accounting.QuickBooks;
+
+/// <summary>
+/// One invoice a QuickBooks Desktop payment applies to.
+/// </summary>
+public class QbPaymentDetail
+{
+}

@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Celero;
+
+/// <summary>
+/// The merchant block of a Celero webhook.
+/// </summary>
+public class Merchant
+{
+}

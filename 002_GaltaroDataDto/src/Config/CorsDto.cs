@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Config;
+
+/// <summary>
+/// The CORS section of the application settings.
+/// </summary>
+public class CorsDto
+{
+}

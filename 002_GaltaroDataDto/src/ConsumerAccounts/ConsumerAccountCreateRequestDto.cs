@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.ConsumerAccounts;
+
+/// <summary>
+/// A consumer account to create.
+/// </summary>
+public class ConsumerAccountCreateRequestDto
+{
+}

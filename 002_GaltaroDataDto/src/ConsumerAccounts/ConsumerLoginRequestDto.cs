@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.ConsumerAccounts;
+
+/// <summary>
+/// A consumer sign-in.
+/// </summary>
+public class ConsumerLoginRequestDto
+{
+}

@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Entities;
+
+/// <summary>
+/// The fields an entity intake compares when looking for an existing entity.
+/// </summary>
+public class EntityMatchProperties
+{
+}

@@ -1,0 +1,11 @@
+namespace Galtaro.Data.Dto.MeetingScheduler;
+
+/// <summary>
+/// State of a booked meeting.
+/// </summary>
+public enum MeetingBookingState
+{
+    PendingConfirmation,
+    Confirmed,
+    NeedsReview,
+}

@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.MessageTemplates;
+
+/// <summary>
+/// The kind of value a template field inserts.
+/// </summary>
+public enum MessageTemplateFieldType
+{
+}

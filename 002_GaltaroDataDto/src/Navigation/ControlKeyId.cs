@@ -1,0 +1,13 @@
+namespace Galtaro.Data.Dto.Navigation;
+
+/// <summary>
+/// The key of one navigable control, such as "maintenance.products". Compared ordinally.
+/// </summary>
+public readonly record struct ControlKeyId(string Value)
+{
+    public bool IsEmpty => string.IsNullOrEmpty(Value);
+
+    public static explicit operator ControlKeyId(string value) => new(value);
+
+    public override string ToString() => Value ?? string.Empty;
+}

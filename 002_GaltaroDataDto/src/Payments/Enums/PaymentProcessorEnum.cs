@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Payments.Enums;
+
+/// <summary>
+/// The card processor a payment provider uses.
+/// </summary>
+public enum PaymentProcessorEnum
+{
+}

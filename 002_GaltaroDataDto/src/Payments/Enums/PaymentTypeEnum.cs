@@ -1,0 +1,14 @@
+namespace Galtaro.Data.Dto.Payments.Enums;
+
+/// <summary>
+/// The kind of a payment method.
+/// </summary>
+public enum PaymentTypeEnum
+{
+    Cash,
+    Check,
+    CreditCard,
+    Card,
+    CardProcess,
+    ACH,
+}

@@ -1,0 +1,11 @@
+namespace Galtaro.Data.Dto.Products;
+
+/// <summary>
+/// State of a product merge.
+/// </summary>
+public enum ProductMergeStatus
+{
+    Merged,
+    Done,
+    Undone,
+}

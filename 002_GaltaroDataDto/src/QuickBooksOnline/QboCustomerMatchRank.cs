@@ -1,0 +1,12 @@
+namespace Galtaro.Data.Dto.QuickBooksOnline;
+
+/// <summary>
+/// How a customer candidate was matched.
+/// </summary>
+public enum QboCustomerMatchRank
+{
+    ExactName,
+    PartialName,
+    ExactContact,
+    ContactMatch,
+}

@@ -1,0 +1,6 @@
+namespace Galtaro.Data.Dto.QuickBooksOnline;
+
+/// <summary>
+/// One Galtaro customer and the QuickBooks Online customer it is linked to.
+/// </summary>
+public record QboCustomerMatchResolutionDto(int CustomerId, string QboCustomerId);

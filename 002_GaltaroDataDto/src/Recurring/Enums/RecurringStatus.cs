@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Recurring.Enums;
+
+/// <summary>
+/// State of a recurring setup.
+/// </summary>
+public enum RecurringStatus
+{
+}

@@ -1,0 +1,9 @@
+namespace Galtaro.Data.Dto.Reporting;
+
+/// <summary>
+/// How a pivot value summarizes.
+/// </summary>
+public enum PivotSummary
+{
+    Sum,
+}

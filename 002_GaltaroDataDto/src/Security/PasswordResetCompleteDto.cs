@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Security;
+
+/// <summary>
+/// Completion of a password reset.
+/// </summary>
+public class PasswordResetCompleteDto
+{
+}

@@ -1,0 +1,11 @@
+namespace Galtaro.Data.Dto.Settings.Requests;
+
+/// <summary>
+/// One setting value to save at a scope.
+/// </summary>
+public class SaveSettingValueRequestDto
+{
+    public int? CompanyId { get; set; }
+    public int? UserId { get; set; }
+    public string? Value { get; set; }
+}

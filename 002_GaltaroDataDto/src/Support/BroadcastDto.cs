@@ -1,0 +1,11 @@
+namespace Galtaro.Data.Dto.Support;
+
+/// <summary>
+/// A message sent to every user.
+/// </summary>
+public class BroadcastDto
+{
+    public int Id { get; set; }
+    public string Subject { get; set; } = string.Empty;
+    public string Body { get; set; } = string.Empty;
+}

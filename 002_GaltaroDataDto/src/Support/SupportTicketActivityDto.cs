@@ -1,0 +1,8 @@
+namespace Galtaro.Data.Dto.Support;
+
+/// <summary>
+/// Activity on a support ticket.
+/// </summary>
+public class SupportTicketActivityDto
+{
+}

@@ -1,0 +1,11 @@
+namespace Galtaro.Data.Dto.Support;
+
+/// <summary>
+/// A file attached to a support ticket message.
+/// </summary>
+public class SupportTicketMessageAttachmentDto
+{
+    public int Id { get; set; }
+    public int TicketId { get; set; }
+    public int MessageId { get; set; }
+}
