@@ -1,5 +1,4 @@
 using Galtaro.App.Services.Diagnostics;
-using Serilog;
 using Uno.UI.Hosting;
 using Velopack;
 
@@ -20,6 +19,7 @@ public static class Program
 
         VelopackApp.Build()
             .SetArgs(args)
+            .SetAutoApplyOnStartup(!VelopackAutoApplyLaunch.ShouldSkip())
             .OnRestarted(_ => UpdateRelaunchGuard.RestartedByUpdater = true)
             .Run();
 
@@ -31,10 +31,6 @@ public static class Program
 
         AppDataProfileLaunch.ApplyFromEnvironment();
         RenderBackendLaunch.ApplyFromEnvironment();
-
-        var logger = new LoggerConfiguration().MinimumLevel.Information();
-        DesktopLogFile.Configure(logger);
-        Log.Logger = logger.CreateLogger();
 
         UnoPlatformHostBuilder.Create()
             .App(() => new App())

@@ -20,7 +20,7 @@ static class Meta
         ["OrderTypeDto"] = "order-types", ["PaymentMethodDto"] = "payment-methods", ["PersonPrefixDto"] = "person-prefixes",
         ["PersonSuffixDto"] = "person-suffixes", ["ProductBatteryDto"] = "product-batteries",
         ["ProductBatteryPlanDto"] = "product-battery-plans", ["ProductCatalogDto"] = "product-catalog",
-        ["ProductCategoryDto"] = "product-categories", ["ProductStatusDto"] = "product-statuses",
+        ["ProductCategoryDto"] = "product-categories", ["ProductDto"] = "products", ["ProductStatusDto"] = "product-statuses",
         ["ProductTagDto"] = "product-tags", ["ProductTypeDto"] = "product-types", ["PromotionDto"] = "promotions",
         ["RenewMethodDto"] = "renew-methods", ["SendMethodDto"] = "send-methods", ["SpecieDto"] = "species",
         ["SubdivisionDto"] = "subdivisions", ["TaxCodeDto"] = "tax-codes", ["VendorDto"] = "vendors",
@@ -98,7 +98,11 @@ static class SeedData
         foreach (var r in seed.A("roles").Objs()) store.Upsert("roles", r.Clone()!);
         foreach (var (segment, items) in seed.O("lookups"))
             foreach (var i in (items as JsonArray ?? []).Objs()) store.Upsert(Meta.Coll(segment), i.Clone()!);
-        foreach (var p in seed.A("products").Objs()) store.Upsert(Meta.Coll("product-catalog"), p.Clone()!);
+        foreach (var p in seed.A("products").Objs())
+        {
+            store.Upsert(Meta.Coll("product-catalog"), p.Clone()!);
+            store.Upsert(Meta.Coll("products"), p.Clone()!);
+        }
         foreach (var e in seed.A("entities").Objs())
         {
             var doc = e.Clone()!;

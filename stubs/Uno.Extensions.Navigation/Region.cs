@@ -25,7 +25,7 @@ public static class Region
     /// The service provider set on <paramref name="element"/> or, failing that, on its nearest ancestor
     /// (visual parent, else logical parent); null when none of them has one.
     /// </summary>
-    public static IServiceProvider? GetServiceProvider(DependencyObject element)
+    public static IServiceProvider? GetServiceProvider(this DependencyObject element)
     {
         for (DependencyObject? current = element; current is not null; current = ParentOf(current))
         {

@@ -30,6 +30,10 @@ public static class State
 	public static ValueTask SetAsync<T>(this IState<T> state, T value, CancellationToken ct = default)
 		=> state.Update(_ => value, ct);
 
+	/// <summary>The same as <see cref="SetAsync{T}"/>, under the name some callers use.</summary>
+	public static ValueTask Set<T>(this IState<T> state, T value, CancellationToken ct)
+		=> state.SetAsync(value, ct);
+
 	/// <summary>Replaces the value of the state by <paramref name="updater"/>(current value); everything that observes it is told.</summary>
 	public static ValueTask UpdateAsync<T>(this IState<T> state, Func<T?, T?> updater, CancellationToken ct = default)
 		=> state.Update(updater, ct);

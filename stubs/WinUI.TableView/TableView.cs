@@ -21,6 +21,7 @@ public partial class TableView : ListView
 
     private readonly StackPanel _headerCells = new() { Orientation = Orientation.Horizontal };
     private readonly Grid _headerRow = new();
+    private readonly Grid _corner = new();
     private readonly Button _cornerButton = new() { Padding = new Thickness(0), HorizontalAlignment = HorizontalAlignment.Stretch, VerticalAlignment = VerticalAlignment.Stretch };
     private readonly Dictionary<TableViewColumn, TableViewColumnHeader> _headers = new();
     private readonly List<WeakReference<TableViewRowPresenter>> _rows = new();
@@ -63,11 +64,14 @@ public partial class TableView : ListView
             """);
         HorizontalContentAlignment = HorizontalAlignment.Left;
 
-        _cornerButton.Width = CornerWidth;
         _cornerButton.Click += OnCornerButtonClick;
+        _corner.Children.Add(_cornerButton);
         _headerRow.Children.Add(_headerCells);
-        _headerCells.Children.Add(_cornerButton);
+        _headerCells.Children.Add(_corner);
         SizeChanged += (_, _) => UpdateColumnWidths();
+        // Rows show selection by their background; the row container's own check boxes would push the
+        // cells out of line with the header.
+        IsMultiSelectCheckBoxEnabled = false;
         Loaded += (_, _) => { ApplyCornerButton(); RebuildHeader(); };
     }
 
@@ -193,7 +197,11 @@ public partial class TableView : ListView
             view = sorted.Select(s => s.item).ToList();
         }
         if (!ReferenceEquals(base.ItemsSource, view))
+        {
+            // Row indexes change with the view, so the current cell no longer points at the same row.
+            CurrentCellSlot = null;
             base.ItemsSource = view;
+        }
     }
 
     private static int CompareValues(object? a, object? b)
@@ -348,6 +356,7 @@ public partial class TableView : ListView
         new PropertyMetadata(TableViewCornerButtonMode.Options, (d, _) => ((TableView)d).OnCornerButtonModeChanged()));
     public TableViewCornerButtonMode CornerButtonMode { get => (TableViewCornerButtonMode)GetValue(CornerButtonModeProperty); set => SetValue(CornerButtonModeProperty, value); }
 
+    /// <summary>Room left of the first cell in a row, under the corner button.</summary>
     internal double RowGutterWidth => CornerButtonMode == TableViewCornerButtonMode.None ? 0 : CornerWidth;
 
     private void OnCornerButtonModeChanged()
@@ -535,6 +544,7 @@ public partial class TableView : ListView
             lines is TableViewGridLinesVisibility.Vertical or TableViewGridLinesVisibility.Both ? 1 : 0, 1);
         _headerRow.Visibility = HeaderRowVisibility;
         _cornerButton.MinHeight = HeaderRowMinHeight;
+        _corner.Width = RowGutterWidth;
         foreach (var column in _visibleColumns)
             if (_headers.TryGetValue(column, out var header)) header.ApplyLayout(this, thickness);
         foreach (var row in LiveRows()) row.ApplyLayout();

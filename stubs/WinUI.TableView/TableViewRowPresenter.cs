@@ -95,7 +95,8 @@ public partial class TableViewRowPresenter : Grid
         for (int i = 0; i < _cellList.Count; i++)
         {
             var cell = _cellList[i];
-            bool frozen = i < table.FrozenColumnCount;
+            // Frozen cells need a solid background only once other cells scroll underneath them.
+            bool frozen = i < table.FrozenColumnCount && offset > 0;
             if (frozen)
             {
                 cell.RenderTransform = new TranslateTransform { X = offset };

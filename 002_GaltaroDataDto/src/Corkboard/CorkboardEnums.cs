@@ -13,7 +13,12 @@ namespace Galtaro.Data.Dto.Corkboard
         System = 5,
         Joke = 6,
         Photo = 7,
-        PetOfTheDay = 8
+        PetOfTheDay = 8,
+        Text = 9,
+        Stickie = 10,
+        Attached = 11,
+        Conversation = 12,
+        News = 13
     }
 
     public enum CorkboardAuthorKindEnum : byte
@@ -21,7 +26,11 @@ namespace Galtaro.Data.Dto.Corkboard
         Me = 0,
         OtherUser = 1,
         Pipeline = 2,
-        Galtaro = 3
+        Galtaro = 3,
+        System = 4,
+        Contact = 5,
+        CrmRule = 6,
+        Owner = 7
     }
 
     /// <summary>

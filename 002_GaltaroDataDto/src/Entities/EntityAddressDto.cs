@@ -18,41 +18,41 @@ namespace Galtaro.Data.Dto.Entities
             State = string.Empty;
             PostalCode = string.Empty;
         }
-        public int Id { get; init; }
+        public int Id { get; set; }
 
-        public int EntityId { get; init; }
+        public int EntityId { get; set; }
 
-        public int AddressTypeId { get; init; }
+        public int AddressTypeId { get; set; }
 
-        public string Street { get; init; }
+        public string Street { get; set; }
 
-        public string? SubStreet { get; init; }
+        public string? SubStreet { get; set; }
 
-        public string City { get; init; }
+        public string City { get; set; }
 
-        public string State { get; init; }
+        public string State { get; set; }
 
-        public string PostalCode { get; init; }
+        public string PostalCode { get; set; }
 
-        public string? PostalCodeExtension { get; init; }
+        public string? PostalCodeExtension { get; set; }
 
-        public double? Latitude { get; init; }
+        public double? Latitude { get; set; }
 
-        public double? Longitude { get; init; }
+        public double? Longitude { get; set; }
 
-        public bool IsGeocoded { get; init; }
+        public bool IsGeocoded { get; set; }
 
-        public bool IsNormalized { get; init; }
+        public bool IsNormalized { get; set; }
 
-        public bool IsManualEntry { get; init; }
+        public bool IsManualEntry { get; set; }
 
-        public string? Country { get; init; }
+        public string? Country { get; set; }
 
         /// <summary>
         /// Null means no precision was recorded.
         /// </summary>
-        public GeocodePrecisionEnum? GeocodePrecision { get; init; }
+        public GeocodePrecisionEnum? GeocodePrecision { get; set; }
 
-        public string? County { get; init; }
+        public string? County { get; set; }
     }
 }

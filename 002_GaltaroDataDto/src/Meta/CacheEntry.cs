@@ -62,6 +62,7 @@ public static class CacheRegistry
             new(typeof(ProductBatteryPlanDto), "ProductBatteryPlanDto", "product-battery-plans", CacheScope.Tenant, TimeSpan.FromDays(30)),
             new(typeof(ProductCatalogDto), "ProductCatalogDto", "product-catalog", CacheScope.Tenant, TimeSpan.FromDays(30)),
             new(typeof(ProductCategoryDto), "ProductCategoryDto", "product-categories", CacheScope.Tenant, TimeSpan.FromDays(30)),
+            new(typeof(ProductDto), "ProductDto", "products", CacheScope.Tenant, TimeSpan.FromDays(30)),
             new(typeof(ProductStatusDto), "ProductStatusDto", "product-statuses", CacheScope.Tenant, TimeSpan.FromDays(30)),
             new(typeof(ProductTagDto), "ProductTagDto", "product-tags", CacheScope.Tenant, TimeSpan.FromDays(30)),
             new(typeof(ProductTypeDto), "ProductTypeDto", "product-types", CacheScope.Tenant, TimeSpan.FromDays(30)),

@@ -7,7 +7,7 @@ public readonly record struct ControlKeyId(string Value)
 {
     public bool IsEmpty => string.IsNullOrEmpty(Value);
 
-    public static explicit operator ControlKeyId(string value) => new(value);
+    public static implicit operator ControlKeyId(string value) => new(value);
 
     public override string ToString() => Value ?? string.Empty;
 }

@@ -125,6 +125,8 @@ namespace Galtaro.Data.Dto.Security
         [PermissionNameAttributeDto("Use the Corkboard", "Corkboard")]
         UseCorkboard = 330,
         [PermissionNameAttributeDto("View other users' Corkboards", "Corkboard")]
-        ViewOthersCorkboards = 331
+        ViewOthersCorkboards = 331,
+        [PermissionNameAttributeDto("Pin records to the Corkboard", "Corkboard")]
+        CorkboardAdd = 332
     }
 }

@@ -8,4 +8,6 @@ public class BroadcastDto
     public int Id { get; set; }
     public string Subject { get; set; } = string.Empty;
     public string Body { get; set; } = string.Empty;
+    /// <summary>True once the current user has marked it read.</summary>
+    public bool IsRead { get; set; }
 }

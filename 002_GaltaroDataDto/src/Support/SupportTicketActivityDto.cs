@@ -5,4 +5,8 @@ namespace Galtaro.Data.Dto.Support;
 /// </summary>
 public class SupportTicketActivityDto
 {
+    /// <summary>What happened on the ticket.</summary>
+    public string Kind { get; set; } = string.Empty;
+    /// <summary>The ticket's subject; empty for a direct message.</summary>
+    public string? Subject { get; set; }
 }

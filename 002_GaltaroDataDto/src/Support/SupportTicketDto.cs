@@ -10,4 +10,9 @@ public class SupportTicketDto
     public SupportTicketStatusEnum Status { get; set; }
     public bool IsDirect { get; set; }
     public int? AssignedAgentUserDirectoryId { get; set; }
+    public string? AssignedAgentDisplayName { get; set; }
+    /// <summary>Messages on the ticket the current user has not read.</summary>
+    public int NumUnread { get; set; }
+    public DateTimeOffset LastActivityTime { get; set; }
+    public string? LastMessagePreview { get; set; }
 }

@@ -28,7 +28,7 @@ public sealed class PetSearchRow
         };
         // Tags whose names resolve blank are dropped, so TagsDisplay never has empty lines.
         var tagNames = dto.TagIds
-            .Select(id => resolveName(nameof(Galtaro.Data.Dto.PetContainment.EntityTagDto), id))
+            .Select(id => resolveName(nameof(Galtaro.Data.Dto.Entities.EntityTagDto), id))
             .Where(s => !string.IsNullOrWhiteSpace(s))
             .ToList();
         (row.TagsDisplay, row.Tags) = Join(tagNames);

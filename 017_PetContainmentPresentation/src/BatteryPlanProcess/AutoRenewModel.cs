@@ -8,8 +8,6 @@ using Galtaro.Data.Dto;
 using Galtaro.Data.Dto.Payments;
 using Galtaro.Data.Dto.PetContainment;
 using Galtaro.Data.Dto.Recurring;
-using PaymentViewMode = Galtaro.Data.Dto.SalesOrders.PaymentViewMode;
-using Galtaro.Presentation.SalesOrders;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.Caching;
 

@@ -35,14 +35,14 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 
 
 		
-		public BatteryPlanProcessViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::IControlRegistry controlRegistry, global::Galtaro.Shell.Services.Caching.ICacheService cacheService)
+		public BatteryPlanProcessViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Models.IControlRegistry controlRegistry, global::Galtaro.Shell.Services.Caching.ICacheService cacheService)
 			: this(new global::PetContainment.Presentation.BatteryPlanProcess.BatteryPlanProcessModel(client, controlRegistry, cacheService))
 		{
 			if(global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.ViewModelConstructorArgs))
 			{
 				__reactiveModelArgs = [
 					(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-					(typeof(global::IControlRegistry), "controlRegistry", controlRegistry),
+					(typeof(global::Galtaro.Shell.Models.IControlRegistry), "controlRegistry", controlRegistry),
 					(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService),
 				];
 			}

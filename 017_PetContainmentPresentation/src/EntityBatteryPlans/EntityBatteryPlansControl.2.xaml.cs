@@ -9,7 +9,6 @@ using Microsoft.UI.Xaml.Media;
 using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Config;
 using Uno.Extensions.Reactive.Events;
-using Uno.Extensions.Reactive.Setup;
 using Uno.Extensions.Reactive.Sources;
 using System;
 
@@ -21,7 +20,7 @@ public sealed partial class EntityBatteryPlansControl : UserControl
     {
         // Rows bind to RowOpacity, IdLabel, StatusLabel, PetName and DateRange on the item; only
         // the pet column stretches, and it trims with an ellipsis.
-        return new DataTemplate(() =>
+        return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(null, (_, _) =>
         {
             var row = new Grid
             {

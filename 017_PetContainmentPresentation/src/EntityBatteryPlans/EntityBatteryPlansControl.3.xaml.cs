@@ -17,7 +17,7 @@ public sealed partial class EntityBatteryPlansControl : UserControl
 	/// Builds the row in code rather than XAML; each call of the factory produces a fresh element
 	/// tree, so handlers attached below are attached once per realised row.
 	/// </summary>
-	internal DataTemplate CreatePlanItemTemplate() => new DataTemplate(BuildPlanItem);
+	internal DataTemplate CreatePlanItemTemplate() => Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) => BuildPlanItem());
 
 	private UIElement BuildPlanItem()
 	{
@@ -241,7 +241,7 @@ public sealed partial class EntityBatteryPlansControl : UserControl
 		picker.SetBinding(ItemsControl.ItemsSourceProperty, Bind("RenewCandidates"));
 		picker.ItemTemplate = FindResource<DataTemplate>("RenewCandidateTemplate");
 		picker.SetBinding(Selector.SelectedValueProperty, new Binding { Path = new PropertyPath("RenewedByPlanId"), Mode = BindingMode.TwoWay });
-		picker.SelectionChanged += RenewedByPicker_SelectionChanged;
+		picker.SelectionChanged += RenewedBy_SelectionChanged;
 		return WhileEditing(picker);
 	}
 
@@ -258,7 +258,7 @@ public sealed partial class EntityBatteryPlansControl : UserControl
 		{
 			button.HorizontalAlignment = HorizontalAlignment.Right;
 		}
-		button.Click += EditButton_Click;
+		button.Click += Edit_Click;
 		// An empty binding puts the row item in Tag so the click handler knows which plan to edit.
 		button.SetBinding(FrameworkElement.TagProperty, new Binding());
 		ToolTipService.SetToolTip(button, "Edit");
@@ -272,8 +272,8 @@ public sealed partial class EntityBatteryPlansControl : UserControl
 		bar.SetBinding(EditorActionBar.IsDirtyProperty, Bind("IsDirty"));
 		// Same as the edit button: Tag carries the row item for the save and cancel handlers.
 		bar.SetBinding(FrameworkElement.TagProperty, new Binding());
-		bar.SaveRequested += ActionBar_SaveRequested;
-		bar.CancelRequested += ActionBar_CancelRequested;
+		bar.SaveRequested += Save_Click;
+		bar.CancelRequested += Cancel_Click;
 		return WhileEditing(bar);
 	}
 

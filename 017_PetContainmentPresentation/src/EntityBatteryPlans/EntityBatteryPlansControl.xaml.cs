@@ -79,7 +79,7 @@ public sealed partial class EntityBatteryPlansControl : UserControl
         }
 
         // Any index other than 1 sorts by start date.
-        var sort = SortSegmented.SelectedIndex == 1 ? PlanSort.PetName : PlanSort.Start;
+        var sort = SortSegmented.SelectedIndex == 1 ? PlanSort.Pet : PlanSort.StartDate;
         await Model.SetSortAsync(sort);
     }
 

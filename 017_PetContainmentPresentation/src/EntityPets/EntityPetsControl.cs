@@ -14,7 +14,7 @@ namespace PetContainment.Presentation.EntityPets
         {
             // The factory runs once per realized row, so each item gets its own grid and text
             // blocks; elements are never shared between rows.
-            return new DataTemplate(() =>
+            return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(null, (_, _) =>
             {
                 var grid = new Grid { ColumnSpacing = 12.0, MinWidth = 260.0 };
                 // Two equal star columns split the width evenly; MinWidth 260 with 12 spacing
@@ -45,7 +45,7 @@ namespace PetContainment.Presentation.EntityPets
         /// </summary>
         private static DataTemplate CreateAssignmentItemTemplate()
         {
-            return new DataTemplate(() =>
+            return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(null, (_, _) =>
             {
                 var grid = new Grid { Padding = new Thickness(4.0), ColumnSpacing = 12.0 };
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) });

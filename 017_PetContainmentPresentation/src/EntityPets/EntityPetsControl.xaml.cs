@@ -39,20 +39,24 @@ public sealed partial class EntityPetsControl : UserControl
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
-        _client = this.GetRequiredService<IGaltaroClient>();
+        // Loaded runs again each time the control is shown; the view model is made once.
+        if (_vm is not null) return;
+        _client = ServiceLocator.GetRequiredService<IGaltaroClient>();
 
-        _entityService = this.GetRequiredService<ICurrentEntityService>();
-        // The current entity id is resolved before the model is created, which the view model and
-        // its loads may rely on.
-        await _entityService.EnsureEntityIdAsync();
+        _entityService = ServiceLocator.GetRequiredService<ICurrentEntityService>();
+        // The current entity id is resolved before the pets are loaded.
+        var entity = await _entityService.CurrentEntity;
 
-        var model = this.GetRequiredService<EntityPetsModel>();
-        _vm = new EntityPetsViewModel(model, Initialize);
+        _vm = new EntityPetsViewModel();
+        DataContext = _vm;
+        PetsList.ItemTemplate = Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) => BuildPetsListItem());
+        // The pet in the editor and the error text drive the form and the banner.
+        _vm.Model.Pet.ForEach(OnSelectedPetChanged);
+        _vm.Model.ErrorMessage.ForEach(OnErrorChanged);
+        _entityService.CurrentEntityChanged += OnCurrentEntityChanged;
 
-        // handleDirtyCancel and hideDetailOnClear let MasterDetail handle unsaved edits and hide
-        // the detail pane when the selection is cleared.
-        MasterDetail.Initialize(PetsList, _vm.Currents, _vm.SubmitAsync, handleDirtyCancel: true, hideDetailOnClear: true);
         MasterDetail.ShowDetail(false);
+        await _vm.Model.LoadPetsAsync(entity?.Id ?? 0);
     }
 
     private async Task LoadPetIntoFormAsync(PetDetailDto? dto)
@@ -89,7 +93,7 @@ public sealed partial class EntityPetsControl : UserControl
 
     private async void PetsList_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        var item = (sender as ListView)?.SelectedItem as PetItemViewModel;
+        var item = (sender as ListView)?.SelectedItem as EntityPetsModel.PetRow;
         // New items have no stored record, so they load as null and the form resets to defaults.
         var dto = item is null || item.IsNew ? null : await Model?.LoadByIdAsync(item.Id)!;
         await LoadPetIntoFormAsync(dto);
@@ -117,6 +121,8 @@ public sealed partial class EntityPetsControl : UserControl
     private async void OnInactiveChanged(CalendarDatePicker sender, CalendarDatePickerDateChangedEventArgs args)
     {
         if (_suppressDirty || Model is null) return;
+        // The picked date is the pet's inactive date (none = active).
+        if (_vm?.Pet is { } pet) pet.InactiveDate = sender.Date?.DateTime;
         // Guards against ActiveToggle_Toggled reacting to this sync and resetting the picked date
         // to today or null.
         _syncingActive = true;
@@ -145,7 +151,7 @@ public sealed partial class EntityPetsControl : UserControl
         if (_suppressDirty || Model is null) return;
         // Receiver custom fields depend on the newly chosen order item, so they reload before the
         // form is marked dirty.
-        await LoadReceiverCustomFieldsAsync(Model.Pet.ReceiverOrderItemId);
+        await LoadReceiverCustomFieldsAsync(_vm?.Pet?.ReceiverOrderItemId ?? 0);
         await Model.MarkDirty();
     }
 
@@ -199,8 +205,8 @@ public sealed partial class EntityPetsControl : UserControl
                 PetsList.SelectedItem = null;
                 // After a delete, both custom field editors are reset with no-op save callbacks so
                 // stale links cannot be saved.
-                PetCustomFields.Initialize([], _ => Task.CompletedTask);
-                ReceiverCustomFields.Initialize([], _ => Task.CompletedTask);
+                PetCustomFields.Initialize([], _ => Task.CompletedTask, null);
+                ReceiverCustomFields.Initialize([], _ => Task.CompletedTask, null);
             },
             title: "Delete pet?",
             content: "This pet and its information will be permanently removed.");
@@ -212,7 +218,7 @@ public sealed partial class EntityPetsControl : UserControl
         // shown.
         if (_client is null || dto is null || dto.Id <= 0)
         {
-            PetCustomFields.Initialize([], _ => Task.CompletedTask);
+            PetCustomFields.Initialize([], _ => Task.CompletedTask, null);
             return;
         }
 
@@ -225,7 +231,7 @@ public sealed partial class EntityPetsControl : UserControl
         // A receiver order item id of 0 means no receiver is set, so no fields are requested.
         if (_client is null || receiverOrderItemId <= 0)
         {
-            ReceiverCustomFields.Initialize([], _ => Task.CompletedTask);
+            ReceiverCustomFields.Initialize([], _ => Task.CompletedTask, null);
             return;
         }
 

@@ -18,7 +18,7 @@ public sealed class ServerAccountingProvider : AccountingClientProviderBase
 
 	public override AccountingProviderTypeEnum ProviderType { get; }
 
-	public override AccountingExecutionModelEnum ExecutionModel => AccountingExecutionModelEnum.Server;
+	public override AccountingExecutionModelEnum ExecutionModel => AccountingExecutionModelEnum.ServerSide;
 
 	/// <summary>
 	/// Never blocks a send: the message is informational, since checks run server-side.

@@ -112,7 +112,7 @@ public sealed partial class BillSendControl : UserControl
     }
 
     // Item resolver shown in the vendor step.
-    private void AttachItemsHandlers(QboItemResolverControl items)
+    private void AttachItemsHandlers(QboItemsResolveControl items)
     {
         items.ResolveRequested += Items_ResolveRequested;
         items.AccountsChanged  += Items_AccountsChanged;

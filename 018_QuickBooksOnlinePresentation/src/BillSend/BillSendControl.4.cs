@@ -2,7 +2,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using QuickBooksOnline.Presentation.Shared;
-using QuickBooksOnline.Presentation.Shell;
 using System;
 using System.Collections.Immutable;
 using System.Linq;
@@ -23,7 +22,7 @@ public sealed partial class BillSendControl : UserControl
     /// Sets the send flag on every shown bill row. Turning the flag off
     /// asks for confirmation first.
     /// </summary>
-    public async Task SendSelectedAsync(bool send)
+    public async Task SetSendOnShownAsync(bool send)
     {
         if (DataContext is not BillSendViewModel vm)
         {

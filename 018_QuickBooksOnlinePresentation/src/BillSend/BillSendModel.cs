@@ -1303,10 +1303,9 @@ public partial record BillSendModel
         {
             // Up to 7,200 attempts with 2 s between them is about four hours, plus request time,
             // before null is returned.
-            var snapshot = await _client.GaltaroTenant.QuickBooksOnline.GetJobAsync(jobId, ct);
-            // Statuses 2, 3 and 4 end the wait. Any other status, or a null snapshot, keeps
-            // polling.
-            if (snapshot?.Status is 2 or 3 or 4)
+            var snapshot = await _client.GaltaroTenant.QuickBooksOnline.GetJobAsync(jobId);
+            // Any status other than Running ends the wait; a null snapshot keeps polling.
+            if (snapshot is { Status: not Galtaro.Data.Dto.Jobs.JobStageStatusEnum.Running })
             {
                 return snapshot;
             }

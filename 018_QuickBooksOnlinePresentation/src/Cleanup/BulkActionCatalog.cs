@@ -31,19 +31,19 @@ public static class BulkActionCatalog
 
 		[MatchStatus.Mismatched] = new BulkActionDef[]
 		{
-			new("Apply Correct Match", ResolveActionKind.Apply, qboItemId: BestCandidateQboId, productCompanyId: BestCandidatePcId),
-			new("Clear Link", ResolveActionKind.Clear, productCompanyId: static r => r.ProductCompanyId),
+			new("Apply Correct Match", ResolveActionKind.Apply, QboItemIdSelector: BestCandidateQboId, ProductCompanyIdSelector: BestCandidatePcId),
+			new("Clear Link", ResolveActionKind.Clear, ProductCompanyIdSelector: static r => r.ProductCompanyId),
 		},
 
-		[MatchStatus.NeedsLink] = new BulkActionDef[] { new("Apply Best Match", ResolveActionKind.Apply, qboItemId: BestCandidateQboId, productCompanyId: BestCandidatePcId) },
+		[MatchStatus.NeedsLink] = new BulkActionDef[] { new("Apply Best Match", ResolveActionKind.Apply, QboItemIdSelector: BestCandidateQboId, ProductCompanyIdSelector: BestCandidatePcId) },
 
-		[MatchStatus.Ambiguous] = new BulkActionDef[] { new("Apply Top-Ranked Candidate", ResolveActionKind.Apply, qboItemId: BestCandidateQboId, productCompanyId: BestCandidatePcId) },
+		[MatchStatus.Ambiguous] = new BulkActionDef[] { new("Apply Top-Ranked Candidate", ResolveActionKind.Apply, QboItemIdSelector: BestCandidateQboId, ProductCompanyIdSelector: BestCandidatePcId) },
 
-		[MatchStatus.StaleLink] = new BulkActionDef[] { new("Clear Link", ResolveActionKind.Clear, productCompanyId: r => r.ProductCompanyId) },
+		[MatchStatus.StaleLink] = new BulkActionDef[] { new("Clear Link", ResolveActionKind.Clear, ProductCompanyIdSelector: r => r.ProductCompanyId) },
 
 		[MatchStatus.InactiveInQbo] = new BulkActionDef[]
 		{
-			new("Clear Link", ResolveActionKind.Clear, productCompanyId: r => r.ProductCompanyId),
+			new("Clear Link", ResolveActionKind.Clear, ProductCompanyIdSelector: r => r.ProductCompanyId),
 		},
 
 		// No link possible in this direction, so no bulk actions.

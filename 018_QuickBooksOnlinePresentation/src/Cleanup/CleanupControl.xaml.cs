@@ -267,7 +267,7 @@ public sealed partial class CleanupControl : UserControl
             return;
         }
 
-        await model.RepairItemStartDatesAsync(checkOnly: true);
+        await model.RepairItemStartDatesAsync(dryRun: true);
     }
 
     private async void FixStartDates_Click(object sender, RoutedEventArgs e)
@@ -283,7 +283,7 @@ public sealed partial class CleanupControl : UserControl
             return;
         }
 
-        await model.RepairItemStartDatesAsync(checkOnly: false);
+        await model.RepairItemStartDatesAsync(dryRun: false);
     }
 
     private async void CheckInvoiceSequence_Click(object sender, RoutedEventArgs e)

@@ -7,6 +7,8 @@ public enum ActivityEntryStatus
 	Completed,
 	Warning,
 	Error,
+	Info,
+	Success,
 }
 
 public enum CleanupEntityType

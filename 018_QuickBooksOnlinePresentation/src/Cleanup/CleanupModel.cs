@@ -1,7 +1,6 @@
 using System.Collections.Immutable;
 using System.Collections.ObjectModel;
 using System.Threading;
-using QuickBooksOnline.Presentation.UI.Services;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Core;
 using Microsoft.Extensions.Logging;

@@ -156,7 +156,7 @@ namespace QuickBooksOnline.Presentation.Cleanup
             MatchStatus status,
             ObservableCollection<ResolveOption> options,
             ResolveOption defaultOption,
-            Galtaro.Common.MatchQuality bestMatchQuality = Galtaro.Common.MatchQuality.None)
+            MatchQuality bestMatchQuality = MatchQuality.None)
         {
             EntityType = entityType;
             ProductCompanyId = productCompanyId;
@@ -190,7 +190,7 @@ namespace QuickBooksOnline.Presentation.Cleanup
         /// Already encoded in the option ordering; surfaced here so the UI can
         /// colour the option label based on how confident the match is.
         /// </summary>
-        public Galtaro.Common.MatchQuality BestMatchQuality { get; }
+        public MatchQuality BestMatchQuality { get; }
         public CleanupEntityType EntityType { get; }
 
         // Galtaro-side data (may be null for QBO-only rows)
@@ -371,7 +371,7 @@ namespace QuickBooksOnline.Presentation.Cleanup
             {
                 switch (EntityType)
                 {
-                    case CleanupEntityType.Products:
+                    case CleanupEntityType.Items:
                     {
                         // Products rows always get a header, even when IsQboSourceRow is set. The
                         // ?? fallbacks only replace nulls. Id 123, SKU "X1", no parent and name
@@ -430,7 +430,7 @@ namespace QuickBooksOnline.Presentation.Cleanup
 
         /// <summary>Loose name match: identity or substring either way.</summary>
         public bool NameMatches =>
-            EntityType != CleanupEntityType.Products &&
+            EntityType != CleanupEntityType.Items &&
             !string.IsNullOrEmpty(ProductName) && !string.IsNullOrEmpty(QboItemName) &&
             (string.Equals(ProductName, QboItemName, StringComparison.OrdinalIgnoreCase) ||
              ProductName.Contains(QboItemName, StringComparison.OrdinalIgnoreCase) ||

@@ -124,9 +124,9 @@ internal static class CleanupRowBuilder
                 "QuickBooks won't allow an item and a bundle to share a name.";
 
             var clear = new ResolveOption(
-                label: "Clear link",
-                kind: ResolveActionKind.Clear,
-                productCompanyId: m.ProductCompanyId);
+                Label: "Clear link",
+                Kind: ResolveActionKind.Clear,
+                ProductCompanyId: m.ProductCompanyId);
             options.Add(clear);
             defaultOption = clear;
         }
@@ -136,15 +136,15 @@ internal static class CleanupRowBuilder
             foreach (var cand in m.Candidates)
             {
                 options.Add(new ResolveOption(
-                    label: $"Re-link to QBO: {DisplayQbo(cand.QboItemName, cand.QboItemSku, cand.QboItemId)}",
-                    kind: ResolveActionKind.Apply,
-                    qboItemId: cand.QboItemId,
-                    productCompanyId: m.ProductCompanyId));
+                    Label: $"Re-link to QBO: {DisplayQbo(cand.QboItemName, cand.QboItemSku, cand.QboItemId)}",
+                    Kind: ResolveActionKind.Apply,
+                    QboItemId: cand.QboItemId,
+                    ProductCompanyId: m.ProductCompanyId));
             }
             var clear = new ResolveOption(
-                label: "Clear link",
-                kind: ResolveActionKind.Clear,
-                productCompanyId: m.ProductCompanyId);
+                Label: "Clear link",
+                Kind: ResolveActionKind.Clear,
+                ProductCompanyId: m.ProductCompanyId);
             options.Add(clear);
             // With no candidates, options holds only "Clear link", so that becomes the default.
             // Otherwise the first re-link candidate is the default. This assumes the server sends
@@ -158,15 +158,15 @@ internal static class CleanupRowBuilder
             foreach (var cand in m.Candidates)
             {
                 options.Add(new ResolveOption(
-                    label: $"Re-link to QBO: {DisplayQbo(cand.QboItemName, cand.QboItemSku, cand.QboItemId)}",
-                    kind: ResolveActionKind.Apply,
-                    qboItemId: cand.QboItemId,
-                    productCompanyId: m.ProductCompanyId));
+                    Label: $"Re-link to QBO: {DisplayQbo(cand.QboItemName, cand.QboItemSku, cand.QboItemId)}",
+                    Kind: ResolveActionKind.Apply,
+                    QboItemId: cand.QboItemId,
+                    ProductCompanyId: m.ProductCompanyId));
             }
             options.Add(new ResolveOption(
-                label: "Clear link",
-                kind: ResolveActionKind.Clear,
-                productCompanyId: m.ProductCompanyId));
+                Label: "Clear link",
+                Kind: ResolveActionKind.Clear,
+                ProductCompanyId: m.ProductCompanyId));
         }
         else if (!m.QboItemActive)
         {
@@ -174,13 +174,13 @@ internal static class CleanupRowBuilder
             // "Keep link" has kind None and changes nothing.
             status = MatchStatus.InactiveInQbo;
             options.Add(new ResolveOption(
-                label: "Keep link",
-                kind: ResolveActionKind.None,
-                productCompanyId: m.ProductCompanyId));
+                Label: "Keep link",
+                Kind: ResolveActionKind.None,
+                ProductCompanyId: m.ProductCompanyId));
             options.Add(new ResolveOption(
-                label: "Clear link",
-                kind: ResolveActionKind.Clear,
-                productCompanyId: m.ProductCompanyId));
+                Label: "Clear link",
+                Kind: ResolveActionKind.Clear,
+                ProductCompanyId: m.ProductCompanyId));
         }
         else
         {
@@ -209,22 +209,22 @@ internal static class CleanupRowBuilder
 
         return new CleanupRow(
             entityType: CleanupEntityType.Items,
-            galtaroId: m.ProductCompanyId,
+            productCompanyId: m.ProductCompanyId,
             productId: m.ProductId,
-            galtaroName: m.ProductName,
-            galtaroSku: m.ProductSku,
-            galtaroDescription: m.ProductDescription,
+            productName: m.ProductName,
+            productSku: m.ProductSku,
+            productDescription: m.ProductDescription,
             productStatusId: m.ProductStatusId,
             partNumber: m.PartNumber,
             parentPartNumber: m.ParentPartNumber,
             productStatusName: StatusName(statusNames, m.ProductStatusId),
+            linkedAccountingId: m.QboItemId,
             qboItemId: m.QboItemId,
-            qboId: m.QboItemId,
-            qboName: m.QboItemName,
-            qboSku: m.QboItemSku,
-            qboDescription: m.QboItemDescription,
-            qboExists: m.QboItemExists,
-            qboActive: m.QboItemActive,
+            qboItemName: m.QboItemName,
+            qboItemSku: m.QboItemSku,
+            qboItemDescription: m.QboItemDescription,
+            qboItemExists: m.QboItemExists,
+            qboItemActive: m.QboItemActive,
             mismatchReason: mismatchReason,
             status: status,
             options: options,
@@ -249,20 +249,20 @@ internal static class CleanupRowBuilder
         {
             status = MatchStatus.NotInQbo;
             options.Add(new ResolveOption(
-                label: "Add to QBO (coming soon)",
-                kind: ResolveActionKind.CreateInQbo,
-                enabled: false,
-                productCompanyId: x.ProductCompanyId));
+                Label: "Add to QBO (coming soon)",
+                Kind: ResolveActionKind.CreateInQbo,
+                Enabled: false,
+                ProductCompanyId: x.ProductCompanyId));
         }
         else if (x.Candidates.Count == 1)
         {
             status = MatchStatus.NeedsLink;
             var c = x.Candidates[0];
             var opt = new ResolveOption(
-                label: $"Link to QBO: {DisplayQbo(c.QboItemName, c.QboItemSku, c.QboItemId)}",
-                kind: ResolveActionKind.Apply,
-                qboItemId: c.QboItemId,
-                productCompanyId: x.ProductCompanyId);
+                Label: $"Link to QBO: {DisplayQbo(c.QboItemName, c.QboItemSku, c.QboItemId)}",
+                Kind: ResolveActionKind.Apply,
+                QboItemId: c.QboItemId,
+                ProductCompanyId: x.ProductCompanyId);
             options.Add(opt);
             defaultOption = opt;
         }
@@ -272,31 +272,31 @@ internal static class CleanupRowBuilder
             foreach (var c in x.Candidates)
             {
                 options.Add(new ResolveOption(
-                    label: $"Link to QBO: {DisplayQbo(c.QboItemName, c.QboItemSku, c.QboItemId)}",
-                    kind: ResolveActionKind.Apply,
-                    qboItemId: c.QboItemId,
-                    productCompanyId: x.ProductCompanyId));
+                    Label: $"Link to QBO: {DisplayQbo(c.QboItemName, c.QboItemSku, c.QboItemId)}",
+                    Kind: ResolveActionKind.Apply,
+                    QboItemId: c.QboItemId,
+                    ProductCompanyId: x.ProductCompanyId));
             }
         }
 
         return new CleanupRow(
             entityType: CleanupEntityType.Items,
-            galtaroId: x.ProductCompanyId,
+            productCompanyId: x.ProductCompanyId,
             productId: x.ProductId,
-            galtaroName: x.ProductName,
-            galtaroSku: x.ProductSku,
-            galtaroDescription: x.ProductDescription,
+            productName: x.ProductName,
+            productSku: x.ProductSku,
+            productDescription: x.ProductDescription,
             productStatusId: x.ProductStatusId,
             partNumber: x.PartNumber,
             parentPartNumber: x.ParentPartNumber,
             productStatusName: StatusName(statusNames, x.ProductStatusId),
+            linkedAccountingId: null,
             qboItemId: null,
-            qboId: null,
-            qboName: null,
-            qboSku: null,
-            qboDescription: null,
-            qboExists: false,
-            qboActive: false,
+            qboItemName: null,
+            qboItemSku: null,
+            qboItemDescription: null,
+            qboItemExists: false,
+            qboItemActive: false,
             mismatchReason: null,
             status: status,
             options: options,
@@ -323,19 +323,19 @@ internal static class CleanupRowBuilder
             status = MatchStatus.NotInGaltaro;
             // There is no productCompanyId because the record does not exist in Galtaro yet.
             options.Add(new ResolveOption(
-                label: "Add to Galtaro (coming soon)",
-                kind: ResolveActionKind.CreateInGaltaro,
-                enabled: false));
+                Label: "Add to Galtaro (coming soon)",
+                Kind: ResolveActionKind.CreateInGaltaro,
+                Enabled: false));
         }
         else if (q.Candidates.Count == 1)
         {
             status = MatchStatus.NeedsLink;
             var c = q.Candidates[0];
             var opt = new ResolveOption(
-                label: $"Link to Galtaro: {DisplayGaltaro(c.ProductName, c.ProductSku)}",
-                kind: ResolveActionKind.Apply,
-                qboItemId: q.QboItemId,
-                productCompanyId: c.ProductCompanyId);
+                Label: $"Link to Galtaro: {DisplayGaltaro(c.ProductName, c.ProductSku)}",
+                Kind: ResolveActionKind.Apply,
+                QboItemId: q.QboItemId,
+                ProductCompanyId: c.ProductCompanyId);
             options.Add(opt);
             defaultOption = opt;
         }
@@ -345,31 +345,31 @@ internal static class CleanupRowBuilder
             foreach (var c in q.Candidates)
             {
                 options.Add(new ResolveOption(
-                    label: $"Link to Galtaro: {DisplayGaltaro(c.ProductName, c.ProductSku)}",
-                    kind: ResolveActionKind.Apply,
-                    qboItemId: q.QboItemId,
-                    productCompanyId: c.ProductCompanyId));
+                    Label: $"Link to Galtaro: {DisplayGaltaro(c.ProductName, c.ProductSku)}",
+                    Kind: ResolveActionKind.Apply,
+                    QboItemId: q.QboItemId,
+                    ProductCompanyId: c.ProductCompanyId));
             }
         }
 
         return new CleanupRow(
             entityType: CleanupEntityType.Items,
-            galtaroId: null,
+            productCompanyId: null,
             productId: null,
-            galtaroName: null,
-            galtaroSku: null,
-            galtaroDescription: null,
+            productName: null,
+            productSku: null,
+            productDescription: null,
             productStatusId: null,
             partNumber: null,
             parentPartNumber: null,
             productStatusName: null,
-            qboItemId: null,
-            qboId: q.QboItemId,
-            qboName: q.QboItemName ?? q.QboItemFullyQualifiedName,
-            qboSku: q.QboItemSku,
-            qboDescription: q.QboItemDescription,
-            qboExists: true,
-            qboActive: q.QboItemActive,
+            linkedAccountingId: null,
+            qboItemId: q.QboItemId,
+            qboItemName: q.QboItemName ?? q.QboItemFullyQualifiedName,
+            qboItemSku: q.QboItemSku,
+            qboItemDescription: q.QboItemDescription,
+            qboItemExists: true,
+            qboItemActive: q.QboItemActive,
             mismatchReason: null,
             status: status,
             options: options,
@@ -405,9 +405,9 @@ internal static class CleanupRowBuilder
         if (status == MatchStatus.Mismatched)
         {
             options.Add(new ResolveOption(
-                label: "Confirm Match",
-                kind: ResolveActionKind.ConfirmMatch,
-                productCompanyId: m.CustomerId));
+                Label: "Confirm Match",
+                Kind: ResolveActionKind.ConfirmMatch,
+                ProductCompanyId: m.CustomerId));
         }
 
         return MakeRow(
@@ -443,10 +443,10 @@ internal static class CleanupRowBuilder
         // The search option carries the QBO customer id in qboItemId so the chosen Galtaro
         // customer can be linked to it. It is always added, even when candidates exist.
         options.Add(new ResolveOption(
-            label: "Search Galtaro customers…",
-            kind: ResolveActionKind.SearchGaltaro,
-            qboItemId: q.QboCustomerId,
-            enabled: true));
+            Label: "Search Galtaro customers…",
+            Kind: ResolveActionKind.SearchGaltaro,
+            QboItemId: q.QboCustomerId,
+            Enabled: true));
 
         return MakeRow(
             entityType: CleanupEntityType.Customers, galtaroId: null,
@@ -606,15 +606,15 @@ internal static class CleanupRowBuilder
             foreach (var cand in candidates)
             {
                 options.Add(new ResolveOption(
-                    label: $"Re-link to QBO: {DisplayQbo(cand.DisplayName, cand.Sku, cand.Id)}",
-                    kind: ResolveActionKind.Apply,
-                    qboItemId: cand.Id,
-                    productCompanyId: galtaroId));
+                    Label: $"Re-link to QBO: {DisplayQbo(cand.DisplayName, cand.Sku, cand.Id)}",
+                    Kind: ResolveActionKind.Apply,
+                    QboItemId: cand.Id,
+                    ProductCompanyId: galtaroId));
             }
             var clear = new ResolveOption(
-                label: "Clear link",
-                kind: ResolveActionKind.Clear,
-                productCompanyId: galtaroId);
+                Label: "Clear link",
+                Kind: ResolveActionKind.Clear,
+                ProductCompanyId: galtaroId);
             options.Add(clear);
             // This mirrors the item stale-link rule. With no candidates the only option is "Clear
             // link" and it is the default. Otherwise the first, best-ranked re-link candidate is
@@ -629,15 +629,15 @@ internal static class CleanupRowBuilder
             foreach (var cand in candidates)
             {
                 options.Add(new ResolveOption(
-                    label: $"Re-link to QBO: {DisplayQbo(cand.DisplayName, cand.Sku, cand.Id)}",
-                    kind: ResolveActionKind.Apply,
-                    qboItemId: cand.Id,
-                    productCompanyId: galtaroId));
+                    Label: $"Re-link to QBO: {DisplayQbo(cand.DisplayName, cand.Sku, cand.Id)}",
+                    Kind: ResolveActionKind.Apply,
+                    QboItemId: cand.Id,
+                    ProductCompanyId: galtaroId));
             }
             options.Add(new ResolveOption(
-                label: "Clear link",
-                kind: ResolveActionKind.Clear,
-                productCompanyId: galtaroId));
+                Label: "Clear link",
+                Kind: ResolveActionKind.Clear,
+                ProductCompanyId: galtaroId));
             // Mismatched and inactive links never get a default, so nothing is applied without an
             // explicit choice.
             return (MatchStatus.Mismatched, options, null);
@@ -646,13 +646,13 @@ internal static class CleanupRowBuilder
         if (!qboActive)
         {
             options.Add(new ResolveOption(
-                label: "Keep link",
-                kind: ResolveActionKind.None,
-                productCompanyId: galtaroId));
+                Label: "Keep link",
+                Kind: ResolveActionKind.None,
+                ProductCompanyId: galtaroId));
             options.Add(new ResolveOption(
-                label: "Clear link",
-                kind: ResolveActionKind.Clear,
-                productCompanyId: galtaroId));
+                Label: "Clear link",
+                Kind: ResolveActionKind.Clear,
+                ProductCompanyId: galtaroId));
             return (MatchStatus.InactiveInQbo, options, null);
         }
 
@@ -670,10 +670,10 @@ internal static class CleanupRowBuilder
         if (candidates.Count == 0)
         {
             options.Add(new ResolveOption(
-                label: "Add to QBO (coming soon)",
-                kind: ResolveActionKind.CreateInQbo,
-                enabled: false,
-                productCompanyId: galtaroId));
+                Label: "Add to QBO (coming soon)",
+                Kind: ResolveActionKind.CreateInQbo,
+                Enabled: false,
+                ProductCompanyId: galtaroId));
             return (MatchStatus.NotInQbo, options, null);
         }
 
@@ -681,10 +681,10 @@ internal static class CleanupRowBuilder
         {
             var c = candidates[0];
             var opt = new ResolveOption(
-                label: $"Link to QBO: {DisplayQbo(c.DisplayName, c.Sku, c.Id)}",
-                kind: ResolveActionKind.Apply,
-                qboItemId: c.Id,
-                productCompanyId: galtaroId);
+                Label: $"Link to QBO: {DisplayQbo(c.DisplayName, c.Sku, c.Id)}",
+                Kind: ResolveActionKind.Apply,
+                QboItemId: c.Id,
+                ProductCompanyId: galtaroId);
             options.Add(opt);
             return (MatchStatus.NeedsLink, options, opt);
         }
@@ -692,10 +692,10 @@ internal static class CleanupRowBuilder
         foreach (var c in candidates)
         {
             options.Add(new ResolveOption(
-                label: $"Link to QBO: {DisplayQbo(c.DisplayName, c.Sku, c.Id)}",
-                kind: ResolveActionKind.Apply,
-                qboItemId: c.Id,
-                productCompanyId: galtaroId));
+                Label: $"Link to QBO: {DisplayQbo(c.DisplayName, c.Sku, c.Id)}",
+                Kind: ResolveActionKind.Apply,
+                QboItemId: c.Id,
+                ProductCompanyId: galtaroId));
         }
         return (MatchStatus.Ambiguous, options, null);
     }
@@ -711,9 +711,9 @@ internal static class CleanupRowBuilder
         if (candidates.Count == 0)
         {
             options.Add(new ResolveOption(
-                label: "Add to Galtaro (coming soon)",
-                kind: ResolveActionKind.CreateInGaltaro,
-                enabled: false));
+                Label: "Add to Galtaro (coming soon)",
+                Kind: ResolveActionKind.CreateInGaltaro,
+                Enabled: false));
             return (MatchStatus.NotInGaltaro, options, null);
         }
 
@@ -721,10 +721,10 @@ internal static class CleanupRowBuilder
         {
             var c = candidates[0];
             var opt = new ResolveOption(
-                label: $"Link to Galtaro: {c.DisplayName}",
-                kind: ResolveActionKind.Apply,
-                qboItemId: qboId,
-                productCompanyId: c.Id);
+                Label: $"Link to Galtaro: {c.DisplayName}",
+                Kind: ResolveActionKind.Apply,
+                QboItemId: qboId,
+                ProductCompanyId: c.Id);
             options.Add(opt);
             return (MatchStatus.NeedsLink, options, opt);
         }
@@ -732,10 +732,10 @@ internal static class CleanupRowBuilder
         foreach (var c in candidates)
         {
             options.Add(new ResolveOption(
-                label: $"Link to Galtaro: {c.DisplayName}",
-                kind: ResolveActionKind.Apply,
-                qboItemId: qboId,
-                productCompanyId: c.Id));
+                Label: $"Link to Galtaro: {c.DisplayName}",
+                Kind: ResolveActionKind.Apply,
+                QboItemId: qboId,
+                ProductCompanyId: c.Id));
         }
         return (MatchStatus.Ambiguous, options, null);
     }
@@ -757,22 +757,22 @@ internal static class CleanupRowBuilder
         // duplicates qboId so option handlers that read either one see the same id.
         return new CleanupRow(
             entityType: entityType,
-            galtaroId: galtaroId,
+            productCompanyId: galtaroId,
             productId: null,
-            galtaroName: galtaroName,
-            galtaroSku: galtaroSku,
-            galtaroDescription: galtaroDescription,
+            productName: galtaroName,
+            productSku: galtaroSku,
+            productDescription: galtaroDescription,
             productStatusId: null,
             partNumber: null,
             parentPartNumber: null,
             productStatusName: null,
+            linkedAccountingId: qboId,
             qboItemId: qboId,
-            qboId: qboId,
-            qboName: qboName,
-            qboSku: null,
-            qboDescription: qboDescription,
-            qboExists: qboExists,
-            qboActive: qboActive,
+            qboItemName: qboName,
+            qboItemSku: null,
+            qboItemDescription: qboDescription,
+            qboItemExists: qboExists,
+            qboItemActive: qboActive,
             mismatchReason: mismatchReason,
             status: status,
             options: options,

@@ -13,8 +13,6 @@ namespace QuickBooksOnline.Presentation.Cleanup;
 /// This class wraps the <c>CleanupModel</c> for optimal Reactive bindings with x:Bind. 
 /// It acts as a simple pass-through and forwards properties, commands and events. 
 /// </summary> 
-[Uno.Extensions.Reactive.Bindings.Bindable(typeof(CleanupModel))]
-[GeneratedCode("ViewModelGenTool_3", "3")]
 public partial class CleanupViewModel : BindableViewModelBase
 {
 	protected CleanupViewModel(CleanupModel model)

@@ -101,14 +101,14 @@ public partial class CleanupViewModel : global::Uno.Extensions.Reactive.Bindings
 
 	private 	global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _hasStartDateRepairs { get; set; }
 
-	public CleanupViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client,global::Microsoft.Extensions.Logging.ILogger<global::QuickBooksOnline.Presentation.Cleanup.CleanupModel> logger,global::QuickBooksOnline.Presentation.Cleanup.IQboCompanyContext companyContext,global::Galtaro.Shell.Services.Caching.ICacheService cacheService) : this(new global::QuickBooksOnline.Presentation.Cleanup.CleanupModel(client,logger,companyContext,cacheService))
+	public CleanupViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client,global::Microsoft.Extensions.Logging.ILogger<global::QuickBooksOnline.Presentation.Cleanup.CleanupModel> logger,global::QuickBooksOnline.Presentation.IQboCompanyContext companyContext,global::Galtaro.Shell.Services.Caching.ICacheService cacheService) : this(new global::QuickBooksOnline.Presentation.Cleanup.CleanupModel(client,logger,companyContext,cacheService))
 	{
 		if (FeedConfiguration.EffectiveHotReload.HasFlag(HotReloadSupport.ConstructorArgs))
 		{
 			__reactiveModelArgs = [
 				(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
 				(typeof(global::Microsoft.Extensions.Logging.ILogger<CleanupModel>), "logger", logger),
-				(typeof(global::QuickBooksOnline.Presentation.Cleanup.IQboCompanyContext), "companyContext", companyContext),
+				(typeof(global::QuickBooksOnline.Presentation.IQboCompanyContext), "companyContext", companyContext),
 				(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService)
 			];
 		}

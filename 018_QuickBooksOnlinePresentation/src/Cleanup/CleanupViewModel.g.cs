@@ -13,8 +13,6 @@ using Uno.Extensions.Reactive.Bindings.Collections;
 
 namespace QuickBooksOnline.Presentation.Cleanup;
 
-[global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
-[global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(CleanupModel))]
 public partial class CleanupViewModel: global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 {
     private sealed class CommandClosure

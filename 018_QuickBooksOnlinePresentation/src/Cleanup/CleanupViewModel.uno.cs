@@ -1,4 +1,3 @@
-using QuickBooksOnline.Infrastructure.Matching;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -12,15 +11,6 @@ using Galtaro.Data.Dto.QuickBooksOnline;
 
 namespace QuickBooksOnline.Presentation.Cleanup;
 
-/// <summary>
-/// The screen's wizard steps in the order they are shown.
-/// </summary>
-public enum CleanupStep
-{
-	Start,
-	ProductSetup,
-	Done
-}
 
 // The bulk-action kinds surfaced per entity type (DRAFT-§8.1); resolved to the
 // closed BulkResolutionIntent enum (DRAFT-§5).
@@ -39,7 +29,6 @@ public enum BulkActionKind
 }
 
 // The cleanup screen's viewmodel.
-[Bindable(typeof(CleanupModel))]
 public partial class CleanupViewModel : BindableViewModelBase
 {
 	/// <summary>

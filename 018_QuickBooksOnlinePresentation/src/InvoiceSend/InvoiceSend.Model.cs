@@ -4,7 +4,6 @@ using System.Collections.Immutable;
 using System.Collections.ObjectModel;
 using Microsoft.Extensions.Logging;
 using QuickBooksOnline.Presentation.Cleanup;
-using QuickBooksOnline.Presentation.Hub.Models;
 using QuickBooksOnline.Presentation.Shared;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;

@@ -6,7 +6,6 @@ using QuickBooksOnline.Presentation.BillSend;
 using QuickBooksOnline.Presentation.Shared;
 using WinUI.TableView;
 using Galtaro.Api.Client;
-using Galtaro.Data.Dto.Operations;
 using Galtaro.Data.Dto.QuickBooksOnline;
 
 namespace QuickBooksOnline.Presentation.InvoiceSend;

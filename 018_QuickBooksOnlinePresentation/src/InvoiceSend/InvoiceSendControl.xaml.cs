@@ -113,8 +113,8 @@ namespace QuickBooksOnline.Presentation.InvoiceSend
 		{
 			if (base.DataContext is InvoiceSendViewModel vm)
 			{
-				await vm.Model.ResolveCustomersAsync(CustomersSection.ManualMatches);
-				CustomersSection.UpdateCandidateButtons(vm.Model.CustomerRows);
+				await vm.Model.ResolveCustomersAsync();
+				CustomersSection.ReloadItems(await vm.Model.CustomerRows);
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace QuickBooksOnline.Presentation.InvoiceSend
 			if (base.DataContext is InvoiceSendViewModel vm)
 			{
 				await vm.Model.ResolveItemsAsync();
-				ItemsSection.UpdateSuggestionButtons(vm.Model.ItemRows);
+				ItemsSection.ReloadItems(await vm.Model.ItemRows);
 			}
 		}
 
@@ -186,8 +186,8 @@ namespace QuickBooksOnline.Presentation.InvoiceSend
 			}
 			// A copy of the model rows, so filtering works from a fixed snapshot until the next
 			// load or refresh.
-			_allTaxCodes = vm.Model.TaxCodeRows.ToList();
-			IReadOnlyList<QboTaxAgencyDto> agencies = vm.Model.TaxAgencies;
+			_allTaxCodes = (await vm.Model.TaxCodeRows)?.ToList() ?? new List<InvoiceSendTaxCodeRow>();
+			IReadOnlyList<QboTaxAgencyDto> agencies = (IReadOnlyList<QboTaxAgencyDto>?)await vm.Model.TaxAgencies ?? Array.Empty<QboTaxAgencyDto>();
 			UpdateTaxCodeFilter();
 			BulkAgencyBox.ItemsSource = agencies;
 			BulkAgencyBox.DisplayMemberPath = "Name";
@@ -369,7 +369,7 @@ namespace QuickBooksOnline.Presentation.InvoiceSend
 			{
 				// Only rows passing the current invoice filter, in its order, are changed; hidden
 				// rows keep their flag.
-				IReadOnlyList<InvoiceSendInvoiceRow> rows = InvoiceTools.RowsInFilterOrder().ToList();
+				IReadOnlyList<InvoiceSendInvoiceRow> rows = (await vm.Model.FilteredInvoiceRows)?.ToList() ?? new List<InvoiceSendInvoiceRow>();
 				await vm.Model.SetInvoiceSendFlagAsync(rows, send);
 			}
 		}

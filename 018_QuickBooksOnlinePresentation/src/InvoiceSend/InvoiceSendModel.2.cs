@@ -4,7 +4,6 @@ using QuickBooksOnline.Presentation.Cleanup;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Core;
-using Galtaro.Api.Client.Extensions;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.QuickBooksOnline;
 using System.Collections.Immutable;

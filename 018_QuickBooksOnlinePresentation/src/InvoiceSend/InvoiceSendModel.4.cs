@@ -77,7 +77,7 @@ public partial record InvoiceSendModel
     }
 
     // Item ids có offer backdate inventory start, giới hạn theo itemScope nếu có.
-    private async Task<IReadOnlyList<int>?> TryGetItemScopeAsync(IReadOnlyList<int>? itemScope)
+    private async Task<IReadOnlyList<int>?> ApprovedBackdateItemIdsAsync(IReadOnlyList<int>? itemScope)
     {
         var snapshot = await ItemRows;
         if (snapshot is null || snapshot.Count == 0)

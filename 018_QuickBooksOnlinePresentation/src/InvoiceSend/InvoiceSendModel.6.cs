@@ -107,7 +107,7 @@ public partial record InvoiceSendModel
 		// A null itemScope means every row. Otherwise only rows whose OrderId is in scope are
 		// touched.
 		IReadOnlyList<TRow> rows = itemScope != null
-			? allRows.Where(r => itemScope.Contains(r.OrderId)).ToList()
+			? allRows.Where(r => itemScope.Contains(r.ResolveEntityId)).ToList()
 			: allRows;
 		if (rows.Count == 0)
 			return;

@@ -1,7 +1,5 @@
 namespace QuickBooksOnline.Presentation.InvoiceSend;
 
-[System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
-[global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(global::QuickBooksOnline.Presentation.InvoiceSend.InvoiceSendModel))]
 public partial class InvoiceSendViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 {
 	private void __Reactive_OnModelPropertyChanged(object? sender, global::System.ComponentModel.PropertyChangedEventArgs args) => RaisePropertyChanged(args.PropertyName);

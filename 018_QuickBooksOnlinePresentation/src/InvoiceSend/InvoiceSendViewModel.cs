@@ -30,7 +30,7 @@ global::Uno.Extensions.Reactive.IListFeed<global::Galtaro.Data.Dto.QuickBooksOnl
         {
             if (((global::System.Enum)global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload).HasFlag((global::System.Enum)global::Uno.Extensions.Reactive.Config.HotReloadSupport.Instance))
             {
-                __reactiveModelArgs = new (global::System.Type, global::System.String, global::System.Object)[]{ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Microsoft.Extensions.Logging.ILogger<QuickBooksOnline.Presentation.InvoiceSend.InvoiceSendModel>), "logger", logger), (typeof(global::Galtaro.Shell.Services.Hub.IAppInstanceContext), "appInstance", appInstance), (typeof(global::QuickBooksOnline.Presentation.InvoiceSend.IQboCompanyContext), "companyContext", companyContext) };;
+                __reactiveModelArgs = new (global::System.Type, global::System.String, global::System.Object)[]{ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Microsoft.Extensions.Logging.ILogger<QuickBooksOnline.Presentation.InvoiceSend.InvoiceSendModel>), "logger", logger), (typeof(global::Galtaro.Shell.Services.Hub.IAppInstanceContext), "appInstance", appInstance), (typeof(global::QuickBooksOnline.Presentation.IQboCompanyContext), "companyContext", companyContext) };;
             }
         }
     }

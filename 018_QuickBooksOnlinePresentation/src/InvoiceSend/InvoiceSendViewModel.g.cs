@@ -8,7 +8,6 @@ using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Config;
 using Uno.Extensions.Reactive.Core;
 using Uno.Extensions.Reactive.Commands;
-using Uno.Extensions.Reactive.List;
 using System.Collections.Generic;
 using QuickBooksOnline.Presentation.Shared;
 using Galtaro.Data.Dto.QuickBooksOnline;

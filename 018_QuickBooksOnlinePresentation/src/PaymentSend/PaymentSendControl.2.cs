@@ -12,14 +12,14 @@ public sealed partial class PaymentSendControl : UserControl, IQboSectionGrids
     /// payment currently shown by the filter.
     /// </summary>
     public async void OnSendOffMarkedPaymentsClicked(object sender, RoutedEventArgs e)
-        => await ApplyPaymentSendSelectionAsync(send: true);
+        => await SetSendOnShownAsync(send: true);
 
     /// <summary>
     /// "Unsend this selection" — asks for confirmation, then clears the
     /// PaymentSend flag on every payment currently shown by the filter.
     /// </summary>
     public async void OnUnsendThisSelectionClicked(object sender, RoutedEventArgs e)
-        => await ApplyPaymentSendSelectionAsync(send: false);
+        => await SetSendOnShownAsync(send: false);
 
     /// <summary>
     /// Shared handler for the two payment-send buttons. Resolves the viewmodel
@@ -28,7 +28,7 @@ public sealed partial class PaymentSendControl : UserControl, IQboSectionGrids
     /// new flag. The on-screen list refreshes from the model, not from
     /// anything this method does locally.
     /// </summary>
-    private async Task ApplyPaymentSendSelectionAsync(bool send)
+    private async Task SetSendOnShownAsync(bool send)
     {
         // Without a PaymentSendViewModel as DataContext the click is ignored.
         var vm = DataContext as PaymentSendViewModel;

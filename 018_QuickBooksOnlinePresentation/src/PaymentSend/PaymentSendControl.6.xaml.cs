@@ -98,7 +98,7 @@ public sealed partial class PaymentSendControl : UserControl, IQboSectionGrids
             Path = new PropertyPath("SendCompleted"),
             Converter = Resource<IValueConverter>("BoolToVisibilityConverter"),
         });
-        LoadNextBatchButton.Click += OnLoadNextBatchClick;
+        LoadNextBatchButton.Click += LoadNextBatch_Click;
         ToolTipService.SetToolTip(LoadNextBatchButton, "Clears the rows you just sent and loads the next batch from the server.");
         return LoadNextBatchButton;
     }
@@ -116,10 +116,10 @@ public sealed partial class PaymentSendControl : UserControl, IQboSectionGrids
         PaymentTools = new QboSendListToolsControl { Name = "PaymentTools" };
         PaymentTools.SetBinding(QboSendListToolsControl.VisibleCountProperty, new Binding { Path = new PropertyPath("FilteredPaymentCount") });
         PaymentTools.SetBinding(QboSendListToolsControl.TotalCountProperty, new Binding { Path = new PropertyPath("CandidateCount") });
-        PaymentTools.FilterChanged += OnPaymentFilterChanged;
-        PaymentTools.LoadSizeChanged += OnPaymentLoadSizeChanged;
-        PaymentTools.SendOffAllShownRequested += OnSendOffAllShownRequested;
-        PaymentTools.SendOnAllShownRequested += OnSendOnAllShownRequested;
+        PaymentTools.FilterChanged += PaymentTools_FilterChanged;
+        PaymentTools.LoadSizeChanged += PaymentTools_LoadSizeChanged;
+        PaymentTools.SendOffAllShownRequested += PaymentTools_SendOffAllShown;
+        PaymentTools.SendOnAllShownRequested += PaymentTools_SendOnAllShown;
         return PaymentTools;
     }
 

@@ -188,7 +188,7 @@ public partial record PaymentSendModel
         // as finished.
         await SendCompleted.SetAsync(false, ct);
         // A fresh run starts on page 1.
-        await PaymentCurrentPage.SetAsync(1, ct);
+        await PaymentCurrentPage.SetAsync(1u, ct);
         await RefreshAsync(ct);
     }
 
@@ -534,7 +534,7 @@ public partial record PaymentSendModel
         await PaymentRowFilter.SetAsync(filter, ct);
         // Changing the search or filter returns to page 1, so the view does not land past the end
         // of a shorter list.
-        await PaymentCurrentPage.SetAsync(1, ct);
+        await PaymentCurrentPage.SetAsync(1u, ct);
     }
 
     /// <summary>
@@ -673,11 +673,8 @@ public partial record PaymentSendModel
         {
             var summary = await _client.GaltaroTenant.QuickBooksOnline.SendPaymentsAsync(new QuickBooksOnlineSendRequestDto(
                 companyId.Value,
-                PaymentIds: candidateIds,
-                ClientInstanceId: _appInstance.InstanceId,
-                ExportFilterNames: null,
-                ExportFilterGroupIds: null,
-                ExportFilterUserIds: null));
+                candidateIds,
+                _appInstance.InstanceId));
 
             // The job id is stored before the reload so the page can follow the job while the list
             // refreshes.

@@ -86,7 +86,7 @@ public partial class PaymentSendViewModel : global::Uno.Extensions.Reactive.Bind
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<int> _loadTake { get; set; } = default!;
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _sendCompleted { get; set; } = default!;
 
-	public PaymentSendViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Microsoft.Extensions.Logging.ILogger<global::QuickBooksOnline.Presentation.PaymentSend.PaymentSendModel> logger, global::Galtaro.Shell.Services.Hub.IAppInstanceContext appInstance, global::QuickBooksOnline.Presentation.Shared.IQboCompanyContext companyContext)
+	public PaymentSendViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Microsoft.Extensions.Logging.ILogger<global::QuickBooksOnline.Presentation.PaymentSend.PaymentSendModel> logger, global::Galtaro.Shell.Services.Hub.IAppInstanceContext appInstance, global::QuickBooksOnline.Presentation.IQboCompanyContext companyContext)
 		:this(new global::QuickBooksOnline.Presentation.PaymentSend.PaymentSendModel(client, logger, appInstance, companyContext)
 		)
 	{
@@ -97,7 +97,7 @@ public partial class PaymentSendViewModel : global::Uno.Extensions.Reactive.Bind
 		{
 			// Each entry records the parameter's type, its name and the instance that was passed
 			// in, so a replacement model can be built with the same dependencies.
-			var reactive_hot_args = new(global::System.Type type, string? name, object? instance)[]{(typeof (global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),(typeof (global::Microsoft.Extensions.Logging.ILogger<global::QuickBooksOnline.Presentation.PaymentSend.PaymentSendModel>), "logger", logger),(typeof (global::Galtaro.Shell.Services.Hub.IAppInstanceContext), "appInstance", appInstance),(typeof (global::QuickBooksOnline.Presentation.Shared.IQboCompanyContext), "companyContext", companyContext)};
+			var reactive_hot_args = new(global::System.Type type, string? name, object? instance)[]{(typeof (global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),(typeof (global::Microsoft.Extensions.Logging.ILogger<global::QuickBooksOnline.Presentation.PaymentSend.PaymentSendModel>), "logger", logger),(typeof (global::Galtaro.Shell.Services.Hub.IAppInstanceContext), "appInstance", appInstance),(typeof (global::QuickBooksOnline.Presentation.IQboCompanyContext), "companyContext", companyContext)};
 			__reactiveModelArgs = reactive_hot_args ?? global::System.Array.Empty<(global::System.Type type, string? name, object? instance)>();
 		}
 	}

@@ -7,56 +7,12 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Galtaro.Data.Dto.Jobs;
 using Galtaro.Data.Dto.Sandbox;
-using Galtaro.Data.Dto.Tenant;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.Services.DynamicForm;
 
 namespace TenantAdmin.Presentation.TenantInfo;
 
 public sealed partial class TenantInfoControl : UserControl, IClosableControl
 {
-    private async void CopyToLocalButton_Click(object sender, RoutedEventArgs e)
-    {
-        if (DataContext is not TenantInfoViewModel vm || vm.TieredStorage is not { } loc) return;
-        // A missing path is shown with placeholder text rather than null, so the check is a prefix
-        // match; null is treated as empty and passes.
-        if ((loc.LocalCachePath ?? string.Empty).StartsWith("Not configured", StringComparison.OrdinalIgnoreCase))
-        {
-            await ShowTextAsync("Cannot copy", "Local Cache Path is not configured for this tenant. Configure a local path and save before using Copy to Local.");
-            return;
-        }
-        if ((loc.NetworkPath ?? string.Empty).StartsWith("Not configured", StringComparison.OrdinalIgnoreCase))
-        {
-            await ShowTextAsync("Cannot copy", "Network Path is not configured. The local cache scan errors only apply when a network path is configured.");
-            return;
-        }
-
-        CopyToLocalButton.IsEnabled = false;
-        try
-        {
-            var res = await App.TenantInfoModel.CopyErrorsFromNetworkAsync();
-            // When a job is already running the user gets this notice and then the status dialog
-            // as well; the flow does not stop here.
-            if (!res.Started)
-            {
-                await ShowTextAsync("Error identification", "An error identification job is already running for this tenant.");
-            }
-
-            vm.RefreshCopyToLocalBlocked();
-            await ShowTextAsync("Copy to Local requested", res.StatusText);
-        }
-        catch (Exception ex)
-        {
-            await ShowTextAsync("Request failed", "Request failed: " + ex.Message);
-        }
-        finally
-        {
-            // Re-enabled on every path, including failures, so a failed request never leaves the
-            // button stuck.
-            CopyToLocalButton.IsEnabled = true;
-        }
-    }
-
     private async Task LoadSandboxStatusAsync(TenantInfoViewModel vm)
     {
         try
@@ -76,25 +32,6 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
     private int SelectedTtlHours()
         => (SandboxTtlCombo.SelectedItem as ComboBoxItem)?.Tag is string tag
            && int.TryParse(tag, out var hours) ? hours : 8;
-
-    private async void SandboxProvisionButton_Click(object sender, RoutedEventArgs e)
-    {
-        if (DataContext is not TenantInfoViewModel vm) return;
-        try
-        {
-            var status = await vm.Model.RequestSandboxProvisionAsync(SelectedTtlHours());
-            // An empty job id means no background job was started, so the busy state is not
-            // entered.
-            if (status?.SandboxJobId is { } jobId && status.SandboxJobId != Guid.Empty)
-            {
-                BeginSandboxJob(jobId, "Provisioning sandbox…");
-            }
-        }
-        catch (Exception ex)
-        {
-            await ShowOutcomeAsync(false, "Provision failed", ex.Message);
-        }
-    }
 
     private async void SandboxExtendButton_Click(object sender, RoutedEventArgs e)
     {
@@ -116,41 +53,6 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
         catch (Exception ex)
         {
             await ShowOutcomeAsync(false, "Extend failed", ex.Message);
-        }
-    }
-
-    private async void SandboxDeleteButton_Click(object sender, RoutedEventArgs e)
-    {
-        if (DataContext is not TenantInfoViewModel vm) return;
-
-        var confirm = new ContentDialog
-        {
-            Title = "Delete the sandbox?",
-            Content = "This tears down the sandbox's cluster, database, and storage. The procedure's versions are kept so it can be republished later. This can't be undone.",
-            PrimaryButtonText = "Delete",
-            SecondaryButtonText = "Cancel",
-            DefaultButton = ContentDialogButton.Secondary,
-            XamlRoot = XamlRoot,
-            RequestedTheme = ActualTheme
-        };
-
-        var result = await confirm.ShowAsync();
-        // Closing the dialog or choosing Cancel both abort; only the explicit Delete button
-        // continues.
-        if (result != ContentDialogResult.Primary) return;
-
-        try
-        {
-            var jobId = await vm.Model.RequestSandboxDeleteAsync();
-            // Same rule as provisioning: Guid.Empty means nothing to track.
-            if (jobId != Guid.Empty)
-            {
-                BeginSandboxJob(jobId, "Tearing down sandbox…");
-            }
-        }
-        catch (Exception ex)
-        {
-            await ShowOutcomeAsync(false, "Delete failed", ex.Message);
         }
     }
 

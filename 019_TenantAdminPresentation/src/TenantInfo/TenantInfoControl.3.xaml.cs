@@ -20,14 +20,14 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
     private void InitializeComponent()
     {
         // Resources
-        Resources["CandidatePickerTemplate"] = new DataTemplate(BuildCandidatePickerItem);
+        Resources["CandidatePickerTemplate"] = Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) => BuildCandidatePickerItem());
 
         var candidateItemStyle = new Style(typeof(ListViewItem));
         candidateItemStyle.Setters.Add(new Setter(Control.HorizontalContentAlignmentProperty, HorizontalAlignment.Stretch));
         candidateItemStyle.Setters.Add(new Setter(Control.PaddingProperty, new Thickness(0)));
         Resources["OnboardCandidateItemStyle"] = candidateItemStyle;
 
-        var capabilityItemTemplate = new DataTemplate(BuildCapabilityListItem);
+        var capabilityItemTemplate = CapabilityItemTemplate;
         Resources["CapabilityListItemTemplate"] = capabilityItemTemplate;
 
         var root = new Grid();
@@ -43,7 +43,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
         {
             Name = "TabsPivot",
             MinHeight = 0,
-            HeaderTemplate = new DataTemplate(BuildTabHeader)
+            HeaderTemplate = TabHeaderTemplate
         };
         TabsPivot.Items.Add(new PivotItem { Header = "Tenant" });
         TabsPivot.Items.Add(new PivotItem { Header = "Capabilities" });
@@ -98,7 +98,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
 
         AddUserButton = new Button { Name = "AddUserButton", Content = "Onboard Global User" };
         Grid.SetColumn(AddUserButton, 1);
-        AddUserButton.Click += AddUser_Click;
+        AddUserButton.Click += AddUserButton_Click;
         usersHeader.Children.Add(AddUserButton);
 
         Grid.SetRow(usersHeader, 0);
@@ -279,11 +279,11 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
             Foreground = new SolidColorBrush(Colors.White),
             Background = AppResource<Brush>("SystemFillColorCriticalBrush")
         };
-        TakeOfflineButton.Click += TakeOfflineButton_Click;
+        TakeOfflineButton.Click += OnTakeOfflineClick;
         TakeOfflineButton.SetBinding(VisibilityProperty, VisibilityBinding("TenantInfo.IsInactive", invert: true));
 
         BringOnlineButton = new Button { Name = "BringOnlineButton", Content = "Bring Online" };
-        BringOnlineButton.Click += BringOnlineButton_Click;
+        BringOnlineButton.Click += OnBringOnlineAsyncClick;
         BringOnlineButton.SetBinding(VisibilityProperty, VisibilityBinding("TenantInfo.IsInactive"));
 
         var onlineActions = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
@@ -297,7 +297,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
             Content = "Copy to Local",
             Visibility = Visibility.Collapsed
         };
-        CopyToLocalButton.Click += CopyToLocalButton_Click;
+        CopyToLocalButton.Click += OnCopyToLocalAsyncClick;
 
         var tenantActions = new StackPanel
         {
@@ -370,7 +370,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
 
         var sandboxButtons = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
         SandboxProvisionButton = new Button { Name = "SandboxProvisionButton", Content = "Create Sandbox" };
-        SandboxProvisionButton.Click += SandboxProvisionButton_Click;
+        SandboxProvisionButton.Click += OnProvisionSandboxClicked;
         sandboxButtons.Children.Add(SandboxProvisionButton);
 
         SandboxExtendButton = new Button { Name = "SandboxExtendButton", Content = "Extend", IsEnabled = false };
@@ -385,7 +385,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
             Foreground = new SolidColorBrush(Colors.White),
             Background = AppResource<Brush>("SystemFillColorCriticalBrush")
         };
-        SandboxDeleteButton.Click += SandboxDeleteButton_Click;
+        SandboxDeleteButton.Click += OnDeleteSandboxClicked;
         sandboxButtons.Children.Add(SandboxDeleteButton);
         sandboxStack.Children.Add(sandboxButtons);
 

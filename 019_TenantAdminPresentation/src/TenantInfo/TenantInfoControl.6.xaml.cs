@@ -4,8 +4,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Markup;
 using Galtaro.Shell.Services.CustomControl;
-using TenantAdmin.Helpers;
-using TenantAdmin.Presentation.ManageTenantList;
 using Uno.Extensions.Reactive;
 
 namespace TenantAdmin.Presentation.TenantInfo

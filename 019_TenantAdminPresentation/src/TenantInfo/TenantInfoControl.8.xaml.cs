@@ -17,10 +17,10 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
     private sealed partial class CapabilityFilterScope
     {
         /// <summary>
-        /// Support is offered only when isSupportTenant is set; every other capability is available
+        /// TenantAdministration is offered only when isSupportTenant is set; every other capability is available
         /// to every tenant.
         /// </summary>
-        internal bool IsAvailable(Galtaro.Data.Dto.Tenants.Enums.CapabilityEnum c) => isSupportTenant || c != CapabilityEnum.Support;
+        internal bool IsAvailable(Galtaro.Data.Dto.Tenants.Enums.CapabilityEnum c) => isSupportTenant || c != CapabilityEnum.TenantAdministration;
 
         /// <summary>
         /// Selection and colours all come from assignedSet, so a chip is highlighted exactly when

@@ -131,7 +131,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
                 // An empty name is passed to the tracker when tenant info is unavailable.
                 var tenantName = text?.Name ?? "";
                 _sandboxProgress?.Track(jobId.Value, tenantName, "Deleting", deleteLog: true,
-                    token => vm.Model.GetSandboxStatusAsync(token));
+                    token => vm.Model.GetSandboxStatusAsync());
             }
         }
         catch (Exception ex)
@@ -173,7 +173,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
                 var text = await vm.Model.TenantInfo;
                 var tenantName = text?.Name ?? "";
                 _sandboxProgress?.Track(jobId.Value, tenantName, exists ? "Refreshing" : "Provisioning", deleteLog: false,
-                    token => vm.Model.GetSandboxStatusAsync(token));
+                    token => vm.Model.GetSandboxStatusAsync());
             }
         }
         catch (Exception ex)
@@ -182,20 +182,4 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
         }
     }
 
-    /// <summary>
-    /// Shows a plain ContentDialog carrying the full outcome line.
-    /// </summary>
-    private async Task ShowOutcomeAsync(bool success, string title, string body)
-    {
-        var dialog = new ContentDialog
-        {
-            Title = title,
-            Content = body,
-            CloseButtonText = "OK",
-            DefaultButton = ContentDialogButton.Close,
-            XamlRoot = XamlRoot
-        };
-
-        await dialog.ShowAsync();
-    }
 }

@@ -128,7 +128,7 @@ namespace TenantAdmin.Presentation.TenantInfo
                 obj[d] = _currentVariantKey ?? string.Empty;
             foreach (var (field, control) in _fieldControls)
             {
-                if (field.Type == CapabilityFieldType.Multi)
+                if (field.Type == CapabilityFieldType.MultiSelect)
                 {
                     var arr = new JsonArray();
                     if (control is ChipPickerControl picker && picker.Items is { } items)
@@ -176,7 +176,7 @@ namespace TenantAdmin.Presentation.TenantInfo
             CapabilitiesMasterDetail.ShowDetail(false);
         }
 
-        private void OnCapabilityCancelRequested(object? sender, EventArgs e)
+        private void CapabilityActionBar_CancelRequested(object? sender, EventArgs e)
         {
             // Discard edits by reloading the selected capability's editor.
             if (_selectedCapability is null) return;
@@ -185,7 +185,7 @@ namespace TenantAdmin.Presentation.TenantInfo
             _ = LoadCapabilityEditorAsync(_selectedCapability.CapabilityEnum);
         }
 
-        private async void OnCapabilitySaveRequested(object? sender, EventArgs e)
+        private async void CapabilityActionBar_SaveRequested(object? sender, EventArgs e)
         {
             if (DataContext is not TenantInfoViewModel vm || _selectedCapability is null) return;
             PayloadError.Text = string.Empty;

@@ -13,7 +13,7 @@ public class TenantInfoViewModel : global::Uno.Extensions.Reactive.Bindings.Bind
 
     public TenantInfoViewModel(
         global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client,
-        global::TenantAdmin.Presentation.TenantInfo.ICurrentEntityService currentEntity,
+        global::Galtaro.Shell.Services.ICurrentEntityService currentEntity,
         global::Microsoft.Extensions.Logging.ILogger<global::TenantAdmin.Presentation.TenantInfo.TenantInfoModel> logger)
         : this(
             new TenantInfoModel(
@@ -30,7 +30,7 @@ public class TenantInfoViewModel : global::Uno.Extensions.Reactive.Bindings.Bind
         {
             // Each entry pairs the expected type and parameter name with the instance, so
             // arguments can be matched by type or by name when a new model is built.
-            __reactiveModelArgs = new (global::System.Type, string?, object?) [] { (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::TenantAdmin.Presentation.TenantInfo.ICurrentEntityService), "currentEntity", currentEntity), (typeof(global::Microsoft.Extensions.Logging.ILogger<global::TenantAdmin.Presentation.TenantInfo.TenantInfoModel>), "logger", logger)};
+            __reactiveModelArgs = new (global::System.Type, string?, object?) [] { (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "currentEntity", currentEntity), (typeof(global::Microsoft.Extensions.Logging.ILogger<global::TenantAdmin.Presentation.TenantInfo.TenantInfoModel>), "logger", logger)};
         }
     }
 

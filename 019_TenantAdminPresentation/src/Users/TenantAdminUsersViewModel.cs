@@ -26,7 +26,7 @@ public class TenantAdminUsersViewModel : global::Uno.Extensions.Reactive.Binding
 	private Bindable<int> _reloadToken { get; set; }
 	private Bindable<bool> _isBusy { get; set; }
 
-		public TenantAdminUsersViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::ICurrentEntityService currentEntity, global::Microsoft.Extensions.Logging.ILogger<TenantAdminUsersModel> logger)
+		public TenantAdminUsersViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService currentEntity, global::Microsoft.Extensions.Logging.ILogger<TenantAdminUsersModel> logger)
 			: this(
 				new TenantAdminUsersModel(client, currentEntity, logger)
 			)
@@ -38,7 +38,7 @@ public class TenantAdminUsersViewModel : global::Uno.Extensions.Reactive.Binding
 			{
 				__reactiveModelArgs = [
 					(typeof (global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), 
-					(typeof (global::ICurrentEntityService), "currentEntity", currentEntity), 
+					(typeof (global::Galtaro.Shell.Services.ICurrentEntityService), "currentEntity", currentEntity), 
 					(typeof (global::Microsoft.Extensions.Logging.ILogger<TenantAdminUsersModel>), "logger", logger)
 				];
 			}

@@ -5,7 +5,7 @@ namespace Galtaro.Shell.Controls;
 /// <summary>
 /// One choosable lookup value, optionally tagged with a group and marked inactive.
 /// </summary>
-public sealed record LookupOption(
+public sealed partial record LookupOption(
     int Id,
     string Name,
     string? Group = null,

@@ -3,7 +3,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Uno.Extensions.Navigation.UI;
 using Uno.Extensions.Reactive;
-using Galtaro.Api.Client.Configuration;
 using Galtaro.Shell.Login;
 using Galtaro.Shell.Presentation.Shared;
 

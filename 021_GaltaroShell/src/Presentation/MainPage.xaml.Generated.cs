@@ -17,7 +17,7 @@ namespace Galtaro.Shell.Presentation
 		private global::Galtaro.Data.Dto.Navigation.ControlKeyId? _currentKey;
 		private bool _contentLoadingCleared;
 		private global::Galtaro.Data.Dto.Entities.CurrentEntityDto _currentEntity;
-		private global::Galtaro.Shell.Services.EntityContext.ICurrentEntityService _entityContext;
+		private global::Galtaro.Shell.Services.ICurrentEntityService _entityContext;
 		private global::Galtaro.Shell.Services.Scheduler.ISchedulerMapService _schedulerMapService;
 		private global::Galtaro.Shell.Services.Hub.IHubService _hubService;
 		private int? _pendingSupportTicketId;
@@ -46,7 +46,7 @@ namespace Galtaro.Shell.Presentation
 			_controlKeyDictionary = global::System.Collections.Immutable.ImmutableDictionary<Galtaro.Data.Dto.Navigation.ControlKeyId, Galtaro.Shell.Models.ControlDefinition>.Empty;
 			this.SearchControl.CloseFlyoutRequested += this.OnCloseFlyoutRequested;
 			// Subscribe to entity navigation service
-			var entityCtx = global::Galtaro.Shell.Services.ServiceLocator.GetService<global::Galtaro.Shell.Services.EntityContext.ICurrentEntityService>();
+			var entityCtx = global::Galtaro.Shell.Services.ServiceLocator.GetService<global::Galtaro.Shell.Services.ICurrentEntityService>();
 			// Services are optional; without them the related events are never wired and the
 			// matching handlers never run.
 			if (entityCtx is not null)
@@ -160,7 +160,7 @@ namespace Galtaro.Shell.Presentation
 				if (_controlKeyDictionary.TryGetValue(key, out var def) == false)
                 {
                     // controlDef may live in the registry rather than the static nav map.
-                    var registry = Galtaro.Shell.Services.ServiceLocator.GetService<Galtaro.Shell.Services.INavigation.IControlRegistry>();
+                    var registry = Galtaro.Shell.Services.ServiceLocator.GetService<Galtaro.Shell.Models.IControlRegistry>();
                     if (registry?.TryGet(key, out var regDef) == true) def = regDef;
                 }
                 // A definition without CreateContent, or no definition at all, leaves _currentKey

@@ -16,19 +16,13 @@ using Uno.Extensions;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Bindings.Collections;
-using Uno.Extensions.Reactive.Bindings.Collections.Selection;
-using Uno.Extensions.Reactive.Bindings.Lifecycle;
-using Uno.Extensions.Reactive.Bindings.Visualization;
 using Uno.Extensions.Reactive.Config;
 using Uno.Extensions.Reactive.Core;
 using Uno.Extensions.Reactive.Dispatching;
 using Uno.Extensions.Reactive.Events;
-using Uno.Extensions.Reactive.Network;
 using Uno.Extensions.Reactive.Sources;
 using Uno.Extensions.Reactive.Utils;
 using Uno.Extensions.Reactive.UI;
-using Uno.Extensions.Reactive.UI.Controls;
-using Uno.Extensions.Reactive.WinUI;
 using Galtaro.Shell.Presentation;
 
 namespace Galtaro.Shell.Presentation

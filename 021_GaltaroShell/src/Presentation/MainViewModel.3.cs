@@ -17,8 +17,6 @@ using System.CodeDom.Compiler;
 
 namespace Galtaro.Shell.Presentation
 {
-    [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
-    [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(MainModel))]
     public partial class MainViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
     {
     /// <summary>

@@ -3,10 +3,6 @@
 
 namespace Galtaro.Shell.Presentation;
 
-[global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
-[global::Uno.Extensions.Reactive.Bindings.BindableAttribute(
-	typeof(MainModel)
-)]
 public partial class MainViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 {
 	/// <summary>

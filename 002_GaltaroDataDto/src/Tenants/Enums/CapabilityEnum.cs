@@ -99,7 +99,11 @@ namespace Galtaro.Data.Dto.Tenants.Enums
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
         OpportunityPipeline = 35,
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
-        AI = 36
+        AI = 36,
+        [CapabilityGroupAttribute(CapabilityGroup.Features)]
+        TimeClock = 37,
+        [CapabilityGroupAttribute(CapabilityGroup.Features)]
+        BroadcastMessages = 38
     }
 
     /// <summary>

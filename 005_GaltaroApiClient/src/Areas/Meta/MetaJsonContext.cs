@@ -41,6 +41,11 @@ namespace Galtaro.Api.Client.Serialization;
 [JsonSerializable(typeof(List<global::Galtaro.Data.Dto.PetContainment.SpecieDto>))]
 [JsonSerializable(typeof(List<global::Galtaro.Data.Dto.Entities.SubdivisionDto>))]
 [JsonSerializable(typeof(List<global::Galtaro.Data.Dto.Products.VendorDto>))]
+[JsonSerializable(typeof(List<global::Galtaro.Data.Dto.Products.ProductDto>))]
+[JsonSerializable(typeof(List<global::Galtaro.Data.Dto.Taxes.TaxCodeDto>))]
+[JsonSerializable(typeof(List<global::Galtaro.Data.Dto.Events.EventStatusDto>))]
+[JsonSerializable(typeof(List<global::Galtaro.Data.Dto.Events.EventTypeDto>))]
+[JsonSerializable(typeof(List<global::Galtaro.Data.Dto.Payments.PaymentMethodDto>))]
 public partial class MetaJsonContext : JsonSerializerContext
 {
 }

@@ -39,9 +39,10 @@ public class SupportArea : GaltaroTenantAreaBase
         => PostFileAsync<SupportTicketMessageAttachmentDto>(
             $"messages/{messageId}/attachments", "file", fileName, content, contentType);
 
-    /// <summary>People the user may start a ticket for.</summary>
-    public Task<ImmutableList<SupportTargetCandidateDto>> GetTargetCandidatesAsync()
-        => GetAsync<ImmutableList<SupportTargetCandidateDto>>("targets");
+    /// <summary>People the user may start a ticket for; a capability id narrows them to that capability's.</summary>
+    public Task<ImmutableList<SupportTargetCandidateDto>> GetTargetCandidatesAsync(int? capabilityId = null)
+        => GetAsync<ImmutableList<SupportTargetCandidateDto>>("targets",
+            capabilityId is null ? null : new { capabilityId });
 
     // ----- Support agent -----
 

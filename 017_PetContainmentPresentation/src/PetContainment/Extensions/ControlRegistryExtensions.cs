@@ -5,7 +5,6 @@ using PetContainment.Presentation.BatteryPlanProcess;
 using PetContainment.Presentation.EntityBatteryPlans;
 using PetContainment.Presentation.EntityPets;
 using Galtaro.Data.Dto.Navigation;
-using Galtaro.Shell.Configuration;
 using Galtaro.Shell.Models;
 
 namespace PetContainment.Extensions;
@@ -28,9 +27,9 @@ public static class ControlRegistryExtensions
                 title: "Process Battery Plan",
                 glyph: "\uEBC0",
                 fontUri: "ms-appx:///Uno.Fonts.Fluent/Fonts/uno-fluentui-assets.ttf",
-                creator: _ => new BatteryPlanProcessControl(),
-                pin: true,
-                parent: (ControlKeyId)"processing"));
+                factory: _ => new BatteryPlanProcessControl(),
+                isOpenable: true,
+                parentKey: (ControlKeyId)"processing"));
 
         // Placeholder area entry whose content is only a text block with its title.
         registry.Register(
@@ -38,12 +37,12 @@ public static class ControlRegistryExtensions
                 controlId: (ControlKeyId)"batteryPlanProcessing",
                 title: "Battery Plan Processing",
                 symbol: Symbol.SwitchApps,
-                creator: _ => new UserControl
+                factory: _ => new UserControl
                 {
                     Content = new TextBlock { Text = "Battery Plan Processing" }
                 },
-                pin: true,
-                parent: (ControlKeyId)"areas"));
+                isOpenable: true,
+                parentKey: (ControlKeyId)"areas"));
 
         // Pets list sits under the shared "nav.entity" parent along with battery plans.
         registry.Register(
@@ -51,9 +50,9 @@ public static class ControlRegistryExtensions
                 controlId: (ControlKeyId)"entity.entityPets",
                 title: "Pets",
                 path: "pawprint",
-                pin: true,
-                creator: _ => new EntityPetsControl(),
-                parent: (ControlKeyId)"nav.entity"));
+                isOpenable: true,
+                factory: _ => new EntityPetsControl(),
+                parentKey: (ControlKeyId)"nav.entity"));
 
         registry.Register(
             ControlDefinition.FromFont(
@@ -61,16 +60,16 @@ public static class ControlRegistryExtensions
                 title: "Battery Plans",
                 glyph: "\uE83F",
                 fontUri: "ms-appx:///Uno.Fonts.Fluent/Fonts/uno-fluentui-assets.ttf",
-                creator: _ => new EntityBatteryPlansControl(),
-                pin: true,
-                parent: (ControlKeyId)"nav.entity"));
+                factory: _ => new EntityBatteryPlansControl(),
+                isOpenable: true,
+                parentKey: (ControlKeyId)"nav.entity"));
 
         registry.Register(
             ControlDefinition.FromSymbol(
                 controlId: (ControlKeyId)"petContainment.batteryPlanFulfillment",
                 title: "Fulfillment",
                 symbol: Symbol.Mail,
-                creator: param =>
+                factory: param =>
                 {
                     // The step view model is built only when the navigation parameter carries a
                     // process date and selected company ids.
@@ -87,15 +86,15 @@ public static class ControlRegistryExtensions
                     // set here.
                     return new FulfillmentControl();
                 },
-                pin: true,
-                parent: (ControlKeyId)"petContainment.batteryPlanProcess"));
+                isOpenable: true,
+                parentKey: (ControlKeyId)"petContainment.batteryPlanProcess"));
 
         registry.Register(
             ControlDefinition.FromSymbol(
                 controlId: (ControlKeyId)"petContainment.batteryPlanAutoRenew",
                 title: "Auto-Renew",
                 symbol: Symbol.Sync,
-                creator: param =>
+                factory: param =>
                 {
                     // Same pattern as fulfillment: the parameters are passed to the view model
                     // constructor.
@@ -110,15 +109,15 @@ public static class ControlRegistryExtensions
                     }
                     return new AutoRenewControl();
                 },
-                pin: true,
-                parent: (ControlKeyId)"petContainment.batteryPlanProcess"));
+                isOpenable: true,
+                parentKey: (ControlKeyId)"petContainment.batteryPlanProcess"));
 
         registry.Register(
             ControlDefinition.FromSymbol(
                 controlId: (ControlKeyId)"petContainment.batteryPlanRenewal",
                 title: "Renewals",
                 symbol: Symbol.Message,
-                creator: param =>
+                factory: param =>
                 {
                     // Renewals follow the same rule, so all three steps share one process date and
                     // company selection when opened from the same parameters.
@@ -133,8 +132,8 @@ public static class ControlRegistryExtensions
                     }
                     return new RenewalControl();
                 },
-                pin: true,
-                parent: (ControlKeyId)"petContainment.batteryPlanProcess"));
+                isOpenable: true,
+                parentKey: (ControlKeyId)"petContainment.batteryPlanProcess"));
 
         return registry;
     }

@@ -24,7 +24,7 @@ public static class ServiceCollectionExtensions
             "pet",
             "Pets",
             80,
-            Galtaro.Data.Dto.Tenants.Enums.CapabilityEnum.ManagePets,
+            Galtaro.Data.Dto.Tenants.Enums.CapabilityEnum.PetContainment,
             () => new PetSearchAreaControl()));
 
         // Register Advanced Search ViewModels

@@ -17,10 +17,8 @@ public static class ControlRegistryExtensions
 			"Accounting",
 			Symbol.SwitchApps,
 			_ => new AccountingControl(),
-			null,
-			true,
-			(ControlKeyId)"processing",
-			null));
+			parentKey: (ControlKeyId)"processing",
+			isOpenable: true));
 
 		return registry;
 	}

@@ -1,5 +1,4 @@
 using TenantAdmin.Presentation.TenantInfo;
-using Galtaro.Shell.Interfaces;
 using Galtaro.Shell.Models;
 
 namespace TenantAdmin.Extensions;
@@ -15,7 +14,7 @@ public static class ControlRegistryExtensions
             "Tenant Admin",
             Microsoft.UI.Xaml.Controls.Symbol.Admin,
             _ => new TenantInfoControl(),
-            group: "nav.entity"
+            parentKey: "nav.entity"
         ));
 
         return registry;

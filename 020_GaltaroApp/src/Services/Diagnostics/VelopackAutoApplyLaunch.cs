@@ -43,7 +43,7 @@ internal static class VelopackAutoApplyLaunch
                 return false;
             }
 
-            var locator = new OsxVelopackLocator(executable, (uint)process.Id, null);
+            var locator = new OsxVelopackLocator(null, null);
             var current = locator.CurrentlyInstalledVersion;
             var latest = locator.GetLatestLocalFullPackage();
             // Only a local full package that is strictly newer than the installed version counts

@@ -48,7 +48,7 @@ namespace Galtaro.Shell.Presentation.Administration
 			_baseline = Signature();
 			UpdateDirty();
 
-			DocxEditor.Load(entry.Id, entry.ProviderKey, showPreview: true);
+			DocxEditor.Load(entry.Id, entry.ProviderKey, catalog: true);
 		}
 
 		/// <summary>

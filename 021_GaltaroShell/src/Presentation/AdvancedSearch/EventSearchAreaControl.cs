@@ -11,7 +11,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Windows.Foundation;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Api.Client.Infrastructure.Extensions;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Events.Search;

@@ -14,7 +14,6 @@ using Uno.Extensions.Reactive;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Products.Search;
-using Galtaro.Shell.Common.Extensions;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.Caching;

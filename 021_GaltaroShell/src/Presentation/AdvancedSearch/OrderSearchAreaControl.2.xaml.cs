@@ -10,7 +10,6 @@ using Uno.Extensions.Navigation;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.UI;
 using Galtaro.Data.Dto;
-using Galtaro.Shell.App;
 
 namespace Galtaro.Shell.Presentation.AdvancedSearch;
 

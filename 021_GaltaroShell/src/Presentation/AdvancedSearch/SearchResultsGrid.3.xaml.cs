@@ -13,7 +13,6 @@ using Uno.Extensions.Reactive;
 using Galtaro.Data.Dto;
 using Galtaro.Api.Client;
 using Galtaro.Components.Primitives;
-using Galtaro.Resources;
 
 namespace Galtaro.Shell.Presentation.AdvancedSearch
 {

@@ -9,7 +9,6 @@ using Uno.Extensions.Localization;
 using Uno.UI;
 using WinUI.TableView;
 using Galtaro.Data.Dto.Search;
-using Galtaro.Search.Client;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Services.Search;
 

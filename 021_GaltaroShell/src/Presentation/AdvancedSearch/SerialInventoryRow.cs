@@ -6,25 +6,11 @@ using Microsoft.UI.Xaml.Input;
 using Uno.Toolkit.UI;
 using WinUI.TableView;
 using Galtaro.Api.Client;
-using Galtaro.Data.Dto.Products.Queries;
 using Galtaro.Data.Dto.Search;
-using Galtaro.Data.Dto.Services;
-using Galtaro.Data.Dto.Account;
-using Galtaro.Data.Dto.Finance.Enums;
 using Galtaro.Data.Dto.Orders.Enums;
 using Galtaro.Data.Dto.Products.Enums;
 using Galtaro.Data.Dto.Products.Search;
-using Galtaro.Data.Dto.SalesTerritories;
-using Galtaro.Data.Shared.Abstractions;
-using Galtaro.Shell.Common.FileIO.Documents;
-using Galtaro.Shell.DataModels;
-using Galtaro.Shell.Data.Contexts;
-using Galtaro.Shell.Data.Entities.Enums.Events;
 using Galtaro.Shell.Models;
-using Galtaro.Shell.Windows;
-using Galtaro.Shell.Services.Localization;
-using Galtaro.Shell.Models.Orders;
-using Galtaro.Shell.Models.SearchResults;
 
 namespace Galtaro.Shell.Presentation.AdvancedSearch;
 

@@ -15,7 +15,6 @@ namespace Galtaro.Shell.Presentation.Ai;
 public sealed partial class AiAgentPanel : UserControl
 {
   private static readonly string[] Personalities = ["friendly", "reassuring", "straight", "condescending"];
-  private bool _blocked;
   /// <summary>
   /// Puts the panel into its blocked state. Nothing shown here clears _blocked or restores the
   /// controls it hides and disables.

@@ -1,9 +1,6 @@
 using Windows.Foundation;
 using Windows.UI;
-using Galtaro.Shell.Presentation.CommissionProcessing.Model;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.Shared;
-using Galtaro.Shell.Shared.Services;
 using Mapsui.UI.WinUI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -16,14 +13,10 @@ using Microsoft.UI.Xaml.Navigation;
 using Windows.UI.Text;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Uno.Extensions.Navigation;
-using Galtaro.Common.Localization;
 using Microsoft.UI.Input;
-using Galtaro.Shell.Modules;
 using System.Linq;
 using Galtaro.Components.Docking;
 using Galtaro.Components.Primitives;
-using Galtaro.Shell.Presentation.Salesman.Commission;
-using Galtaro.Shell.Scheduler;
 using Galtaro.Data.Dto;
 
 namespace Galtaro.Shell.Presentation.CommissionProcessing

@@ -7,7 +7,6 @@ using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Text;
 using System.Net.Http.Headers;
-using Galtaro.Api.Client.GaltaroTenant;
 using Galtaro.Components.Primitives;
 using Galtaro.Data.Dto.Orders;
 using Galtaro.Shell.Services;

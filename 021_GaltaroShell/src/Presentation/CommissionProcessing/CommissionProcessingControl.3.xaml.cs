@@ -5,7 +5,6 @@ using Microsoft.UI.Xaml.Navigation;
 using Uno.Extensions.Navigation;
 using Windows.Foundation;
 using Galtaro.Data.Dto.Orders;
-using Galtaro.Services.Commissions;
 using Galtaro.Shell.Services.CustomControl;
 using Button = Microsoft.UI.Xaml.Controls.Button;
 using CommissionLine = Galtaro.Data.Dto.Orders.CommissionPayrollLineDto;

@@ -10,11 +10,9 @@ using Windows.Foundation.Collections;
 using Windows.UI;
 using WinUI.TableView;
 using Galtaro.Data.Dto.Orders;
-using Galtaro.Data.Dto.SecureReports;
 using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.Services.Reports;
 
 namespace Galtaro.Shell.Presentation.CommissionProcessing;
 

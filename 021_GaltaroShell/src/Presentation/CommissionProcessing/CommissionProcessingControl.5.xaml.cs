@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Navigation;
-using Galtaro.Data.Dto.Commission;
 using Galtaro.Shell.Services;
 
 namespace Galtaro.Shell.Presentation.CommissionProcessing;

@@ -10,12 +10,8 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Input;
 using Galtaro.Data.Dto;
-using Galtaro.Shell.Presentation.Navigation;
-using Galtaro.Shell.Services.Api;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.Services.Dialog;
 using Galtaro.Shell.Services.Notifications;
-using Galtaro.Shell.Services.Sound;
 
 namespace Galtaro.Shell.Presentation.CommissionProcessing;
 

@@ -13,7 +13,6 @@ using Windows.Foundation;
 using Windows.System;
 using Galtaro.Api.Client.Areas.Corkboard;
 using Galtaro.Shell.Services;
-using Galtaro.Common.Enum;
 using Galtaro.Components.Docking;
 using Galtaro.Data.Dto.Corkboard;
 using Rect = Windows.Foundation.Rect;

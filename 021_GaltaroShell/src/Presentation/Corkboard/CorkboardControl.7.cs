@@ -8,7 +8,6 @@ using Galtaro.Api.Client.Areas.Corkboard;
 using Galtaro.Data.Dto.Corkboard;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.Corkboard;
-using Galtaro.Shell.Services.Xgt;
 using Microsoft.UI;
 using Microsoft.UI.Input;
 using Microsoft.UI.Text;

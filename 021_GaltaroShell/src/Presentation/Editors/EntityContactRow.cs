@@ -8,6 +8,9 @@ public sealed class EntityContactRow
 
     public string Contact { get; set; }
 
+    /// <summary>The display-format mask of the row's contact type.</summary>
+    public string? MaskHint { get; set; }
+
     public EntityContactRow()
     {
     }

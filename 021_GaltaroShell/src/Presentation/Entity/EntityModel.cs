@@ -1,3 +1,14 @@
+using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.Companies;
+using Galtaro.Data.Dto.Entities;
+using Galtaro.Data.Dto.Tenants.Enums;
+using Galtaro.Shell.Controls;
+using Galtaro.Shell.Helpers;
+using Galtaro.Shell.Models;
+using Galtaro.Shell.Models.Navigation;
+using Galtaro.Shell.Services.Capabilities;
+using Galtaro.Shell.Services.Navigation;
+
 namespace Galtaro.Shell.Presentation.Entity;
 
 public partial record EntityModel(

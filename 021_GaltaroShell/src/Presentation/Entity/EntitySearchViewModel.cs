@@ -53,7 +53,7 @@ public class EntitySearchViewModel : global::Uno.Extensions.Reactive.Bindings.Bi
     private global::Uno.Extensions.Reactive.Bindings.Bindable<int> _selectedIndex { get; set; }
     private global::Galtaro.Data.Dto.Entities.BindableEntitySearchResultDtoViewModel
         _selectedResult;
-    public EntitySearchViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService)
+    public EntitySearchViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService)
         : this(new global::Galtaro.Shell.Presentation.Entity.EntitySearchModel(client, entityContext, cacheService))
     {
         // The constructor arguments are kept only when view-model hot reload is enabled, so the
@@ -63,7 +63,7 @@ public class EntitySearchViewModel : global::Uno.Extensions.Reactive.Bindings.Bi
         {
             __reactiveModelArgs = [
                 (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-                (typeof(global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService), "entityContext", entityContext),
+                (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext),
                 (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService),
             ];
         }

@@ -17,11 +17,11 @@ namespace Galtaro.Shell.Presentation.Entity
 
 		private (System.Type, string, object)[] __reactiveModelArgs;
 		
-		public EntityViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService entityContext, global::Galtaro.Shell.Presentation.Entity.IControlRegistry controlRegistry, global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver navResolver, global::Galtaro.Shell.Services.Caching.ICacheService cacheService, global::Galtaro.Shell.Services.Capabilities.ICapabilityService capabilities) : this(new global::Galtaro.Shell.Presentation.Entity.EntityModel(client, entityContext, controlRegistry, navResolver, cacheService, capabilities))
+		public EntityViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext, global::Galtaro.Shell.Models.IControlRegistry controlRegistry, global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver navResolver, global::Galtaro.Shell.Services.Caching.ICacheService cacheService, global::Galtaro.Shell.Services.Capabilities.ICapabilityService capabilities) : this(new global::Galtaro.Shell.Presentation.Entity.EntityModel(client, entityContext, controlRegistry, navResolver, cacheService, capabilities))
 		{
 			if (global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.Models))
 			{
-				__reactiveModelArgs = new (Type, string, object)[] { (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService), "entityContext", entityContext), (typeof(global::Galtaro.Shell.Presentation.Entity.IControlRegistry), "controlRegistry", controlRegistry), (typeof(global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver), "navResolver", navResolver), (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService), (typeof(global::Galtaro.Shell.Services.Capabilities.ICapabilityService), "capabilities", capabilities)
+				__reactiveModelArgs = new (Type, string, object)[] { (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext), (typeof(global::Galtaro.Shell.Models.IControlRegistry), "controlRegistry", controlRegistry), (typeof(global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver), "navResolver", navResolver), (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService), (typeof(global::Galtaro.Shell.Services.Capabilities.ICapabilityService), "capabilities", capabilities)
 				};
 			}
 		}
@@ -128,13 +128,13 @@ await model.ToggleActiveAsync(parameter);
 				sourceContext);
 			if (_companyPickerItems == null)
 			{
-				_companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("CompanyPickerItems", model.CompanyPickerItems ?? throw new System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
+				_companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("CompanyPickerItems", model.CompanyPickerItems ?? throw new System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
 			}
 
 			SaveEntityCompaniesAsync = new AsyncCommand("SaveEntityCompaniesAsync", new[] { new CommandConfig
 {
-				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> && reactive_commandParameter != null,
-				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>)reactive_commandParameter;
+				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> && reactive_commandParameter != null,
+				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>)reactive_commandParameter;
 await model.SaveEntityCompaniesAsync(parameter);
 }
 			}
@@ -143,13 +143,13 @@ await model.SaveEntityCompaniesAsync(parameter);
 				sourceContext);
 			if (_tagPickerItems == null)
 			{
-				_tagPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("TagPickerItems", model.TagPickerItems ?? throw new System.NullReferenceException("The feed property 'TagPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
+				_tagPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("TagPickerItems", model.TagPickerItems ?? throw new System.NullReferenceException("The feed property 'TagPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
 			}
 
 			SaveEntityTagsAsync = new AsyncCommand("SaveEntityTagsAsync", new[] { new CommandConfig
 {
-				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> && reactive_commandParameter != null,
-				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>)reactive_commandParameter;
+				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> && reactive_commandParameter != null,
+				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>)reactive_commandParameter;
 await model.SaveEntityTagsAsync(parameter);
 }
 			}
@@ -574,7 +574,7 @@ await model.ToggleActiveAsync(parameter);
 				}
 				if (_companyPickerItems == null)
 				{
-					_companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("CompanyPickerItems", (IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>)model.CompanyPickerItems ?? throw new System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
+					_companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("CompanyPickerItems", (IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>)model.CompanyPickerItems ?? throw new System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
 				}
 
 			}
@@ -612,8 +612,8 @@ await model.ToggleActiveAsync(parameter);
 				}
 				SaveEntityCompaniesAsync = new AsyncCommand("SaveEntityCompaniesAsync", new[] { new CommandConfig
 {
-				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> && reactive_commandParameter != null,
-				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>)reactive_commandParameter;
+				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> && reactive_commandParameter != null,
+				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>)reactive_commandParameter;
 await model.SaveEntityCompaniesAsync(parameter);
 }
 			}
@@ -637,7 +637,7 @@ await model.SaveEntityCompaniesAsync(parameter);
 				}
 				if (_tagPickerItems == null)
 				{
-					_tagPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("TagPickerItems", (IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>)model.TagPickerItems ?? throw new System.NullReferenceException("The feed property 'TagPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
+					_tagPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("TagPickerItems", (IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>)model.TagPickerItems ?? throw new System.NullReferenceException("The feed property 'TagPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
 				}
 
 			}
@@ -675,8 +675,8 @@ await model.SaveEntityCompaniesAsync(parameter);
 				}
 				SaveEntityTagsAsync = new AsyncCommand("SaveEntityTagsAsync", new[] { new CommandConfig
 {
-				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> && reactive_commandParameter != null,
-				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>)reactive_commandParameter;
+				CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> && reactive_commandParameter != null,
+				Execute = async (reactive_commandParameter, reactive_ct) => {global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> parameter = (global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>)reactive_commandParameter;
 await model.SaveEntityTagsAsync(parameter);
 }
 			}
@@ -873,7 +873,7 @@ await model.SaveEntityTagsAsync(parameter);
 		}
 		public global::Galtaro.Shell.Presentation.Entity.EntityModel Model => (global::Galtaro.Shell.Presentation.Entity.EntityModel)__reactiveModel;
 
-		public global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService EntityContextService => this.Model.EntityContextService;
+		public global::Galtaro.Shell.Services.ICurrentEntityService EntityContextService => this.Model.EntityContextService;
 
 		public bool IsBusy { get => _isBusy.GetValue(); set => _isBusy.SetValue(value); }
 		private Uno.Extensions.Reactive.Bindings.Bindable<bool> _isBusy { get; set; }
@@ -913,17 +913,17 @@ await model.SaveEntityTagsAsync(parameter);
 		
 		public Uno.Extensions.Reactive.IAsyncCommand ToggleActiveAsync { get; private set; }
 		
-		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> CompanyPickerItems { get => _companyPickerItems.GetValue(); set => _companyPickerItems.SetValue(value); }
-		private Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _companyPickerItems { get; set; }
+		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> CompanyPickerItems { get => _companyPickerItems.GetValue(); set => _companyPickerItems.SetValue(value); }
+		private Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _companyPickerItems { get; set; }
 		
-		public System.Func<System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, System.Threading.Tasks.ValueTask> SaveEntityCompaniesAsyncDelegate => Model.SaveEntityCompaniesAsyncDelegate;
+		public System.Func<System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, System.Threading.Tasks.ValueTask> SaveEntityCompaniesAsyncDelegate => Model.SaveEntityCompaniesAsyncDelegate;
 
 		public Uno.Extensions.Reactive.IAsyncCommand SaveEntityCompaniesAsync { get; private set; }
 		
-		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> TagPickerItems { get => _tagPickerItems.GetValue(); set => _tagPickerItems.SetValue(value); }
-		private Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _tagPickerItems { get; set; }
+		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> TagPickerItems { get => _tagPickerItems.GetValue(); set => _tagPickerItems.SetValue(value); }
+		private Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _tagPickerItems { get; set; }
 		
-		public System.Func<System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, System.Threading.Tasks.ValueTask> SaveEntityTagsAsyncDelegate => Model.SaveEntityTagsAsyncDelegate;
+		public System.Func<System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, System.Threading.Tasks.ValueTask> SaveEntityTagsAsyncDelegate => Model.SaveEntityTagsAsyncDelegate;
 
 		public Uno.Extensions.Reactive.IAsyncCommand SaveEntityTagsAsync { get; private set; }
 		

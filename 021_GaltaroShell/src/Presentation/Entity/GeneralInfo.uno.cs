@@ -18,14 +18,14 @@ namespace Galtaro.Shell.Presentation.Entity
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Navigation.CardCollectionDto>> _column1Collections { get; set; }
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _column2Visible { get; set; }
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Navigation.CardCollectionDto>> _column2Collections { get; set; }
-		public GeneralInfoViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.ICurrentEntityService currentEntityService) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfoModel(client, currentEntityService))
+		public GeneralInfoViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService currentEntityService) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfoModel(client, currentEntityService))
 		{
 			// The constructor arguments are kept only when full hot reload is enabled, so that a
 			// replacement model can be rebuilt with the same client and service. Otherwise the
 			// base implementation supplies them.
 			if(global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.Full))
 			{
-				__reactiveModelArgs = [ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.ICurrentEntityService), "currentEntityService", currentEntityService) ];
+				__reactiveModelArgs = [ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "currentEntityService", currentEntityService) ];
 			}
 
 		}

@@ -21,8 +21,9 @@ using Galtaro.Shell.Extensions;
 using Galtaro.Shell.Presentation.CustomFields;
 using Galtaro.Shell.Presentation.Orders;
 using Galtaro.Shell.Presentation.Shared;
-using Galtaro.Shell.Services.Api;
 using Galtaro.Shell.Services.CustomControl;
+using Galtaro.Components.Cards;
+using Galtaro.Components.Primitives;
 
 namespace Galtaro.Shell.Presentation.Events;
 

@@ -4,6 +4,8 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Services.CustomControl;
+using Galtaro.Components.Cards;
+using Galtaro.Components.Primitives;
 
 namespace Galtaro.Shell.Presentation.Events;
 

@@ -12,11 +12,7 @@ using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.UI;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Shell.Helpers;
-using Galtaro.Shell.Models.Events;
-using Galtaro.Shell.Presentation.Common;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.ViewModels.Events;
-using Galtaro.Data.Constants;
 using Galtaro.Data.Dto.Events;
 
 namespace Galtaro.Shell.Presentation.Events;

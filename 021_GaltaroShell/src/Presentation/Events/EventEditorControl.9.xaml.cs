@@ -6,10 +6,8 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Uno.Extensions.Navigation.UI;
 using Uno.Extensions.Reactive;
-using Uno.Extensions.Reactive.Helpers;
 using Galtaro.Data.Dto.Events;
 using Galtaro.Shell.Helpers;
-using Galtaro.Shell.Presentation.Events.Desk;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.CustomControl;
 

@@ -15,20 +15,11 @@ using Uno.Extensions.Reactive;
 using Uno.Toolkit.UI;
 using WinUI.TableView;
 using Galtaro.Data.Dto.Events;
-using Galtaro.Data.Dto.MailMessages;
 using Galtaro.Shell.Controls;
-using Galtaro.Shell.Data;
 using Galtaro.Shell.Extensions;
 using Galtaro.Shell.Helpers;
-using Galtaro.Shell.Presentation.Clients;
-using Galtaro.Shell.Presentation.Costs;
 using Galtaro.Shell.Presentation.CustomFields;
-using Galtaro.Shell.Presentation.MailMessages.Composer;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.Settings;
-using Galtaro.Shell.Services.Dialog;
-using Galtaro.Shell.Services.ExportProfiles;
-using Galtaro.Shell.Services.EventDashboardCards;
 
 namespace Galtaro.Shell.Presentation.Events;
 

@@ -56,7 +56,7 @@ public partial class EventEditorViewModel : global::Uno.Extensions.Reactive.Bind
 		global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client,
 		global::Galtaro.Shell.Services.Caching.ICacheService cache,
 		global::Galtaro.Shell.Services.Permissions.IPermissionService permissions,
-		global::Galtaro.Shell.Presentation.Events.ICurrentEntityService currentEntity) : this(new global::Galtaro.Shell.Presentation.Events.EventEditorModel(
+		global::Galtaro.Shell.Services.ICurrentEntityService currentEntity) : this(new global::Galtaro.Shell.Presentation.Events.EventEditorModel(
 			client,
 			cache,
 			permissions,
@@ -69,7 +69,7 @@ public partial class EventEditorViewModel : global::Uno.Extensions.Reactive.Bind
 				 (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", (object?)client),
 				 (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cache", (object?)cache),
 				 (typeof(global::Galtaro.Shell.Services.Permissions.IPermissionService), "permissions", (object?)permissions),
-				 (typeof(global::Galtaro.Shell.Presentation.Events.ICurrentEntityService), "currentEntity", (object?)currentEntity)
+				 (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "currentEntity", (object?)currentEntity)
 			};
 		}
 	}

@@ -5,7 +5,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Windows.UI;
-using Galtaro.Common.Utilities;
 using Galtaro.Shell.Services.CustomControl;
 
 using Table = Galtaro.Data.Dto.Table;

@@ -1,8 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Data.Dto;
-using Galtaro.Shell.Extension;
-using Galtaro.Shell.Services.ApiClients;
 using Galtaro.Shell.Services.CustomControl;
 
 namespace Galtaro.Shell.Presentation.Import;

@@ -12,7 +12,6 @@ using Galtaro.Api.Client;
 using Galtaro.Data.Dto.Inventory;
 using Galtaro.Data.Dto.Inventory.Enums;
 using Galtaro.Data.Dto.Inventory.Requests;
-using Galtaro.Data.Dto.Paging;
 using Galtaro.Data.Dto.Products;
 
 namespace Galtaro.Shell.Presentation.InventoryPhysical;

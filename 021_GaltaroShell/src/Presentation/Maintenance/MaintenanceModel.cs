@@ -1,8 +1,9 @@
 using Uno.Extensions.Reactive.Bindings;
+using Galtaro.Shell.Models;
 
 namespace Galtaro.Shell.Presentation.Maintenance;
 
-[ReactiveBindable(typeof(MaintenanceViewModel))]
+[ReactiveBindable]
 public partial record MaintenanceModel
 {
     private readonly IControlRegistry controlRegistry;

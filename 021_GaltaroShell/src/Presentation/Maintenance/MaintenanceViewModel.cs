@@ -1,3 +1,5 @@
+using Microsoft.Extensions.Logging;
+
 namespace Galtaro.Shell.Presentation.Maintenance;
 
 [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
@@ -13,12 +15,12 @@ public class MaintenanceViewModel : global::Uno.Extensions.Reactive.Bindings.Bin
 	/// Public entry point; the arguments are kept only when view-model hot reload is enabled, so
 	/// the model can be rebuilt with the same dependencies.
 	/// </summary>
-	public MaintenanceViewModel(global::Galtaro.Shell.Presentation.Maintenance.IControlRegistry controlRegistry, global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver navResolver)
+	public MaintenanceViewModel(global::Galtaro.Shell.Models.IControlRegistry controlRegistry, global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver navResolver)
 		: this(new global::Galtaro.Shell.Presentation.Maintenance.MaintenanceModel(controlRegistry, navResolver))
 	{
 		if (global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.ViewModel))
 		{
-			__reactiveModelArgs = new (global::System.Type type, string name, object value)[] { (typeof(global::Galtaro.Shell.Presentation.Maintenance.IControlRegistry), "controlRegistry", controlRegistry), (typeof(global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver), "navResolver", navResolver) };
+			__reactiveModelArgs = new (global::System.Type type, string name, object value)[] { (typeof(global::Galtaro.Shell.Models.IControlRegistry), "controlRegistry", controlRegistry), (typeof(global::Galtaro.Shell.Services.Navigation.INavigationCandidateResolver), "navResolver", navResolver) };
 		}
 	}
 

@@ -18,7 +18,7 @@ using System.Collections.Immutable;
 
 namespace Galtaro.Shell.Presentation.Messaging {
     [GeneratedCode("ViewModelGenTool_3", "3")]
-    [Bindable(typeof(MessagingModel))]
+    [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(MessagingModel))]
     public class MessagingViewModel : BindableViewModelBase
     {
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -9,9 +9,6 @@ using Microsoft.Extensions.Logging;
 using System.Collections.Immutable;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
-using History = Galtaro.Shell.Presentation.History.History;
-using Galtaro.Shell.Exceptions;
-using Galtaro.Shell.Services.Print;
 using Galtaro.Data.Dto.Messaging;
 using Galtaro.Shell.Models.Messaging;
 

@@ -9,8 +9,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Uno.Extensions.Navigation.UI;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Data.Dto.Communications;
-using Galtaro.Data.Dto.Directory;
 using Galtaro.Data.Dto.Pipelines;
 using Galtaro.Shell.Services;
 

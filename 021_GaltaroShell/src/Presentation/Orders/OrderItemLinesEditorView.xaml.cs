@@ -16,16 +16,3 @@ public enum OrderItemEditField
     Show
 }
 
-/// <summary>
-/// Direction an edit moves to the next cell.
-/// </summary>
-public enum OrderLineCellMove
-{
-    /// <summary>
-    /// Next and Previous move along the row; Down and Up move between lines.
-    /// </summary>
-    Next,
-    Previous,
-    Down,
-    Up
-}

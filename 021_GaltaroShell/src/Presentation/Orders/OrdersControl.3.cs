@@ -42,8 +42,8 @@ public sealed partial class OrdersControl : UserControl, IDisposable
     private StackPanel AddDirectionPanel;
     private ProductPickerControl OrderProductPicker;
     private OrderEditorControl OrderEditor;
-    private MasterDetailControl ProductMasterDetail;
-    private MasterDetailControl MasterDetail;
+    private DockBlade ProductMasterDetail;
+    private DockBlade MasterDetail;
 
     #endregion
 
@@ -225,14 +225,14 @@ public sealed partial class OrdersControl : UserControl, IDisposable
 
         this.OrderEditor = new OrderEditorControl { Name = "OrderEditor" };
 
-        this.ProductMasterDetail = new MasterDetailControl
+        this.ProductMasterDetail = new DockBlade
         {
             Name = "ProductMasterDetail",
             MasterContent = productGrid,
             DetailContent = this.OrderEditor,
         };
 
-        this.MasterDetail = new MasterDetailControl
+        this.MasterDetail = new DockBlade
         {
             Name = "MasterDetail",
             FilterContent = filterPanel,

@@ -15,7 +15,7 @@ namespace Galtaro.Shell.Presentation.Orders;
 
 public sealed partial class OrdersControl : UserControl, IDisposable
 {
-    private MasterDetailControl MasterDetail;
+    private DockBlade MasterDetail;
     private TextBox SearchBox;
     private Button FilterToggleButton;
     private ItemsControl FilterChips;
@@ -27,7 +27,7 @@ public sealed partial class OrdersControl : UserControl, IDisposable
     private ListView OrdersList;
     private ProgressRing ListSpinner;
     private PagingControl OrdersPaging;
-    private MasterDetailControl ProductMasterDetail;
+    private DockBlade ProductMasterDetail;
     private StackPanel AddDirectionPanel;
     private CheckBox OutgoingDirectionCheck;
     private CheckBox IncomingDirectionCheck;
@@ -316,10 +316,10 @@ public sealed partial class OrdersControl : UserControl, IDisposable
 
         OrderEditor = new OrderEditorControl { Name = "OrderEditor" };
 
-        ProductMasterDetail = new MasterDetailControl
+        ProductMasterDetail = new DockBlade
         {
             Name = "ProductMasterDetail",
-            LayoutMode = MasterDetailLayoutMode.AlwaysSplit,
+            LayoutMode = DockBladeLayoutMode.AlwaysSplit,
             DetailFirst = true,
             MirrorLayout = true,
             PaneWidth = 320,
@@ -332,10 +332,10 @@ public sealed partial class OrdersControl : UserControl, IDisposable
         ProductMasterDetail.MasterContent = productMasterContent;
         ProductMasterDetail.DetailContent = OrderEditor;
 
-        MasterDetail = new MasterDetailControl
+        MasterDetail = new DockBlade
         {
             Name = "MasterDetail",
-            LayoutMode = MasterDetailLayoutMode.AlwaysSplit,
+            LayoutMode = DockBladeLayoutMode.AlwaysSplit,
             PaneWidth = 320,
             PaneTitle = "Orders",
             Placeholder = "Select an order"

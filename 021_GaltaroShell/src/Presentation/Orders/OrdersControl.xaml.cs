@@ -13,7 +13,6 @@ using Uno.Extensions.Reactive;
 using Galtaro.Data.Dto.Orders;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Services;
-using Galtaro.Shell.Presentation.Staff;
 
 namespace Galtaro.Shell.Presentation.Orders;
 

@@ -45,12 +45,12 @@ namespace Galtaro.Shell.Presentation.Orders
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<string?> _grandTotalDisplay { get; set; }
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<string?> _grandBalanceDisplay { get; set; }
 		
-		public OrdersViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Orders.ICurrentEntityService entityContext)
+		public OrdersViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext)
 			: this(new global::Galtaro.Shell.Presentation.Orders.OrdersModel(client, entityContext))
 		{
 			if(global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.Rehydrate))
 			{
-				__reactiveModelArgs = new (global::System.Type Type, string Name, object? Value)[]{ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Presentation.Orders.ICurrentEntityService), "entityContext", entityContext) };
+				__reactiveModelArgs = new (global::System.Type Type, string Name, object? Value)[]{ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext) };
 			}
 		}
 

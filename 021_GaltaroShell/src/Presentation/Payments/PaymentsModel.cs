@@ -3,7 +3,6 @@ using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Payments;
 using Galtaro.Data.Dto.Payments.Enums;
-using Galtaro.Shell.Common.CurrentEntity;
 
 namespace Galtaro.Shell.Presentation.Payments;
 

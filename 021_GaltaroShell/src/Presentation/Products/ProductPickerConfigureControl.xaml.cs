@@ -10,8 +10,6 @@ using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
-using Galtaro.IO.Models;
-using Galtaro.Shell.MockData;
 
 namespace Galtaro.Shell.Presentation.Products
 {

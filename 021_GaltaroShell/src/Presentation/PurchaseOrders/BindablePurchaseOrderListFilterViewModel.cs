@@ -8,8 +8,6 @@ using Microsoft.Extensions.Logging;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
 using Galtaro.Data.Dto.PurchaseOrders;
-using CommandHelper = Uno.Extensions.Reactive.Commands.CommandHelper;
-using CommandExtensions = Uno.Extensions.Reactive.Commands.CommandExtensions;
 
 namespace Galtaro.Shell.Presentation.PurchaseOrders;
 

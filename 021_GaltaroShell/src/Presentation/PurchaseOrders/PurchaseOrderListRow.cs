@@ -7,7 +7,7 @@ namespace Galtaro.Shell.Presentation.PurchaseOrders;
 /// Lightweight projection of <see cref="PurchaseOrderListItemDto"/> with display
 /// strings for the list view.
 /// </summary>
-public sealed record PurchaseOrderListRow(PurchaseOrderListItemDto Dto)
+public sealed partial record PurchaseOrderListRow(PurchaseOrderListItemDto Dto)
     : IKeyEquatable<PurchaseOrderListRow>, IKeyed<int>
 {
     /// <summary>

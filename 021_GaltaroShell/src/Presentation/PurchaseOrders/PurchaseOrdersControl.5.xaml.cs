@@ -3,9 +3,7 @@ using System;
 using Uno.Extensions.Reactive;
 using Galtaro.Data.Dto.PurchaseOrders;
 using Microsoft.UI.Xaml.Data;
-using Uno.Extensions.Localization;
 using Microsoft.UI.Xaml.Controls;
-using Galtaro.Shell.ViewModels;
 using System.Linq;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Text;
@@ -17,13 +15,10 @@ using Windows.System;
 using Microsoft.UI.Input;
 using Microsoft.UI.Xaml.Documents;
 using Galtaro.Shell.Helpers;
-using Galtaro.Data.Dto.Vendors;
 using Windows.Foundation;
 using System.Diagnostics.CodeAnalysis;
 using Galtaro.Api.Client;
 using System.Runtime.InteropServices.WindowsRuntime;
-using Galtaro.Common.Enumerations;
-using Galtaro.Data.Dto.Common;
 using Microsoft.UI.Xaml.Navigation;
 using Microsoft.UI.Xaml.Automation;
 
@@ -76,7 +71,7 @@ public sealed partial class PurchaseOrdersControl : Microsoft.UI.Xaml.Controls.U
 	private void SetUpEditors(
 		PurchaseOrderEditorControl purchaseOrderEditor,
 		PurchaseOrderPackingSlipEditorControl packingSlipEditor,
-		MasterDetailControl masterDetail)
+		DockBlade masterDetail)
 	{
 		purchaseOrderEditor.Name = "PurchaseOrderEditor";
 		PurchaseOrderEditor = purchaseOrderEditor;

@@ -9,7 +9,6 @@ using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Navigation.UI;
 using Uno.Extensions.Reactive;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Common.PagedOperations;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Presentation.Shared;
 using Galtaro.Shell.Services;

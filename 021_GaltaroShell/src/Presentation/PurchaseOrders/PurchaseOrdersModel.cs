@@ -6,7 +6,7 @@ using Galtaro.Data.Dto.PurchaseOrders;
 
 namespace Galtaro.Shell.Presentation.PurchaseOrders;
 
-[ReactiveBindable(typeof(PurchaseOrdersViewModel))]
+[ReactiveBindable]
 public partial record PurchaseOrdersModel : IAsyncDisposable
 {
     private readonly IGaltaroClient _client;

@@ -6,7 +6,6 @@ using Uno.Extensions.Reactive.Commands;
 using Uno.Extensions.Reactive.Config;
 using Uno.Extensions.Reactive.Core;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Shell.Presentation.Common;
 
 namespace Galtaro.Shell.Presentation.PurchaseOrders
 {
@@ -31,11 +30,11 @@ namespace Galtaro.Shell.Presentation.PurchaseOrders
       /// kept only when model hot reload is enabled, because they are only needed to rebuild the
       /// model later.
       /// </summary>
-      public PurchaseOrdersViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Common.ICurrentEntityService entityContext) : this (new global::Galtaro.Shell.Presentation.PurchaseOrders.PurchaseOrdersModel(client, entityContext))
+      public PurchaseOrdersViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext) : this (new global::Galtaro.Shell.Presentation.PurchaseOrders.PurchaseOrdersModel(client, entityContext))
       {
           if (global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.Models))
           {
-              this.__reactiveModelArgs = new (global::System.Type type, string name, object value)[] { (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", (object)client), (typeof(global::Galtaro.Shell.Presentation.Common.ICurrentEntityService), "entityContext", (object)entityContext) };
+              this.__reactiveModelArgs = new (global::System.Type type, string name, object value)[] { (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", (object)client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", (object)entityContext) };
           }
       }
 

@@ -9,6 +9,8 @@ using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Media;
 using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Presentation.Shared;
+using Galtaro.Components.Cards;
+using Galtaro.Components.Primitives;
 
 public sealed partial class RecurringEditorControl : UserControl
 {

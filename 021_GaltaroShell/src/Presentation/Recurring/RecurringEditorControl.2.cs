@@ -1,8 +1,6 @@
 using Uno.Extensions.Authentication;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Reactive;
-using Uno.Themes;
-using Galtaro.Shell.Presentation.Helpers;
 using Galtaro.Shell.Presentation.Shared;
 using static Galtaro.Shell.Presentation.Recurring.RecurringEditorViewModel;
 using Microsoft.UI.Xaml;
@@ -10,9 +8,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Bindings.Collections;
-using Galtaro.Common.Extensions;
-using Galtaro.Common.Helpers;
-using Galtaro.Data.Dto.Common;
 using Galtaro.Data.Dto.Orders;
 
 namespace Galtaro.Shell.Presentation.Recurring;

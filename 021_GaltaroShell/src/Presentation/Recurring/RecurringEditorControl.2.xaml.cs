@@ -7,7 +7,6 @@ using Galtaro.Data.Dto.Orders;
 using Galtaro.Data.Dto.Products;
 using Galtaro.Data.Dto.Recurring;
 using Galtaro.Shell.Presentation.Orders;
-using Galtaro.Shell.Presentation.Orders.PaymentMethod;
 using Galtaro.Shell.Presentation.Products;
 
 namespace Galtaro.Shell.Presentation.Recurring;

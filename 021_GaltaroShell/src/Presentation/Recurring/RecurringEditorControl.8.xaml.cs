@@ -13,7 +13,6 @@ using Galtaro.Data.Dto.Orders;
 using Galtaro.Data.Dto.Products;
 using Galtaro.Data.Dto.Recurring;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Shell.Presentation.Controls;
 using Galtaro.Shell.Presentation.Products;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Helpers;

@@ -2,6 +2,8 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Galtaro.Shell.Presentation.Shared;
+using Galtaro.Components.Cards;
+using Galtaro.Components.Primitives;
 
 namespace Galtaro.Shell.Presentation.Recurring;
 partial class RecurringEditorControl 

@@ -8,8 +8,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Uno.Extensions.Reactive;
 using Galtaro.Api.Client;
-using Galtaro.Data.Dto.Order;
-using Galtaro.Data.Dto.Payment;
 using Galtaro.Data.Dto.Recurring;
 
 namespace Galtaro.Shell.Presentation.Recurring;

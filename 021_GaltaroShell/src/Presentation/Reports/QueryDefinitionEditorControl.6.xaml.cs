@@ -5,7 +5,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Galtaro.Data.Dto.Querying;
-using Galtaro.Shell.Core.Reports.Services;
 
 namespace Galtaro.Shell.Presentation.Reports;
 

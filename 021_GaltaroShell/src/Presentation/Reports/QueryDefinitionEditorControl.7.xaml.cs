@@ -15,8 +15,6 @@ using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Sources;
 using Uno.Extensions.Navigation.Controls;
 using Uno.Extensions.Navigation.Regions;
-using Galtaro.Components.Controls;
-using Galtaro.Shell.Presentation.Data;
 using Galtaro.Data.Dto;
 using Windows.Foundation;
 using Windows.Foundation.Collections;

@@ -5,7 +5,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Components.Primitives;
 using Galtaro.Data.Dto.Querying;
-using Galtaro.Shell.Authoring;
 
 namespace Galtaro.Shell.Presentation.Reports;
 

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Galtaro.Data.Dto;
 using Galtaro.Shell.Extensions;
-using Galtaro.Shell.Presentation.Reports.Views;
 
 namespace Galtaro.Shell.Presentation.Reports;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Uno.Scheduler.Models;
+using Galtaro.Components.Scheduler.Models;
 using Galtaro.Data.Dto.Scheduler;
 
 namespace Galtaro.Shell.Presentation.Scheduler;

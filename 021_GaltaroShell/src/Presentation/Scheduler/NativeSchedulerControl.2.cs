@@ -1,7 +1,7 @@
 using Uno.Foundation.Logging;
-using Uno.Scheduler.Contracts;
-using Uno.Scheduler.Controls;
-using Uno.Scheduler.Models;
+using Galtaro.Components.Scheduler.Contracts;
+using Galtaro.Components.Scheduler.Controls;
+using Galtaro.Components.Scheduler.Models;
 using Microsoft.UI.Input;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
@@ -224,7 +224,7 @@ public sealed partial class NativeSchedulerControl : UserControl
         return grid;
     }
 
-    /// Copy = CopyRevision; the new block lands through the store and then
+    /// Copy at the same time (the appointment copy route); the new block lands through the store and then
     /// rides the next delta pass.
     private async Task ContextCopyAsync(AppointmentModel appt)
     {
@@ -232,7 +232,7 @@ public sealed partial class NativeSchedulerControl : UserControl
         if (_store is null || this.Scheduler is not SchedulerArea sched || appt.Id is not int eventId || eventId <= 0) return;
         try
         {
-            var created = await sched.CopyRevisionAsync(eventId, CurrentCalendarId);
+            var created = await sched.CopyAppointmentAsync(eventId, new SchedulerAppointmentMoveDto { StartTime = appt.Start, EndTime = appt.End, IsAllDay = appt.IsAllDay });
             // The copy is inserted straight away so it appears before the delta pass confirms it.
             _store.Upsert(created);
             QueueDeltaSync();
@@ -449,9 +449,9 @@ public sealed partial class NativeSchedulerControl : UserControl
         var defaults = entity?.CompanyIds?.ToHashSet() ?? [];
         // The list is rebuilt with record copies and rebound, so the view picks up the new
         // IsSelected values.
-        _companyList = [.. _companyList.Select(c => c with { IsSelected = defaults.Contains(c.EntityId) })];
+        _companyList = [.. _companyList.Select(c => c with { IsSelected = defaults.Contains(c.Id) })];
         CompanyList.ItemsSource = _companyList;
-        await _store.SetSelectedCompaniesAsync(_companyList.Where(c => c.IsSelected).Select(c => c.EntityId));
+        await _store.SetSelectedCompaniesAsync(_companyList.Where(c => c.IsSelected).Select(c => c.Id));
     }
 
     private void OnEmptySlotSelected(object? sender, EmptySlotSelectedArgs e)

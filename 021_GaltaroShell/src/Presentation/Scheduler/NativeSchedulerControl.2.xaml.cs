@@ -23,16 +23,12 @@ using Galtaro.Api.Client.Areas.Scheduler;
 using Galtaro.Data.Dto.Events;
 using Galtaro.Data.Dto.Scheduler;
 using Galtaro.Data.Dto.Security;
-using Galtaro.Shell.Common.Extensions;
-using Galtaro.Shell.Models.Scheduler;
 using Galtaro.Shell.Presentation.Events;
 using Galtaro.Shell.Services.Permissions;
 using Galtaro.Shell.Services.Scheduler;
-using Galtaro.Shell.Utilities;
-using Uno.Scheduler;
-using Uno.Scheduler.Contracts;
-using Uno.Scheduler.Models;
-using Uno.Scheduler.Resources;
+using Galtaro.Components.Scheduler;
+using Galtaro.Components.Scheduler.Contracts;
+using Galtaro.Components.Scheduler.Models;
 
 namespace Galtaro.Shell.Presentation.Scheduler;
 
@@ -344,7 +340,7 @@ public sealed partial class NativeSchedulerControl : UserControl
     /// service isn't wired, the caller holds the Modify-Others permission, the caller
     /// is not signed in, or every appointment in the selection is assigned to them).
     /// </summary>
-    private bool CanModifySelection(IReadOnlyList<Uno.Scheduler.Models.AppointmentModel> appts)
+    private bool CanModifySelection(IReadOnlyList<Galtaro.Components.Scheduler.Models.AppointmentModel> appts)
     {
         if (_permissionService is null)
         {
@@ -390,7 +386,7 @@ public sealed partial class NativeSchedulerControl : UserControl
     /// short-circuit / return).
     /// </summary>
     private async Task<bool> BlockedByPermissionAsync(
-        IReadOnlyList<Uno.Scheduler.Models.AppointmentModel> appts,
+        IReadOnlyList<Galtaro.Components.Scheduler.Models.AppointmentModel> appts,
         string action)
     {
         if (CanModifySelection(appts))

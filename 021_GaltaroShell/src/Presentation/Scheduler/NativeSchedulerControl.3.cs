@@ -11,9 +11,9 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Uno.Extensions.Reactive;
-using Uno.Scheduler.Controls;
-using Uno.Scheduler.Models;
-using Uno.Scheduler.Shared;
+using Galtaro.Components.Scheduler.Controls;
+using Galtaro.Components.Scheduler.Models;
+using Galtaro.Data.Dto.Scheduler;
 
 namespace Galtaro.Shell.Presentation.Scheduler;
 
@@ -185,97 +185,5 @@ public sealed partial class NativeSchedulerControl
                 }
             }
         }
-    }
-
-    private void NativeScheduler_CustomAppointmentContextRequested(object? sender, AppointmentContextFlyoutEventArgs e)
-    {
-        if (_appointmentContextFlyout == null)
-        {
-            return;
-        }
-
-        var dto  = e.Appointment.Tag as SchedulerAppointmentDto;
-        // Prefers the DTO id, then the appointment's own int id; only positive ids count,
-        // otherwise no record can be opened.
-        var entityId = dto?.Id is > 0 ? dto.Id : e.Appointment.Id is int i && i > 0 ? i : (int?)null;
-        // Appointments without a DTO are treated as editable, although Edit and Copy below still
-        // need a DTO.
-        var canEdit  = dto == null || _eventEditor.CanEdit(dto);
-
-        var menu = _appointmentContextFlyout;
-        // The flyout instance is shared across requests, so its items are rebuilt from scratch
-        // each time.
-        menu.Items.Clear();
-
-        if (entityId.HasValue && _currentEntityService != null)
-        {
-            var goItem = new MenuFlyoutItem { Text = "Go to record", Icon = new SymbolIcon(Symbol.OpenPane) };
-            goItem.Click += async (_, _) =>
-            {
-                System.Collections.Generic.IEnumerable<int>? selected = await _popup.ChooseEntitiesAsync(
-                    "Go to record",
-                    _currentEntityService!.CurrentEntity,
-                    single: true);
-
-                if (selected != null)
-                {
-                    // The chosen ids are joined into one string before parsing; with a single
-                    // selection that is just the chosen id, and if parsing fails the current
-                    // entity id is used instead.
-                    var parsedEntityId = int.TryParse(string.Concat(selected), out var v)
-                        ? v
-                        : await GetCurrentEntityIdAsync();
-
-                    if (parsedEntityId > 0)
-                    {
-                        _ = _popup.ChooseEntityAsync(
-                            "Go to record",
-                            current: await GetCurrentEntityIdAsync(),
-                            logger: _logger);
-
-                        _ = _currentEntityService!.TrySetAsync(parsedEntityId);
-                    }
-                }
-            };
-            menu.Items.Add(goItem);
-        }
-
-        if (dto != null && canEdit)
-        {
-            var editItem = new MenuFlyoutItem { Text = "Edit", Icon = new SymbolIcon(Symbol.Edit) };
-            editItem.Click += async (_, _) => await LoadEventIntoEditorAsync(dto.Id);
-            menu.Items.Add(editItem);
-        }
-
-        if (dto != null && canEdit)
-        {
-            var copyItem = new MenuFlyoutItem { Text = "Copy", Icon = new SymbolIcon(Symbol.Copy) };
-            copyItem.Click += async (_, _) => await ContextCopyFromFlyoutAsync(e.Appointment);
-            menu.Items.Add(copyItem);
-        }
-
-        // Delete is offered for every appointment, whether or not it can be edited.
-        var deleteItem = new MenuFlyoutItem { Text = "Delete", Icon = new SymbolIcon(Symbol.Delete) };
-        deleteItem.Click += (_, _) => ContextDelete(e.Appointment);
-        menu.Items.Add(deleteItem);
-
-        // Hides the menu when navigation to another record is requested while it is open.
-        void Close(object? _, int __) => _appointmentContextFlyout?.Hide();
-        _currentEntityService!.GoToEntityRequested += Close;
-        // The handler is detached when the menu closes so repeated openings do not pile up
-        // subscriptions on the service.
-        menu.Closed += (_, _) => _currentEntityService!.GoToEntityRequested -= Close;
-    }
-
-    private async ValueTask<int> GetCurrentEntityIdAsync()
-    {
-        static async Task<Galtaro.Data.Dto.Entities.CurrentEntityDto> GetCurrentEntityAsync(
-            ICurrentEntityService svc)
-            => await svc.CurrentEntity;
-
-        var svc = _currentEntityService!;
-        var dto = await GetCurrentEntityAsync(svc);
-        // Returns 0 when no current entity is set, which the caller treats as no valid record.
-        return dto?.EntityId ?? 0;
     }
 }

@@ -18,8 +18,6 @@ using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Models;
 using Windows.Foundation;
 using Windows.UI;
-using SchedulerApiState = Galtaro.Shell.Models.SchedulerApiState;
-using AppConfigurationService = Galtaro.Common.Services.ConfigurationService;
 using Galtaro.Shell.Presentation.Scheduler;
 
 namespace Galtaro.Shell.Presentation.Scheduler;

@@ -3,7 +3,7 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
-using Uno.Scheduler.Controls;
+using Galtaro.Components.Scheduler.Controls;
 using Galtaro.Shell.Presentation.Events;
 
 namespace Galtaro.Shell.Presentation.Scheduler

@@ -41,7 +41,7 @@ public sealed partial class NativeSchedulerControl : UserControl
     {
         try
         {
-            var list = await _client.GaltaroTenant.Scheduler.GetScheduleCalendarsAsync();
+            var list = await _client.GaltaroTenant.Scheduler.ListCalendarsAsync();
             if (list is null) return;
             CalendarCombo.ItemsSource = list;
             // Reopen the calendar from the previous session when it still appears in the
@@ -75,13 +75,13 @@ public sealed partial class NativeSchedulerControl : UserControl
     {
         // Unregister our property-changed callbacks so the control stops writing into the
         // torn-down scheduler.
-        NativeScheduler.UnregisterPropertyChangedCallback(Uno.Scheduler.Controls.SchedulerControl.SelectedDateProperty, _selectedDateToken);
+        NativeScheduler.UnregisterPropertyChangedCallback(Galtaro.Components.Scheduler.Controls.SchedulerControl.SelectedDateProperty, _selectedDateToken);
         // Each token must have come from RegisterPropertyChangedCallback on the same property.
         // Unregistering it against a different property leaves the callback in place.
-        NativeScheduler.UnregisterPropertyChangedCallback(Uno.Scheduler.Controls.SchedulerControl.AppointmentsProperty, _appointmentsToken);
-        NativeScheduler.UnregisterPropertyChangedCallback(Uno.Scheduler.Controls.SchedulerControl.CurrentViewProperty, _currentViewToken);
-        NativeScheduler.UnregisterPropertyChangedCallback(Uno.Scheduler.Controls.SchedulerControl.VisibleDaysProperty, _visibleDaysToken);
-        NativeScheduler.UnregisterPropertyChangedCallback(Uno.Scheduler.Controls.SchedulerControl.SelectedDatesProperty, _selectedDatesToken);
+        NativeScheduler.UnregisterPropertyChangedCallback(Galtaro.Components.Scheduler.Controls.SchedulerControl.AppointmentsProperty, _appointmentsToken);
+        NativeScheduler.UnregisterPropertyChangedCallback(Galtaro.Components.Scheduler.Controls.SchedulerControl.CurrentViewProperty, _currentViewToken);
+        NativeScheduler.UnregisterPropertyChangedCallback(Galtaro.Components.Scheduler.Controls.SchedulerControl.VisibleDaysProperty, _visibleDaysToken);
+        NativeScheduler.UnregisterPropertyChangedCallback(Galtaro.Components.Scheduler.Controls.SchedulerControl.SelectedDatesProperty, _selectedDatesToken);
         UnregisterSettingPersistence();
 
         NativeScheduler.AppointmentEditRequested -= OnAppointmentEditRequested;
@@ -168,9 +168,9 @@ public sealed partial class NativeSchedulerControl : UserControl
     private (DateTime From, DateTime To) CurrentViewRange()
     {
         var view = NativeScheduler.CurrentView;
-        // Day and Timeline views show exactly the selected dates when any are selected. Only
+        // Day and Agenda views show exactly the selected dates when any are selected. Only
         // without a selection do they fall back to SelectedDate plus VisibleDays.
-        if (view is Uno.Scheduler.Models.SchedulerView.Day or Uno.Scheduler.Models.SchedulerView.Timeline)
+        if (view is Galtaro.Components.Scheduler.Models.SchedulerView.Day or Galtaro.Components.Scheduler.Models.SchedulerView.Agenda)
         {
             var (first, last) = MultiDateBounds();
             if (first <= last)
@@ -180,20 +180,20 @@ public sealed partial class NativeSchedulerControl : UserControl
         var day = NativeScheduler.SelectedDate.Date;
         switch (view)
         {
-            case Uno.Scheduler.Models.SchedulerView.Day:
+            case Galtaro.Components.Scheduler.Models.SchedulerView.Day:
                 // Math.Max keeps the range at least one day when VisibleDays is zero or negative.
                 return (day, day.AddDays(Math.Max(1, NativeScheduler.VisibleDays)));
-            case Uno.Scheduler.Models.SchedulerView.Week:
-            case Uno.Scheduler.Models.SchedulerView.WorkWeek:
+            case Galtaro.Components.Scheduler.Models.SchedulerView.Week:
+            case Galtaro.Components.Scheduler.Models.SchedulerView.Planner:
                 var weekStart = StartOfWeek(day);
-                // WorkWeek reports the full seven-day week, not just the working days.
+                // The Planner (resource rows) shows the same seven-day week.
                 return (weekStart, weekStart.AddDays(7));
-            case Uno.Scheduler.Models.SchedulerView.Month:
+            case Galtaro.Components.Scheduler.Models.SchedulerView.Month:
                 var monthStart = StartOfWeek(new DateTime(day.Year, day.Month, 1));
                 // Six full weeks (42 days) starting on the week that holds the 1st. This always
                 // covers any month layout, since the 1st plus 30 more days fits inside 6 rows.
                 return (monthStart, monthStart.AddDays(42));
-            case Uno.Scheduler.Models.SchedulerView.Timeline:
+            case Galtaro.Components.Scheduler.Models.SchedulerView.Agenda:
                 return (day, day.AddDays(Math.Max(1, NativeScheduler.VisibleDays)));
             default:
                 return (day, day.AddDays(1));
@@ -227,10 +227,10 @@ public sealed partial class NativeSchedulerControl : UserControl
         // another.
         p.Remove(K + "CalendarId");
         if (p.TryGetValue(K + "View", out var v) && v is string viewName
-            && Enum.TryParse<Uno.Scheduler.Models.SchedulerView>(viewName, out var view))
+            && Enum.TryParse<Galtaro.Components.Scheduler.Models.SchedulerView>(viewName, out var view))
             NativeScheduler.CurrentView = view;
         if (p.TryGetValue(K + "Group", out v) && v is int group)
-            NativeScheduler.GroupMode = (Uno.Scheduler.Models.SchedulerGroupMode)group;
+            NativeScheduler.GroupMode = (Galtaro.Components.Scheduler.Models.SchedulerGroupMode)group;
         if (p.TryGetValue(K + "HideIdle", out v) && v is bool hide)
             NativeScheduler.HideIdleResources = hide;
         if (p.TryGetValue(K + "ColW", out v) && v is double colW)
@@ -250,7 +250,7 @@ public sealed partial class NativeSchedulerControl : UserControl
         if (p.TryGetValue(K + "TickMajor", out v) && v is int major
             && p.TryGetValue(K + "TickMinor", out var minorValue) && minorValue is int minor
             && p.TryGetValue(K + "TickPpm", out var ppmValue) && ppmValue is double ppm)
-            NativeScheduler.TimeIncrement = new Uno.Scheduler.Models.TimeIncrementConfig
+            NativeScheduler.TimeIncrement = new Galtaro.Components.Scheduler.Models.TimeIncrementConfig
             {
                 MajorTick = System.TimeSpan.FromMinutes(major),
                 MinorTick = System.TimeSpan.FromMinutes(minor),
@@ -267,16 +267,16 @@ public sealed partial class NativeSchedulerControl : UserControl
         // Clears any earlier registrations first, so calling this twice does not save twice on
         // each change.
         UnregisterSettingPersistence();
-        foreach (var dp in new[] { Uno.Scheduler.Controls.SchedulerControl.CurrentViewProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.GroupModeProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.HideIdleResourcesProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.ColumnMinWidthProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.FirstDayOfWeekProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.WorkDayStartProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.WorkDayEndProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.TimeIncrementProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.AppointmentCornerRadiusProperty,
-                                   Uno.Scheduler.Controls.SchedulerControl.ShowTilesProperty })
+        foreach (var dp in new[] { Galtaro.Components.Scheduler.Controls.SchedulerControl.CurrentViewProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.GroupModeProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.HideIdleResourcesProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.ColumnMinWidthProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.FirstDayOfWeekProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.WorkDayStartProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.WorkDayEndProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.TimeIncrementProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.AppointmentCornerRadiusProperty,
+                                   Galtaro.Components.Scheduler.Controls.SchedulerControl.ShowTilesProperty })
         {
             // Every one of these property changes rewrites the full settings set, not just the
             // changed value.
@@ -308,7 +308,7 @@ public sealed partial class NativeSchedulerControl : UserControl
         p[K + "WorkEnd"] = (int)NativeScheduler.WorkDayEnd.TotalMinutes;
         // A null TimeIncrement is saved as the default config, so RestoreSettings always finds all
         // three tick keys.
-        var tick = NativeScheduler.TimeIncrement ?? Uno.Scheduler.Models.TimeIncrementConfig.Default;
+        var tick = NativeScheduler.TimeIncrement ?? Galtaro.Components.Scheduler.Models.TimeIncrementConfig.Default;
         p[K + "TickMajor"] = (int)tick.MajorTick.TotalMinutes;
         p[K + "TickMinor"] = (int)tick.MinorTick.TotalMinutes;
         p[K + "TickPpm"] = tick.PixelsPerMinute;
@@ -316,7 +316,7 @@ public sealed partial class NativeSchedulerControl : UserControl
 
     // ---- Scheduler selection / move / resize / create ----------------------------------
 
-    private void OnSchedulerSelectionChanged(object? sender, IReadOnlyList<Uno.Scheduler.Models.AppointmentModel> selection)
+    private void OnSchedulerSelectionChanged(object? sender, IReadOnlyList<Galtaro.Components.Scheduler.Models.AppointmentModel> selection)
     {
         Galtaro.Shell.Helpers.SafeUi.FireAndForget(async () =>
         {
@@ -375,7 +375,7 @@ public sealed partial class NativeSchedulerControl : UserControl
     /// <summary>Asks the store to refresh the changed appointments.</summary>
     private void QueueDeltaSync() => _store?.DeltaRefreshAsync();
 
-    private void OnCreateRequested(object sender, Uno.Scheduler.Contracts.AppointmentCreateArgs e)
+    private void OnCreateRequested(object sender, Galtaro.Components.Scheduler.Contracts.AppointmentCreateArgs e)
     {
         // Does nothing without a store, a scheduler client or a positive calendar id.
         if (_store is null || Scheduler is not { } sched || CurrentCalendarId <= 0) return;
@@ -402,7 +402,7 @@ public sealed partial class NativeSchedulerControl : UserControl
 
     // ---- Appointment context menu -------------------------------------------------------
 
-    private void OnAppointmentContextRequested(object? sender, Uno.Scheduler.Contracts.AppointmentContextRequestedArgs e)
+    private void OnAppointmentContextRequested(object? sender, Galtaro.Components.Scheduler.Contracts.AppointmentContextRequestedArgs e)
     {
         if (e.Appointment.Tag is not Galtaro.Data.Dto.Scheduler.SchedulerAppointmentDto dto) return;
         var appt = e.Appointment;

@@ -5,18 +5,17 @@ using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
-using SkiaSharp.Views.Windows;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Uno.Extensions.Reactive;
 using Uno.Foundation;
-using Tile = Uno.Scheduler.Models.SchedulerTileOption;
-using Uno.Scheduler;
-using Uno.Scheduler.Contracts;
-using Uno.Scheduler.Controls;
-using Uno.Scheduler.Models;
+using Tile = Galtaro.Components.Scheduler.Models.SchedulerTileOption;
+using Galtaro.Components.Scheduler;
+using Galtaro.Components.Scheduler.Contracts;
+using Galtaro.Components.Scheduler.Controls;
+using Galtaro.Components.Scheduler.Models;
 using Uno.UI.Dispatching;
 using Windows.ApplicationModel.DataTransfer;
 using Windows.Foundation;
@@ -344,7 +343,7 @@ public sealed partial class NativeSchedulerControl : UserControl
             // This order matters. Companies load first, then the user name, then calendars and
             // resources, and last the active entity, so the entity overrides the defaults that the
             // earlier steps set.
-            await PopulateCompaniesAsync();
+            await PopulateCompanyListAsync();
             await LoadCurrentUserNameAsync();   // server answer wins over the host cache
             await PopulateCalendarsAsync();     // populates calendars AND toolbar resources
             await SyncCurrentEntityAsync();     // re-applies the active aim over defaults

@@ -1,14 +1,14 @@
 using System.Collections.Immutable;
 using Microsoft.UI.Xaml;
 using Uno.Extensions.Reactive;
-using Uno.Scheduler.Models;
+using Galtaro.Components.Scheduler.Models;
 using Galtaro.Shell.Services.Scheduler;
 
 namespace Galtaro.Shell.Presentation.Scheduler;
 
 /// <summary>
 /// Exposes the store's feeds and projects internal state into the
-/// Uno.Scheduler <see cref="AppointmentModel"/> and <see cref="ResourceModel"/> shapes.
+/// Galtaro.Components.Scheduler <see cref="AppointmentModel"/> and <see cref="ResourceModel"/> shapes.
 /// </summary>
 public partial record SchedulerHostModel
 {

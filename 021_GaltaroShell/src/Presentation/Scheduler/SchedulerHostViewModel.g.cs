@@ -50,11 +50,11 @@ namespace Galtaro.Shell.Presentation.Scheduler
 			}
 			if (this.Appointments is null)
 			{
-				this.Appointments = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Uno.Scheduler.Models.AppointmentModel>("Appointments", context.GetOrCreateListState<Uno.Scheduler.Models.AppointmentModel>((model.Appointments ?? throw new global::System.NullReferenceException("The list feed property 'Appointments' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Uno.Scheduler.Models.AppointmentModel>, Uno.Scheduler.Models.AppointmentModel>()));
+				this.Appointments = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Galtaro.Components.Scheduler.Models.AppointmentModel>("Appointments", context.GetOrCreateListState<Galtaro.Components.Scheduler.Models.AppointmentModel>((model.Appointments ?? throw new global::System.NullReferenceException("The list feed property 'Appointments' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Galtaro.Components.Scheduler.Models.AppointmentModel>, Galtaro.Components.Scheduler.Models.AppointmentModel>()));
 			}
 			if (this.SchedulerResources is null)
 			{
-				this.SchedulerResources = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Uno.Scheduler.Models.ResourceModel>("SchedulerResources", context.GetOrCreateListState<Uno.Scheduler.Models.ResourceModel>((model.SchedulerResources ?? throw new global::System.NullReferenceException("The list feed property 'SchedulerResources' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Uno.Scheduler.Models.ResourceModel>, Uno.Scheduler.Models.ResourceModel>()));
+				this.SchedulerResources = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Galtaro.Components.Scheduler.Models.ResourceModel>("SchedulerResources", context.GetOrCreateListState<Galtaro.Components.Scheduler.Models.ResourceModel>((model.SchedulerResources ?? throw new global::System.NullReferenceException("The list feed property 'SchedulerResources' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Galtaro.Components.Scheduler.Models.ResourceModel>, Galtaro.Components.Scheduler.Models.ResourceModel>()));
 			}
 			if (this.SelectedAppointmentIds is null)
 			{
@@ -158,7 +158,7 @@ namespace Galtaro.Shell.Presentation.Scheduler
 				}
 				if (this.Appointments is null)
 				{
-					this.Appointments = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Uno.Scheduler.Models.AppointmentModel>("Appointments", ctx.GetOrCreateListState<Uno.Scheduler.Models.AppointmentModel>(((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Immutable.ImmutableList<Uno.Scheduler.Models.AppointmentModel>>)__reactiveViewModel.Appointments ?? throw new global::System.NullReferenceException("The list feed property 'Appointments' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Uno.Scheduler.Models.AppointmentModel>, Uno.Scheduler.Models.AppointmentModel>()));
+					this.Appointments = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Galtaro.Components.Scheduler.Models.AppointmentModel>("Appointments", ctx.GetOrCreateListState<Galtaro.Components.Scheduler.Models.AppointmentModel>(((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Immutable.ImmutableList<Galtaro.Components.Scheduler.Models.AppointmentModel>>)__reactiveViewModel.Appointments ?? throw new global::System.NullReferenceException("The list feed property 'Appointments' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Galtaro.Components.Scheduler.Models.AppointmentModel>, Galtaro.Components.Scheduler.Models.AppointmentModel>()));
 				}
 			}
 			catch (global::System.Exception)
@@ -176,7 +176,7 @@ namespace Galtaro.Shell.Presentation.Scheduler
 				}
 				if (this.SchedulerResources is null)
 				{
-					this.SchedulerResources = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Uno.Scheduler.Models.ResourceModel>("SchedulerResources", ctx.GetOrCreateListState<Uno.Scheduler.Models.ResourceModel>(((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Immutable.ImmutableList<Uno.Scheduler.Models.ResourceModel>>)__reactiveViewModel.SchedulerResources ?? throw new global::System.NullReferenceException("The list feed property 'SchedulerResources' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Uno.Scheduler.Models.ResourceModel>, Uno.Scheduler.Models.ResourceModel>()));
+					this.SchedulerResources = global::Uno.Extensions.Reactive.Bindings.BindableHelper.CreateBindableList<Galtaro.Components.Scheduler.Models.ResourceModel>("SchedulerResources", ctx.GetOrCreateListState<Galtaro.Components.Scheduler.Models.ResourceModel>(((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Immutable.ImmutableList<Galtaro.Components.Scheduler.Models.ResourceModel>>)__reactiveViewModel.SchedulerResources ?? throw new global::System.NullReferenceException("The list feed property 'SchedulerResources' is null. Public feeds properties must be initialized in the constructor.")).ToListFeed<global::System.Collections.Immutable.ImmutableList<Galtaro.Components.Scheduler.Models.ResourceModel>, Galtaro.Components.Scheduler.Models.ResourceModel>()));
 				}
 			}
 			catch (global::System.Exception)
@@ -271,18 +271,18 @@ namespace Galtaro.Shell.Presentation.Scheduler
 		/// <summary>
 		/// Gets or sets the <see cref="global::Galtaro.Shell.Presentation.Scheduler.SchedulerHostModel.Appointments"/> property.
 		/// </summary>
-		public global::Uno.Extensions.Reactive.IListFeed<Uno.Scheduler.Models.AppointmentModel> Appointments
+		public global::Uno.Extensions.Reactive.IListFeed<Galtaro.Components.Scheduler.Models.AppointmentModel> Appointments
 		{
-			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties, typeof(Uno.Scheduler.Models.AppointmentModel))]
+			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties, typeof(Galtaro.Components.Scheduler.Models.AppointmentModel))]
 			get;
 			private set;
 		}
 		/// <summary>
 		/// Gets or sets the <see cref="global::Galtaro.Shell.Presentation.Scheduler.SchedulerHostModel.SchedulerResources"/> property.
 		/// </summary>
-		public global::Uno.Extensions.Reactive.IListFeed<Uno.Scheduler.Models.ResourceModel> SchedulerResources
+		public global::Uno.Extensions.Reactive.IListFeed<Galtaro.Components.Scheduler.Models.ResourceModel> SchedulerResources
 		{
-			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties, typeof(Uno.Scheduler.Models.ResourceModel))]
+			[global::System.Diagnostics.CodeAnalysis.DynamicDependency(global::System.Diagnostics.CodeAnalysis.DynamicallyAccessedMemberTypes.PublicProperties, typeof(Galtaro.Components.Scheduler.Models.ResourceModel))]
 			get;
 			private set;
 		}

@@ -31,7 +31,6 @@ using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Scheduler;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.Scheduler;
-using Galtaro.Shell.Services.Scheduler.Text;
 using Brush = Mapsui.Styles.Brush;
 using Color = Mapsui.Styles.Color;
 using Image = Mapsui.Styles.Image;

@@ -1,4 +1,4 @@
-using Uno.Scheduler.Models;
+using Galtaro.Components.Scheduler.Models;
 using Windows.UI;
 using Galtaro.Data.Dto.Scheduler;
 
@@ -111,7 +111,7 @@ internal static class SchedulerModelMapper
     /// </summary>
     private static DecorationPosition ToPosition(string? location) => location?.ToUpperInvariant() switch
     {
-        "C" => DecorationPosition.Center,
+        "C" => DecorationPosition.FloatCenter,
         "R" => DecorationPosition.Right,
         _ => DecorationPosition.Left,
     };

@@ -14,6 +14,7 @@ using Microsoft.UI.Xaml.Shapes;
 using System.Diagnostics;
 using Windows.Foundation;
 using Windows.System;
+using DispatcherQueueTimer = Microsoft.UI.Dispatching.DispatcherQueueTimer;
 using Galtaro.Data.Dto.TeachingTips;
 using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Services.TeachingTips;

@@ -15,6 +15,7 @@ using Windows.System;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Dispatching;
+using DispatcherQueue = Microsoft.UI.Dispatching.DispatcherQueue;
 using Uno.Extensions.Navigation.UI;
 using Galtaro.Data.Dto.WhatsNew;
 using Galtaro.Shell.Presentation.Support;

@@ -1,7 +1,6 @@
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
-using Uno.Extensions.Authentication;
 using Uno.Extensions.Reactive;
 using Windows.Storage;
 using Galtaro.Api.Client.EventArgs;
@@ -131,7 +130,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
 
             // These state updates are started but not awaited. On a parse failure, the earlier
             // sandbox values stay as they were.
-            State.SetAsync(IsSandbox,       (bool?)isSandbox);
+            State.SetAsync(IsSandbox,       isSandbox);
             State.SetAsync(SandboxExpiresAt, expiresAt);
         }
         catch (Exception ex)
@@ -281,7 +280,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
         _rtTimer?.Stop();
         _rtTimer = null;
         _rtExpiryUtc = null;
-        await State.SetAsync(TokenSecondsLeft, 0);
+        await State.SetAsync(TokenSecondsLeft, 0u);
         await State.SetAsync(IsTokenExpiringSoon, false);
 
         await State.SetAsync(WarmupFailed, false);
@@ -289,7 +288,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
         _sandboxExpiryUtc = null;
         await State.SetAsync(IsSandbox, false);
         await State.SetAsync(SandboxExpiresAt, (DateTimeOffset?)null);
-        await State.SetAsync(SandboxSecondsLeft, 0);
+        await State.SetAsync(SandboxSecondsLeft, 0u);
 
         // Clear impersonation state on logout — the banner and any
         // consuming UI must not bleed across sessions.

@@ -86,21 +86,21 @@ public static class CacheCatalog
 
             // Pet-containment domain, gated by the pet-containment read capability
             ["BreedDto"] = new CacheResource<BreedDto>(
-                "BreedDto", "breeds", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "BreedDto", "breeds", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
             ["GenderDto"] = new CacheResource<GenderDto>(
-                "GenderDto", "genders", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "GenderDto", "genders", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
             ["SpecieDto"] = new CacheResource<SpecieDto>(
-                "SpecieDto", "species", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "SpecieDto", "species", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
             ["RenewMethodDto"] = new CacheResource<RenewMethodDto>(
-                "RenewMethodDto", "renew-methods", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "RenewMethodDto", "renew-methods", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
             ["DeliveryMethodDto"] = new CacheResource<DeliveryMethodDto>(
-                "DeliveryMethodDto", "delivery-methods", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "DeliveryMethodDto", "delivery-methods", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
             ["SendMethodDto"] = new CacheResource<SendMethodDto>(
-                "SendMethodDto", "send-methods", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "SendMethodDto", "send-methods", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
             ["ProductBatteryDto"] = new CacheResource<ProductBatteryDto>(
-                "ProductBatteryDto", "product-batteries", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "ProductBatteryDto", "product-batteries", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
             ["ProductBatteryPlanDto"] = new CacheResource<ProductBatteryPlanDto>(
-                "ProductBatteryPlanDto", "product-battery-plans", CacheScope.Tenant, TimeSpan.FromDays(30), requiredCapability: CapabilityEnum.PETCONT_READ),
+                "ProductBatteryPlanDto", "product-battery-plans", CacheScope.Tenant, TimeSpan.FromDays(30), Capability: CapabilityEnum.PetContainment),
         };
 
     /// <summary>

@@ -6,7 +6,6 @@ using Galtaro.Api.Client.Areas;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Api.Client.Serialization;
 using Galtaro.Data.Dto;
-using Galtaro.Data.Dto.Areas;
 using Galtaro.Data.Dto.Meta;
 using Galtaro.Shell.Services.LocalStorage;
 using Galtaro.Shell.Services.Session;

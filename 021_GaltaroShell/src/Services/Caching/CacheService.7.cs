@@ -129,7 +129,7 @@ public sealed partial class CacheService : ICacheService, ISessionScoped
             }
 
             // Refresh settings to get latest server values
-            await RefreshAsync(_settings, nameof(ClientSettingDto), static i => i.Value, scope, ct, persist: true);
+            await RefreshAsync(_settings, nameof(ClientSettingDto), static i => i.Value, scope, ct);
 
             // Set only after every step has succeeded. An exception or cancellation leaves it
             // false, so the next call runs the whole seed again.

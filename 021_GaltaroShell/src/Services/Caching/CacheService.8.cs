@@ -1,6 +1,5 @@
 using System.Text.Json;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Data.Dto.System;
 using Microsoft.Extensions.DependencyInjection;
 using Galtaro.Shell.Services.Session;
 

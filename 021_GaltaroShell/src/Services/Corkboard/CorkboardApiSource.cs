@@ -21,7 +21,7 @@ public static class CorkboardApiSource
   public static void UseDemo()
   {
     // Replaces any mock created earlier, discarding its state.
-    _mock = new MockCorkboardApi(demoSeedOnStart: true);
+    _mock = new MockCorkboardApi(demo: true);
     UseMock = true;
   }
 

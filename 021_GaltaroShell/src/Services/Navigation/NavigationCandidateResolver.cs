@@ -3,6 +3,7 @@ using System.Linq;
 using Galtaro.Data.Dto.Navigation;
 using Galtaro.Data.Dto.Security;
 using Galtaro.Data.Dto.Tenants.Enums;
+using Galtaro.Shell.Models;
 using Galtaro.Shell.Services.Capabilities;
 using Galtaro.Shell.Services.Permissions;
 

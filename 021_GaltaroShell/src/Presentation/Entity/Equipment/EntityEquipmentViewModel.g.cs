@@ -12,7 +12,6 @@ using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Commands;
 using Galtaro.Data.Dto.Entities;
-using static Uno.Extensions.Reactive.Bindings.Bindable;
 
 namespace Galtaro.Shell.Presentation.Entity.Equipment;
 
@@ -44,8 +43,8 @@ public class EntityEquipmentViewModel : global::Uno.Extensions.Reactive.Bindings
     /// Creates a new instance of the view model and the underlying model.
     /// </summary>
     /// <param name="client" >Source code: <c>global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client</c></param>
-    /// <param name="entityContext" >Source code: <c>global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService entityContext</c></param>
-    public EntityEquipmentViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService entityContext)
+    /// <param name="entityContext" >Source code: <c>global::Galtaro.Shell.Services.ICurrentEntityService entityContext</c></param>
+    public EntityEquipmentViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext)
       : this(new EntityEquipmentModel(
       client: client
       ,entityContext: entityContext
@@ -56,7 +55,7 @@ public class EntityEquipmentViewModel : global::Uno.Extensions.Reactive.Bindings
       {
         this.__reactiveModelArgs = new (global::System.Type Type, string Name, object Value)[] {
           (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-          (typeof(global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService), "entityContext", entityContext)         };
+          (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext)         };
       }
 
     }

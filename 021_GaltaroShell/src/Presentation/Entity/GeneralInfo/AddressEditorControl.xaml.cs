@@ -5,7 +5,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Reactive;
 using Galtaro.Data.Dto.Geography;
-using Galtaro.Shell.Presentation.Main.Address;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 

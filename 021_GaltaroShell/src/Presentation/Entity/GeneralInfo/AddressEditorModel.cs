@@ -148,7 +148,7 @@ public partial record AddressEditorModel
         }
 
         // A state with no value fails the pattern match and counts as missing.
-        if (await AddressTypeId is not int typeId || typeId <= 0)
+        if (await AddressTypeId is <= 0)
         {
             await AddressTypeError.SetAsync("Address Type is required.");
             isValid = false;

@@ -9,7 +9,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 [global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.AddressEditorModel))]
 public class AddressEditorViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 {
-    public AddressEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.IGooglePlacesService google)
+    public AddressEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache, global::Galtaro.Shell.Services.IGooglePlacesService google)
         : this(model: new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.AddressEditorModel(client, entityService, cache, google))
     {
         if (Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag((Uno.Extensions.Reactive.Config.HotReloadSupport)4))
@@ -17,9 +17,9 @@ public class AddressEditorViewModel : global::Uno.Extensions.Reactive.Bindings.B
             __reactiveModelArgs = new (global::System.Type Type, string Key, object? Value)[]
             {
                 (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityService", entityService),
+(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityService", entityService),
 (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cache", cache),
-(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.IGooglePlacesService), "google", google)
+(typeof(global::Galtaro.Shell.Services.IGooglePlacesService), "google", google)
             };
         }
     }

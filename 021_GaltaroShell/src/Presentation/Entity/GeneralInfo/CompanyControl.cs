@@ -14,14 +14,11 @@ using Microsoft.Web.WebView2.Core;
 
 using Microsoft.UI.Xaml.Data;
 using Uno.Toolkit.UI;
-using Galtaro.Shell.Features;
-using Galtaro.Shell.Models.Layout;
-using Galtaro.Shell.Presentation.Common.Dialogs;
 using Galtaro.Data.Dto.Entities;
+using Galtaro.Shell.Models.Layout;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
-[DependencyProperty("CurrentCardState", typeof(ControlSizeStateEnum), DefaultValue = ControlSizeStateEnum.Narrow)]
 public sealed partial class CompanyControl : UserControl
 {
     private const double _mediumBreakpoint = 400;

@@ -9,7 +9,7 @@ using Galtaro.Shell.Controls;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
-public record ContactEditorModel
+public partial record ContactEditorModel
 {
     private readonly IGaltaroClient _client;
     private readonly ICurrentEntityService _entityService;

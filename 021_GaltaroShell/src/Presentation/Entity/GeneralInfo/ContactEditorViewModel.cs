@@ -8,8 +8,6 @@ using Uno.Extensions.Reactive.Commands;
 using Uno.Extensions.Reactive.Config;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Entities;
-using Galtaro.Data.Dto.Lookups;
-using Galtaro.Data.Utilities.Cloning;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 

@@ -10,8 +10,6 @@ using Uno.Extensions.Reactive.Core;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Sources;
 using Uno.Extensions.Reactive.UI;
-using Uno.Extensions.Reactive.UI.Extensions;
-using Uno.Extensions.Reactive.Validation;
 using System;
 using System.Linq;
 using System.Linq.Expressions;
@@ -35,7 +33,7 @@ public class ContactViewModel
 	protected object? __reactiveModel;
 	private (global::System.Type Type, string Name, object Value)[]? __reactiveModelArgs;
 
-	public ContactViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService)
+	public ContactViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService)
 		: this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ContactModel(client, entityContext, cacheService))
 	{
 		// The constructor arguments are kept only when experimental hot reload is active, so a
@@ -46,7 +44,7 @@ public class ContactViewModel
 			__reactiveModelArgs = new []
 			{
 				(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", (object)client),
-				(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", (object)entityContext),
+				(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", (object)entityContext),
 				(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", (object)cacheService)
 			};
 		}

@@ -13,7 +13,6 @@ using Uno.Extensions.Reactive.Commands;
 using Uno.Extensions.Reactive.Core;
 using Galtaro.Api.Client.Infrastructure;
 using Uno.Extensions.Reactive.Bindings.Collections;
-using Uno.Extensions.Reactive.Commands.Builders;
 using Uno.Extensions.Reactive.Config;
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 {
@@ -30,7 +29,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 		private Bindable<string?> _since { get; set; }
 		private Bindable<string?> _territory { get; set; }
 		private Bindable<string?> _accountingId { get; set; }
-		public CustomerViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityContext) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.CustomerModel(client, entityContext))
+		public CustomerViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.CustomerModel(client, entityContext))
 		{
 			// Store the model args in case they need to be applied to a future model
 			if ((global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload & global::Uno.Extensions.Reactive.Config.HotReloadSupport.PreserveViewModels) == global::Uno.Extensions.Reactive.Config.HotReloadSupport.PreserveViewModels)
@@ -41,7 +40,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 				// supplies the arguments.
 				__reactiveModelArgs = new (Type type, string name, object? value)[] {
 					(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-					(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext)};
+					(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext)};
 			}
 		}
 		// This constructor can be used for hot reload scenarios to supply an updated model

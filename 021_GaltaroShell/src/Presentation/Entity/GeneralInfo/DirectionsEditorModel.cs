@@ -2,7 +2,6 @@ using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Geography;
-using Galtaro.Shell.Services.Entity;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 

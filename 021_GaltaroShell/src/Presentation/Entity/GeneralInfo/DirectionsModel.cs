@@ -3,12 +3,8 @@ using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;
 using Galtaro.Api.Client;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Common.Exceptions;
-using Galtaro.Data.Dto.Common.Pagination;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Geography;
-using Galtaro.Shell.Core;
-using Galtaro.Shell.Services.Entity;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 

@@ -32,7 +32,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 		{
 			if(global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.Constructor))
 			{
-				__reactiveModelArgs = new (Type type, string name, object value)[]{ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext),};
+				__reactiveModelArgs = new (Type type, string name, object value)[]{ (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext),};
 			}
 		}
 

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
 using Uno.Extensions.Equality;
-using Uno.Extensions.Reactive.Bindings.Internal;
 using Uno.Extensions.Reactive.Commands;
 using Uno.Extensions.Reactive.Core;
 using Uno.Extensions.Reactive.Events;
@@ -29,7 +28,7 @@ public class EmployeeViewModel : global::Uno.Extensions.Reactive.Bindings.Bindab
 	protected object __reactiveModel;
 
 	private global::System.ValueTuple<global::System.Type, string, object>[] __reactiveModelArgs;
-	public EmployeeViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityContext) : this(new Galtaro.Shell.Presentation.Entity.GeneralInfo.EmployeeModel(client, entityContext))
+	public EmployeeViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext) : this(new Galtaro.Shell.Presentation.Entity.GeneralInfo.EmployeeModel(client, entityContext))
 	{
 		// The constructor arguments are captured only when hot reload of feeds in view-models is
 		// on; they let a reloaded model be rebuilt with the same client and entity service.
@@ -38,7 +37,7 @@ public class EmployeeViewModel : global::Uno.Extensions.Reactive.Bindings.Bindab
 			__reactiveModelArgs = new global::System.ValueTuple<global::System.Type, string, object>[]
 			{
 						new(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-						new(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext)
+						new(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext)
 
 			};
 		}

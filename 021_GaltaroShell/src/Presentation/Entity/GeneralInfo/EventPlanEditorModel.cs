@@ -5,7 +5,6 @@ using Galtaro.Shell.Services.Caching;
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
 [ReactiveBindable]
-[Model(typeof(EventPlanEditorViewModel))]
 public partial record EventPlanEditorModel
 {
     private readonly IGaltaroClient _client;

@@ -28,7 +28,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 
 		public EventPlanEditorViewModel(
 			global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client,
-			global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityService,
+			global::Galtaro.Shell.Services.ICurrentEntityService entityService,
 			global::Galtaro.Shell.Services.Caching.ICacheService cache)
 			: this(
 			new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.EventPlanEditorModel(
@@ -40,7 +40,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 				__reactiveModelArgs =
 				[
 					(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-					(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityService", entityService),
+					(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityService", entityService),
 					(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cache", cache),
 				];
 			}

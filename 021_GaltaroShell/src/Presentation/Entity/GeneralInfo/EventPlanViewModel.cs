@@ -25,7 +25,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
         /// services and then, when hot-reload fallback is enabled, records them so that a
         /// replacement model can later be constructed with the same arguments.
         /// </summary>
-        public EventPlanViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.EventPlanModel(client, entityContext, cacheService))
+        public EventPlanViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.EventPlanModel(client, entityContext, cacheService))
         {
             // The argument array is filled only under Fallback. Otherwise it stays null, and
             // __Reactive_GetModelArguments defers to the base class.
@@ -33,7 +33,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
             {
                 __reactiveModelArgs = new (global::System.Type type, string name, object value)[3];
                 __reactiveModelArgs[0] = (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client);
-                __reactiveModelArgs[1] = (typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext);
+                __reactiveModelArgs[1] = (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext);
                 __reactiveModelArgs[2] = (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService);
             }
         }

@@ -47,14 +47,14 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 		/// <summary>
 		/// Creates the view-model together with a new 'GroupEditorModel' built from the given services.
 		/// </summary>
-		public GroupEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.GroupEditorModel(client, entityService, cache))
+		public GroupEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.GroupEditorModel(client, entityService, cache))
 		{
 			if(global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.Arguments))
 			{
 				__reactiveModelArgs =
 				[
 					(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-					(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityService", entityService),
+					(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityService", entityService),
 					(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cache", cache),
 				];
 			}

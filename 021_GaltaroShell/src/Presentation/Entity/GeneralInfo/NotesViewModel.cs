@@ -34,7 +34,7 @@ public class NotesViewModel : BindableViewModelBase
 	/// </summary>
 	/// <param name="client">The client property.</param>
 	/// <param name="entityContext">The entityContext property.</param>
-	public NotesViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityContext)
+	public NotesViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext)
 		: this(
 			new NotesModel(
 				client,
@@ -45,7 +45,7 @@ public class NotesViewModel : BindableViewModelBase
 			__reactiveModelArgs = new ValueTuple<Type, string, object>[]
 			{
 				new(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-				new(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext),
+				new(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext),
 			};
 		}
 	}

@@ -2,8 +2,6 @@ using Uno.Extensions.Reactive;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Shell.Models.Entity;
-using Galtaro.Shell.Presentation.Common;
-using Galtaro.Shell.Presentation.Main;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 

@@ -31,7 +31,7 @@ public class PaymentAccountViewModel : global::Uno.Extensions.Reactive.Bindings.
 	public global::Uno.Extensions.Reactive.IAsyncCommand DeletePaymentAccountAsync { get; private set; }
 
 	/// <inheritdoc cref="PaymentAccountViewModel(PaymentAccountModel)"/>
-	public PaymentAccountViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::ICurrentEntityService entityContext)
+	public PaymentAccountViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext)
 		: this(new PaymentAccountModel(client, entityContext))
 	{
 		// Creation arguments are kept only when hot reload is configured for partial creation
@@ -41,7 +41,7 @@ public class PaymentAccountViewModel : global::Uno.Extensions.Reactive.Bindings.
 		{
 			// Each tuple pairs a parameter type and name with the value passed in. The names must
 			// match the model constructor's parameter names for the arguments to be matched to it.
-			__reactiveModelArgs = new (global::System.Type type, string name, object arg)[]{(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::ICurrentEntityService), "entityContext", entityContext)
+			__reactiveModelArgs = new (global::System.Type type, string name, object arg)[]{(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext)
 			};
 		}
 	}

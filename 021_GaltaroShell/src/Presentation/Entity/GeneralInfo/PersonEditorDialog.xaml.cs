@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Galtaro.Shell.Presentation.Entity.Common;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 

@@ -57,7 +57,7 @@ public class PersonEditorViewModel : BindableViewModelBase
 
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Entities.PersonSuffixDto>> _personSuffixes;
 
-	public PersonEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache)
+	public PersonEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache)
 		: this(model: new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.PersonEditorModel(client, entityService, cache))
 	{
 		// The constructor arguments are recorded only when hot reload of public feed fields is
@@ -68,7 +68,7 @@ public class PersonEditorViewModel : BindableViewModelBase
 			__reactiveModelArgs = new (global::System.Type, string, object)[3]
 			{
 				(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-				(typeof(global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService), "entityService", entityService),
+				(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityService", entityService),
 				(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cache", cache)
 			};
 		}

@@ -25,7 +25,7 @@ public class PersonViewModel : global::Uno.Extensions.Reactive.Bindings.Bindable
     Uno.Extensions.Reactive.Bindings.Bindable<uint> _totalCount { get; set; } 
     Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Entities.EntityPersonDto>> _pagedPersons { get; set; } 
     Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Entities.EntityPersonDto>> _personsSeeder { get; set; } 
-    public PersonViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService) 
+    public PersonViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext, global::Galtaro.Shell.Services.Caching.ICacheService cacheService) 
         : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.PersonModel(client, entityContext, cacheService))
     {
         // Constructor arguments are kept only when hot reload is configured to recreate models, so
@@ -35,7 +35,7 @@ public class PersonViewModel : global::Uno.Extensions.Reactive.Bindings.Bindable
         {
             __reactiveModelArgs = new (global::System.Type ContructorType, string argument, object? value)[]
             {
-                (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext), (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService)
+                (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext), (typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService)
             };
         }
     }

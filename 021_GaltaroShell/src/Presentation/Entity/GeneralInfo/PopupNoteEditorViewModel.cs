@@ -10,14 +10,13 @@ using Uno.Extensions.Reactive.Bindings;
 using Uno.Extensions.Reactive.Commands;
 using Uno.Extensions.Reactive.Core;
 using Galtaro.Common;
-using Galtaro.Shell.Data.Integration.Api.Dto;
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 {
 	/// <summary>
 	/// View model for <see cref="PopupNoteEditorModel"/>.
 	/// </summary>
 	[GeneratedCode("ViewModelGenTool_3", "3")]
-	[Bindable(typeof(PopupNoteEditorModel))]
+	[Uno.Extensions.Reactive.Bindings.Bindable(typeof(PopupNoteEditorModel))]
 	public class PopupNoteEditorViewModel : Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 	{
 		[EditorBrowsable(EditorBrowsableState.Never)]

@@ -18,12 +18,12 @@ public class PromotionEditorViewModel : global::Uno.Extensions.Reactive.Bindings
     private readonly global::System.ValueTuple<global::System.Type, string, object>[] __reactiveModelArgs;
 
     [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
-    public PromotionEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.PromotionEditorModel(client, entityService, cache))
+    public PromotionEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityService, global::Galtaro.Shell.Services.Caching.ICacheService cache) : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.PromotionEditorModel(client, entityService, cache))
     {
         // Support for Hot-Reload
         if (global::Uno.Extensions.Reactive.Config.FeedConfiguration.EffectiveHotReload.HasFlag(global::Uno.Extensions.Reactive.Config.HotReloadSupport.ViewModels))
         {
-                    this.__reactiveModelArgs = new global::System.ValueTuple<global::System.Type, string, object>[] { new(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), new(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityService", entityService), new(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cache", cache) };
+                    this.__reactiveModelArgs = new global::System.ValueTuple<global::System.Type, string, object>[] { new(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client), new(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityService", entityService), new(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cache", cache) };
         }
     }
 

@@ -1,3 +1,6 @@
+using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.Entities;
+
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
 [ReactiveBindable]

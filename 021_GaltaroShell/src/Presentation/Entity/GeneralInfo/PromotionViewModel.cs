@@ -41,7 +41,7 @@ public class PromotionViewModel : global::Uno.Extensions.Reactive.Bindings.Binda
 			__reactiveModelArgs = new global::System.ValueTuple<global::System.Type, string, object?>[]
 			{
 				(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-				(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext),
+				(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext),
 				(typeof(global::Galtaro.Shell.Services.Caching.ICacheService), "cacheService", cacheService)
 			};
 		}

@@ -57,7 +57,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 				__reactiveModelArgs = new (global::System.Type Type, string Name, object Value)[]
 				{
 					(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-					(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.ICurrentEntityService), "entityContext", entityContext),
+					(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext),
 				};
 			}
 		}

@@ -1,7 +1,7 @@
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 {
     [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
-    [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(global::Galtaro.Shell.Business.Entity.GeneralInfo.VendorModel))]
+    [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.VendorModel))]
     public class VendorViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
     {
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
@@ -19,8 +19,8 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
         /// </example>
         public VendorViewModel(
             global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client,
-            global::Galtaro.Shell.Presentation.Services.Context.ICurrentEntityService entityContext)
-            : this(new global::Galtaro.Shell.Business.Entity.GeneralInfo.VendorModel(client, entityContext))
+            global::Galtaro.Shell.Services.ICurrentEntityService entityContext)
+            : this(new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.VendorModel(client, entityContext))
         {
             // Argument tuples are captured only when hot reload is set to create a new model, so
             // that a replacement model can be built with the same client and entity context.
@@ -30,7 +30,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
                 __reactiveModelArgs = new (global::System.Type Type, string ParameterName, object? Arg)[]
                 {
                     (typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-                    (typeof(global::Galtaro.Shell.Presentation.Services.Context.ICurrentEntityService), "entityContext", entityContext),
+                    (typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext),
                 };
             }
         }
@@ -43,7 +43,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
         /// instead, consider using the default empty-parameters constructor or one with arguments,
         /// which do not require the BindableViewModel to hold on to a reference of the model instance.
         /// </remarks>
-        protected VendorViewModel(global::Galtaro.Shell.Business.Entity.GeneralInfo.VendorModel model)
+        protected VendorViewModel(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.VendorModel model)
         {
             // The view model shares the model's source context, so its bindable properties and the
             // save command work on the same feed state as the model.
@@ -306,11 +306,11 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
         /// This does not contain the model's initial (or current) state.
         /// </remarks>
 #pragma warning disable CS0109 // warning CS0109: The member does not hide an inherited member; the new keyword is not required
-        public new global::Galtaro.Shell.Business.Entity.GeneralInfo.VendorModel Model
+        public new global::Galtaro.Shell.Presentation.Entity.GeneralInfo.VendorModel Model
         {
             // This returns whichever model is current, so after a reload it returns the
             // replacement, not the instance passed to the constructor.
-            get => (global::Galtaro.Shell.Business.Entity.GeneralInfo.VendorModel)__reactiveModel;
+            get => (global::Galtaro.Shell.Presentation.Entity.GeneralInfo.VendorModel)__reactiveModel;
         }
 #pragma warning restore CS0109
 

@@ -12,7 +12,7 @@ public class EntityRecurringViewModel : global::Uno.Extensions.Reactive.Bindings
 
 	#region Constructors
 
-	public EntityRecurringViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService entityContext)
+	public EntityRecurringViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.ICurrentEntityService entityContext)
 		:this(new global::Galtaro.Shell.Presentation.Entity.Recurring.EntityRecurringModel(client,entityContext))
 	{
 
@@ -22,7 +22,7 @@ public class EntityRecurringViewModel : global::Uno.Extensions.Reactive.Bindings
 			this.__reactiveModelArgs = new (global::System.Type Type, string Name, object? Value)[]
 			{
 				(typeof(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient), "client", client),
-				(typeof(global::Galtaro.Shell.Presentation.Entity.ICurrentEntityService), "entityContext", entityContext),
+				(typeof(global::Galtaro.Shell.Services.ICurrentEntityService), "entityContext", entityContext),
 			};
 		}
 

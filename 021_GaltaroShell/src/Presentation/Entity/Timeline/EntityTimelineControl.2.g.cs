@@ -17,7 +17,7 @@ namespace Galtaro.Shell.Presentation.Entity.Timeline
 		private ItemsControl FilterBar;
 		private global::CommunityToolkit.WinUI.Controls.Segmented SortSegmented;
 		private ListView TimelineList;
-		private MasterDetailControl MasterDetail;
+		private DockBlade MasterDetail;
 		private ScaleTransform OverlayScale;
 		private Image ExpandedImage;
 		private Grid ImageOverlay;
@@ -124,7 +124,7 @@ namespace Galtaro.Shell.Presentation.Entity.Timeline
 				Children = { header, TimelineList, emptyText }
 			};
 
-			MasterDetail = new MasterDetailControl
+			MasterDetail = new DockBlade
 			{
 				Name = "MasterDetail",
 				MasterContent = editorBorder,

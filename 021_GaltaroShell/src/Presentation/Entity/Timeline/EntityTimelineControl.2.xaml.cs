@@ -90,11 +90,11 @@ namespace Galtaro.Shell.Presentation.Entity.Timeline
             }
         }
         
-        private global::Galtaro.Shell.Presentation.Shared.MasterDetailControl MasterDetail
+        private global::Galtaro.Shell.Presentation.Shared.DockBlade MasterDetail
         {
             get
             {
-                return (global::Galtaro.Shell.Presentation.Shared.MasterDetailControl)_MasterDetailSubject.ElementInstance;
+                return (global::Galtaro.Shell.Presentation.Shared.DockBlade)_MasterDetailSubject.ElementInstance;
             }
             set
             {

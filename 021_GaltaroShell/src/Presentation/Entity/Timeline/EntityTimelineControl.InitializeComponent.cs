@@ -65,10 +65,10 @@ public sealed partial class EntityTimelineControl : UserControl
 		ApplyResourceReference(masterBorder, Border.BorderBrushProperty, "DividerStrokeColorDefaultBrush", isThemeResource: true);
 		ApplyResourceReference(masterBorder, FrameworkElement.BackgroundProperty, "ApplicationPageBackgroundThemeBrush", isThemeResource: true);
 
-		MasterDetail = new MasterDetailControl
+		MasterDetail = new DockBlade
 		{
 			Name = "MasterDetail",
-			LayoutMode = MasterDetailLayoutMode.AlwaysSplit,
+			LayoutMode = DockBladeLayoutMode.AlwaysSplit,
 			MirrorLayout = true,
 			ShowPaneToggle = false,
 			ShowPinToggle = true,

@@ -16,10 +16,8 @@ using Uno.Extensions.Reactive.UI;
 using Galtaro.Data.Dto;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Events;
-using Galtaro.Data.Dto.Media;
 using Galtaro.Shell.Presentation.Entity.Timeline.Providers;
 using Galtaro.Shell.Presentation.Events;
-using Galtaro.Shell.Presentation.Server;
 using Galtaro.Shell.Services;
 
 namespace Galtaro.Shell.Presentation.Entity.Timeline;

@@ -14,7 +14,6 @@ using Galtaro.Data.Dto.Companies;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.Services.Styling;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Company;
 

@@ -15,7 +15,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.CustomFields;
 public sealed partial class CustomFieldEditorDialog : ContentDialog
 {
     private static readonly EditorTypeEnum[] _editorTypes =
-        { EditorTypeEnum.AVERAGE, EditorTypeEnum.DATE, EditorTypeEnum.DOUBLE };
+        { EditorTypeEnum.Text, EditorTypeEnum.Date, EditorTypeEnum.SpinEdit };
 
     private readonly int _id;
     private readonly ObservableCollection<ValueRow> _values = new();
@@ -49,7 +49,7 @@ public sealed partial class CustomFieldEditorDialog : ContentDialog
         else
         {
             Title = "Add Custom Field";
-            EditorTypeCombo.SelectedItem = EditorTypeEnum.AVERAGE;
+            EditorTypeCombo.SelectedItem = EditorTypeEnum.Text;
         }
 
         // Makes the lookup section match the initial editor type.
@@ -115,7 +115,7 @@ public sealed partial class CustomFieldEditorDialog : ContentDialog
             IsEvent = dlg.IsEventCheck.IsChecked ?? false,
             IsOrderItem = dlg.IsOrderItemCheck.IsChecked ?? false,
             IsPet = dlg.IsPetCheck.IsChecked ?? false,
-            Values = editorType == EditorTypeEnum.LIST_OF_OPTIONS
+            Values = editorType == EditorTypeEnum.Lookup
                 ? dlg._values
                     .Where(v => !string.IsNullOrWhiteSpace(v.Value))
                     .Select((v, i) => new CustomListFieldValueDto { Id = v.Id, Value = v.Value, SortOrder = i })
@@ -125,12 +125,12 @@ public sealed partial class CustomFieldEditorDialog : ContentDialog
     }
 
     /// <summary>
-    /// Falls back to AVERAGE when nothing is selected.
+    /// Falls back to Text when nothing is selected.
     /// </summary>
     private static EditorTypeEnum EditorTypeCombo_Selected(CustomFieldEditorDialog dlg) =>
         dlg.EditorTypeCombo.SelectedItem is EditorTypeEnum et
             ? et
-            : EditorTypeEnum.AVERAGE;
+            : EditorTypeEnum.Text;
 
     private void EditorTypeCombo_SelectionChanged(object sender, Microsoft.UI.Xaml.Controls.SelectionChangedEventArgs e)
     {
@@ -141,7 +141,7 @@ public sealed partial class CustomFieldEditorDialog : ContentDialog
     // Lookup-value list only applies to List-of-Options
     private void UpdateLookupSectionVisibility() =>
         LookupSection.Visibility = EditorTypeCombo.SelectedItem is EditorTypeEnum et
-            && et == EditorTypeEnum.LIST_OF_OPTIONS
+            && et == EditorTypeEnum.Lookup
             ? Visibility.Visible
             : Visibility.Collapsed;
 

@@ -30,7 +30,7 @@ public sealed partial class CustomFieldFiltersControl : UserControl
     /// Order is the fallback when nothing is selected yet.
     /// </summary>
     private CustomFieldOwnerType SelectedOwner =>
-        OwnerCombo.SelectedItem is CustomFieldOwnerType ot ? ot : CustomFieldOwnerType.Order;
+        OwnerCombo.SelectedItem is CustomFieldOwnerType ot ? ot : CustomFieldOwnerType.OrderItem;
 
     private FilterAdminDto? SelectedFilter => FiltersList.SelectedItem as FilterAdminDto;
 
@@ -82,7 +82,7 @@ public sealed partial class CustomFieldFiltersControl : UserControl
         }
 
         // Match rules are only managed for Order filters.
-        if (SelectedOwner != CustomFieldOwnerType.Order)
+        if (SelectedOwner != CustomFieldOwnerType.OrderItem)
         {
             RulesList.ItemsSource = null;
             AddRuleButton.IsEnabled = false;
@@ -120,12 +120,12 @@ public sealed partial class CustomFieldFiltersControl : UserControl
         var panel = new StackPanel { Spacing = 10, Width = 360 };
         panel.Children.Add(nameBox);
 
-        if (owner == CustomFieldOwnerType.Order)
+        if (owner == CustomFieldOwnerType.OrderItem)
         {
             inactiveCheck = new CheckBox { Content = "Inactive", IsChecked = existing?.Inactive ?? false };
             panel.Children.Add(inactiveCheck);
         }
-        else if (owner == CustomFieldOwnerType.Ticket)
+        else if (owner == CustomFieldOwnerType.Event)
         {
             excludeCancelledCheck = new CheckBox { Content = "Exclude cancelled", IsChecked = existing?.ExcludeCancelled ?? false };
             nameLikeBox = new TextBox { Header = "Name like", Text = existing?.NameLike ?? string.Empty, HorizontalAlignment = HorizontalAlignment.Stretch };
@@ -225,7 +225,7 @@ public sealed partial class CustomFieldFiltersControl : UserControl
     private async void AddRule_Click(object sender, RoutedEventArgs e)
     {
         // Rules can only be added to Order filters. This mirrors the same check in LoadRulesAsync.
-        if (_client is null || SelectedFilter is null || SelectedOwner != CustomFieldOwnerType.Order)
+        if (_client is null || SelectedFilter is null || SelectedOwner != CustomFieldOwnerType.OrderItem)
             return;
 
         var kindCombo = new ComboBox { Header = "Rule type", ItemsSource = Enum.GetValues<EntityFilterRuleKind>(), HorizontalAlignment = HorizontalAlignment.Stretch };

@@ -23,7 +23,7 @@ public sealed partial class CustomFieldsAdminControl : UserControl
     {
         // Without this view model as DataContext, nothing loads.
         if (DataContext is CustomFieldsAdminViewModel vm)
-            await vm.Refresh();
+            await vm.Model.LoadAsync();
     }
 
     private async void Add_Click(object sender, RoutedEventArgs e)

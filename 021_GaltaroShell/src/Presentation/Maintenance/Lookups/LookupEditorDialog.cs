@@ -64,7 +64,7 @@ public sealed class LookupEditorDialog : ContentDialog
 
     // Save is enabled only for a new item (there is no distinct "original" to diff against) or
     // once at least one field has been edited away from the baseline.
-    public bool IsNewItem { get; init; }
+    public bool IsNewItem { get; set; }
 
     // Required picker fields block Save while nothing with an id is selected; required text
     // fields block Save when empty.

@@ -3,6 +3,7 @@ using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Data.Dto.Payments;
+using Galtaro.Data.Dto.Payments.Enums;
 using Galtaro.Data.Dto.Scheduler;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Payments;

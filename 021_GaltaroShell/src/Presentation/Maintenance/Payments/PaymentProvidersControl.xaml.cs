@@ -43,7 +43,7 @@ public sealed partial class PaymentProvidersControl : UserControl
     {
         // A failed company lookup leaves _companies empty, so the table still loads and Add_Click
         // reports "No companies" instead of opening the editor.
-        try { _companies = await Client.GaltaroCompanies.ListAsync(); } catch { /* add button degrades */ }
+        try { _companies = await Client.GaltaroTenant.Scheduler.ListCompaniesAsync(); } catch { /* add button degrades */ }
         await ReloadAsync();
     }
 

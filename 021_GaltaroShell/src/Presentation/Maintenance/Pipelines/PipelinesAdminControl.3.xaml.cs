@@ -14,11 +14,7 @@ using Microsoft.UI.Xaml.Media;
 using Uno.Extensions.Navigation;
 using Windows.System;
 using WinUI.TableView;
-using Galtaro.Data.Dto.OrderFulfillment;
 using Galtaro.Data.Dto.Pipelines;
-using Galtaro.Data.Dto.Queues;
-using Galtaro.Shell.Presentation.Components.Dialogs;
-using Galtaro.Shell.Presentation.OrderFulfillment;
 using Galtaro.Shell.Services.CustomControl;
 using MessageType = Galtaro.Shell.Presentation.Components.Cards.MessageType;
 

@@ -25,20 +25,12 @@ using Uno.Extensions;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Navigation.Regions;
 using Uno.Extensions.Navigation.Toolkit;
-using Uno.Extensions.Navigation.Toolkit.UI;
-using Uno.Extensions.Localization;
 
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Components.Docking.Constants;
-using Galtaro.Components.Docking.Interfaces;
 using Galtaro.Components.Primitives;
 using Galtaro.Data.Dto;
 using Galtaro.Data.Dto.Pipelines;
-using Galtaro.Shell.Presentation.CampaignBuilder;
-using Galtaro.Shell.Presentation.MessageTemplates;
 using Galtaro.Shell.Presentation.Opportunities;
-using Galtaro.Shell.Presentation.OrderFulfillment;
-using Galtaro.Shell.Services.ClientWorkspace;
 using Galtaro.Shell.Services.CustomControl;
 using Builder = Galtaro.Shell.Presentation.CampaignBuilder.CampaignBuilderControl;
 

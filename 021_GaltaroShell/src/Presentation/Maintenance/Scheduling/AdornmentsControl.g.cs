@@ -69,7 +69,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Scheduling
         public global::Microsoft.UI.Xaml.Controls.TextBlock PreviewText;
         #pragma warning restore CS0649, CS8618
         #pragma warning disable CS0649, CS8618
-        public global::Galtaro.Shell.Presentation.Shared.EditorActionBar ActionBar;
+        public global::Galtaro.Components.Primitives.EditorActionBar ActionBar;
         #pragma warning restore CS0649, CS8618
 
         private void InitializeComponent()
@@ -414,7 +414,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Scheduling
                     Children =
                     {
                         detailScroller,
-                        (ActionBar = new global::Galtaro.Shell.Presentation.Shared.EditorActionBar
+                        (ActionBar = new global::Galtaro.Components.Primitives.EditorActionBar
                         {
                             Name = @"ActionBar",
                             DeleteConfirmTitle = @"Delete adornment",

@@ -217,7 +217,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings
 						// Only existing user overrides are listed.
 						foreach (var entry in values.Users)
 						{
-							users.Children.Add(NewScopeRow(def, entry.ScopeTargetName, 0, entry.UserId, entry));
+							users.Children.Add(NewScopeRow(def, entry.ScopeTargetName, 0, entry.UserId ?? 0, entry));
 						}
 					}
 					ScopeHost.Children.Add(users);
@@ -571,10 +571,9 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings
 				global::Microsoft.UI.Xaml.Controls.Control control = _def.Editor.EditorType switch
 				{
 					global::Galtaro.Data.Dto.Settings.Enums.SettingEditorTypeEnum.CheckBox => BuildCheckBox(onChanged),
-					global::Galtaro.Data.Dto.Settings.Enums.SettingEditorTypeEnum.Number => BuildNumber(onChanged),
+					global::Galtaro.Data.Dto.Settings.Enums.SettingEditorTypeEnum.SpinEdit => BuildNumber(onChanged),
 					global::Galtaro.Data.Dto.Settings.Enums.SettingEditorTypeEnum.Date => BuildDate(onChanged),
-					global::Galtaro.Data.Dto.Settings.Enums.SettingEditorTypeEnum.ComboBox
-						or global::Galtaro.Data.Dto.Settings.Enums.SettingEditorTypeEnum.RadioGroup => BuildCombo(onChanged),
+					global::Galtaro.Data.Dto.Settings.Enums.SettingEditorTypeEnum.Lookup => BuildCombo(onChanged),
 					_ => BuildText(onChanged),
 				};
 				_control = control;
@@ -607,7 +606,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings
 				// A MaxLength of zero or less leaves the box unlimited.
 				if (_def.Editor.MaxLength > 0)
 				{
-					box.MaxLength = _def.Editor.MaxLength;
+					box.MaxLength = _def.Editor.MaxLength ?? 0;
 				}
 				box.TextChanged += (_, _) => onChanged();
 				return box;

@@ -7,10 +7,8 @@ using Uno.Extensions.Navigation.UI;
 using Windows.UI.Text;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Orders;
-using Galtaro.Shell.Presentation.Home;
 using Galtaro.Shell.Services;
 using Galtaro.Shell.Services.CustomControl;
-using Galtaro.Shell.Services.Localization;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Workflow;
 

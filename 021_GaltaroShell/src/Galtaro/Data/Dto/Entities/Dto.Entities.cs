@@ -25,7 +25,6 @@ using global::Uno.Extensions.Reactive.Bindings;
 using global::Uno.Extensions.Reactive.Bindings.Collections;
 
 using global::Galtaro.Data.Dto.Entities;
-using global::Galtaro.Data.Dto.Common;
 using global::Galtaro.Data.Dto.Documents;
 #endregion
 #nullable enable

@@ -71,7 +71,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Inventory.ProductTags
                 DataContext = editorVm,
             };
             // In add mode no current type is passed, so the dialog starts with no type chosen.
-            dialog.SetTagTypes(_tagTypes);
+            dialog.SetTagTypes(_tagTypes, null);
 
             var result = await dialog.ShowAsync();
             if (result != Microsoft.UI.Xaml.Controls.ContentDialogResult.Primary) return;

@@ -6,15 +6,7 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Media;
 using Windows.UI;
-using Galtaro.Shell.Services.Integrations;
-using Galtaro.Shell.Shared;
-using Galtaro.Shell.Shared.Bootstrap;
-using Galtaro.Shell.Shared.WinUI;
-using Galtaro.Shell.Shared.Xaml;
-using Galtaro.Api.Client.Stores;
-using Galtaro.Api.Client.Utilities;
 using Galtaro.Data.Dto;
-using Galtaro.Stores;
 using AreaStore = Galtaro.Api.Client.Store<Galtaro.Data.Dto.Area>;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Inventory.Products

@@ -8,15 +8,11 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Windows.Storage.Pickers;
-using Galtaro.Data.Dto.Enums;
 using Galtaro.Data.Dto.Events;
 using Galtaro.Data.Dto.Products;
 using Galtaro.Data.Dto.Shared;
-using Galtaro.Shell.Presentation.Maintenance.Inventory.Products.Shared;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Navigation.Regions;
-using Galtaro.Api.Client.Contracts.Services.Products;
-using Galtaro.Shell.Shared.Ui;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Inventory.Products;
 

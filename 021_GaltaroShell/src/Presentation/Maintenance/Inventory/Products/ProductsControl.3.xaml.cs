@@ -4,7 +4,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Products;
-using Galtaro.Shell.Presentation.Maintenance.Inventory.Products.Auxiliary;
 using Galtaro.Shell.Presentation.Shared;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Inventory.Products;

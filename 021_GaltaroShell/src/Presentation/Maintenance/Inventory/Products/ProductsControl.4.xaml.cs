@@ -7,7 +7,6 @@ using Microsoft.UI.Xaml.Input;
 using Uno.Extensions;
 using Uno.Extensions.Navigation.Regions;
 
-using Galtaro.Shell.Presentation.Modal;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Inventory.Products;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Galtaro.Shell.Views.Components.Shared;
 using Microsoft.Extensions.DependencyInjection;
 using Uno.Extensions.Navigation.UI;
 using Microsoft.UI.Xaml;
@@ -27,7 +26,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Messaging.ContactTags
             if (this.DataContext is not ContactTagsViewModel vm)
                 return;
 
-            await vm.LoadCommand.ExecuteAsync(null);
+            await vm.Model.LoadAsync();
         }
 
         private async void Add_Click(object sender, RoutedEventArgs e)

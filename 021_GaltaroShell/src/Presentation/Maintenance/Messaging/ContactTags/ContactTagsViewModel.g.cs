@@ -17,7 +17,6 @@ using Uno.Extensions.Reactive.Bindings.Collections;
 using Uno.Extensions.Reactive.Config;
 using Uno.Extensions.Reactive.Core;
 using Uno.Extensions.Reactive.Commands;
-using Uno.Extensions.Reactive.Helpers;
 using Uno.Extensions.Reactive.Operators;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Entities;

@@ -16,7 +16,6 @@ using Uno.UI;
 using Uno.UI.Xaml.Core;
 using Uno.UI.Xaml;
 using Uno.UI.Extensions;
-using Uno.Extensions.Localization;
 
 #pragma warning disable CS0067
 

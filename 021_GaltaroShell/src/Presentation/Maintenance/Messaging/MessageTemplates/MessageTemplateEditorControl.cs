@@ -59,7 +59,7 @@ public sealed partial class MessageTemplateEditorControl : UserControl
             // TextChanged events raised while the new template loads are still suppressed and do
             // not mark the template dirty.
             await this.Dispatcher.RunAsync(Windows.UI.Core.CoreDispatcherPriority.Low, () => this._suppressDirty = false);
-        }, "OnLoaded");
+        });
     }
 
     private async void OnUserEdited(object sender, object e)

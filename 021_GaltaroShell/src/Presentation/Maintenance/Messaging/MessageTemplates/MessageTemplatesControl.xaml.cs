@@ -123,7 +123,7 @@ public sealed partial class MessageTemplatesControl : UserControl, IClosableCont
             {
                 bool isExpanded = pg.ProviderKey == providerGroup.ProviderKey;
                 if (pg.IsExpanded != isExpanded)
-                    await viewModel.Model.ProviderGroups.UpdateItemAsync(pg, item => item with { IsExpanded = isExpanded });
+                    await viewModel.Model.ProviderGroups.UpdateAsync(list => list?.Replace(pg, pg with { IsExpanded = isExpanded }));
             }
     }
 

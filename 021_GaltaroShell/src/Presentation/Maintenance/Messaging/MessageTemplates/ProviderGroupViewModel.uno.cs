@@ -7,7 +7,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using Uno.Extensions.Reactive.Config;
-using Uno.Extensions.Reactive.ViewModels;
 using Uno.Extensions.Reactive.Core;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.Bindings;

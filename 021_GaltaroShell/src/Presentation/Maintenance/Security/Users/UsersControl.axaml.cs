@@ -8,7 +8,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Uno.Extensions;
-using Uno.Extensions.Authentication;
 using Uno.Extensions.Navigation;
 using Windows.Storage.Streams;
 using Galtaro.Api.Client;
@@ -118,7 +117,7 @@ public sealed partial class UsersControl : UserControl, IClosableControl
             var capabilityService = ServiceLocator.GetService<ICapabilityService>();
             // A missing capability service counts as no capability, so system roles stay hidden.
             var hasTenantAdminCapability = capabilityService?
-                .HasCapability(CapabilityEnum.TenantAdmin) == true;
+                .HasCapability(CapabilityEnum.TenantAdministration) == true;
 
             var allRoles = await _model.AllRoles;
             // Everything below, including the role-detail fetches, uses this filtered list. Hidden

@@ -7,6 +7,7 @@ using Galtaro.Data.Dto;
 using Galtaro.Data.Dto.Messaging;
 using Galtaro.Data.Dto.Security;
 using Galtaro.Data.Dto.TenantAdmin;
+using RestSharp;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Security.Users;
 

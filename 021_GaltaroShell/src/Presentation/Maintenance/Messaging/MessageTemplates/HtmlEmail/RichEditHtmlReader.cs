@@ -38,7 +38,7 @@ internal sealed partial class RichEditHtmlReader
     }
 
     /// <summary>An image embedded inline — its bitmap plus the dimensions to size it at.</summary>
-    public sealed record Picture(int Id, int Width, int Height, byte[] Bytes);
+    public sealed partial record Picture(int Id, int Width, int Height, byte[] Bytes);
 
     /// <summary>Write <paramref name="html"/> into the (empty) document.</summary>
     public void Read(string html)

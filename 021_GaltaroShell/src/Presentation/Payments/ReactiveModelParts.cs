@@ -1,0 +1,11 @@
+// The parts of the payments models that the MVUX generator would have emitted: the back reference
+// their view models set, and the disposal of the model's source context.
+
+namespace Galtaro.Shell.Presentation.Payments
+{
+    partial record PaymentsModel : IAsyncDisposable
+    {
+        internal object? __reactiveBindableViewModel;
+        public ValueTask DisposeAsync() => Uno.Extensions.Reactive.Core.SourceContext.GetOrCreate(this).DisposeAsync();
+    }
+}

@@ -1,0 +1,28 @@
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Media;
+using Galtaro.Components.Scheduler.Models;
+using Galtaro.Data.Dto.Entities;
+using Galtaro.Data.Dto.Scheduler;
+
+namespace Galtaro.Shell.Presentation.Scheduler;
+
+/// <summary>
+/// The members the other pieces of this control call whose own piece is missing: the context-menu
+/// actions, the adornment toggle and the current-entity read.
+/// </summary>
+public sealed partial class NativeSchedulerControl : UserControl
+{
+    private static readonly SolidColorBrush TransparentBrush = new(Microsoft.UI.Colors.Transparent);
+
+    private static async Task<CurrentEntityDto?> AwaitCurrentEntityAsync(ICurrentEntityService service)
+        => await service.CurrentEntity;
+
+    private void OnAdornmentToggleRequested(object? sender, SchedulerToolbarButton button)
+        => _ = OnToolbarButtonClickAsync(button);
+
+    private void OpenAppointment(SchedulerAppointmentDto dto) => _ = LoadEventIntoEditorAsync(dto.Id);
+
+    private void CopyAppointment(AppointmentModel appt) => _ = ContextCopyAsync(appt);
+
+    private void DeleteAppointment(AppointmentModel appt) => ContextDelete(appt);
+}

@@ -1,0 +1,30 @@
+using Microsoft.AspNetCore.SignalR.Client;
+using Galtaro.Data.Dto.Entities.Search;
+using Galtaro.Data.Dto.Location;
+using Galtaro.Data.Dto.Support;
+
+namespace Galtaro.Shell.Services.Hub;
+
+/// <summary>The SignalR connection to the server's hub and the events it relays.</summary>
+public interface IHubService
+{
+    event EventHandler<HubConnectionState> OnConnectionStateChanged;
+    event EventHandler<EventChangedPayload> EventChanged;
+    event EventHandler<DocumentsChangedPayload> DocumentsChanged;
+    event EventHandler<SignatureRequestsChangedPayload> SignatureRequestsChanged;
+    event EventHandler<LocationChangedPayload> LocationChanged;
+    event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
+    event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
+    event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    event EventHandler<HubToastMessage> HubMessageReceived;
+
+    HubConnectionState? GaltaroHubConnectionState { get; }
+
+    Task EnsureConnectedAsync();
+
+    Task JoinSupportTicketAsync(int ticketId);
+
+    Task LeaveSupportTicketAsync(int ticketId);
+
+    Task StopAsync();
+}

@@ -1,0 +1,28 @@
+using System.Collections.Immutable;
+using Galtaro.Shell.Services.Theming;
+
+namespace Galtaro.Shell.Services.LocalStorage;
+
+/// <summary>Per-tenant, per-user UI preferences kept on this device.</summary>
+public interface IUiPreferenceService
+{
+    Task<UiAppTheme?> GetAppThemeAsync(CancellationToken ct = default);
+    Task SetAppThemeAsync(UiAppTheme value, CancellationToken ct = default);
+    Task<UiTextSize?> GetUiTextSizeAsync(CancellationToken ct = default);
+    Task SetUiTextSizeAsync(UiTextSize value, CancellationToken ct = default);
+    Task<uint?> GetRowsPerPageAsync(string locationKey, CancellationToken ct = default);
+    Task SetRowsPerPageAsync(string locationKey, uint value, CancellationToken ct = default);
+    bool TryGetRowsPerPageSync(string locationKey, out uint rowsPerPage);
+    Task<double?> GetPaneWidthAsync(string locationKey, CancellationToken ct = default);
+    Task SetPaneWidthAsync(string locationKey, double value, CancellationToken ct = default);
+    Task<bool?> GetPanePinnedAsync(string locationKey, CancellationToken ct = default);
+    Task SetPanePinnedAsync(string locationKey, bool value, CancellationToken ct = default);
+    Task<WindowBounds?> GetWindowBoundsAsync(string windowKey, bool deviceScoped = false, CancellationToken ct = default);
+    Task SetWindowBoundsAsync(string windowKey, WindowBounds bounds, bool deviceScoped = false, CancellationToken ct = default);
+    Task<ImmutableHashSet<string>?> GetTimelineActiveCategoriesAsync(string locationKey, CancellationToken ct = default);
+    bool TryGetTimelineActiveCategoriesSync(string locationKey, out ImmutableHashSet<string> keys);
+    Task SetTimelineActiveCategoriesAsync(string locationKey, IEnumerable<string> keys, CancellationToken ct = default);
+    Task<bool?> GetTimelineSortDescendingAsync(string locationKey, CancellationToken ct = default);
+    bool TryGetTimelineSortDescendingSync(string locationKey, out bool sortDescending);
+    Task SetTimelineSortDescendingAsync(string locationKey, bool sortDescending, CancellationToken ct = default);
+}
