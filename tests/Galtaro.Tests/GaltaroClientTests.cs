@@ -10,7 +10,7 @@ namespace Galtaro.Tests;
 public class GaltaroClientTests
 {
     /// <summary>A stand-in server on 127.0.0.1 at a free port; each request is answered by <c>respond</c>.</summary>
-    private sealed class LoopbackServer : IDisposable
+    internal sealed class LoopbackServer : IDisposable
     {
         private readonly HttpListener _listener = new();
 
