@@ -2,6 +2,7 @@
 // project's map views create as `new MapControl { Map = map }`. It draws the map with the served
 // Mapsui.Rendering.Skia renderer onto Uno's SKCanvasElement, redraws when the map asks for it or the size
 // changes, pans with a pointer drag, zooms with the wheel, and raises the map's Tapped event on a click.
+using Mapsui.Extensions;
 using Mapsui.Manipulations;
 using Mapsui.Rendering.Skia;
 using Microsoft.UI.Xaml.Input;
@@ -24,6 +25,13 @@ public partial class MapControl : SKCanvasElement
     public MapControl()
     {
         Subscribe(_map);
+        // A background makes the whole area take pointer input.
+        Background = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.Transparent);
+        PointerPressed += OnPointerPressed;
+        PointerMoved += OnPointerMoved;
+        PointerReleased += OnPointerReleased;
+        PointerCaptureLost += OnPointerCaptureLost;
+        PointerWheelChanged += OnPointerWheelChanged;
         SizeChanged += (_, e) =>
         {
             _map.Navigator.SetSize(e.NewSize.Width, e.NewSize.Height);
@@ -93,18 +101,17 @@ public partial class MapControl : SKCanvasElement
         if (animating) InvalidateOnUiThread();
     }
 
-    protected override void OnPointerPressed(PointerRoutedEventArgs e)
+    private void OnPointerPressed(object sender, PointerRoutedEventArgs e)
     {
-        base.OnPointerPressed(e);
+        if (!e.GetCurrentPoint(this).Properties.IsLeftButtonPressed) return;
         _pressedAt = _previous = Position(e);
         _dragging = false;
         CapturePointer(e.Pointer);
         e.Handled = true;
     }
 
-    protected override void OnPointerMoved(PointerRoutedEventArgs e)
+    private void OnPointerMoved(object sender, PointerRoutedEventArgs e)
     {
-        base.OnPointerMoved(e);
         if (_pressedAt is not { } start) return;
         var position = Position(e);
         if (!_dragging && position.Distance(start) <= TapTolerance) return;
@@ -114,9 +121,8 @@ public partial class MapControl : SKCanvasElement
         e.Handled = true;
     }
 
-    protected override void OnPointerReleased(PointerRoutedEventArgs e)
+    private void OnPointerReleased(object sender, PointerRoutedEventArgs e)
     {
-        base.OnPointerReleased(e);
         var wasTap = _pressedAt is not null && !_dragging;
         _pressedAt = null;
         _dragging = false;
@@ -125,18 +131,18 @@ public partial class MapControl : SKCanvasElement
         e.Handled = true;
     }
 
-    protected override void OnPointerCaptureLost(PointerRoutedEventArgs e)
+    private void OnPointerCaptureLost(object sender, PointerRoutedEventArgs e)
     {
-        base.OnPointerCaptureLost(e);
         _pressedAt = null;
         _dragging = false;
     }
 
-    protected override void OnPointerWheelChanged(PointerRoutedEventArgs e)
+    private void OnPointerWheelChanged(object sender, PointerRoutedEventArgs e)
     {
-        base.OnPointerWheelChanged(e);
         var point = e.GetCurrentPoint(this);
         _map.Navigator.MouseWheelZoom(point.Properties.MouseWheelDelta, new ScreenPosition(point.Position.X, point.Position.Y));
+        // The zoom is animated: the frames are drawn from RenderOverride while the animation runs.
+        Invalidate();
         e.Handled = true;
     }
 

@@ -5,4 +5,11 @@ namespace Galtaro.Data.Dto.MessageTemplates;
 /// </summary>
 public enum MessageTemplateFieldType
 {
+    /// <summary>Plain text, inserted as is.</summary>
+    Text,
+    Date,
+    DateTime,
+    Currency,
+    Decimal,
+    Numeric,
 }

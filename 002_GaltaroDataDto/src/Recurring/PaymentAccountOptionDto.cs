@@ -9,4 +9,5 @@ public class PaymentAccountOptionDto
     public string Name { get; set; } = string.Empty;
     public string? AccountNumberMasked { get; set; }
     public DateOnly ExpirationDate { get; set; }
+    public bool IsDefault { get; set; }
 }

@@ -9,7 +9,7 @@ public class RecurringPaymentQueueItemDto
     public int OrderId { get; set; }
     public int EntityId { get; set; }
     public string EntityName { get; set; } = string.Empty;
-    public DateOnly QueuedDate { get; set; }
+    public DateTime QueuedDate { get; set; }
     public string? PaymentAccountName { get; set; }
     public string? AccountNumberMasked { get; set; }
     public decimal Amount { get; set; }

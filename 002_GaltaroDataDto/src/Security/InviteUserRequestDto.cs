@@ -8,7 +8,7 @@ public class InviteUserRequestDto
     public string FirstName { get; set; } = string.Empty;
     public string LastName { get; set; } = string.Empty;
     public string Email { get; set; } = string.Empty;
-    public int EntityId { get; set; }
-    public int CompanyId { get; set; }
+    public int? EntityId { get; set; }
+    public int? CompanyId { get; set; }
     public List<int> RoleIds { get; set; } = new();
 }

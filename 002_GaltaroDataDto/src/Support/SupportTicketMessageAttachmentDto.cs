@@ -8,4 +8,6 @@ public class SupportTicketMessageAttachmentDto
     public int Id { get; set; }
     public int TicketId { get; set; }
     public int MessageId { get; set; }
+    /// <summary>The attached file's name as shown under the message.</summary>
+    public string DisplayName { get; set; } = string.Empty;
 }

@@ -316,7 +316,7 @@ public sealed partial class SubscriptionCalculatorControl : UserControl
         // The editor depends on the pricing mode: tiered items get a level picker, the others a
         // quantity box. The editor's automation name is the row's name.
         Line unitItem;
-        if (item.Mode == SubscriptionPricingMode.Quoted)
+        if (item.Mode == SubscriptionPricingMode.Tier)
         {
             // A default outside the tier list is clamped into it, so a DefaultTier of 5 with 3
             // tiers selects index 2. With no tiers the default is 0.

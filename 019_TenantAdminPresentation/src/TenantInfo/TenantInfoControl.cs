@@ -73,11 +73,11 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
         ttlRow.Children.Add(ttlHint);
 
         SandboxProvisionButton = new Button { Name = "SandboxProvisionButton" };
-        SandboxProvisionButton.Click += OnSandboxProvisionClick;
+        SandboxProvisionButton.Click += OnProvisionSandboxClicked;
         SandboxExtendButton = new Button { Name = "SandboxExtendButton" };
-        SandboxExtendButton.Click += OnSandboxExtendClick;
+        SandboxExtendButton.Click += SandboxExtendButton_Click;
         SandboxDeleteButton = new Button { Name = "SandboxDeleteButton" };
-        SandboxDeleteButton.Click += OnSandboxDeleteClick;
+        SandboxDeleteButton.Click += OnDeleteSandboxClicked;
         SandboxDeleteButton.Background = ThemeBrush("SystemFillColorCriticalBrush");
         var buttonRow = new StackPanel();
         buttonRow.Children.Add(SandboxProvisionButton);

@@ -11,7 +11,6 @@ using Galtaro.Shell.Presentation.Scheduler;
 using Galtaro.Shell.Presentation.TeamMap;
 using Galtaro.Shell.Presentation.InventoryPhysical;
 using Galtaro.Shell.Models;
-using Galtaro.Shell.Services.UI;
 using Galtaro.Shell.Presentation.Orders;
 using Galtaro.Shell.Presentation.Payments;
 using Galtaro.Shell.Presentation.PurchaseOrders;

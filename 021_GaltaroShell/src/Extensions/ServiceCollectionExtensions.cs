@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Galtaro.Data.Dto.Tenants.Enums;
+using Galtaro.Shell.Login;
 using Galtaro.Shell.Presentation;
 using Galtaro.Shell.Presentation.AdvancedSearch;
 using Galtaro.Shell.Presentation.Documents;
@@ -109,41 +110,41 @@ public static class ServiceCollectionExtensions
 
 		// Advanced Search area registrations.
 		_ = services.AddSingleton(new SearchAreaRegistration(
-			Key: "entity", DisplayName: "Entity", SortOrder: 10, Capability: null,
-			ContentFactory: () => new EntitySearchAreaControl()));
+			AreaKey: "entity", DisplayName: "Entity", Order: 10, RequiredCapability: null,
+			Factory: () => new EntitySearchAreaControl()));
 
 		// Each SearchAreaRegistration record is built once, at registration time, and shared for
-		// the app's lifetime. Its ContentFactory still calls new on every invocation, so each call
+		// the app's lifetime. Its Factory still calls new on every invocation, so each call
 		// gets its own control rather than a shared instance.
 		_ = services.AddSingleton(new SearchAreaRegistration(
-			Key: "order", DisplayName: "Order", SortOrder: 20, Capability: null,
-			ContentFactory: () => new OrderSearchAreaControl()));
+			AreaKey: "order", DisplayName: "Order", Order: 20, RequiredCapability: null,
+			Factory: () => new OrderSearchAreaControl()));
 
-		// SortOrder values are spaced by 10 (10, 20 … 70), which leaves room to slot a new area
+		// Order values are spaced by 10 (10, 20 … 70), which leaves room to slot a new area
 		// between two existing ones without renumbering. Keys are all distinct here; a new area
 		// should keep that.
 		_ = services.AddSingleton(new SearchAreaRegistration(
-			Key: "serial", DisplayName: "Serial Number", SortOrder: 30, Capability: null,
-			ContentFactory: () => new SerialSearchAreaControl()));
+			AreaKey: "serial", DisplayName: "Serial Number", Order: 30, RequiredCapability: null,
+			Factory: () => new SerialSearchAreaControl()));
 
 		_ = services.AddSingleton(new SearchAreaRegistration(
-			Key: "event", DisplayName: "Event", SortOrder: 40, Capability: null,
-			ContentFactory: () => new EventSearchAreaControl()));
+			AreaKey: "event", DisplayName: "Event", Order: 40, RequiredCapability: null,
+			Factory: () => new EventSearchAreaControl()));
 
 		_ = services.AddSingleton(new SearchAreaRegistration(
-			Key: "product", DisplayName: "Product", SortOrder: 50, Capability: null,
-			ContentFactory: () => new ProductSearchAreaControl()));
+			AreaKey: "product", DisplayName: "Product", Order: 50, RequiredCapability: null,
+			Factory: () => new ProductSearchAreaControl()));
 
 		_ = services.AddSingleton(new SearchAreaRegistration(
-			Key: "customfield", DisplayName: "Custom Fields", SortOrder: 60, Capability: null,
-			ContentFactory: () => new CustomFieldSearchAreaControl()));
+			AreaKey: "customfield", DisplayName: "Custom Fields", Order: 60, RequiredCapability: null,
+			Factory: () => new CustomFieldSearchAreaControl()));
 
-		// Display order follows SortOrder, not the order of these calls. Maintenance is registered
+		// Display order follows Order, not the order of these calls. Maintenance is registered
 		// last with 70, but moving this block elsewhere in the list would not by itself change
 		// where it appears.
 		_ = services.AddSingleton(new SearchAreaRegistration(
-			Key: "maintenance", DisplayName: "Maintenance", SortOrder: 70, Capability: null,
-			ContentFactory: () => new MaintenanceSearchAreaControl()));
+			AreaKey: "maintenance", DisplayName: "Maintenance", Order: 70, RequiredCapability: null,
+			Factory: () => new MaintenanceSearchAreaControl()));
 
 		// The registry is a singleton, so it is created once and sees the SearchAreaRegistration
 		// singletons registered here as its only source of areas. Areas added by another

@@ -5,6 +5,7 @@ namespace Galtaro.Data.Dto.Settings.Requests;
 /// </summary>
 public class SaveSettingValueRequestDto
 {
+    public int SettingId { get; set; }
     public int? CompanyId { get; set; }
     public int? UserId { get; set; }
     public string? Value { get; set; }

@@ -379,7 +379,7 @@ public sealed partial class DocumentControl : UserControl, IDisposable
             // The upload dialog is not shown when no entity is selected.
             if (current is null || current.Id <= 0) return;
 
-            var uploaded = await DocumentUploadDialog.ShowAsync(XamlRoot, _client, DocumentParentType.Company, current.Id);
+            var uploaded = await DocumentUploadDialog.ShowAsync(XamlRoot, _client, DocumentParentType.Entity, current.Id);
             // The list is refreshed only when the dialog reports an upload, so a cancelled dialog
             // causes no reload.
             if (uploaded) await _vm.Model.RefreshAsync();

@@ -289,7 +289,7 @@ public sealed partial class DocumentViewerControl : UserControl, IDisposable
             {
                 // A missing client yields no URL, which only clears the loading ring below.
                 url = Client is { } c
-                    ? await c.GaltaroTenant.Document.GetPreviewPageUrlAsync(docId, page)
+                    ? (await c.GaltaroTenant.Document.GetPreviewPageAsync(docId, page))?.Url
                     : null;
             }
 
@@ -325,7 +325,7 @@ public sealed partial class DocumentViewerControl : UserControl, IDisposable
     private static Renderer ClassifyRenderer(DocumentDto d)
     {
         // File-stored documents render inside the web-view host.
-        if (d.StorageType == DocumentStorageType.File)
+        if (d.StorageType == DocumentStorageType.Blob)
             return Renderer.WebView;
 
         // Documents with server-rendered preview pages are stepped through page by page.

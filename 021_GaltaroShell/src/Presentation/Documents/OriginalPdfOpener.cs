@@ -18,7 +18,7 @@ internal static class OriginalPdfOpener
 
 	public static bool IsStoredPdf(DocumentDto d)
 	{
-		if (d.StorageType != DocumentStorageType.Url)
+		if (d.StorageType != DocumentStorageType.ExternalReference)
 		{
 			if (!string.Equals(d.ContentType, "application/pdf", StringComparison.OrdinalIgnoreCase))
 			{

@@ -72,9 +72,9 @@ public sealed partial class ESignDashboardControl : UserControl
         {
             var page = (int)(Pager.CurrentPage == 0 ? 1u : Pager.CurrentPage);
             var result = await _client.GaltaroTenant.ESignature.GetSignatureRequestsAsync(page, PageSize);
-            var rows = result?.Page?.ToList() ?? [];
+            var rows = result?.Items?.ToList() ?? [];
             RequestsList.ItemsSource = rows;
-            Pager.TotalItemCount = (uint)Math.Max(0, result?.TotalRecordCount ?? 0);
+            Pager.TotalItemCount = (uint)Math.Max(0, result?.TotalCount ?? 0);
             EmptyText.Visibility = rows.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
         }
         catch (Exception ex)

@@ -22,6 +22,16 @@ namespace Galtaro.Shell.Presentation.Entity
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 {
+    partial record AddressModel : IAsyncDisposable
+    {
+        internal object? __reactiveBindableViewModel;
+        public ValueTask DisposeAsync() => Uno.Extensions.Reactive.Core.SourceContext.GetOrCreate(this).DisposeAsync();
+    }
+    partial record CompanyEditorModel : IAsyncDisposable
+    {
+        internal object? __reactiveBindableViewModel;
+        public ValueTask DisposeAsync() => Uno.Extensions.Reactive.Core.SourceContext.GetOrCreate(this).DisposeAsync();
+    }
     partial record CompanyModel : IAsyncDisposable
     {
         internal object? __reactiveBindableViewModel;

@@ -7,6 +7,9 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Media;
 using Galtaro.Data.Dto.Security;
+using SectionCard = Galtaro.Components.Cards.SectionCard;
+using EditorActionBar = Galtaro.Components.Primitives.EditorActionBar;
+using SectionCardTab = Galtaro.Components.Cards.SectionCardTab;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Presentation.CustomFields;
@@ -336,12 +339,12 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
             MaxHeight = 400,
             MinWidth = 280,
             ItemContainerStyle = Resource<Style>("GaltaroListViewItemStyle"),
-            ItemTemplate = new DataTemplate(this, BuildEventTypeItemTemplate),
+            ItemTemplate = EventTypeItemTemplate(),
         };
         EventTypeList.GroupStyle.Add(new GroupStyle
         {
             HidesIfEmpty = true,
-            HeaderTemplate = new DataTemplate(this, BuildEventTypeGroupHeaderTemplate),
+            HeaderTemplate = EventTypeGroupHeaderTemplate(),
         });
         EventTypeList.SelectionChanged += EventTypeList_SelectionChanged;
 
@@ -519,7 +522,7 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
         ParticipantsList = new ItemsControl
         {
             Name = "ParticipantsList",
-            ItemTemplate = new DataTemplate(this, BuildParticipantItemTemplate),
+            ItemTemplate = ParticipantItemTemplate(),
         };
         // Items come straight from Event.EventEntities. Changes to the list show up only if that
         // collection raises change notifications.
@@ -716,7 +719,7 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
         Grid.SetColumn(unlock, 2);
         unlock.Click += Unlock_Click;
         // The Unlock button is tied to the UnlockEvent permission through PermissionGate.
-        PermissionGate.SetRequires(unlock, PermissionEnum.UnlockEvent);
+        PermissionGate.SetRequires(unlock, PermissionEnum.EventUnlock);
 
         var content = new Grid
         {

@@ -95,7 +95,7 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
         ActionBarWide.CancelRequested += OnCancelOnce;
         ActionBarNarrow.CancelRequested += OnCancelOnce;
 
-        vm.MarkDirty();
+        vm.MarkDirty.Execute(null);
         var result = await tcs.Task;
 
         // Handlers are detached after the result so later Save/Cancel clicks do not reach this
@@ -379,20 +379,9 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
         }
         var opt = lv.SelectedItem as EventEditorModel.EventTypeOption;
         EventTypeLabel.Text = opt?.DisplayName ?? "(none)";
-        (DataContext as EventEditorViewModel)?.MarkDirty();
+        (DataContext as EventEditorViewModel)?.MarkDirty.Execute(null);
     }
 
-    private void OnPrioritySelectionChanged(object sender, SelectionChangedEventArgs e)
-    {
-        if (!_suppressDirty)
-            MarkDirtyOnVm();
-    }
-
-    private void OnStatusSelectionChanged(object sender, SelectionChangedEventArgs e)
-    {
-        if (!_suppressDirty)
-            MarkDirtyOnVm();
-    }
 
     private void StartField_ValueChanged(object sender, EventArgs e)
     {
@@ -506,7 +495,7 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
     {
         var vm = DataContext as EventEditorViewModel;
         if (null != vm)
-            await vm.DeleteAsync();
+            await vm.Model.DeleteAsync();
     }
 
     #endregion Save / Cancel / Unlock / MouseOver (wide bar)

@@ -13,8 +13,6 @@ using Galtaro.Common;
 
 namespace Galtaro.Shell.Presentation.Events
 {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ViewModelGenTool_3", "3")]
-    [global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(global::Galtaro.Shell.Presentation.Events.EventEditorModel))]
     public partial class EventEditorViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
     {
         /// <summary>

@@ -27,30 +27,7 @@ namespace Galtaro.Shell.Presentation.Events;
 [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(EventEditorModel))]
 public partial class EventEditorViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 {
-	/// <summary>
-	/// This field holds a reference to the model that was injected at construction time.
-	/// </summary>
-	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-	protected object? __reactiveModel;
 	private global::System.ValueTuple<global::System.Type, string, object?>[]? __reactiveModelArgs;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::Galtaro.Data.Dto.Events.EventInformationDto> _event;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::Galtaro.Data.Dto.Events.EventInformationDto> _originalEvent;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isDirty;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isLocked;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isSaving;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isEditingName;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _errorMessage;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Presentation.Events.EventEditorModel.EventTypeOption>> _eventTypeOptions;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Presentation.Events.EventEditorModel.EventTypeGroup>> _eventTypeGroups;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventTypeDto>> _eventTypes;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventStatusDto>> _eventStatuses;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventRoleDto>> _eventRoles;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.PriorityDto>> _priorities;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _isSendingForSignature;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<bool> _signatureSendMessageVisible;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _signatureSendMessage;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _shareLocationLink;
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _shareLocationStatus;
 	public EventEditorViewModel(
 
 		global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client,

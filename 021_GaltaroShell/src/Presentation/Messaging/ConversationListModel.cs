@@ -48,7 +48,7 @@ public partial record ConversationListModel
     public async Task SetChannelIdAsync(int channelId)
     {
         await ChannelId.SetAsync(channelId);
-        await CurrentPage.SetAsync(1); // reset paging
+        await CurrentPage.SetAsync(1u); // reset paging
     }
     #endregion
 
@@ -88,7 +88,7 @@ public partial record ConversationListModel
                 // without calling the server.
                 if (channelId == 0 || uiPageSize == 0)
                 {
-                    await TotalCountState.SetAsync(0, ct);
+                    await TotalCountState.SetAsync(0u, ct);
                     return ImmutableList<MessageThreadDto>.Empty;
                 }
 

@@ -44,7 +44,7 @@ namespace Galtaro.Shell.Presentation.Orders
             Loaded += OnLoaded;
             // The narrow and wide thresholds differ, and 576 matches the header's Wide trigger.
             // Crossing into narrow collapses the footer totals, and widening expands them again.
-            Helpers.WidthBreakpoint.Attach(this, narrow: 560, wide: 576, callback: narrow =>
+            Helpers.WidthBreakpoint.Attach(this, collapseBelow: 560, restoreAbove: 576, onChanged: narrow =>
             {
                 _narrowFooter = narrow;
                 _footerTotalsExpanded = !narrow;

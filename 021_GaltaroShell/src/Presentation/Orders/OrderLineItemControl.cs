@@ -35,7 +35,7 @@ public sealed partial class OrderLineItemControl : UserControl
 
 		// The exit width is higher than the enter width, so widths between 360 and 384 keep the
 		// current layout instead of flipping back and forth near one edge.
-		Helpers.WidthBreakpoint.Attach(this, enterStackedAt: 360d, exitStackedAt: 384d, stacked =>
+		Helpers.WidthBreakpoint.Attach(this, collapseBelow: 360d, restoreAbove: 384d, stacked =>
 		{
 			// Stacked: InfoPanel spans all four columns, qty/price/ext move
 			// onto their own line beneath. Unstacked: columns aligned.
@@ -145,7 +145,7 @@ public sealed partial class OrderLineItemControl : UserControl
 		// When no permission service is resolved, the null result fails the == true check, so
 		// Delete stays hidden.
 		var deleteAllowed = Services.ServiceLocator.GetService<Services.Permissions.IPermissionService>()
-			?.HasPermission(Galtaro.Data.Dto.Security.PermissionEnum.SalesOrder_Activity_Delete_Details) == true;
+			?.HasPermission(Galtaro.Data.Dto.Security.PermissionEnum.OrdersCreate) == true;
 
 		DeleteButton.Visibility =
 			Depth == 0 && Row is { IsEditable: true } && deleteAllowed

@@ -208,7 +208,7 @@ public sealed partial class OrderPaymentsTabControl : UserControl
             // The row button carries no permission gate, so the edit permission is checked here. A
             // missing service counts as no permission.
             var permissions = ServiceLocator.GetService<IPermissionService>();
-            if (permissions?.HasPermission(PermissionEnum.OrderPaymentEdit) != true)
+            if (permissions?.HasPermission(PermissionEnum.PaymentsEdit) != true)
             {
                 return;
             }

@@ -77,8 +77,8 @@ public sealed partial class OrdersControl : UserControl, System.IDisposable
         var confirm = await BuildDialog(
             "Delete order?",
             $"Delete order #{orderNo}? This can't be undone.",
-            "Delete",
-            "Cancel",
+            primaryButtonText: "Delete",
+            closeButtonText: "Cancel",
             isPrimaryButtonStyleAccent: true).ShowAsync();
 
         if (confirm != ContentDialogResult.Primary)
@@ -88,7 +88,7 @@ public sealed partial class OrdersControl : UserControl, System.IDisposable
 
         // First attempt without returning batteries; the server reports whether
         // a battery return has to be confirmed before the order can be deleted.
-        var result = await vm.Model.DeleteOrderAsync(orderNo, allowBatteryReturn: false);
+        var result = await vm.Model.DeleteOrderAsync(orderNo, returnBatteries: false);
         // A null result means the call itself failed rather than the server refusing, so the user
         // is told to retry instead of being shown a reason.
         if (result is null)
@@ -116,7 +116,7 @@ public sealed partial class OrdersControl : UserControl, System.IDisposable
 
             // Second attempt only after the user accepts the battery return; any refusal reported
             // here falls through to the generic "can't delete" dialog below.
-            result = await vm.Model.DeleteOrderAsync(orderNo, allowBatteryReturn: true);
+            result = await vm.Model.DeleteOrderAsync(orderNo, returnBatteries: true);
             if (result is null)
             {
                 await BuildDialog("Couldn't delete order",

@@ -245,20 +245,17 @@ public sealed partial class OrdersControl : UserControl, IDisposable
     private async void OrderDelete_Click(object sender, RoutedEventArgs e)
     {
         if (DataContext is not OrdersViewModel vm) return;
-        // Deletes the order currently shown in the editor model; with nothing selected the click
-        // does nothing.
-        OrderInformationDto? order = vm.Model.SelectedOrder.Model.Current;
-        if (order is null) return;
+        // Deletes the order of the row the button sits on.
+        if ((sender as FrameworkElement)?.DataContext is not OrderListRow order) return;
 
         ContentDialog dialog = this.BuildDialog(
             "Delete Order",
-            $"Order #{order.Id} for {order.CustomerName} will be deleted. This cannot be undone.",
+            $"Order #{order.Id} ({order.OrderTypeName}) will be deleted. This cannot be undone.",
             primary: "Delete");
         if (await dialog.ShowAsync() != ContentDialogResult.Primary) return;
 
         // The list is refreshed only when the delete reports success.
-        if (await vm.Model.SelectedOrder.DeleteAsync())
-            await vm.Model.RefreshAsync();
+        await vm.Model.DeleteOrderAsync(order.Id, returnBatteries: false);
     }
 
     private ContentDialog BuildDialog(string title, string content,
@@ -406,25 +403,9 @@ public sealed partial class OrdersControl : UserControl, IDisposable
     {
         try
         {
-            Staff.StaffCoordinator coordinator = sp.GetRequiredService<Staff.StaffCoordinator>();
-            IEnumerable<OrderTypeDto> types = await coordinator.GetOrderTypesAsync();
-
-            // An "All" entry with id 0 heads each list; ApplyFiltersAsync maps 0 (and any
-            // non-positive id) to a null filter.
-            List<OrderTypeDto> typeItems = [new OrderTypeDto { Id = 0, Name = "All" }];
-            typeItems.AddRange(types);
-
-            TypeCombo.ItemsSource = typeItems;
-            TypeCombo.SelectedValue = 0;
-
-            Staff.StaffCoordinator statusCoord = sp.GetRequiredService<Staff.StaffCoordinator>();
-            IEnumerable<OrderStatusDto> statuses = await statusCoord.GetOrderStatusesAsync();
-
-            List<OrderStatusDto> statusItems = [new OrderStatusDto { Id = 0, Name = "All" }];
-            statusItems.AddRange(statuses);
-
-            StatusCombo.ItemsSource = statusItems;
-            StatusCombo.SelectedValue = 0;
+            // The type and status lists come from the lookup cache, each headed by an "(Any)" entry
+            // with id 0; ApplyFiltersAsync maps 0 (and any non-positive id) to a null filter.
+            await FillOrderTypeCombosAsync(sp);
 
             // Events explicitly instructed us to load their orders before our async filter lists resolved.
             ApplyEventModeChrome();

@@ -21,7 +21,7 @@ public sealed partial record OrderListRow(OrderListItemDto Dto) : IKeyEquatable<
 	/// denied.
 	/// </summary>
 	public bool CanDelete => !IsPosted && (ServiceLocator.GetService<IPermissionService>()
-		?.HasPermission(PermissionEnum.EntryDeleteSalesOrder) ?? false);
+		?.HasPermission(PermissionEnum.OrdersDelete) ?? false);
 	public string StatusLabel => IsPosted ? "Posted" : "Unposted";
 	public string OrderTypeName => Dto.OrderTypeName;
 	public decimal Total => Dto.Total;

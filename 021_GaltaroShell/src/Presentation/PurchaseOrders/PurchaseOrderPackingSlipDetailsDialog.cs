@@ -161,13 +161,13 @@ public sealed partial class PurchaseOrderPackingSlipDetailsDialog : ContentDialo
         }
 
         var shipped = ShippedPicker.Date?.Date;
-        if (shipped is not null && shipped != _slip.DateShipped?.Date)
+        if (shipped is not null && shipped != _slip.DateShipped?.ToDateTime(TimeOnly.MinValue))
         {
             patch.DateShipped = shipped.Value;
         }
 
         var received = ReceivedPicker.Date?.Date;
-        if (received is not null && received != _slip.DateReceived?.Date)
+        if (received is not null && received != _slip.DateReceived?.ToDateTime(TimeOnly.MinValue))
         {
             patch.DateReceived = received.Value;
         }

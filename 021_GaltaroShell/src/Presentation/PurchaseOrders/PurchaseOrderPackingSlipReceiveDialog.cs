@@ -61,7 +61,7 @@ public sealed partial class PurchaseOrderPackingSlipReceiveDialog : ContentDialo
         if (_canEdit)
         {
             // Selecting all lets the first keystroke replace the current quantity.
-            EditorFocus.FocusWhenOpened(this, getTarget: () => QtyBox, focus: _ => QtyBox.SelectAll());
+            EditorFocus.FocusWhenOpened(this, pick: () => QtyBox, then: _ => QtyBox.SelectAll());
         }
     }
 

@@ -153,7 +153,7 @@ public sealed partial class PurchaseOrdersControl : UserControl
 			case AddPackingSlipNode:
 				return;
 			case PurchaseOrderNode po:
-				MasterDetail.ShowDetail();
+				MasterDetail.ShowDetail(true);
 				PackingSlipEditor.Visibility = Visibility.Collapsed;
 				PurchaseOrderEditor.Visibility = Visibility.Visible;
 				await PurchaseOrderEditor.LoadPurchaseOrderAsync(po.Id);
@@ -162,7 +162,7 @@ public sealed partial class PurchaseOrdersControl : UserControl
 				await EnsureExpandedAsync(po);
 				break;
 			case PackingSlipNode ps:
-				MasterDetail.ShowDetail();
+				MasterDetail.ShowDetail(true);
 				PurchaseOrderEditor.Visibility = Visibility.Collapsed;
 				PackingSlipEditor.Visibility = Visibility.Visible;
 				await PackingSlipEditor.LoadPackingSlipAsync(ps.Id);

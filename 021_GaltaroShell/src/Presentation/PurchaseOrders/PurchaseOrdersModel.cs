@@ -20,7 +20,7 @@ public partial record PurchaseOrdersModel : IAsyncDisposable
         // a new vendor context starts over on the first page with nothing selected
         _entityContext.CurrentEntity.ForEach(async (_, ct) =>
         {
-            await CurrentPage.SetAsync(1, ct);
+            await CurrentPage.SetAsync(1u, ct);
             // Rows from the previous vendor are no longer listed, so their selection is dropped.
             await SelectedItem.UpdateAsync(_ => null, ct);
         });
@@ -28,7 +28,7 @@ public partial record PurchaseOrdersModel : IAsyncDisposable
         // any filter change starts over on the first page
         Filter.ForEach(async (_, ct) =>
         {
-            await CurrentPage.SetAsync(1, ct);
+            await CurrentPage.SetAsync(1u, ct);
         });
     }
 
@@ -72,7 +72,7 @@ public partial record PurchaseOrdersModel : IAsyncDisposable
             // nothing to show without a vendor context
             if (vendorId == 0 || pageSize == 0)
             {
-                await TotalCount.SetAsync(0, ct);
+                await TotalCount.SetAsync(0u, ct);
                 return [];
             }
 

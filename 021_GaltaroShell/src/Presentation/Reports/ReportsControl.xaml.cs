@@ -236,7 +236,7 @@ namespace Galtaro.Shell.Presentation.Reports
 			{
 				return;
 			}
-			HostControl.ShowReport(reportCode, param: null);
+			HostControl.ShowReport(reportCode, companyId: null);
 			MasterDetail.ShowDetail(show: true);
 		}
 

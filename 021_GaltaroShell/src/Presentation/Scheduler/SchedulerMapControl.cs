@@ -34,6 +34,7 @@ using Galtaro.Shell.Services.Scheduler;
 using Brush = Mapsui.Styles.Brush;
 using Color = Mapsui.Styles.Color;
 using Image = Mapsui.Styles.Image;
+using MapControl = Mapsui.UI.WinUI.MapControl;
 
 
 namespace Galtaro.Shell.Presentation.Scheduler;

@@ -8,7 +8,6 @@ namespace Galtaro.Shell.Presentation.Scheduler;
 /// Key equality is defined on <see cref="Id"/> only, so reactive collections can
 /// locate the same company independent of its selection state.
 /// </summary>
-[KeyEquatable]
 public sealed partial record SelectableCompany
 {
     [Key]

@@ -826,7 +826,7 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
         {
             return Array.Empty<TileCatalogEntryDto>();
         }
-        return await s.GetTileCatalogAsync(calendarId) ?? Array.Empty<TileCatalogEntryDto>();
+        return await s.GetTileCatalogAsync(calendarId) ?? [];
     }
 
     // calendar's current tile set
@@ -836,7 +836,7 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
         {
             return Array.Empty<string>();
         }
-        return await s.GetCalendarTileAssignmentsAsync(calendarId) ?? Array.Empty<string>();
+        return await s.GetCalendarTileAssignmentsAsync(calendarId) ?? [];
     }
 
     // replace the calendar's tile set
@@ -846,7 +846,7 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
         {
             return Array.Empty<string>();
         }
-        return await s.SetCalendarTileAssignmentsAsync(calendarId, tileKeys?.ToArray() ?? Array.Empty<string>()) ?? Array.Empty<string>();
+        return await s.SetCalendarTileAssignmentsAsync(calendarId, tileKeys?.ToArray() ?? Array.Empty<string>()) ?? [];
     }
 
     // adornment templates available for toggling
@@ -856,7 +856,7 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
         {
             return Array.Empty<AdornmentTemplateDto>();
         }
-        return await s.GetAdornmentTemplatesAsync() ?? Array.Empty<AdornmentTemplateDto>();
+        return await s.GetAdornmentTemplatesAsync() ?? [];
     }
 
     // toggle a template on the selected events; the returned rows replace the cached adornments

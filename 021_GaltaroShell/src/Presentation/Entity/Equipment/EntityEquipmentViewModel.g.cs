@@ -99,7 +99,7 @@ public class EntityEquipmentViewModel : global::Uno.Extensions.Reactive.Bindings
           Execute = async (reactive_commandParameter, reactive_ct) => await model.SelectEquipmentAsync((global::Galtaro.Data.Dto.Entities.EntityEquipmentDto)reactive_commandParameter, reactive_ct),
         },
       },
-      handler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler,
+      errorHandler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler,
       sourceContext: ctx
       );
       if (model is global::System.ComponentModel.INotifyPropertyChanged inpc)
@@ -220,7 +220,7 @@ public class EntityEquipmentViewModel : global::Uno.Extensions.Reactive.Bindings
                 Execute = async (reactive_commandParameter, reactive_ct) => await model.SelectEquipmentAsync((global::Galtaro.Data.Dto.Entities.EntityEquipmentDto)reactive_commandParameter, reactive_ct),
               },
               },
-              handler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler,
+              errorHandler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler,
               sourceContext: ctx
               );
       }

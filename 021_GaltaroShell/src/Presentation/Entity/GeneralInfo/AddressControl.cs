@@ -90,7 +90,7 @@ public sealed partial class AddressControl : UserControl
         // Seed the editor with the current entity.
         int? entityId = (await vm.Model.CurrentEntity)?.Id;
         // A null id, when no entity is loaded yet, is passed on as null.
-        await editor.Model.EntityId.SetAsync(entityId);
+        await editor.Model.EntityId.SetAsync(entityId ?? 0);
 
         //Set the content of the dialog
         dialog.DataContext = editor;

@@ -12,6 +12,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Shell.Services;
+using MapControl = Mapsui.UI.WinUI.MapControl;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
@@ -62,17 +63,17 @@ public sealed class AddressMapDialog : ContentDialog
                 name: "OpenStreetMap",
                 attribution: new BruTile.Attribution("© OpenStreetMap contributors", "https://www.openstreetmap.org/copyright"));
 
-            map.Layers.Add(new TileLayer(tileSource) { Name = "OpenStreetMap" }, index: 0);
+            map.Layers.Insert(0, new TileLayer(tileSource) { Name = "OpenStreetMap" });
         }
         else
         {
             // Fall back to the public OSM tile server when no API location is configured.
-            map.Layers.Add(OpenStreetMap.CreateTileLayer("GaltaroCRM"), index: 0);
+            map.Layers.Insert(0, OpenStreetMap.CreateTileLayer("GaltaroCRM"));
         }
 
         // Inserted at index 0 after the tile layer, so the tile layer moves up and the pin layer
         // ends up in front of it.
-        map.Layers.Add(_pinLayer, index: 0);
+        map.Layers.Insert(0, _pinLayer);
 
         _mapControl = new MapControl { Map = map };
 

@@ -81,7 +81,7 @@ public sealed partial class CompanyControl : UserControl
             var editorViewModel = serviceProvider.GetRequiredService<CompanyEditorViewModel>();
             var editableModel = editorViewModel.Model;
 
-            var currentEntity = await viewModel.Entity;
+            var currentEntity = await viewModel.Model.Entity;
             // The editor starts from the current name; a null entity passes a null name into the
             // editor.
             await editableModel.Name.SetAsync(currentEntity?.Name);

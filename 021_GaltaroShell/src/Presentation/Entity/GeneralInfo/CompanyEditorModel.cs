@@ -11,26 +11,24 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
     public partial record CompanyEditorModel(IGaltaroClient Client, ICurrentEntityService EntityService, ICacheService Cache)
     {
         /// <summary>
-        /// Read through the null-forgiving operator, so this assumes the current entity service
-        /// already holds an identifier when the state first loads.
+        /// The current entity's identifier, 0 while no entity is loaded.
         /// </summary>
-        public IState<int> EntityId => State<int>.Value(Activate(this), () => EntityService.EntityId!.Value);
-        public IState<string> Name => State<string>.Empty(Activate(this));
+        public IState<int> EntityId => State<int>.Async(this, async ct => (await EntityService.CurrentEntity)?.Id ?? 0);
+        public IState<string> Name => State<string>.Empty(this);
 
         /// <summary>
-        /// Sends the company's identifier and name to the back-end service, falling back to 0 and
-        /// an empty name when either state is null.
+        /// The edited identifier and name, falling back to 0 and an empty name when either state
+        /// is null; the caller saves them onto the loaded entity.
         /// </summary>
-        public async Task ToDto()
+        public async Task<Galtaro.Data.Dto.Entities.EntityDto> ToDto()
         {
-            var dto = new CompanyDto
+            var dto = new Galtaro.Data.Dto.Entities.EntityDto
             {
-                EntityId = EntityId is not null ? await EntityId : 0, 
+                Id = EntityId is not null ? await EntityId : 0, 
                 Name = Name is not null ? await Name : string.Empty
             };
 
-            // The saved company returned by the service is not used.
-            var entity = await Client.SaveCompanyAsync(dto);
+            return dto;
         }
     }
 }

@@ -67,8 +67,8 @@ public sealed partial class ContactControl : UserControl
         var editor = this.GetServiceProvider().GetRequiredService<ContactEditorViewModel>();
         var currentEntity = await vm.Model.CurrentEntity;
         // Ties the new contact to the current record before the dialog opens.
-        await editor.Model.EntityId.SetAsync(currentEntity?.Id);
-        editor.Model.SetPendingOptIn(CrmOptInStatus.NoAnswer, null);
+        await editor.Model.EntityId.SetAsync(currentEntity?.Id ?? 0);
+        editor.Model.SetPendingOptIn((int)Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum.None, null);
         dialog.DataContext = editor;
 
         var result = await dialog.ShowAsync();

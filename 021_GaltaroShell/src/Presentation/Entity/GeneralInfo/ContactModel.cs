@@ -72,7 +72,7 @@ public partial record ContactModel
 
                 if (contacts is null || contacts.Count == 0)
                 {
-                    return Array.Empty<EntityContactDto>();
+                    return (IReadOnlyList<EntityContactDto>)Array.Empty<EntityContactDto>();
                 }
 
                 if (pageSize == 0U)

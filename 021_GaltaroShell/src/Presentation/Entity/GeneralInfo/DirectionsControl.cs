@@ -150,7 +150,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo {
                 var dialogViewModel = services.GetRequiredService<global::Galtaro.Shell.Presentation.Entity.GeneralInfo.DirectionsEditorViewModel>();
                 
                 var state = dialogViewModel.Model.Directions;
-                var entity = await viewModel.Entity;
+                var entity = await viewModel.Model.Entity;
                 // The editor starts with the current directions; a null entity seeds it with null.
                 await state.SetAsync(entity?.Directions);
 

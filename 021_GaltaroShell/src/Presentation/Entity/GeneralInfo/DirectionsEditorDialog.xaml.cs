@@ -23,10 +23,10 @@ public sealed partial class DirectionsEditorDialog : ContentDialog
     }
 
     /// <summary>
-    /// The baseline comes from the navigation data, and null counts as empty text. Until this runs,
+    /// The baseline comes from the editor's model, and null counts as empty text. Until this runs,
     /// the baseline is empty.
     /// </summary>
-    private async void OnLoaded(object sender, RoutedEventArgs e) => this._baseline = Signature(await this.Navigator()!.GetDataAsync<string>(this) ?? string.Empty);
+    private async void OnLoaded(object sender, RoutedEventArgs e) => this._baseline = Signature(await ((DirectionsEditorViewModel)DataContext).Model.Directions ?? string.Empty);
 
     private static string Signature(string directions) => string.Join("|", directions);
 

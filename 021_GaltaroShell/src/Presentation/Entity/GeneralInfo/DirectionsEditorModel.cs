@@ -24,7 +24,7 @@ public partial record DirectionsEditorModel
 
         // A null value becomes empty. Otherwise edge whitespace is trimmed: " Gate 3 " becomes
         // "Gate 3".
-        entityDto.Directions = (await Directions)?.Trim() ?? string.Empty;
+        entityDto = entityDto with { Directions = (await Directions)?.Trim() ?? string.Empty };
 
         return entityDto;
     }

@@ -57,7 +57,6 @@ public partial record DirectionsModel
         {
             // If this throws, the finally block still clears IsBusy.
             CurrentEntityDto entity = await _entityContext.CurrentEntity
-                .GetAwaiter()
                 ?? throw new InvalidOperationException("No entity is currently loaded.");
 
             DirectionsResultDto directionsResult = await _client.GaltaroTenant.Geography
@@ -65,7 +64,6 @@ public partial record DirectionsModel
 
             // This holds a value only after EntitySeeder has run.
             EntityDto entityToEdit = await Entity
-                .GetAwaiter()
                 ?? throw new InvalidOperationException("Entity data is not available.");
 
             // The `with` copy keeps every other field and replaces only Directions.

@@ -74,7 +74,7 @@ public sealed partial class EventPlanControl : UserControl
         // The editor gets the current entity's id before the dialog opens, so the saved plan
         // belongs to that entity. With no current entity, the id is null.
         var entity = await vm.Model.CurrentEntity;
-        await editorVm.Model.EntityId.SetAsync(entity?.Id, default);
+        await editorVm.Model.EntityId.SetAsync(entity?.Id ?? 0, default);
 
         dialog.DataContext = editorVm;
 

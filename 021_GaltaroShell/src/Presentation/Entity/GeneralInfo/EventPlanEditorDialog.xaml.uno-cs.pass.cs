@@ -23,8 +23,8 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 			if (vm == null) return;
 
 			// Both values are read once here; later changes reach only the controls.
-			var plan = (await vm.EventPlanId).ToString();
-			var date = await vm.StartDate;
+			var plan = (await vm.Model.EventPlanId).ToString();
+			var date = await vm.Model.StartDate;
 
 			_baseline = Signature(plan, date.ToString("o"));
 			RecomputeDirty();

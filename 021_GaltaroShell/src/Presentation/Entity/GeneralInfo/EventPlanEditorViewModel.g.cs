@@ -65,7 +65,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 			{
 				ToDto = new global::Uno.Extensions.Reactive.Commands.AsyncCommand(
 					"ToDto",
-					configurations: new global::Uno.Extensions.Reactive.Commands.CommandConfig[]
+					configs: new global::Uno.Extensions.Reactive.Commands.CommandConfig[]
 					{
 						new global::Uno.Extensions.Reactive.Commands.CommandConfig
 						{
@@ -252,7 +252,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 
 				ToDto = new global::Uno.Extensions.Reactive.Commands.AsyncCommand(
 					"ToDto",
-					configurations: new global::Uno.Extensions.Reactive.Commands.CommandConfig[]
+					configs: new global::Uno.Extensions.Reactive.Commands.CommandConfig[]
 					{
 						new global::Uno.Extensions.Reactive.Commands.CommandConfig
 						{

@@ -39,7 +39,7 @@ public partial record EventPlanModel
         // never opens on a page it may not have.
         _entityContext.GeneralInfo.ForEach(async (_, ct) =>
         {
-            await _currentPage.SetAsync(1, ct);
+            await _currentPage.SetAsync(1u, ct);
         });
     }
 

@@ -32,8 +32,8 @@ public class NotesEditorViewModel : global::Uno.Extensions.Reactive.Bindings.Bin
 		__reactiveModel = model;
 		model.__reactiveBindableViewModel = this;
 
-		((_entityId ??= new(base.Property<int>(nameof(EntityId), model.EntityId ?? throw new global::System.NullReferenceException("The feed property 'EntityId' is null. Public feeds fields must be initialized in the constructor."))))); // Note: We check if it's null to support the __Reactive_UpdateModel(...) case
-		((_notes ??= new(base.Property<string>(nameof(Notes), model.Notes ?? throw new global::System.NullReferenceException("The feed property 'Notes' is null. Public feeds fields must be initialized in the constructor."))))); // Note: We check if it's null to support the __Reactive_UpdateModel(...) case
+		_ = ((_entityId ??= new(base.Property<int>(nameof(EntityId), model.EntityId ?? throw new global::System.NullReferenceException("The feed property 'EntityId' is null. Public feeds fields must be initialized in the constructor."))))); // Note: We check if it's null to support the __Reactive_UpdateModel(...) case
+		_ = ((_notes ??= new(base.Property<string>(nameof(Notes), model.Notes ?? throw new global::System.NullReferenceException("The feed property 'Notes' is null. Public feeds fields must be initialized in the constructor."))))); // Note: We check if it's null to support the __Reactive_UpdateModel(...) case
 
 		ToDto = new Uno.Extensions.Reactive.Commands.AsyncCommand("ToDto", new Uno.Extensions.Reactive.Commands.CommandConfig[] { new Uno.Extensions.Reactive.Commands.CommandConfig { Execute = async (global::System.Object reactive_commandParameter, global::System.Threading.CancellationToken reactive_ct) =>
 		{
@@ -89,7 +89,7 @@ public class NotesEditorViewModel : global::Uno.Extensions.Reactive.Bindings.Bin
 				__Reactive_Log().LogTrace("(RE)initializing 'EntityId' from the updated model.");
 			}
 
-			((_entityId ??= new(base.Property<int>(nameof(EntityId), (global::Uno.Extensions.Reactive.IFeed<int>)model.EntityId ?? throw new global::System.NullReferenceException("The feed property 'EntityId' is null. Public feeds fields must be initialized in the constructor.")))));
+			_ = ((_entityId ??= new(base.Property<int>(nameof(EntityId), (global::Uno.Extensions.Reactive.IFeed<int>)model.EntityId ?? throw new global::System.NullReferenceException("The feed property 'EntityId' is null. Public feeds fields must be initialized in the constructor.")))));
 		}
 		catch(global::System.Exception)
 		{
@@ -105,7 +105,7 @@ public class NotesEditorViewModel : global::Uno.Extensions.Reactive.Bindings.Bin
 				__Reactive_Log().LogTrace("(RE)initializing 'Notes' from the updated model.");
 			}
 
-			((_notes ??= new(base.Property<string>(nameof(Notes), (global::Uno.Extensions.Reactive.IFeed<string>)model.Notes ?? throw new global::System.NullReferenceException("The feed property 'Notes' is null. Public feeds fields must be initialized in the constructor.")))));
+			_ = ((_notes ??= new(base.Property<string>(nameof(Notes), (global::Uno.Extensions.Reactive.IFeed<string>)model.Notes ?? throw new global::System.NullReferenceException("The feed property 'Notes' is null. Public feeds fields must be initialized in the constructor.")))));
 		}
 		catch(global::System.Exception)
 		{

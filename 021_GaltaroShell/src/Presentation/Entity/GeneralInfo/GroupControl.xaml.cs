@@ -42,7 +42,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 			var scopedEntityId = (await vm.Model.CurrentEntity)?.Id;
 			var inUseIds = (await vm.Model.Groups)?.Select(x => x.GroupId).ToHashSet();
 			await editor.Model.InUseIds.UpdateAsync(_ => inUseIds);
-			await editor.Model.EntityId.SetAsync(scopedEntityId);
+			await editor.Model.EntityId.SetAsync(scopedEntityId ?? 0);
 
 			dialog.DataContext = editor;
 			// Only Save writes; Cancel or closing the dialog leaves the list unchanged.

@@ -86,7 +86,7 @@ public sealed partial class NotesControl : UserControl
         var dialogVm = sp.GetRequiredService<NotesEditorViewModel>();
 
         // 1. Fetch the current entity
-        var dto = await vm.Entity;
+        var dto = await vm.Model.Entity;
 
         // 2. Map and SET the state so it doesn't get lost during Feed evaluation
         await dialogVm.Model.Notes.SetAsync(dto?.Notes);

@@ -30,7 +30,7 @@ public sealed partial class NotesEditorDialog : global::Microsoft.UI.Xaml.Contro
 	// ── Lifecycle ───────────────────────────────
 	private async void OnLoaded(object sender, RoutedEventArgs e)
 	{
-		_baseline = Signature(await ViewModel.Notes);
+		_baseline = Signature(await ((NotesEditorViewModel)DataContext).Model.Notes);
 	}
 
 	// ── Dirty detection ─────────────────────────

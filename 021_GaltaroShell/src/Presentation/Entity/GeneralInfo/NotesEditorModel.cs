@@ -18,10 +18,10 @@ public partial record NotesEditorModel
     {
         var dto = new EntityDto();
 
-        dto.Id = await EntityId;
+        dto = dto with { Id = await EntityId };
         // Notes are sent trimmed, so "  note " goes as "note", and a null value goes as an empty
         // string.
-        dto.Notes = (await Notes)?.Trim() ?? string.Empty;
+        dto = dto with { Notes = (await Notes)?.Trim() ?? string.Empty };
 
         return dto;
     }

@@ -54,7 +54,7 @@ public partial record PaymentAccountModel : IAsyncDisposable
                 var (accounts, rowId, page, pageSize) = t;
 
                 // Track total count
-                await _totalCount.SetAsync((uint?)(accounts?.Count ?? 0), ct);
+                await _totalCount.SetAsync((uint)(accounts?.Count ?? 0), ct);
 
                 // The total count is already published as 0 here, so an empty or null list shows
                 // no pages.

@@ -2,6 +2,7 @@ using Galtaro.Data.Dto.Entities;
 using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Models.Entity;
 using Galtaro.Shell.Services;
+using Microsoft.UI.Xaml.Media;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 

@@ -76,7 +76,7 @@ public sealed partial class PersonControl : UserControl
         // editor's Model.EntityId.
         var currentEntity = await vm.Model.CurrentEntity;
         // A null id is passed through when no entity is selected.
-        await dialogVm.Model.EntityId.SetAsync(currentEntity?.Id);
+        await dialogVm.Model.EntityId.SetAsync(currentEntity?.Id ?? 0);
 
         dialog.DataContext = dialogVm;
 

@@ -26,7 +26,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 /// </summary>
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("ViewModelGenTool_3", "3")]
 [global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(global::Galtaro.Shell.Presentation.Entity.GeneralInfo.PersonEditorModel))]
-public class PersonEditorViewModel : BindableViewModelBase
+public partial class PersonEditorViewModel : BindableViewModelBase
 {
 	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 	protected object __reactiveModel;
@@ -141,7 +141,7 @@ public class PersonEditorViewModel : BindableViewModelBase
 		}
 		// Both the command parameter and the cancellation token are ignored; each execution simply
 		// awaits the model's ToDto, and failures go to the default command error handler.
-		ToDto = new global::Uno.Extensions.Reactive.Commands.AsyncCommand(name: "ToDto", configs: new[] { new global::Uno.Extensions.Reactive.Commands.CommandConfig { Execute = async (object reactive_commandParameter, global::System.Threading.CancellationToken reactive_ct) => await model.ToDto() } }, errorHandler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler, context: ctx);
+		ToDto = new global::Uno.Extensions.Reactive.Commands.AsyncCommand(name: "ToDto", configs: new[] { new global::Uno.Extensions.Reactive.Commands.CommandConfig { Execute = async (object reactive_commandParameter, global::System.Threading.CancellationToken reactive_ct) => await model.ToDto() } }, errorHandler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler, sourceContext: ctx);
 		// Models that raise PropertyChanged for their own non-feed members have those
 		// notifications relayed to the form.
 		if (model is global::System.ComponentModel.INotifyPropertyChanged __Reactive_annotated)
@@ -427,7 +427,7 @@ public class PersonEditorViewModel : BindableViewModelBase
 			}
 			// The command is always rebuilt, unlike the bindables, because its delegate captures
 			// the model instance and would otherwise keep calling ToDto on the replaced model.
-			ToDto = new global::Uno.Extensions.Reactive.Commands.AsyncCommand(name: "ToDto", configs: new[] { new global::Uno.Extensions.Reactive.Commands.CommandConfig { Execute = async (object reactive_commandParameter, global::System.Threading.CancellationToken reactive_ct) => await model.ToDto() } }, errorHandler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler, context: ctx);
+			ToDto = new global::Uno.Extensions.Reactive.Commands.AsyncCommand(name: "ToDto", configs: new[] { new global::Uno.Extensions.Reactive.Commands.CommandConfig { Execute = async (object reactive_commandParameter, global::System.Threading.CancellationToken reactive_ct) => await model.ToDto() } }, errorHandler: global::Uno.Extensions.Reactive.Command.DefaultErrorHandler, sourceContext: ctx);
 		}
 		catch (Exception)
 		{

@@ -29,7 +29,7 @@ public partial record PersonModel
         // Resetting to page 1 whenever general info changes keeps the pager from pointing past the
         // end of a shorter list for a different record.
         _entityContext.GeneralInfo.ForEach(
-            async (_, ct) => await _currentPage!.SetAsync(1, ct)
+            async (_, ct) => await _currentPage!.SetAsync(1u, ct)
         );
     }
 
@@ -53,7 +53,7 @@ public partial record PersonModel
 
                 if (persons is null || persons.Count == 0)
                 {
-                    return Array.Empty<EntityPersonDto>();
+                    return (IReadOnlyList<EntityPersonDto>)Array.Empty<EntityPersonDto>();
                 }
 
                 // A zero page size or page falls back to the defaults so the skip never goes

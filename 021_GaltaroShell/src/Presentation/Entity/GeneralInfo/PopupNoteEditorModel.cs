@@ -11,9 +11,9 @@ public partial record PopupNoteEditorModel
     public async Task<EntityDto> ToDto()
     {
         var data = new EntityDto();
-        data.Id = await EntityId;
+        data = data with { Id = await EntityId };
         // A missing note is saved as empty text, and surrounding whitespace is always dropped.
-        data.PopupNote = (await PopupNote)?.Trim() ?? string.Empty;
+        data = data with { PopupNote = (await PopupNote)?.Trim() ?? string.Empty };
         return data;
     }
 }

@@ -47,7 +47,7 @@ public sealed partial class PromotionControl : UserControl
             // Awaiting the feed reads its current value. A null entity leaves EntityId null on the
             // new promotion.
             var currentEntity = await vm.Model.CurrentEntity;
-            await editorVm.Model.EntityId.SetAsync(currentEntity?.Id);
+            await editorVm.Model.EntityId.SetAsync(currentEntity?.Id ?? 0);
             // New promotions default to today's date.
             await editorVm.Model.PromotionDate.SetAsync(DateTime.Today.Date);
             dialog.DataContext = editorVm;

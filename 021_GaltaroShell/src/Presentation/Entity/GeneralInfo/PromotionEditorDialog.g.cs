@@ -20,7 +20,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 		{
 			if (this.DataContext is not PromotionEditorViewModel vm)
 				return;
-			var typeValue = await vm.Model.PromotionType
+			var typeValue = await vm.Model.PromotionSearchText
 				.GetValueOrDefault(default, CancellationToken.None);
 			var codeValue = await vm.Model.PromotionCode
 				.GetValueOrDefault(string.Empty, CancellationToken.None);

@@ -19,6 +19,7 @@ using Galtaro.Data.Dto.Events;
 using Galtaro.Shell.Presentation.Entity.Timeline.Providers;
 using Galtaro.Shell.Presentation.Events;
 using Galtaro.Shell.Services;
+using Galtaro.Data.Dto.Messaging;
 
 namespace Galtaro.Shell.Presentation.Entity.Timeline;
 

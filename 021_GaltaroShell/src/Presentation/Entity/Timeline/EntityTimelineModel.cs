@@ -72,7 +72,7 @@ public partial record EntityTimelineModel
         _entityContext.CurrentEntity.ForEach(async (entity, ct) =>
         {
             // Switching entity returns to page 1 and clears both selections.
-            await CurrentPage.SetAsync(1, ct);
+            await CurrentPage.SetAsync(1u, ct);
             await SelectedEvent.UpdateAsync(_ => null, ct);
             await SelectedMessage.UpdateAsync(_ => null, ct);
         });
@@ -81,7 +81,7 @@ public partial record EntityTimelineModel
         // set survives across screens and app restarts.
         ActiveCategoryKeys.ForEach(async (set, ct) =>
         {
-            await CurrentPage.SetAsync(1, ct);
+            await CurrentPage.SetAsync(1u, ct);
             await SelectedEvent.UpdateAsync(_ => null, ct);
             await SelectedMessage.UpdateAsync(_ => null, ct);
             // A null set is stored as empty, so the user's choice of no categories is remembered.
@@ -95,7 +95,7 @@ public partial record EntityTimelineModel
         {
             // A sort change returns to page 1 but keeps the current selection, unlike entity and
             // filter changes.
-            await CurrentPage.SetAsync(1, ct);
+            await CurrentPage.SetAsync(1u, ct);
             await _uiPrefs.SetTimelineSortDescendingAsync(TimelinePreferenceLocationKey, sortDesc, ct);
         });
 
@@ -112,7 +112,7 @@ public partial record EntityTimelineModel
             // Search is server-side; reset to page 1 so the user sees the
             // first matching page rather than being stranded past the new total
             // page count.
-            await CurrentPage.SetAsync(1, ct);
+            await CurrentPage.SetAsync(1u, ct);
         });
     }
 

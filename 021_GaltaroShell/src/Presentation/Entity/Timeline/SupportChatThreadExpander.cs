@@ -188,7 +188,7 @@ namespace Galtaro.Shell.Presentation.Entity.Timeline
         private static FrameworkElement BuildMessage(SupportTicketMessageDto m)
         {
             var isSystem = m.SenderKind == Data.Dto.Support.SupportSenderKindEnum.System;
-            var isStaff = m.SenderKind == Data.Dto.Support.SupportSenderKindEnum.Staff;
+            var isStaff = m.SenderKind == Data.Dto.Support.SupportSenderKindEnum.Agent;
             // System messages always show "System" whatever their display name; other senders with
             // a blank name show "Unknown".
             var sender = isSystem

@@ -1,5 +1,7 @@
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
+using Uno.Extensions.Navigation.UI;
 using Galtaro.Data.Dto.CustomFields;
 using Galtaro.Shell.Helpers;
 
@@ -21,7 +23,12 @@ public sealed partial class CustomFieldsAdminControl : UserControl
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
-        // Without this view model as DataContext, nothing loads.
+        if (DataContext is not CustomFieldsAdminViewModel)
+        {
+            var services = Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider;
+            DataContext = services.GetRequiredService<CustomFieldsAdminViewModel>();
+        }
+
         if (DataContext is CustomFieldsAdminViewModel vm)
             await vm.Model.LoadAsync();
     }

@@ -24,7 +24,12 @@ namespace Galtaro.Shell.Presentation.Maintenance.Inventory.ProductTags
 
         private async void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // Loading is skipped when the DataContext is not yet the expected view model.
+            if (DataContext is not ProductTagsViewModel)
+            {
+                var services = Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider;
+                DataContext = services.GetRequiredService<ProductTagsViewModel>();
+            }
+
             if (DataContext is not ProductTagsViewModel vm) return;
 
             var tags = await vm.Model.Tags ?? [];

@@ -23,6 +23,12 @@ namespace Galtaro.Shell.Presentation.Maintenance.Messaging.ContactTags
         /// </summary>
         private async void OnLoaded(object sender, RoutedEventArgs e)
         {
+            if (this.DataContext is not ContactTagsViewModel)
+            {
+                var services = Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider;
+                this.DataContext = services.GetRequiredService<ContactTagsViewModel>();
+            }
+
             if (this.DataContext is not ContactTagsViewModel vm)
                 return;
 

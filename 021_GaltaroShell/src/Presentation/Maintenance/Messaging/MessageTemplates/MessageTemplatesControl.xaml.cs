@@ -1,6 +1,8 @@
 using System.Collections.Immutable;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
+using Uno.Extensions.Navigation.UI;
 using Uno.Extensions.Reactive;
 using Galtaro.Data.Dto.MessageTemplates;
 using Galtaro.Shell.Extensions;
@@ -38,6 +40,12 @@ public sealed partial class MessageTemplatesControl : UserControl, IClosableCont
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
+        if (DataContext is not MessageTemplatesViewModel)
+        {
+            var services = Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider;
+            DataContext = services.GetRequiredService<MessageTemplatesViewModel>();
+        }
+
         if (DataContext is not MessageTemplatesViewModel initVm) return;
         try
         {

@@ -1,0 +1,7 @@
+namespace Galtaro.Shell.Presentation.Scheduler;
+
+/// <summary>The model's generated part: the back reference its view model sets.</summary>
+public partial record SchedulerMapModel
+{
+    internal object? __reactiveBindableViewModel;
+}
