@@ -12,6 +12,7 @@ using Galtaro.Shell.Services.CustomControl;
 using Galtaro.Shell.Services.LocalStorage;
 using Galtaro.Shell.Services.Navigation;
 using Galtaro.Shell.Services.Notifications;
+using QuickBooksOnline;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -47,7 +48,7 @@ public partial class App : Application
     protected override async void OnLaunched(LaunchActivatedEventArgs args)
     {
         MainWindow = new Window { Title = Title };
-        var controls = new ControlRegistry();
+        var controls = new ControlRegistry().RegisterQuickBooksOnlineControls();
 
         Host = new HostBuilder()
             .ConfigureAppConfiguration(config => config.AddJsonStream(OpenSettings()))
@@ -55,6 +56,7 @@ public partial class App : Application
             .ConfigureServices((context, services) =>
             {
                 services.AddGaltaroShellCore(context.Configuration, controls);
+                services.AddQuickBooksOnline();
                 services.AddSingleton<AppNavigationService>();
                 services.AddSingleton<IAppNavigationService>(sp => sp.GetRequiredService<AppNavigationService>());
                 services.AddSingleton<IDesktopNotificationService>(sp =>

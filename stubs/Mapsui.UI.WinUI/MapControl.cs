@@ -140,9 +140,10 @@ public partial class MapControl : SKCanvasElement
     private void OnPointerWheelChanged(object sender, PointerRoutedEventArgs e)
     {
         var point = e.GetCurrentPoint(this);
-        _map.Navigator.MouseWheelZoom(point.Properties.MouseWheelDelta, new ScreenPosition(point.Position.X, point.Position.Y));
-        // The zoom is animated: the frames are drawn from RenderOverride while the animation runs.
-        Invalidate();
+        // One wheel notch (120) halves or doubles the resolution, around the pointer.
+        var navigator = _map.Navigator;
+        double factor = Math.Pow(2, point.Properties.MouseWheelDelta / 120.0);
+        navigator.ZoomTo(navigator.Viewport.Resolution / factor, new ScreenPosition(point.Position.X, point.Position.Y));
         e.Handled = true;
     }
 

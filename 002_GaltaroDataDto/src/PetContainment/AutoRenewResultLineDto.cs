@@ -6,6 +6,7 @@ namespace Galtaro.Data.Dto.PetContainment;
 public class AutoRenewResultLineDto
 {
     public int OrderId { get; set; }
+    public int EntityId { get; set; }
     public AutoRenewOutcome Outcome { get; set; }
     public string? Message { get; set; }
 }

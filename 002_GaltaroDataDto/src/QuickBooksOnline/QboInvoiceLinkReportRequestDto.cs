@@ -7,5 +7,6 @@ public record QboInvoiceLinkReportRequestDto(
     int CompanyId,
     DateTime? SentBeforeUtc = null,
     DateTime? SentAfterUtc = null,
-    int MaxToVerify = 500
+    int MaxToVerify = 500,
+    DateTime? FramedSince = null
 );

@@ -5,4 +5,7 @@ namespace Galtaro.Data.Dto.Scheduler;
 /// </summary>
 public class AdornmentImageDto
 {
+    public int Id { get; set; }
+    public string Name { get; set; } = string.Empty;
+    public byte[]? ImageData { get; set; }
 }

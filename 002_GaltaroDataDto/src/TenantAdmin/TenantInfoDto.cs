@@ -5,6 +5,14 @@ namespace Galtaro.Data.Dto.TenantAdmin;
 /// </summary>
 public class TenantInfoDto
 {
+    public int Id { get; set; }
+    public string Name { get; set; } = string.Empty;
+    public string TenantKey { get; set; } = string.Empty;
+    public string? TimeZone { get; set; }
+    public string? DatabaseServer { get; set; }
+    public string? DatabaseName { get; set; }
+    public string? ConnectionStringDisplay { get; set; }
     public bool IsSupportTenant { get; set; }
-    public List<string> Capabilities { get; set; } = new();
+    public bool IsInactive { get; set; }
+    public List<TenantCapabilityInfoDto> Capabilities { get; set; } = new();
 }

@@ -13,6 +13,7 @@ using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Models;
 using Galtaro.Shell.Models.Navigation;
 using Galtaro.Shell.Models.Shared;
+using ChipVM = Galtaro.Shell.Controls.ChipVM;
 using Galtaro.Shell.Services.Caching;
 
 namespace PetContainment.Presentation.BatteryPlanProcess;
@@ -60,8 +61,6 @@ public partial record BatteryPlanProcessModel
     private static IReadOnlyList<ChipVM> BuildCompanyChips(IReadOnlyList<CompanyDto> companies, IEnumerable<int> selectedCompanyIds)
     {
         var selectedIds = selectedCompanyIds.ToHashSet();
-        var chipBackground = ThemeBrushHelper.GetBrush("AccentFillColorDefaultBrush");
-        var chipForeground = ThemeBrushHelper.GetBrush("TextOnAccentFillColorPrimaryBrush");
         return companies
             .Select(c => new ChipVM
             {

@@ -22,7 +22,7 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected object? __reactiveModel;
 		private (global::System.Type, string, object?)[]? __reactiveModelArgs;
-		private Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _companyPickerItems;
+		private Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _companyPickerItems;
 		private Bindable<global::System.Collections.Generic.IReadOnlyList<int>> _selectedCompanyIds;
 		private Bindable<global::System.DateTimeOffset> _processDate;
 		private Bindable<global::Galtaro.Shell.Models.Navigation.NavViewItemMapping> _navViewItemMapping;
@@ -56,7 +56,7 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 			this.RegisterDisposable(model);
 			__reactiveModel = model;
 			model.__reactiveBindableViewModel = this;
-			_companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("CompanyPickerItems", model.CompanyPickerItems ?? throw new global::System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
+			_companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("CompanyPickerItems", model.CompanyPickerItems ?? throw new global::System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
 			_selectedCompanyIds = new(Property<global::System.Collections.Generic.IReadOnlyList<int>>("SelectedCompanyIds", model.SelectedCompanyIds ?? throw new global::System.NullReferenceException("The feed property 'SelectedCompanyIds' is null. Public feeds fields must be initialized in the constructor.")));
 			_processDate = new(Property<global::System.DateTimeOffset>("ProcessDate", model.ProcessDate ?? throw new global::System.NullReferenceException("The feed property 'ProcessDate' is null. Public feeds fields must be initialized in the constructor.")));
 			SaveCompaniesAsync = new global::Uno.Extensions.Reactive.Commands.AsyncCommand(
@@ -65,8 +65,8 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 				{
 					new global::Uno.Extensions.Reactive.Commands.CommandConfig()
 					{
-						CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>,
-						Execute = async (reactive_commandParameter, reactive_ct) => await model.SaveCompaniesAsync((global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>)reactive_commandParameter!),
+						CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>,
+						Execute = async (reactive_commandParameter, reactive_ct) => await model.SaveCompaniesAsync((global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>)reactive_commandParameter!),
 					}
 				},
 				global::Uno.Extensions.Reactive.Command.DefaultErrorHandler,
@@ -137,7 +137,7 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 				if(this.__Reactive_Log().IsEnabled(LogLevel.Trace)) this.__Reactive_Log().Log(LogLevel.Trace, "(RE)initializing 'CompanyPickerItems' from the updated model.");
 				if (this._companyPickerItems is null)
 				{
-					this._companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("CompanyPickerItems", (global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>)((dynamic)updatedModel).CompanyPickerItems ?? throw new global::System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
+					this._companyPickerItems = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("CompanyPickerItems", (global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>)((dynamic)updatedModel).CompanyPickerItems ?? throw new global::System.NullReferenceException("The feed property 'CompanyPickerItems' is null. Public feeds fields must be initialized in the constructor.")));
 				}
 			}
 			catch(Exception)
@@ -185,8 +185,8 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 				{
 					new global::Uno.Extensions.Reactive.Commands.CommandConfig()
 					{
-						CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>,
-						Execute = async (reactive_commandParameter, reactive_ct) => await ((dynamic)updatedModel).SaveCompaniesAsync((global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>)reactive_commandParameter!),
+						CanExecute = reactive_commandParameter => reactive_commandParameter is global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>,
+						Execute = async (reactive_commandParameter, reactive_ct) => await ((dynamic)updatedModel).SaveCompaniesAsync((global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>)reactive_commandParameter!),
 					}
 				},
 				global::Uno.Extensions.Reactive.Command.DefaultErrorHandler,
@@ -315,7 +315,7 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 		/// <summary>
 		/// Gets or sets a `CompanyPickerItems` for the BatteryPlanProcessViewModel.
 		/// </summary>
-		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> CompanyPickerItems
+		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> CompanyPickerItems
 		{
 			get => _companyPickerItems.GetValue();
 			set => _companyPickerItems.SetValue(value);
@@ -342,7 +342,7 @@ namespace PetContainment.Presentation.BatteryPlanProcess
 		}
 
 		
-		public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask>? SaveCompaniesAsyncDelegate => Model.SaveCompaniesAsyncDelegate;
+		public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask>? SaveCompaniesAsyncDelegate => Model.SaveCompaniesAsyncDelegate;
 		
 		public global::Uno.Extensions.Reactive.IAsyncCommand SaveCompaniesAsync { get; private set; }
 		

@@ -6,6 +6,7 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Media;
 using Galtaro.Shell.Presentation.Shared;
+using EditorActionBar = Galtaro.Components.Primitives.EditorActionBar;
 
 namespace PetContainment.Presentation.EntityBatteryPlans;
 

@@ -4,6 +4,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Media;
+using EditorActionBar = Galtaro.Components.Primitives.EditorActionBar;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Presentation.Maintenance.Security.Users;
 using Galtaro.Shell.Presentation.Shared;
@@ -204,7 +205,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
         CapabilityActionBar.CancelRequested += CapabilityActionBar_CancelRequested;
         detailGrid.Children.Add(CapabilityActionBar);
 
-        CapabilitiesMasterDetail = new MasterDetailControl
+        CapabilitiesMasterDetail = new DockBlade
         {
             Name = "CapabilitiesMasterDetail",
             Placeholder = "Select a capability to edit its payload",

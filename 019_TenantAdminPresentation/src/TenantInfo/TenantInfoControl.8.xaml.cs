@@ -2,6 +2,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using System;
+using EditorActionBar = Galtaro.Components.Primitives.EditorActionBar;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Models.Shared;
 using Galtaro.Shell.Presentation.Maintenance.Security.Users;
@@ -223,7 +224,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
             actionBar.CancelRequested += owner.CapabilityActionBar_CancelRequested;
         }
 
-        internal void SetUpCapabilitiesMasterDetail(MasterDetailControl masterDetail)
+        internal void SetUpCapabilitiesMasterDetail(DockBlade masterDetail)
         {
             target.CapabilitiesMasterDetail = masterDetail;
             Grid.SetRow(masterDetail, 1);

@@ -7,6 +7,7 @@ using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Reactive;
 using Galtaro.Data.Dto.Tenants.Enums;
 using Galtaro.Shell.Helpers;
+using Galtaro.Shell.Controls;
 using Galtaro.Shell.Models.Shared;
 using Galtaro.Shell.Services.CustomControl;
 

@@ -9,6 +9,7 @@ using Galtaro.Data.Dto.Capabilities;
 using Galtaro.Data.Dto.Sandbox;
 using Galtaro.Data.Dto.TenantAdmin;
 using Galtaro.Data.Dto.Tenants.Enums;
+using EditorActionBar = Galtaro.Components.Primitives.EditorActionBar;
 using Galtaro.Shell.Controls;
 using Galtaro.Shell.Presentation.Maintenance.Security.Users;
 using Galtaro.Shell.Presentation.Shared;
@@ -36,7 +37,7 @@ public sealed partial class TenantInfoControl
     private TextBox PayloadEditor = null!;
     private TextBlock PayloadError = null!;
     private EditorActionBar CapabilityActionBar = null!;
-    private MasterDetailControl CapabilitiesMasterDetail = null!;
+    private DockBlade CapabilitiesMasterDetail = null!;
     private Grid TenantPane = null!;
     private ProgressRing TenantInfoLoadingRing = null!;
     private Button TakeOfflineButton = null!;

@@ -50,9 +50,9 @@ public sealed partial class OptInStatusDisplay : UserControl
         var id = OptInStatusId;
         // Each flag counts only when all of its bits are set in the id, so a composite flag value
         // needs every bit present. Other bits in the id are ignored.
-        var hasDrop = (id & (int)Infrastructure.OptInStatus.DoNotSolicit) == (int)Infrastructure.OptInStatus.DoNotSolicit;
-        var hasTxn = (id & (int)Infrastructure.OptInStatus.AllowTransactionalSolicit) == (int)Infrastructure.OptInStatus.AllowTransactionalSolicit;
-        var hasMktg = (id & (int)Infrastructure.OptInStatus.AllowMarketingSolicit) == (int)Infrastructure.OptInStatus.AllowMarketingSolicit;
+        var hasDrop = (id & (int)Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum.Out) == (int)Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum.Out;
+        var hasTxn = (id & (int)Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum.Transactional) == (int)Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum.Transactional;
+        var hasMktg = (id & (int)Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum.Marketing) == (int)Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum.Marketing;
 
         // The panel is rebuilt from scratch on each change, so earlier symbols never pile up.
         SymbolPanel.Children.Clear();

@@ -28,6 +28,8 @@ public sealed class BindableAttribute(Type modelType) : Attribute
 [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
 public sealed class ModelAttribute : Attribute
 {
+	public ModelAttribute(Type viewModelType) => ViewModelType = viewModelType;
+	public Type ViewModelType { get; }
 }
 
 /// <summary>Marks a model and names its view model.</summary>

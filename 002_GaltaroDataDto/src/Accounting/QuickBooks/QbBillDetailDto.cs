@@ -6,4 +6,7 @@ namespace Galtaro.Data.Dto.Accounting.QuickBooks;
 public class QbBillDetailDto
 {
     public string? ItemFullName { get; set; }
+    public string? Description { get; set; }
+    public decimal? Quantity { get; set; }
+    public decimal? Cost { get; set; }
 }

@@ -6,4 +6,10 @@ namespace Galtaro.Data.Dto.Accounting.QuickBooks;
 public class QbInvoiceDetailDto
 {
     public string? ItemFullName { get; set; }
+    public string? Description { get; set; }
+    public decimal Quantity { get; set; }
+    public decimal UnitPrice { get; set; }
+    public decimal Amount { get; set; }
+    public bool IsTaxable { get; set; }
+    public DateTime? ServiceDate { get; set; }
 }

@@ -7,7 +7,7 @@ public class QbInvoiceDto
 {
     public int Id { get; set; }
     public string CustomerFullName { get; set; } = string.Empty;
-    public DateOnly? TransactionDate { get; set; }
+    public DateTime? TransactionDate { get; set; }
     public string? RefNumber { get; set; }
     public string? TaxCodeName { get; set; }
     public List<QbInvoiceDetailDto> Details { get; set; } = new();

@@ -5,4 +5,6 @@ namespace Galtaro.Data.Dto.Accounting.QuickBooks;
 /// </summary>
 public class QbPaymentDetail
 {
+    public string? OrderAccountingId { get; set; }
+    public decimal Amount { get; set; }
 }

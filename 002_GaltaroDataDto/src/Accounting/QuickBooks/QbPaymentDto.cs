@@ -7,7 +7,7 @@ public class QbPaymentDto
 {
     public int Id { get; set; }
     public string CustomerFullName { get; set; } = string.Empty;
-    public DateOnly? TransactionDate { get; set; }
+    public DateTime? TransactionDate { get; set; }
     public string? PaymentMethodName { get; set; }
     public decimal Total { get; set; }
     public decimal CcFee { get; set; }

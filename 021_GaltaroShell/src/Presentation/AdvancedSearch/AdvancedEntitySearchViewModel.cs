@@ -141,19 +141,19 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
             }
             if(_entityTypeChips is null)
             {
-                _entityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(EntityTypeChips), model.EntityTypeChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
+                _entityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(EntityTypeChips), model.EntityTypeChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
             }
             if(_entityTagChips is null)
             {
-                _entityTagChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(EntityTagChips), model.EntityTagChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTagChips' is null. Public feeds fields must be initialized in the constructor.")));
+                _entityTagChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(EntityTagChips), model.EntityTagChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTagChips' is null. Public feeds fields must be initialized in the constructor.")));
             }
             if(_entityGroupChips is null)
             {
-                _entityGroupChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(EntityGroupChips), model.EntityGroupChips ?? throw new global::System.NullReferenceException("The feed property 'EntityGroupChips' is null. Public feeds fields must be initialized in the constructor.")));
+                _entityGroupChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(EntityGroupChips), model.EntityGroupChips ?? throw new global::System.NullReferenceException("The feed property 'EntityGroupChips' is null. Public feeds fields must be initialized in the constructor.")));
             }
             if(_sourceChips is null)
             {
-                _sourceChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(SourceChips), model.SourceChips ?? throw new global::System.NullReferenceException("The feed property 'SourceChips' is null. Public feeds fields must be initialized in the constructor.")));
+                _sourceChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(SourceChips), model.SourceChips ?? throw new global::System.NullReferenceException("The feed property 'SourceChips' is null. Public feeds fields must be initialized in the constructor.")));
             }
             // The command name is the member name, which keeps bindings and the command in step if
             // the method is renamed.
@@ -663,7 +663,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                     global::Microsoft.Extensions.Logging.LoggerExtensions.Log(__Reactive_Log(), global::Microsoft.Extensions.Logging.LogLevel.Warning, "Failed to initialize 'SubdivisionsWithAny' from the updated model, this member is unlikely to work properly.");
                 }
             }
-            global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> reactive_bindable_EntityTypeChips;
+            global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> reactive_bindable_EntityTypeChips;
             try
             {
                 if(__Reactive_Log().IsEnabled(global::Microsoft.Extensions.Logging.LogLevel.Trace))
@@ -672,7 +672,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                 }
                 if(_entityTypeChips is null)
                 {
-                    _entityTypeChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(EntityTypeChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).EntityTypeChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
+                    _entityTypeChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(EntityTypeChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).EntityTypeChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
                 }
             }
             catch(global::System.Exception)
@@ -706,7 +706,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                 }
                 if(_entityTagChips is null)
                 {
-                    _entityTagChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(EntityTagChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).EntityTagChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTagChips' is null. Public feeds fields must be initialized in the constructor.")));
+                    _entityTagChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(EntityTagChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).EntityTagChips ?? throw new global::System.NullReferenceException("The feed property 'EntityTagChips' is null. Public feeds fields must be initialized in the constructor.")));
                 }
             }
             catch(global::System.Exception)
@@ -738,7 +738,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                 }
                 if(_entityGroupChips is null)
                 {
-                    _entityGroupChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(EntityGroupChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).EntityGroupChips ?? throw new global::System.NullReferenceException("The feed property 'EntityGroupChips' is null. Public feeds fields must be initialized in the constructor.")));
+                    _entityGroupChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(EntityGroupChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).EntityGroupChips ?? throw new global::System.NullReferenceException("The feed property 'EntityGroupChips' is null. Public feeds fields must be initialized in the constructor.")));
                 }
             }
             catch(global::System.Exception)
@@ -770,7 +770,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                 }
                 if(_sourceChips is null)
                 {
-                    _sourceChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(nameof(SourceChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).SourceChips ?? throw new global::System.NullReferenceException("The feed property 'SourceChips' is null. Public feeds fields must be initialized in the constructor.")));
+                    _sourceChips = reactive_bindable_EntityTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(nameof(SourceChips), ((global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedEntitySearchModel)updatedModel).SourceChips ?? throw new global::System.NullReferenceException("The feed property 'SourceChips' is null. Public feeds fields must be initialized in the constructor.")));
                 }
             }
             catch(global::System.Exception)
@@ -1181,14 +1181,14 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
             set => _subdivisionsWithAny.SetValue(value);
         }
 
-        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _entityTypeChips { get; set; }
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _entityTypeChips { get; set; }
 
         /// <summary>
         ///  /// The current data corresponding to <see cref="AdvancedEntitySearchModel.EntityTypeChips"/>.
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.EntityTypeChips"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> EntityTypeChips
+        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> EntityTypeChips
         {
             // The chip list reference changes as a whole when the model state changes.
             get => _entityTypeChips.GetValue();
@@ -1200,16 +1200,16 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.SaveEntityTypesDelegate"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEntityTypesDelegate => Model.SaveEntityTypesDelegate;
+        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEntityTypesDelegate => Model.SaveEntityTypesDelegate;
 
-        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _entityTagChips { get; set; }
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _entityTagChips { get; set; }
 
         /// <summary>
         ///  /// The current data corresponding to <see cref="AdvancedEntitySearchModel.EntityTagChips"/>.
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.EntityTagChips"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> EntityTagChips
+        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> EntityTagChips
         {
             get => _entityTagChips.GetValue();
             set => _entityTagChips.SetValue(value);
@@ -1220,16 +1220,16 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.SaveEntityTagsDelegate"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEntityTagsDelegate => Model.SaveEntityTagsDelegate;
+        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEntityTagsDelegate => Model.SaveEntityTagsDelegate;
 
-        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _entityGroupChips { get; set; }
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _entityGroupChips { get; set; }
 
         /// <summary>
         ///  /// The current data corresponding to <see cref="AdvancedEntitySearchModel.EntityGroupChips"/>.
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.EntityGroupChips"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> EntityGroupChips
+        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> EntityGroupChips
         {
             get => _entityGroupChips.GetValue();
             set => _entityGroupChips.SetValue(value);
@@ -1240,16 +1240,16 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.SaveEntityGroupsDelegate"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEntityGroupsDelegate => Model.SaveEntityGroupsDelegate;
+        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEntityGroupsDelegate => Model.SaveEntityGroupsDelegate;
 
-        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _sourceChips { get; set; }
+        private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _sourceChips { get; set; }
 
         /// <summary>
         ///  /// The current data corresponding to <see cref="AdvancedEntitySearchModel.SourceChips"/>.
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.SourceChips"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> SourceChips
+        public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> SourceChips
         {
             get => _sourceChips.GetValue();
             set => _sourceChips.SetValue(value);
@@ -1260,7 +1260,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
         ///  This property is used within XAML binding expressions and only reflects values present in the UI.
         ///  Use <see cref="Model.SaveSourcesDelegate"/> (.Select(), .Where(), etc.) if you want to enumerate this same same feed values from your own code.
         /// </summary>
-        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveSourcesDelegate => Model.SaveSourcesDelegate;
+        public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveSourcesDelegate => Model.SaveSourcesDelegate;
 
         /// <summary>
         ///  /// The command corresponding to <see cref="AdvancedEntitySearchModel.PrepareSearchAsync"/>.

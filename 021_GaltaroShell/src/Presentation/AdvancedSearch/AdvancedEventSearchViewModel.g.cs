@@ -61,8 +61,8 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.DateTimeOffset?> _createdFrom;
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.DateTimeOffset?> _createdTo;
 		private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _criteriaSummary;
-		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _eventTypeChips;
-		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _eventStatusChips;
+		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _eventTypeChips;
+		private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _eventStatusChips;
 
 		private readonly (Type type, string name, Object instance)[] __reactiveModelArgs;
 
@@ -102,8 +102,8 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
 			if (_createdFrom is null) { _createdFrom = new Bindable<global::System.DateTimeOffset?>(Property<global::System.DateTimeOffset?>("CreatedFrom", model.CreatedFrom ?? throw new NullReferenceException("The feed property 'CreatedFrom' is null. Public feeds fields must be initialized in the constructor."))); }
 			if (_createdTo is null) { _createdTo = new Bindable<global::System.DateTimeOffset?>(Property<global::System.DateTimeOffset?>("CreatedTo", model.CreatedTo ?? throw new NullReferenceException("The feed property 'CreatedTo' is null. Public feeds fields must be initialized in the constructor."))); }
 			if (_criteriaSummary is null) { _criteriaSummary = new Bindable<string>(Property<string>("CriteriaSummary", model.CriteriaSummary ?? throw new NullReferenceException("The feed property 'CriteriaSummary' is null. Public feeds fields must be initialized in the constructor."))); }
-			if (_eventTypeChips is null) { _eventTypeChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("EventTypeChips", model.EventTypeChips ?? throw new NullReferenceException("The feed property 'EventTypeChips' is null. Public feeds fields must be initialized in the constructor."))); }
-			if (_eventStatusChips is null) { _eventStatusChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("EventStatusChips", model.EventStatusChips ?? throw new NullReferenceException("The feed property 'EventStatusChips' is null. Public feeds fields must be initialized in the constructor."))); }
+			if (_eventTypeChips is null) { _eventTypeChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("EventTypeChips", model.EventTypeChips ?? throw new NullReferenceException("The feed property 'EventTypeChips' is null. Public feeds fields must be initialized in the constructor."))); }
+			if (_eventStatusChips is null) { _eventStatusChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("EventStatusChips", model.EventStatusChips ?? throw new NullReferenceException("The feed property 'EventStatusChips' is null. Public feeds fields must be initialized in the constructor."))); }
 
 			PrepareSearchAsync = new AsyncCommand(nameof(PrepareSearchAsync),
 				new CommandConfig()
@@ -266,7 +266,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
 			try
 			{
 				if (__Reactive_Log().IsEnabled(LogLevel.Trace)) { __Reactive_Log().Log(LogLevel.Trace, "(RE)initializing 'EventTypeChips' from the updated model."); }
-				if (_eventTypeChips is null) { _eventTypeChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("EventTypeChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>)model.EventTypeChips) ?? throw new NullReferenceException("The feed property 'EventTypeChips' is null. Public feeds fields must be initialized in the constructor."))); }
+				if (_eventTypeChips is null) { _eventTypeChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("EventTypeChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>)model.EventTypeChips) ?? throw new NullReferenceException("The feed property 'EventTypeChips' is null. Public feeds fields must be initialized in the constructor."))); }
 			}
 			catch (Exception error)
 			{
@@ -283,7 +283,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
 			try
 			{
 				if (__Reactive_Log().IsEnabled(LogLevel.Trace)) { __Reactive_Log().Log(LogLevel.Trace, "(RE)initializing 'EventStatusChips' from the updated model."); }
-				if (_eventStatusChips is null) { _eventStatusChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("EventStatusChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>)model.EventStatusChips) ?? throw new NullReferenceException("The feed property 'EventStatusChips' is null. Public feeds fields must be initialized in the constructor."))); }
+				if (_eventStatusChips is null) { _eventStatusChips = new Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("EventStatusChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>)model.EventStatusChips) ?? throw new NullReferenceException("The feed property 'EventStatusChips' is null. Public feeds fields must be initialized in the constructor."))); }
 			}
 			catch (Exception error)
 			{
@@ -434,7 +434,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
 		/// <summary>
 		/// Gets the bindable data property EventTypeChips.
 		/// </summary>
-		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> EventTypeChips
+		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> EventTypeChips
 		{
 			get => _eventTypeChips.GetValue();
 			set => _eventTypeChips.SetValue(value);
@@ -443,12 +443,12 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
 		/// <summary>
 		/// Gets the bindable data property SaveEventTypesDelegate.
 		/// </summary>
-		public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEventTypesDelegate => Model.SaveEventTypesDelegate;
+		public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEventTypesDelegate => Model.SaveEventTypesDelegate;
 
 		/// <summary>
 		/// Gets the bindable data property EventStatusChips.
 		/// </summary>
-		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> EventStatusChips
+		public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> EventStatusChips
 		{
 			get => _eventStatusChips.GetValue();
 			set => _eventStatusChips.SetValue(value);
@@ -457,7 +457,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
 		/// <summary>
 		/// Gets the bindable data property SaveEventStatusesDelegate.
 		/// </summary>
-		public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEventStatusesDelegate => Model.SaveEventStatusesDelegate;
+		public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask> SaveEventStatusesDelegate => Model.SaveEventStatusesDelegate;
 
 		/// <summary>
 		/// Gets the bindable command PrepareSearchAsync.

@@ -35,8 +35,8 @@ public partial class AdvancedProductSearchViewModel : global::Uno.Extensions.Rea
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.DateTimeOffset?> _installedDateTo{ get; set; }
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _criteriaSummary{ get; set; }
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Companies.CompanyDto>> _companiesWithAny{ get; set; }
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _productChips{ get; set; }
-	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>> _orderTypeChips{ get; set; }
+	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _productChips{ get; set; }
+	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>> _orderTypeChips{ get; set; }
 
 	public AdvancedProductSearchViewModel(global::Galtaro.Shell.Services.Caching.ICacheService cacheService) : this(new global::Galtaro.Shell.Presentation.AdvancedSearch.AdvancedProductSearchModel(cacheService))
 	{
@@ -97,11 +97,11 @@ public partial class AdvancedProductSearchViewModel : global::Uno.Extensions.Rea
 		}
 		if (_productChips is null)
 		{
-			_productChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("ProductChips", model.ProductChips ?? throw new global::System.NullReferenceException("The feed property 'ProductChips' is null. Public feeds fields must be initialized in the constructor.")));
+			_productChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("ProductChips", model.ProductChips ?? throw new global::System.NullReferenceException("The feed property 'ProductChips' is null. Public feeds fields must be initialized in the constructor.")));
 		}
 		if (_orderTypeChips is null)
 		{
-			_orderTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("OrderTypeChips", model.OrderTypeChips ?? throw new global::System.NullReferenceException("The feed property 'OrderTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
+			_orderTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("OrderTypeChips", model.OrderTypeChips ?? throw new global::System.NullReferenceException("The feed property 'OrderTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
 		}
 		// The command passes only its cancellation token through and ignores the command
 		// parameter; errors go to the library's default handler.
@@ -319,7 +319,7 @@ public partial class AdvancedProductSearchViewModel : global::Uno.Extensions.Rea
 			}
 			if (_productChips is null)
 			{
-				_productChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("ProductChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>)(model.ProductChips)) ?? throw new global::System.NullReferenceException("The feed property 'ProductChips' is null. Public feeds fields must be initialized in the constructor.")));
+				_productChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("ProductChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>)(model.ProductChips)) ?? throw new global::System.NullReferenceException("The feed property 'ProductChips' is null. Public feeds fields must be initialized in the constructor.")));
 			}
 		}
 		catch (global::System.Exception)
@@ -353,7 +353,7 @@ public partial class AdvancedProductSearchViewModel : global::Uno.Extensions.Rea
 			}
 			if (_orderTypeChips is null)
 			{
-				_orderTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>("OrderTypeChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>>)(model.OrderTypeChips)) ?? throw new global::System.NullReferenceException("The feed property 'OrderTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
+				_orderTypeChips = new global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>("OrderTypeChips", ((global::Uno.Extensions.Reactive.IFeed<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>>)(model.OrderTypeChips)) ?? throw new global::System.NullReferenceException("The feed property 'OrderTypeChips' is null. Public feeds fields must be initialized in the constructor.")));
 			}
 		}
 		catch (global::System.Exception)
@@ -482,7 +482,7 @@ public partial class AdvancedProductSearchViewModel : global::Uno.Extensions.Rea
 		get => _companiesWithAny.GetValue();
 		set => _companiesWithAny.SetValue(value);
 	}
-	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> ProductChips
+	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> ProductChips
 	{
 		get => _productChips.GetValue();
 		set => _productChips.SetValue(value);
@@ -491,13 +491,13 @@ public partial class AdvancedProductSearchViewModel : global::Uno.Extensions.Rea
 	/// Read from the model each time rather than cached, so a model swapped by hot reload is picked
 	/// up without extra wiring.
 	/// </summary>
-	public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask>? SaveProductsDelegate => Model.SaveProductsDelegate;
-	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM> OrderTypeChips
+	public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask>? SaveProductsDelegate => Model.SaveProductsDelegate;
+	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM> OrderTypeChips
 	{
 		get => _orderTypeChips.GetValue();
 		set => _orderTypeChips.SetValue(value);
 	}
-	public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Models.Shared.ChipVM>, global::System.Threading.Tasks.ValueTask>? SaveOrderTypesDelegate => Model.SaveOrderTypesDelegate;
+	public global::System.Func<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Controls.ChipVM>, global::System.Threading.Tasks.ValueTask>? SaveOrderTypesDelegate => Model.SaveOrderTypesDelegate;
 	/// <summary>
 	/// The private setter lets the constructor and the hot reload path replace the command.
 	/// </summary>

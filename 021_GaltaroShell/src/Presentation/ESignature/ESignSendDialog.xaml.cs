@@ -39,24 +39,19 @@ public sealed partial class ESignSendDialog : ContentDialog
     {
         // Recipient options (manager + prefills) and past sends light up together;
         // each is independent so a failed probe just degrades its section.
-        var optionsTask = _client.GaltaroTenant.ESignature.GetRecipientOptionsForEntityAsync(_entityId);
+        var optionsTask = _client.GaltaroTenant.ESignature.GetEntityRecipientsAsync(_entityId);
         // Both requests start before either is awaited, so they run concurrently. An unobserved
         // failure of sendsTask is caught by the second try even when the first one fails.
-        var sendsTask = _client.GaltaroTenant.ESignature.GetSentForEntityAsync(_entityId);
+        var sendsTask = _client.GaltaroTenant.ESignature.GetEntityRequestsAsync(_entityId);
 
         try
         {
             var options = await optionsTask;
-            var manager = options.ManagerEmail;
-            var items = new List<string>();
-            if (!string.IsNullOrWhiteSpace(manager))
-                items.Add(manager);
-            foreach (var p in options.Prefills)
-                items.Add(p.Email);
+            // The recipient options carry the teammates' addresses in the provider's order.
+            var items = new List<string>(options.Emails);
 
             EmailRadios.ItemsSource = items;
-            // Items are listed with the manager first, so the manager is preselected when present,
-            // otherwise the first prefill.
+            // The first address is preselected.
             EmailRadios.SelectedIndex = items.Count > 0 ? 0 : -1;
             _hasEmail = items.Count > 0;
         }

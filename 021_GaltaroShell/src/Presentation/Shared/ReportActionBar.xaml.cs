@@ -40,7 +40,7 @@ public sealed partial class ReportActionBar : UserControl
     /// The key is scoped through SettingScope with the client. Every use checks for null and then
     /// skips persistence.
     /// </summary>
-    private string SelectedESignTemplateKey => Galtaro.Shell.Services.LocalStorage.SettingScope.Key(_client, "ESign.", "SelectedTemplateId");
+    private string SelectedESignTemplateKey => Galtaro.Shell.Services.SettingScope.Key(_client, "ESign.", "SelectedTemplateId");
 
     public static readonly DependencyProperty TargetEntityIdProperty =
         DependencyProperty.Register(

@@ -34,7 +34,7 @@ public partial record EntityRecurringModel
         // entity would stay selected.
         _entityContext.CurrentEntity.ForEach(async (entity, ct) =>
         {
-            await CurrentPage.SetAsync(1, ct);
+            await CurrentPage.SetAsync(1u, ct);
             await SelectedRecurring.UpdateAsync(_ => null, ct);
         });
     }
@@ -96,7 +96,7 @@ public partial record EntityRecurringModel
             // the list is empty.
             if (entityId == 0 || pageSize == 0)
             {
-                await TotalCountState.SetAsync(0, ct);
+                await TotalCountState.SetAsync(0u, ct);
                 return ImmutableList<RecurringDto>.Empty;
             }
             

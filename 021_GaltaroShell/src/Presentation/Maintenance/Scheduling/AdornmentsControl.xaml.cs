@@ -103,7 +103,7 @@ public sealed partial class AdornmentsControl : UserControl, IClosableControl
     private async void AddImage_Click(object sender, RoutedEventArgs e)
     {
         // A null result leaves the image selection unchanged.
-        var row = await new ScheduledEventsControl().PickAndImportImageAsync();
+        var row = await PickAndImportImageAsync();
         if (row == null)
             return;
 
