@@ -12,7 +12,9 @@ using Galtaro.Shell.Services.CustomControl;
 using Galtaro.Shell.Services.LocalStorage;
 using Galtaro.Shell.Services.Navigation;
 using Galtaro.Shell.Services.Notifications;
+using PetContainment.Extensions;
 using QuickBooksOnline;
+using TenantAdmin.Extensions;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -48,7 +50,10 @@ public partial class App : Application
     protected override async void OnLaunched(LaunchActivatedEventArgs args)
     {
         MainWindow = new Window { Title = Title };
-        var controls = new ControlRegistry().RegisterQuickBooksOnlineControls();
+        var controls = new ControlRegistry()
+            .AddPetContainmentControls()
+            .RegisterQuickBooksOnlineControls()
+            .AddTenantAdminControls();
 
         Host = new HostBuilder()
             .ConfigureAppConfiguration(config => config.AddJsonStream(OpenSettings()))
@@ -56,7 +61,9 @@ public partial class App : Application
             .ConfigureServices((context, services) =>
             {
                 services.AddGaltaroShellCore(context.Configuration, controls);
+                services.AddGaltaroPetContainmentViewModels();
                 services.AddQuickBooksOnline();
+                services.AddGaltaroTenantAdminViewModels();
                 services.AddSingleton<AppNavigationService>();
                 services.AddSingleton<IAppNavigationService>(sp => sp.GetRequiredService<AppNavigationService>());
                 services.AddSingleton<IDesktopNotificationService>(sp =>

@@ -71,6 +71,7 @@ static class Entities
         h["GET entity/current/{id}/generalinfo"] = c => With(c, c.ArgI("id"), d => Reply.Ok(d.DeepClone()));
         h["GET entity/search"] = SearchEntities;
         h["POST entity/create"] = Create;
+        h["POST entity/potential-duplicates"] = PotentialDuplicates;
         h["POST entity/entity"] = UpdateHeader;
         foreach (var kind in ChildLists.Keys)
         {
@@ -139,6 +140,34 @@ static class Entities
                 ["nameMatches"] = J.Arr(nameMatches.Select(s => (JsonNode?)s)),
             });
             if (rows.Count >= max) break;
+        }
+        return Reply.Ok(rows);
+    }
+
+    /// <summary>Stored entities that look like the one being added: the same name, or a shared phone or e-mail.</summary>
+    static Reply PotentialDuplicates(Call c)
+    {
+        var b = c.BodyObj;
+        static string Full(JsonObject p) => $"{p.S("firstName")} {p.S("lastName")}".Trim();
+        var names = new[] { b.S("name") }.Concat(b.A("persons").Objs().Select(Full))
+            .Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s!.Trim()).ToHashSet(StringComparer.OrdinalIgnoreCase);
+        var contacts = b.A("contacts").Objs().Select(x => x.S("contact")?.Trim())
+            .Where(s => !string.IsNullOrEmpty(s)).Select(s => s!).ToHashSet(StringComparer.OrdinalIgnoreCase);
+        var rows = new JsonArray();
+        foreach (var d in c.Store.Coll(Coll).Items)
+        {
+            var e = Header(d);
+            bool sameName = new[] { e.S("name") ?? "" }.Concat(d.A("personDtos").Objs().Select(Full)).Any(names.Contains);
+            var theirs = d.A("contactDtos").Objs().Select(x => x.S("contact") ?? "").ToList();
+            bool sameContact = theirs.Any(contacts.Contains);
+            if (!sameName && !sameContact) continue;
+            rows.Add(new JsonObject
+            {
+                ["id"] = e.I("id"), ["entityTypeId"] = e.I("entityTypeId"), ["name"] = e.S("name") ?? "", ["fileAs"] = e.S("fileAs") ?? "",
+                ["matchReason"] = sameName && sameContact ? "Same name and contact" : sameName ? "Same name" : "Same contact",
+                ["address"] = d.A("addressDtos").Objs().Select(AddressLine).FirstOrDefault() ?? "", ["addressMatches"] = false,
+                ["contacts"] = J.Arr(theirs.Select(v => (JsonNode?)new JsonObject { ["value"] = v, ["isMatch"] = contacts.Contains(v) })),
+            });
         }
         return Reply.Ok(rows);
     }
@@ -332,7 +361,7 @@ static class Entities
     });
 
     /// <summary>Timeline item types (numbers on the wire).</summary>
-    enum TimelineItemType { EventStart = 0, Order = 1, MessageInfo = 2, Checkpoint = 3, SupportTicket = 4 }
+    enum TimelineItemType { MessageInfo = 0, EventStart = 1, Checkpoint = 2, SupportTicket = 3 }
 
     static Reply Timeline(Call c)
     {
@@ -368,7 +397,7 @@ static class Entities
                 var at = J.Time(o.S("orderDate")) ?? DateTime.MinValue;
                 items.Add((at, new JsonObject
                 {
-                    ["itemType"] = (int)TimelineItemType.Order, ["title"] = $"Order {o.I("id")}",
+                    ["itemType"] = (int)TimelineItemType.Checkpoint, ["title"] = $"Order {o.I("id")}",
                     ["timestamp"] = J.Iso(at), ["subtitle"] = o.O("orderType").S("name"), ["notes"] = o.S("notes"),
                     ["orderId"] = o.I("id"), ["orderTypeName"] = o.O("orderType").S("name"), ["orderMemo"] = o.S("memo"),
                     ["orderTotal"] = o.D("total"), ["orderBalance"] = o.D("balance"),

@@ -3,7 +3,7 @@ namespace Galtaro.Data.Dto.Recurring;
 /// <summary>
 /// A saved payment account a recurring payment can charge.
 /// </summary>
-public class PaymentAccountOptionDto
+public class PaymentAccountOptionDto : IHasIntId
 {
     public int Id { get; set; }
     public string Name { get; set; } = string.Empty;

@@ -5,4 +5,9 @@ namespace Galtaro.Data.Dto.Search;
 /// </summary>
 public enum SearchComparisonOperator
 {
+    Equal,
+    GreaterThan,
+    GreaterThanOrEqual,
+    LessThan,
+    LessThanOrEqual,
 }

@@ -10,4 +10,5 @@ public class BroadcastDto
     public string Body { get; set; } = string.Empty;
     /// <summary>True once the current user has marked it read.</summary>
     public bool IsRead { get; set; }
+    public string? TopicName { get; set; }
 }

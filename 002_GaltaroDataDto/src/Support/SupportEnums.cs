@@ -12,6 +12,8 @@ public enum SupportSenderKindEnum : byte
     PowerUser = 3,
 
     System = 4,
+
+    Admin = 5,
 }
 
 public enum SupportTargetKindEnum : byte

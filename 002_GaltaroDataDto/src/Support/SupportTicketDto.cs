@@ -15,4 +15,6 @@ public class SupportTicketDto
     public int NumUnread { get; set; }
     public DateTimeOffset LastActivityTime { get; set; }
     public string? LastMessagePreview { get; set; }
+    public DateTimeOffset CreateTime { get; set; }
+    public string? OpenedByDisplayName { get; set; }
 }

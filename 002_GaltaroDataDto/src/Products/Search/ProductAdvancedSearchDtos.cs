@@ -245,6 +245,8 @@ public class AdvancedSerialTransactionRowDto
     public string? Sku { get; set; }
     public string? SerialNumber { get; set; }
     public decimal Quantity { get; set; }
+    public decimal? Cost { get; set; }
+    public decimal? Price { get; set; }
     /// <summary>
     /// DatePosted and IsPosted are both nullable, so posting state can be absent rather than false.
     /// </summary>

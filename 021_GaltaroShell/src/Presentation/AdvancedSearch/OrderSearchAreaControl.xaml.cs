@@ -473,7 +473,7 @@ public sealed partial class OrderSearchAreaControl : UserControl
         panel.Children.Add(new TextBlock { Text = row.CustomerFileAs, TextWrapping = TextWrapping.NoWrap, TextTrimming = TextTrimming.CharacterEllipsis, MaxWidth = 280 });
         if (row.CustomerEntityId > 0)
         {
-            panel.Children.Add(new TextBlock { Text = $"#{row.CustomerEntityId}", FontSize = 11, Foreground = this.ThemeBrush("TextFillColorTertiaryBrush") ?? this.ThemeBrush("TextFillColorSecondaryBrush") });
+            panel.Children.Add(new TextBlock { Text = $"#{row.CustomerEntityId}", FontSize = 11, Foreground = ThemeBrush("TextFillColorTertiaryBrush") ?? ThemeBrush("TextFillColorSecondaryBrush") });
         }
 
         return panel;

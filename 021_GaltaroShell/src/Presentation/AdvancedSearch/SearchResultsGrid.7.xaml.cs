@@ -32,7 +32,7 @@ public sealed partial class SearchResultsGrid : UserControl
     /// Shows the column visibility picker and rebuilds the grid. Hidden columns drop
     /// out of both the grid and any export.
     /// </summary>
-    private async void OpenColumnOptions(object sender, RoutedEventArgs _)
+    private async Task ShowColumnVisibilityAsync()
     {
         // With no columns there is nothing to pick, so the dialog is never shown.
         if (_columns.Count == 0)

@@ -638,10 +638,10 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                     {
                         _filters[column.Header] = new SearchColumnFilter
                         {
-                            Column = column.Header,
+                            Key = column.Header,
                             Operator = op,
                             Value = op.IsMultiValued() ? null : value,
-                            ToValue = op == SearchFilterOperator.Between ? toValue : null,
+                            Value2 = op == SearchFilterOperator.Between ? toValue : null,
                             Values = values
                         };
                         ApplyFilterGlyph();
@@ -665,7 +665,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                     {
                         _filters[column.Header] = new SearchColumnFilter
                         {
-                            Column = column.Header,
+                            Key = column.Header,
                             Operator = SearchFilterOperator.In,
                             Value = null,
                             Values = values.ToList()
@@ -677,7 +677,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                     {
                         _filters[column.Header] = new SearchColumnFilter
                         {
-                            Column = column.Header,
+                            Key = column.Header,
                             Operator = op,
                             Value = op.IsMultiValued() ? null : value
                         };
@@ -698,7 +698,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                 {
                     _filters[column.Header] = new SearchColumnFilter
                     {
-                        Column = column.Header,
+                        Key = column.Header,
                         Operator = op,
                         // A multi-valued operator carries no single value.
                         Value = op.IsMultiValued() ? null : value
@@ -733,7 +733,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
         {
             // The arms are tried in order, so a column's Kind wins over its Jump and Band wins
             // over everything else.
-            var built = column switch
+            WinUI.TableView.TableViewColumn built = column switch
             {
                 { Kind: SearchColumnKind.Band } => BandColumn(column),
                 { Kind: SearchColumnKind.GoToEntity } => GoToColumn(column, "GoToEntityCellTemplate"),

@@ -6,6 +6,7 @@ using Microsoft.UI.Xaml.Input;
 using Uno.Toolkit.UI;
 using WinUI.TableView;
 using Galtaro.Api.Client;
+using Galtaro.Data.Dto.Products;
 using Galtaro.Data.Dto.Search;
 using Galtaro.Data.Dto.Orders.Enums;
 using Galtaro.Data.Dto.Products.Enums;

@@ -1,4 +1,3 @@
-using Uno.Extensions.Authentication;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Reactive;
 using Galtaro.Shell.Presentation.Shared;

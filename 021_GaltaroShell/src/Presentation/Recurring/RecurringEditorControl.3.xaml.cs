@@ -5,30 +5,12 @@ using Microsoft.UI.Xaml.Controls;
 
 using Uno.Toolkit.UI;
 
-using Galtaro.Data.Shared.Financial;
-using Galtaro.Data.Shared.Recurring;
-using Galtaro.Shell.Financial;
-using Galtaro.Shell.Financial.Maintenance;
-using Galtaro.Shell.Orders;
-using Galtaro.Shell.Orders.Maintenance;
 using Galtaro.Shell.Services;
-using Galtaro.Theming;
 
 namespace Galtaro.Shell.Presentation.Recurring;
 
 public sealed partial class RecurringEditorControl : UserControl
 {
-	/// <summary>
-	/// Immutable snapshot of the schedule editor's input state.
-	/// </summary>
-	private record ScheduleSnapshot(
-		DateOnly  StartDate,
-		DateOnly? EndDate,
-		int       Frequency,
-		int       FrequencyTypeId,
-		String    FrequencyTypeName,
-		String    Note);
-
 	/// <summary>
 	/// Presentation-only view of one line inside the order builder's
 	/// summary: a description paired with its pre-rendered qty, price,

@@ -318,14 +318,6 @@ public sealed partial class RecurringEditorControl : UserControl
     void Close_Click(object sender, RoutedEventArgs e)
         => CloseRequested?.Invoke(this, EventArgs.Empty);
 
-    async Task UpdateErrorBanner(RecurringEditorViewModel vm)
-    {
-        // This reads SaveError once. The banner shows the value at load time and does not follow
-        // later changes from this call.
-        var err = await vm.Model.SaveError;
-        ErrorBanner.Message = err;
-    }
-
     // ──────────────── expansion snapshots (cancel restores per panel) ───────────
 
     /// <summary>Schedule snapshot — date, recurrence and note only, collected

@@ -4,7 +4,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Reactive;
 using Galtaro.Data.Dto;
-using RecurringOrderItemRow = Galtaro.Shell.Presentation.Orders.ViewModels.RecurringOrderItemRow;
 
 namespace Galtaro.Shell.Presentation.Recurring;
 

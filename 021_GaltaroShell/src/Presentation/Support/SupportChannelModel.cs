@@ -40,9 +40,9 @@ public partial record SupportChannelModel
 
     public async Task<ImmutableList<SupportTargetCandidateDto>> GetTopicAreasAsync()
     {
-        var candidates = await _support.GetTargetCandidatesAsync();
+        var candidates = await _support.GetTargetCandidatesAsync(null);
         // Only agent groups count as topic areas; other target kinds are dropped.
-        return candidates.Where(c => c.Kind == SupportTargetKindEnum.AgentGroup).ToImmutableList();
+        return candidates.Where(c => c.Kind == SupportTargetKindEnum.Group).ToImmutableList();
     }
 
     public ValueTask SetTopicArea(int? groupId) => SelectedTopicAreaId.SetAsync(groupId);

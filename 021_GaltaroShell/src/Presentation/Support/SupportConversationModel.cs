@@ -75,8 +75,8 @@ public partial record SupportConversationModel
     public async Task<ImmutableList<SupportTargetCandidateDto>> GetTopicAreasAsync()
     {
         var candidates = await _support.GetTargetCandidatesAsync(null);
-        // Only AgencyGroup candidates count as topic areas; all other kinds are dropped.
-        return candidates.Where(c => c.Kind == SupportTargetKindEnum.AgencyGroup).ToImmutableList();
+        // Only Group candidates count as topic areas; all other kinds are dropped.
+        return candidates.Where(c => c.Kind == SupportTargetKindEnum.Group).ToImmutableList();
     }
 
     public async ValueTask PromoteTicket(string subject, int? topicAreaGroupId)

@@ -163,7 +163,7 @@ public sealed partial class SupportConversationView : UserControl
         }
         catch (Exception ex)
         {
-            SafeUi.NotifyError(ex);
+            ServiceLocator.GetService<ILoggerFactory>()?.CreateLogger<SupportConversationView>().LogError(ex, "Picking an attachment failed.");
             return;
         }
 
@@ -173,93 +173,14 @@ public sealed partial class SupportConversationView : UserControl
         }
 
         var (bytes, fileName, contentType) = value;
-        await model.Attach(bytes, fileName, contentType);
+        await model.AttachToLastSent(fileName, contentType, bytes);
     }
 
-    private async void OnCaptureClicked(object sender, RoutedEventArgs e)
-    {
-        if (this.Model is not { } model || this.XamlRoot is null)
-        {
-            return;
-        }
+    // Capture and record go through the helpers in SupportConversationView.cs, which use the
+    // current ICaptureService (window handle, CapturedImage/CapturedVideo).
+    private void OnCaptureClicked(object sender, RoutedEventArgs e) => this.CaptureAndAttachAsync();
 
-        var captureService = ServiceLocator.GetService<ICaptureService>();
-        if (captureService is not { IsImageCaptureSupported: true })
-        {
-            return;
-        }
-
-        CapturedImageDto? captured;
-        try
-        {
-            captured = await captureService.CaptureImageAsync();
-        }
-        catch (Exception ex)
-        {
-            SafeUi.NotifyError(ex);
-            return;
-        }
-
-        // Nothing is attached when the capture was cancelled or returned no bytes or no content
-        // type.
-        if (captured is not { Bytes: { Length: > 0 } bytes, ContentType: { } contentType })
-        {
-            return;
-        }
-
-        // Only image/png gets a .png extension; every other image type is named .jpg.
-        var fileName = $"capture-{captured.CapturedAt:yyyyMMdd-HHmmss}.{(contentType == "image/png" ? "png" : "jpg")}";
-        await model.Attach(bytes, fileName, contentType);
-    }
-
-    private async void OnRecordClicked(object sender, RoutedEventArgs e)
-    {
-        if (this.Model is not { } model)
-        {
-            return;
-        }
-
-        var captureService = ServiceLocator.GetService<ICaptureService>();
-        if (captureService is not { IsVideoCaptureSupported: true })
-        {
-            return;
-        }
-
-        try
-        {
-            // One button toggles recording; _isRecording tracks which call comes next, so it is
-            // set only after StartRecordingAsync succeeds and cleared only after
-            // StopRecordingAsync returns. If either call throws, the flag and the button text stay
-            // as they were.
-            if (!this._isRecording)
-            {
-                await captureService.StartRecordingAsync();
-                this._isRecording = true;
-                this.RecordButton.Content = "Stop";
-                return;
-            }
-
-            var captured = await captureService.StopRecordingAsync();
-            this._isRecording = false;
-            this.RecordButton.Content = "Record";
-
-            // An empty or typeless recording is dropped after the state is reset, so the button
-            // still returns to "Record".
-            if (captured is not { Data: { Length: > 0 } data, ContentType: { } contentType })
-            {
-                return;
-            }
-
-            // Any content type other than video/mp4 gets an .mp3 name, for example one recorded at
-            // 14:05:09 on 3 March 2025 as audio/mpeg becomes "capture-20250303-140509.mp3".
-            var fileName = $"capture-{captured.RecordedAt:yyyyMMdd-HHmmss}.{(contentType == "video/mp4" ? "mp4" : "mp3")}";
-            await model.Attach(data, fileName, contentType);
-        }
-        catch (Exception ex)
-        {
-            SafeUi.NotifyError(ex);
-        }
-    }
+    private void OnRecordClicked(object sender, RoutedEventArgs e) => this.CaptureAndAttachVideoAsync();
 
     private void OnClaimClicked(object sender, RoutedEventArgs e) =>
         SafeUi.FireAndForget(async () =>
@@ -288,29 +209,15 @@ public sealed partial class SupportConversationView : UserControl
             }
         });
 
-    private async void OnConvertClicked(object sender, RoutedEventArgs e)
-    {
-        if (this.Model is not { } model || this._currentTicket is null)
-        {
-            return;
-        }
-
-        var updated = await model.Convert();
-        if (updated is not null)
-        {
-            this._currentTicket = updated;
-            // ShowTicket also resets the attach target and refreshes the agent buttons for the
-            // converted ticket.
-            this.ShowTicket(updated);
-        }
-    }
+    // Converting asks for a subject and topic area first: ConvertButton_Click in SupportConversationView.cs.
+    private void OnConvertClicked(object sender, RoutedEventArgs e) => this.ConvertButton_Click(sender, e);
 
     private async Task<(byte[] Data, string FileName, string ContentType)?> PickFileAsync()
     {
         var picker = new FileOpenPicker();
         picker.FileTypeFilter.Add("*");
 
-        var window = App.MainWindow;
+        var window = Window.Current;
         // FileOpenPicker in a desktop WinUI app has no window of its own, so it must be bound to
         // the main window handle before PickSingleFileAsync is called, or the call fails.
         var hwnd = WinRT.Interop.WindowNative.GetWindowHandle(window);

@@ -26,6 +26,13 @@ public sealed partial class CopyButton : Button
         Click += OnClick;
     }
 
+    /// <summary>Size of the copy glyph.</summary>
+    public double IconSize
+    {
+        get => ((FontIcon)Content).FontSize;
+        set => ((FontIcon)Content).FontSize = value;
+    }
+
     public string? Text
     {
         get => (string?)GetValue(TextProperty);
