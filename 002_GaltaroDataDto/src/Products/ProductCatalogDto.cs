@@ -422,6 +422,7 @@ namespace Galtaro.Data.Dto.Products
     public class ProductCompanySettingsDto
     {
         public int Id { get; set; }
+        public int ProductId { get; set; }
         public int CompanyId { get; set; }
         public string CompanyName { get; set; }
         public decimal Cost { get; set; }

@@ -157,6 +157,10 @@ namespace Galtaro.Api.Client.Areas.Product
         public Task<ProductMaintenanceDto> UpsertProductForMaintenanceAsync(ProductMaintenanceDto dto)
             => this.PostAsync<ProductMaintenanceDto>("maintenance", dto);
 
+        /// <summary>Deletes a product from maintenance (Products screen's Delete).</summary>
+        public Task DeleteProductForMaintenanceAsync(int id)
+            => DeleteAsync($"maintenance/{id}");
+
         // Per-user "recently viewed products", server-side
 
         public Task<List<ProductViewHistoryDto>> GetViewHistoryAsync(int? take = null)

@@ -13,37 +13,13 @@ namespace Galtaro.Shell.Presentation.Recurring;
 
 public sealed partial class RecurringEditorControl
 {
-    private void ApplyEventSectionLayout()
-    {
-        var resources = Application.Current.Resources;
-
-        PaymentPanel.Style = (Style)resources["SectionExpanderStyle"];
-        // Both expanders share the same expand and collapse handlers.
-        PaymentPanel.Expanding += Section_Expanding;
-        PaymentPanel.Collapsed += Section_Collapsed;
-
-        Grid.SetColumn(EventSummaryText, 1);
-        EventSummaryText.Style = (Style)resources["GaltaroSupportingTextStyle"];
-
-        EventTypeCombo.SelectionChanged += EventTypeCombo_SelectionChanged;
-        EventStartTimePicker.TimeChanged += EventStartTimePicker_TimeChanged;
-        EventDurationBox.ValueChanged += EventDurationBox_ValueChanged;
-        AddEventRoleButton.Click += AddEventRoleButton_Click;
-
-        EventPanel.Style = (Style)resources["SectionExpanderStyle"];
-        EventPanel.Expanding += Section_Expanding;
-        EventPanel.Collapsed += Section_Collapsed;
-
-        HistoryPanel.BorderBrush = (Brush)resources["DividerStrokeColorDefaultBrush"];
-    }
-
     private async Task<Galtaro.Data.Dto.Recurring.RecurringDto?> GetRecurringAsync()
     {
         if (DataContext is not RecurringEditorViewModel vm) return null;
         return await vm.Model.Recurring;
     }
 
-    private async Task<Galtaro.Data.Dto.Recurring.RecurringOrderConfigDto?> GetOrderConfigAsync()
+    private async Task<Galtaro.Data.Dto.Recurring.RecurringOrderConfigDto?> CurrentOrderConfigAsync()
     {
         if (DataContext is not RecurringEditorViewModel vm) return null;
         return (await vm.Model.Recurring)?.OrderConfig;

@@ -230,7 +230,7 @@ public sealed partial class RecurringEditorControl : UserControl
             if (item.ParentId == 0 && rows.TryGetValue(item.Id, out var root))
             {
                 var ctrl = new RecurringOrderLineItemControl();
-                ctrl.EditRequested += OnItemEdit;
+                ctrl.EditRequested += (_, row) => EditItemRowAsync(row);
                 ctrl.RemoveRequested += OnItemRemove;
                 ctrl.DataContext = root;
                 OrderItemsPanel.Children.Add(ctrl);

@@ -143,7 +143,7 @@ public sealed partial class RecurringEditorControl : UserControl
         }
     }
 
-    private async Task LoadPaymentAccountsAsync(int entityId, int selectedId)
+    private async Task LoadPaymentAccountsAndSelectAsync(int entityId, int selectedId)
     {
         if (DataContext is not RecurringEditorViewModel vm)
         {

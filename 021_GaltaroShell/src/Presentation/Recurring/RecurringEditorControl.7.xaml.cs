@@ -57,7 +57,7 @@ namespace Galtaro.Shell.Presentation.Recurring
         /// from <see cref="RecurringOrderConfigDto.Entities"/>; Cancel leaves
         /// it untouched. After either terminal action the record is marked dirty.
         /// </summary>
-        private async Task EditOrderEntityAsync(RecurringOrderEntityDto? editing)
+        private async Task OpenEntityDialogAsync(RecurringOrderEntityDto? editing)
         {
             var vm = DataContext as RecurringEditorViewModel;
             if (vm is null)
@@ -120,7 +120,7 @@ namespace Galtaro.Shell.Presentation.Recurring
             {
                 Id = selectedEntity.Id,
                 Name = selectedEntity.Name,
-                FileAs = selectedEntity.FileAs,
+                FileAs = selectedEntity.Name,
             };
 
             if (editing is not null)
@@ -155,7 +155,7 @@ namespace Galtaro.Shell.Presentation.Recurring
         /// refreshes. On cancel, no-op. After any mutation, the VM is told
         /// to mark the record dirty.
         /// </summary>
-        private async Task EditEventRoleAsync(RecurringEventRoleDto? editing)
+        private async Task OpenEventRoleDialogAsync(RecurringEventRoleDto? editing)
         {
             var vm = DataContext as RecurringEditorViewModel;
             if (vm is null)

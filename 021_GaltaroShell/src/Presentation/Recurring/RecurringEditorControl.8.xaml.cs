@@ -21,7 +21,7 @@ namespace Galtaro.Shell.Presentation.Recurring;
 
 public sealed partial class RecurringEditorControl : UserControl
 {
-    private async Task<OrderListItemDto?> InvoicePickerAsync(int entityId)
+    private async Task<OrderListItemDto?> PickInvoiceAsync(int entityId)
     {
         var client = (Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider)
                      .GetRequiredService<IGaltaroClient>();
@@ -48,7 +48,7 @@ public sealed partial class RecurringEditorControl : UserControl
         return result == ContentDialogResult.Primary ? dialog.Selected : null;
     }
 
-    private async Task<ProductSearchResultDto?> PickAddProductAsync()
+    private async Task<ProductSearchResultDto?> PickProductAsync()
     {
         var picker = new Galtaro.Shell.Presentation.Products.ProductPickerControl
         {
@@ -142,7 +142,7 @@ public sealed partial class RecurringEditorControl : UserControl
         await vm.Model.MarkDirty(CancellationToken.None);
     }
 
-    private async Task OnSaveNowAsync(Expander section)
+    private async Task SaveAndCollapseAsync(Expander section)
     {
         if (DataContext is not RecurringEditorViewModel vm) return;
         await vm.Model.SaveAsync(CancellationToken.None);

@@ -400,14 +400,6 @@ public sealed partial class RecurringEditorControl : UserControl
     async void SavePayment_Click(object sender, EventArgs e) => await SaveAndCollapseAsync(PaymentPanel);
     async void SaveEvent_Click(object sender, EventArgs e) => await SaveAndCollapseAsync(EventPanel);
 
-    async Task SaveAndCollapseAsync(Expander section)
-    {
-        // If SaveAsync throws, Saved is not raised and the panel stays open.
-        await SaveAsync();
-        Saved?.Invoke(this, EventArgs.Empty);
-        section.IsExpanded = false;
-    }
-
     // Cancel: revert just this panel's snapshot, then collapse.
     async void CancelSchedule_Click(object sender, EventArgs e)
     {

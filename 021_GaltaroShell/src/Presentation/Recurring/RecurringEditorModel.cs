@@ -13,10 +13,12 @@ namespace Galtaro.Shell.Presentation.Recurring;
 public partial record RecurringEditorModel
 {
     private readonly IGaltaroClient _client;
+    private readonly ICacheService _cache;
 
-    public RecurringEditorModel(IGaltaroClient client)
+    public RecurringEditorModel(IGaltaroClient client, ICacheService cache)
     {
         _client = client;
+        _cache = cache;
     }
 
     /// <summary>The schedule being edited; the panels edit it in place, then call MarkDirty.</summary>
@@ -31,6 +33,12 @@ public partial record RecurringEditorModel
 
     public IState<IReadOnlyList<FrequencyTypeDto>> FrequencyTypes =>
         State<IReadOnlyList<FrequencyTypeDto>>.Async(this, async ct => await _client.GaltaroTenant.Recurring.GetFrequencyTypesAsync() ?? []);
+
+    public IFeed<IReadOnlyList<OrderTypeDto>> OrderTypes => _cache.OrderTypes;
+
+    public IFeed<IReadOnlyList<Galtaro.Data.Dto.Products.InventoryLocationDto>> InventoryLocations => _cache.InventoryLocations;
+
+    public IFeed<IReadOnlyList<EventTypeDto>> EventTypes => _cache.EventTypes;
 
     public IState<IReadOnlyList<OrderRoleDto>> OrderRoles => State<IReadOnlyList<OrderRoleDto>>.Value(this, () => []);
 
@@ -171,7 +179,17 @@ public partial record RecurringEditorModel
 
     public static RecurringEventConfigDto? CloneEventConfig(RecurringEventConfigDto? config) => config is null ? null : new()
     {
-        Roles = config.Roles.ToList(),
+        EventTypeId = config.EventTypeId,
+        EventTypeName = config.EventTypeName,
+        StartTime = config.StartTime,
+        DurationMinutes = config.DurationMinutes,
+        Roles = config.Roles.Select(r => new RecurringEventRoleDto
+        {
+            Id = r.Id,
+            EventRoleId = r.EventRoleId,
+            EventRoleName = r.EventRoleName,
+            Entity = r.Entity,
+        }).ToList(),
     };
 }
 

@@ -19,12 +19,15 @@ public class RecurringEditorViewModel : global::Uno.Extensions.Reactive.Bindings
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _errorMessage;
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<string> _saveError;
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Recurring.FrequencyTypeDto>> _frequencyTypes;
+	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Orders.OrderTypeDto>> _orderTypes;
+	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Products.InventoryLocationDto>> _inventoryLocations;
+	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventTypeDto>> _eventTypes;
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Orders.OrderRoleDto>> _orderRoles;
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventRoleDto>> _eventRoles;
 	private global::Uno.Extensions.Reactive.Bindings.Bindable<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Recurring.PaymentAccountOptionDto>> _paymentAccounts;
 
-	public RecurringEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client)
-		: this(new RecurringEditorModel(client))
+	public RecurringEditorViewModel(global::Galtaro.Api.Client.Infrastructure.IGaltaroClient client, global::Galtaro.Shell.Services.Caching.ICacheService cache)
+		: this(new RecurringEditorModel(client, cache))
 	{
 	}
 
@@ -42,6 +45,9 @@ public class RecurringEditorViewModel : global::Uno.Extensions.Reactive.Bindings
 		_errorMessage = new(Property<string>("ErrorMessage", model.ErrorMessage ?? throw new NullReferenceException("The feed property 'ErrorMessage' is null. Public feeds fields must be initialized in the constructor.")));
 		_saveError = new(Property<string>("SaveError", model.SaveError ?? throw new NullReferenceException("The feed property 'SaveError' is null. Public feeds fields must be initialized in the constructor.")));
 		_frequencyTypes = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Recurring.FrequencyTypeDto>>("FrequencyTypes", model.FrequencyTypes ?? throw new NullReferenceException("The feed property 'FrequencyTypes' is null. Public feeds fields must be initialized in the constructor.")));
+		_orderTypes = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Orders.OrderTypeDto>>("OrderTypes", model.OrderTypes ?? throw new NullReferenceException("The feed property 'OrderTypes' is null. Public feeds fields must be initialized in the constructor.")));
+		_inventoryLocations = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Products.InventoryLocationDto>>("InventoryLocations", model.InventoryLocations ?? throw new NullReferenceException("The feed property 'InventoryLocations' is null. Public feeds fields must be initialized in the constructor.")));
+		_eventTypes = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventTypeDto>>("EventTypes", model.EventTypes ?? throw new NullReferenceException("The feed property 'EventTypes' is null. Public feeds fields must be initialized in the constructor.")));
 		_orderRoles = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Orders.OrderRoleDto>>("OrderRoles", model.OrderRoles ?? throw new NullReferenceException("The feed property 'OrderRoles' is null. Public feeds fields must be initialized in the constructor.")));
 		_eventRoles = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventRoleDto>>("EventRoles", model.EventRoles ?? throw new NullReferenceException("The feed property 'EventRoles' is null. Public feeds fields must be initialized in the constructor.")));
 		_paymentAccounts = new(Property<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Recurring.PaymentAccountOptionDto>>("PaymentAccounts", model.PaymentAccounts ?? throw new NullReferenceException("The feed property 'PaymentAccounts' is null. Public feeds fields must be initialized in the constructor.")));
@@ -103,6 +109,24 @@ public class RecurringEditorViewModel : global::Uno.Extensions.Reactive.Bindings
 	{
 		get => _frequencyTypes.GetValue();
 		set => _frequencyTypes.SetValue(value);
+	}
+
+	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Orders.OrderTypeDto> OrderTypes
+	{
+		get => _orderTypes.GetValue();
+		set => _orderTypes.SetValue(value);
+	}
+
+	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Products.InventoryLocationDto> InventoryLocations
+	{
+		get => _inventoryLocations.GetValue();
+		set => _inventoryLocations.SetValue(value);
+	}
+
+	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Events.EventTypeDto> EventTypes
+	{
+		get => _eventTypes.GetValue();
+		set => _eventTypes.SetValue(value);
 	}
 
 	public global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Orders.OrderRoleDto> OrderRoles

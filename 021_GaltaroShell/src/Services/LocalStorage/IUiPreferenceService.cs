@@ -25,4 +25,6 @@ public interface IUiPreferenceService
     Task<bool?> GetTimelineSortDescendingAsync(string locationKey, CancellationToken ct = default);
     bool TryGetTimelineSortDescendingSync(string locationKey, out bool sortDescending);
     Task SetTimelineSortDescendingAsync(string locationKey, bool sortDescending, CancellationToken ct = default);
+    Task<IReadOnlySet<string>?> GetHiddenSearchColumnsAsync(string locationKey, CancellationToken ct = default);
+    Task SetHiddenSearchColumnsAsync(string locationKey, IReadOnlyCollection<string> headers, CancellationToken ct = default);
 }

@@ -417,4 +417,40 @@ public class UiPreferenceService : IUiPreferenceService
         }
         return false;
     }
+
+    private const string HiddenSearchColumnsSetting = "HiddenSearchColumns";
+
+    /// <summary>The column headers hidden in a search results grid (stored as a JSON array; null when never saved).</summary>
+    public Task<IReadOnlySet<string>?> GetHiddenSearchColumnsAsync(string locationKey, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(locationKey, HiddenSearchColumnsSetting);
+            if (key is null) return Task.FromResult<IReadOnlySet<string>?>(null);
+            if (!_container.Values.TryGetValue(key, out var raw) || raw is not string s)
+                return Task.FromResult<IReadOnlySet<string>?>(null);
+            var headers = System.Text.Json.JsonSerializer.Deserialize<List<string>>(s) ?? [];
+            return Task.FromResult<IReadOnlySet<string>?>(headers.ToHashSet(StringComparer.Ordinal));
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to read HiddenSearchColumns for {Location}", locationKey);
+        }
+        return Task.FromResult<IReadOnlySet<string>?>(null);
+    }
+
+    public Task SetHiddenSearchColumnsAsync(string locationKey, IReadOnlyCollection<string> headers, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(locationKey, HiddenSearchColumnsSetting);
+            if (key is null) return Task.CompletedTask;
+            _container.Values[key] = System.Text.Json.JsonSerializer.Serialize(headers);
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to write HiddenSearchColumns for {Location}", locationKey);
+        }
+        return Task.CompletedTask;
+    }
 }

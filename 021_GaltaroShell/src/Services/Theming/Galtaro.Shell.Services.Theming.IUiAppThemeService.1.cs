@@ -9,6 +9,12 @@ namespace Galtaro.Shell.Services.Theming
         /// Saved theme preference, which may be System.
         /// </summary>
         public  UiAppTheme Current { get; }
+
+        /// <summary>The element theme <see cref="Current"/> renders as (Default follows the system).</summary>
+        public  global::Microsoft.UI.Xaml.ElementTheme CurrentElementTheme { get; }
+
+        /// <summary>Raised after a new theme is applied.</summary>
+        public  event global::System.EventHandler? ThemeChanged;
     
         /// <summary>
         /// Root element the theme is applied to.

@@ -12,5 +12,7 @@ namespace Galtaro.Shell.Services.Theming
         /// </summary>
         Light,
         Dark,
+        HighContrastDark,
+        HighContrastLight,
     }
 }

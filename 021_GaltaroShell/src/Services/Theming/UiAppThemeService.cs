@@ -12,6 +12,10 @@ public sealed class UiAppThemeService : IUiAppThemeService
 
     public UiAppTheme Current { get; private set; }
 
+    public ElementTheme CurrentElementTheme => ToElementTheme(Current);
+
+    public event EventHandler? ThemeChanged;
+
     public UiAppThemeService(IUiPreferenceService prefs)
     {
         _prefs = prefs;
@@ -47,11 +51,14 @@ public sealed class UiAppThemeService : IUiAppThemeService
         // Before AttachRoot the choice is only recorded; it takes effect on the next Apply after a
         // root is attached.
         if (_root is null) return;
-        _root.RequestedTheme = theme switch
-        {
-            UiAppTheme.Light => ElementTheme.Light,
-            UiAppTheme.Dark => ElementTheme.Dark,
-            _ => ElementTheme.Default,
-        };
+        _root.RequestedTheme = ToElementTheme(theme);
+        ThemeChanged?.Invoke(this, EventArgs.Empty);
     }
+
+    private static ElementTheme ToElementTheme(UiAppTheme theme) => theme switch
+    {
+        UiAppTheme.Light or UiAppTheme.HighContrastLight => ElementTheme.Light,
+        UiAppTheme.Dark or UiAppTheme.HighContrastDark => ElementTheme.Dark,
+        _ => ElementTheme.Default,
+    };
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Data.Dto.Events;
+using Galtaro.Data.Dto.Companies;
 using Galtaro.Data.Dto.Products;
 using Galtaro.Shell.Presentation.Maintenance.Lookups;
 
@@ -30,10 +31,12 @@ public sealed partial class ProductsControl : UserControl
         _batteryPlanProducts = await _client.GaltaroTenant.Product.ListBatteryPlanProductsAsync();
         _commissionsLookup = await _client.GaltaroTenant.Product.ListCommissionsAsync();
         _calcTypes = await _client.GaltaroTenant.Product.ListCommissionCalculationTypesAsync();
+        _currentUserCompanies = await _cache.Companies ?? Array.Empty<CompanyDto>();
+        _bundleProducts = (await _cache.Products ?? Array.Empty<ProductDto>()).ToList();
 
         // Only the first 200 matches are loaded; products past that never appear in the bundle
         // picker.
-        var products = await _client.GaltaroTenant.Product.SearchProductsAsync(length: 200);
+        var products = await _client.GaltaroTenant.Product.SearchProductsAsync(null, maxResults: 200);
         _productPick = products.Select(p => new LookupPickerItem(p.Id,
             string.IsNullOrWhiteSpace(p.Sku) ? p.Name : $"{p.Name} ({p.Sku})")).ToList();
 
@@ -51,7 +54,7 @@ public sealed partial class ProductsControl : UserControl
     private async Task<bool> EditBundleItemAsync(ProductBundleItemDto item, string title, bool isNew)
     {
         // Excludes the product being edited so a bundle cannot list itself as a component.
-        var pick = _productPick.Where(p => p.Id != EditingId).ToList();
+        var pick = _productPick.Where(p => p.Id != _current?.Id).ToList();
 
         var dialog = new LookupEditorDialog(title, new List<LookupField>
         {
@@ -96,13 +99,13 @@ public sealed partial class ProductsControl : UserControl
                 PickerItemsAsync = () => _client!.GaltaroTenant.Product.ListCommissionsAsync().ContinueWith(t =>
                     t.Result.Select(c => new LookupPickerItem(c.Id, c.Name)).ToList(), TaskScheduler.FromCurrentSynchronizationContext()),
                 GetValue = o => ((ProductCommissionDto)o).CommissionId,
-                SetValue = (o, v) => ((ProductCommissionDto)o).CommissionId = v as int?
+                SetValue = (o, v) => ((ProductCommissionDto)o).CommissionId = v as int? ?? 0
             },
             new()
             {
                 Label = "Calculation type", Kind = LookupFieldKind.Enum, EnumItems = _calcTypes,
-                GetValue = o => ((ProductCommissionDto)o).CalculationTypeId,
-                SetValue = (o, v) => ((ProductCommissionDto)o).CalculationTypeId = v as int? ?? 0
+                GetValue = o => ((ProductCommissionDto)o).CommissionCalculationTypeId,
+                SetValue = (o, v) => ((ProductCommissionDto)o).CommissionCalculationTypeId = v as int? ?? 0
             }
         }, commission)
         {

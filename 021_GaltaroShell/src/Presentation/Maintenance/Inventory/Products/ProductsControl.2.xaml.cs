@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Windows.Storage.Pickers;
 using Galtaro.Data.Dto.Events;
+using Galtaro.Data.Dto.Companies;
 using Galtaro.Data.Dto.Products;
 using Galtaro.Data.Dto.Shared;
 using Uno.Extensions.Navigation;
@@ -333,7 +334,7 @@ public sealed partial class ProductsControl : UserControl
         };
         // Only the user's own companies (_currentUserCompanies) are offered. If none are left the
         // dialog is skipped and a message is shown instead.
-        if (picker.ItemsSource is IList<CompanyInformationDto> c && c.Count == 0)
+        if (picker.ItemsSource is IList<CompanyDto> c && c.Count == 0)
         {
             await ShowMessageAsync("No companies available",
                 "All of your companies are already configured for this product.");
@@ -348,7 +349,7 @@ public sealed partial class ProductsControl : UserControl
         picker.SelectedIndex = 0;
 
         var ok = await ShowDialogAsync("Add Company", panel);
-        if (!ok || picker.SelectedItem is not CompanyInformationDto picked)
+        if (!ok || picker.SelectedItem is not CompanyDto picked)
         {
             return;
         }

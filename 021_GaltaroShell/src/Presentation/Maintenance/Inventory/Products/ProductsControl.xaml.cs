@@ -39,7 +39,7 @@ public sealed partial class ProductsControl : UserControl
   private IReadOnlyList<EventTypeDto> _eventTypes = Array.Empty<EventTypeDto>();
   private List<NamedLookupDto> _batteryProducts = new();
   private List<NamedLookupDto> _batteryPlanProducts = new();
-  private List<NamedLookupDto> _commissionsLookup = new();
+  private List<Galtaro.Data.Dto.Orders.CommissionDto> _commissionsLookup = new();
   private List<NamedLookupDto> _calcTypes = new();
   private List<LookupPickerItem> _productPick = new();
   private List<CheckBox> _tagChecks = new();
@@ -230,7 +230,7 @@ public sealed partial class ProductsControl : UserControl
     }
 
     TagsHost.ItemsSource = _tagChecks;
-    RefreshCompanyCombos(resetSelection: true);
+    RefreshCompanyCombos(selectFirst: true);
     PopulateAdvancedTabs();
   }
 
