@@ -44,19 +44,14 @@ public sealed partial class InventoryMoveEditorControl : UserControl
     private Button DeleteMoveButton;
     private Button PostButton;
 
-    public InventoryMoveEditorControl()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Builds the whole visual tree in code; the fields assigned here are only non-null after this
     /// runs, so the constructor calls it first.
     /// </summary>
     private void InitializeComponent()
     {
-        Resources["PickListRowTemplate"] = new DataTemplate(BuildPickListRow);
-        Resources["MoveItemTemplate"] = new DataTemplate(BuildMoveItemRow);
+        Resources["PickListRowTemplate"] = InventoryMoveEditorRow.Template(InventoryMoveEditorRow.PickList);
+        Resources["MoveItemTemplate"] = CreateMoveItemTemplate();
 
         var root = new Grid { RowSpacing = 10, Padding = new Thickness(12) };
         AddRows(root, GridLength.Auto, GridLength.Auto, GridLength.Auto, GridLength.Auto, Star, GridLength.Auto);

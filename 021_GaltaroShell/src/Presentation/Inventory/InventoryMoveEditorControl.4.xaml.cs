@@ -13,8 +13,9 @@ namespace Galtaro.Shell.Presentation.Inventory
 	{
 		private DataTemplate CreateMoveItemTemplate()
 		{
-			// Each realized row gets a freshly built element tree from BuildMoveItem.
-			return new DataTemplate(BuildMoveItem);
+			// Each realized row gets a freshly built element tree from BuildMoveItem (through the row host:
+			// Uno 7.0.65 has no public DataTemplate(Func<UIElement>) constructor).
+			return InventoryMoveEditorRow.Template(InventoryMoveEditorRow.MoveItem);
 		}
 
 		private UIElement BuildMoveItem()
@@ -80,7 +81,7 @@ namespace Galtaro.Shell.Presentation.Inventory
 			removeButton.Click += DeleteItem_Click;
 			// The button stays visible, but is disabled for users without InventoryMoveEdit; the
 			// click handler is still attached.
-			PermissionGate.SetDisablesIfMissing(removeButton, PermissionEnum.InventoryMoveEdit);
+			PermissionGate.SetDisablesIfMissing(removeButton, PermissionEnum.InventoryMove);
 			ToolTipService.SetToolTip(removeButton, "Remove item");
 			root.Children.Add(removeButton);
 

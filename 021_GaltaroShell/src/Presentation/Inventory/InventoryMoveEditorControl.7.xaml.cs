@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using Windows.Foundation;
 using Windows.UI;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Data.Dto.Common;
 using Galtaro.Data.Dto.Inventory;
 using Galtaro.Data.Dto.Orders;
 using Galtaro.Shell.Services;

@@ -50,18 +50,7 @@ namespace Galtaro.Shell.Presentation.Inventory
                 }
 
                 EditorSpinner.IsActive = true;
-                if (_cache is not null)
-                {
-                    // The role list is only warmed into the cache for one hour here. The result is
-                    // not used in this method.
-                    await _cache.GetOrCreateAsync(
-                        "InventoryMoveRoles",
-                        () => _client.GaltaroTenant.Order.GetOrderRolesAsync("InventoryMove"),
-                        TimeSpan.FromHours(1)
-                    );
-                }
-
-                await LoadMoveAsync(_client, inventoryMoveId);
+                await LoadMoveAsync(inventoryMoveId);
             }
             finally
             {
@@ -109,7 +98,7 @@ namespace Galtaro.Shell.Presentation.Inventory
 
             // A missing permission service counts as no permission. The "== true" turns a null
             // result into false, so every edit control stays hidden.
-            var canEdit = ServiceLocator.GetService<IPermissionService>()?.HasPermission(PermissionEnum.Registry_Inventory_MoveReceipt_Maintain) == true;
+            var canEdit = ServiceLocator.GetService<IPermissionService>()?.HasPermission(PermissionEnum.InventoryMove) == true;
             var editable = !IsPosted && canEdit;
             ScanRow.Visibility = editable ? Visibility.Visible : Visibility.Collapsed;
             PickListExpander.Visibility = editable ? Visibility.Visible : Visibility.Collapsed;
@@ -147,7 +136,7 @@ namespace Galtaro.Shell.Presentation.Inventory
             EntityFlyout.Hide();
         }
 
-        private async void LoadPickList_Click(object sender, RoutedEventArgs e)
+        private async void LoadPickListButton_Click(object sender, RoutedEventArgs e)
         {
             if (_move is null || _client is null)
             {
@@ -323,7 +312,7 @@ namespace Galtaro.Shell.Presentation.Inventory
         }
 
         // ---- delete / post -----------------------------------------------
-        private async void DeleteMove_Click(object sender, RoutedEventArgs e)
+        private async void DeleteMoveButton_Click(object sender, RoutedEventArgs e)
         {
             if (_move is null || _client is null)
             {
@@ -337,14 +326,8 @@ namespace Galtaro.Shell.Presentation.Inventory
                 PrimaryButtonText = "Delete",
                 CloseButtonText = "Cancel",
                 DefaultButton = ContentDialogButton.Close,
+                XamlRoot = XamlRoot,
             };
-
-            // The dialog can only be shown with a XamlRoot. It is taken from the active window
-            // when one is available.
-            if (Ui.GetActiveWindow()?.Content is FrameworkElement root)
-            {
-                dlg.XamlRoot = root.XamlRoot;
-            }
 
             if (await dlg.ShowAsync() != ContentDialogResult.Primary)
             {
@@ -353,7 +336,7 @@ namespace Galtaro.Shell.Presentation.Inventory
 
             try
             {
-                await _client.GaltaroTenant.InventoryMove.DeleteAsync(_move.Id);
+                await _client.GaltaroTenant.InventoryMove.DeleteInventoryMoveAsync(_move.Id);
                 // The move is cleared before anyone is notified, so no handler here acts on the
                 // deleted id. The listener is expected to replace or reload the editor.
                 _move = null;
@@ -365,62 +348,6 @@ namespace Galtaro.Shell.Presentation.Inventory
             }
         }
 
-        private async void PostMove_Click(object sender, RoutedEventArgs e)
-        {
-            if (_move is null || _client is null)
-            {
-                return;
-            }
-
-            // The button stays disabled from the preview query until the dialog closes and any
-            // post finishes, so the move can't be posted twice. The finally block turns it back on
-            // even after a cancel or a failure.
-            PostButton.IsEnabled = false;
-            try
-            {
-                // The server's dry-run errors are shown inside the confirm dialog, so the user
-                // sees problems before choosing to post.
-                var query = await _client.GaltaroTenant.InventoryMove.QueryPostAsync(_move.Id);
-
-                var dlg = new ContentDialog
-                {
-                    Title = "Post this move?",
-                    Content = Ui.BuildPostPreviewPanel(query?.Errors, suffix: "Posting is permanent."),
-                    PrimaryButtonText = "Post",
-                    CloseButtonText = "Cancel",
-                    DefaultButton = ContentDialogButton.Close,
-                };
-
-                if (Ui.GetActiveWindow()?.Content is FrameworkElement root)
-                {
-                    dlg.XamlRoot = root.XamlRoot;
-                }
-
-                if (await dlg.ShowAsync() != ContentDialogResult.Primary)
-                {
-                    return;
-                }
-
-                var result = await _client.GaltaroTenant.InventoryMove.PostAsync(_move.Id);
-                if (result is not null)
-                {
-                    ApplyMove(result);
-                }
-
-                // Listeners are notified even when the post returns no move, because the call
-                // itself succeeded.
-                MoveChanged?.Invoke(this, EventArgs.Empty);
-            }
-            catch (Exception ex)
-            {
-                await ShowErrorAsync("Couldn't post move", ex.Message);
-            }
-            finally
-            {
-                PostButton.IsEnabled = true;
-            }
-        }
-
-        private async Task ShowErrorAsync(string title, string message) => await Ui.ShowMessageAsync(title, message, Ui.GetActiveWindow()?.Content as FrameworkElement);
+        // Posting (PostButton_Click) and ShowErrorAsync are in InventoryMoveEditorControl.7.xaml.cs.
     }
 }

@@ -39,7 +39,7 @@ public partial record InventoryMovesModel
 
         // Filter changes reset to page 1; without this the list would keep the previously-paged offset
         // and silently return an empty result that looks like a filter bug.
-        Filter.ForEach(async (_, ct) => await CurrentPage.SetAsync(1, ct));
+        Filter.ForEach(async (_, ct) => await CurrentPage.SetAsync(1u, ct));
     }
 
     public IFeed<ImmutableList<InventoryMoveListItemDto>> InventoryMoves => Feed

@@ -207,7 +207,7 @@ public sealed partial class NativeSchedulerControl : UserControl
             MinWidth = 128,
             VerticalAlignment = VerticalAlignment.Center
         };
-        picker.DateChanged += (_, e) =>
+        picker.DateChanged += (s, e) =>
         {
             // Picking the date already set does nothing, so reopening the picker and confirming
             // the same day causes no move.
@@ -527,7 +527,7 @@ public sealed partial class NativeSchedulerControl : UserControl
             // Any failure, including a permission denial from the server, reloads the whole store
             // rather than reverting just this block.
             await _store.RefreshAsync(); // snap back the moved-to-failed-position block
-            await ShowActionErrorAsync("move", ex, crossLane ? PermissionEnum.AddEventAssignment : null);
+            await ShowActionErrorAsync("move", ex, crossLane ? PermissionEnum.EventsMove : null);
         }
     }
 

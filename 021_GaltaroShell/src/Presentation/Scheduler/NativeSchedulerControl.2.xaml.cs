@@ -141,7 +141,7 @@ public sealed partial class NativeSchedulerControl : UserControl
                 "move",
                 ex,
                 crossLane
-                    ? PermissionEnum.SVC_POWER_XREF_APPOINTMENT_RESOURCE_UPDATE
+                    ? PermissionEnum.EventsMove
                     : (PermissionEnum?)null);
         }
     }
@@ -323,9 +323,11 @@ public sealed partial class NativeSchedulerControl : UserControl
             return true;
         }
 
-        // defaultPrimaryButton is false, so Enter does not confirm. Only an explicit Yes runs the
+        // No default button, so Enter does not confirm. Only an explicit Yes runs the
         // action.
-        return await Dialog.GetBoolAsync(xr, message, primary: "Yes", secondary: "No", defaultPrimaryButton: false);
+        var dlg = new ContentDialog { Content = message, PrimaryButtonText = "Yes", SecondaryButtonText = "No", DefaultButton = ContentDialogButton.None, XamlRoot = xr };
+        Galtaro.Shell.Helpers.ContentDialogStyleHelper.ApplyDefaultStyle(dlg);
+        return await dlg.ShowAsync() == ContentDialogResult.Primary;
     }
 
     // -----------------------------------------------------------------------------------------
@@ -349,7 +351,7 @@ public sealed partial class NativeSchedulerControl : UserControl
 
         // Modify-Others is earned, not default — a caller who holds it may modify
         // any appointment and the selection is not policed.
-        if (_permissionService.HasPermission(PermissionEnum.SVC_POWER_XREF_APPOINTMENT_RESOURCE_MODIFY_OTHERS))
+        if (_permissionService.HasPermission(PermissionEnum.EventsEditOther))
         {
             return true;
         }
@@ -404,7 +406,7 @@ public sealed partial class NativeSchedulerControl : UserControl
     /// </summary>
     private async Task ShowPermissionRequiredAsync(string action)
     {
-        var permName = PermissionEnum.SVC_POWER_XREF_APPOINTMENT_RESOURCE_MODIFY_OTHERS.GetDisplayName();
+        var permName = PermissionEnum.EventsEditOther.GetDisplayName();
         var body = $"You don't have permission to {action} an appointment on another resource. " +
                    $"This requires the “{permName}” permission — " +
                    $"ask an administrator to grant it to your role.";
@@ -413,9 +415,8 @@ public sealed partial class NativeSchedulerControl : UserControl
 
     /// <summary>
     /// Show an error dialog for a failed action. When the failure was a permission denial and
-    /// the permission the action needs is known, name that permission (when the caller is
-    /// missing it) or its exception permission (when every permission they hold denies it but
-    /// that exception would allow it) rather than the raw, opaque server message — so the
+    /// the permission the action needs is known, name that permission rather than the raw,
+    /// opaque server message — so the
     /// wording matches the "requires the “…” permission" phrasing used elsewhere on this surface.
     /// </summary>
     private async Task ShowActionErrorAsync(string action, Exception? ex, PermissionEnum? requiredPermission = null)
@@ -425,21 +426,17 @@ public sealed partial class NativeSchedulerControl : UserControl
         // The specific-permission message is shown only when the caller passed a permission and
         // the exception is a permission denial. Every other failure is logged and shown with the
         // client error message.
-        if (requiredPermission is { } permission && ex.IsPermissionDenied())
+        if (requiredPermission is { } permission && ex is GaltaroClientException { StatusCode: 403 })
         {
             // A permission denial: say exactly which permission turns this on, instead of the
-            // server's opaque message. When the caller holds the base permission but every one
-            // of their permissions denies it, the action is on the Power Ultimatum-exception
-            // list — name that permission instead.
-            var name = _permissionService?.IsDeniedByPowerUltimatumException(permission) == true
-                ? permission.GetPowerUltimatumExceptionPermission().GetDisplayName()
-                : permission.GetDisplayName();
+            // server's opaque message.
+            var name = permission.GetDisplayName();
             await ShowNoticeDialogAsync(title + " — permission required", $"Couldn't {action} this appointment. This requires the “{name}” permission.");
             return;
         }
 
-        LoggerExtensions.TryLogCritical<NativeSchedulerControl>(_client.GaltaroTenant, $"Failed to {action} appointment.", ex);
-        await ShowNoticeDialogAsync(title, ExceptionExtensions.GetClientError(ex).Message);
+        Galtaro.Shell.Services.ServiceLocator.GetService<ILoggerFactory>()?.CreateLogger<NativeSchedulerControl>().LogCritical(ex, "Failed to {Action} appointment.", action);
+        await ShowNoticeDialogAsync(title, ex?.Message ?? string.Empty);
     }
 
     // -----------------------------------------------------------------------------------------
@@ -671,9 +668,8 @@ public sealed partial class NativeSchedulerControl : UserControl
     }
 
     /// <summary>
-    /// Runs the editor view model's navigation guard check (dirty + validation) and
-    /// surfaces the appropriate dialog when the gate fires. Returns true only when the
-    /// action is safe to proceed.
+    /// Asks about the loaded event's unsaved edits (save or abandon) when it is dirty.
+    /// Returns true only when the action is safe to proceed.
     /// </summary>
     private async System.Threading.Tasks.Task<bool> EnsureCanLeaveCurrentEventAsync()
     {
@@ -684,79 +680,6 @@ public sealed partial class NativeSchedulerControl : UserControl
             return true;
         }
 
-        var guard = await _editorVm.Model.CheckNavigationGuardAsync();
-
-        // Validation errors always block leaving, whether or not the event is dirty. The user must
-        // fix them first.
-        if (guard.ValidationErrors.Count > 0)
-        {
-            await Utilities.Dialog.GetInfoAsync(
-                xr,
-                $"Please fix the highlighted issues before leaving this event: {string.Join(", ", guard.ValidationErrors)}.",
-                title: "Fix event errors");
-            return false;
-        }
-
-        if (!guard.IsDirty)
-        {
-            return true;
-        }
-
-        var dirtyTitle = guard.NewRegardingLabel is { Length: > 0 }
-            ? $"Save changes to {guard.PriorRegardingLabel}, or move {guard.NewRegardingLabel} to here?"
-            : $"Save changes to {guard.PriorRegardingLabel}?";
-        const string dirtyMessage = "Save uses the title, description, times, and date on the current event.";
-
-        const string leftPrimary = "Save";
-        const string leftSecondary = "Don't save";
-        const string rightPrimary = "Move here";
-        const string rightSecondary = "Keep here";
-
-        // Apply the user's choice: Move runs on the new event, Save / Don't save runs on
-        // the prior one.
-        async void ResolveAsync(bool moveToNewEvent, bool? dialogResult)
-        {
-            if (dialogResult == true)
-            {
-                if (moveToNewEvent)
-                {
-                    await _editorVm.Model.SaveAndMoveToNewEventAsync();
-                }
-                else
-                {
-                    await _editorVm.Model.SaveAsync();
-                }
-            }
-            else if (!moveToNewEvent)
-            {
-                _editorVm.Model.DiscardChanges();
-            }
-        }
-
-        if (guard.NewRegardingLabel is not { Length: > 0 } newLabel)
-        {
-            // No valid target chosen under the pointer — a single dialog handles Save / Don't save.
-            ResolveAsync(moveToNewEvent: false, dialogResult: await Utilities.Dialog.GetBoolAsync(
-                xr,
-                $"{dirtyTitle} {dirtyMessage}",
-                primary: leftPrimary,
-                secondary: leftSecondary));
-            // A dirty event always returns false, whatever the user picked. The caller does not
-            // continue; the selection stays, or is restored, and the user must act again after the
-            // save or discard.
-            return false;
-        }
-
-        // Valid target — ask whether the changes stay with the prior event or move to the
-        // new one.
-        var message = $"Save title, description, times, and date changes to {guard.PriorRegardingLabel}? " +
-                      $"Or choose {newLabel} for those changes.";
-
-        ResolveAsync(moveToNewEvent: true, dialogResult: await Utilities.Dialog.GetBoolAsync(
-            xr,
-            message,
-            primary: rightPrimary,
-            secondary: rightSecondary));
-        return false;
+        return await PromptSaveUnsavedChangesAsync();
     }
 }

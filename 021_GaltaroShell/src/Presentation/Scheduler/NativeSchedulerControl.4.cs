@@ -118,7 +118,7 @@ public sealed partial class NativeSchedulerControl : UserControl
         var defaults = entity?.CompanyIds?.ToHashSet() ?? [];
         _companyList = all
             .OrderBy(c => c.Name)
-            .Select(c => new SelectableCompany(c.Id, c.Name) { IsSelected = defaults.Contains(c.Id) })
+            .Select(c => new SelectableCompany { Id = c.Id, Name = c.Name, IsSelected = defaults.Contains(c.Id) })
             .ToList();
 
         CompanyList.ItemsSource = _companyList;

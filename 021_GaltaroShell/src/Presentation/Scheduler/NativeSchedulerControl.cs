@@ -216,7 +216,7 @@ public sealed partial class NativeSchedulerControl : UserControl
 
     /// <summary>The scoped settings key of the calendar the user last worked in; null when
     /// there is no scope.</summary>
-    private string? CalendarSettingKey => Galtaro.Shell.Services.LocalStorage.SettingScope.Key(_client, K, "CalendarId");
+    private string? CalendarSettingKey => Galtaro.Shell.Services.SettingScope.Key(_client, K, "CalendarId");
 
     private void RestoreSettings()
     {
