@@ -7,7 +7,7 @@ namespace Galtaro.Shell.Presentation.Scheduler;
 /// <summary>
 /// The display text of a permission, read from its <see cref="PermissionNameAttributeDto"/>.
 /// </summary>
-internal static class PermissionDisplayName
+public static class PermissionDisplayName
 {
     /// <summary>The permission's label; its enum name when it carries no label.</summary>
     public static string GetDisplayName(this PermissionEnum permission)
