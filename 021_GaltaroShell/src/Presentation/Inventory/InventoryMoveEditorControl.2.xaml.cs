@@ -50,7 +50,7 @@ public sealed partial class InventoryMoveEditorControl : UserControl
     /// </summary>
     private void InitializeComponent()
     {
-        Resources["PickListRowTemplate"] = InventoryMoveEditorRow.Template(InventoryMoveEditorRow.PickList);
+        Resources["PickListRowTemplate"] = Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) => BuildMoveRowTemplate());
         Resources["MoveItemTemplate"] = CreateMoveItemTemplate();
 
         var root = new Grid { RowSpacing = 10, Padding = new Thickness(12) };

@@ -13,9 +13,8 @@ namespace Galtaro.Shell.Presentation.Inventory
 	{
 		private DataTemplate CreateMoveItemTemplate()
 		{
-			// Each realized row gets a freshly built element tree from BuildMoveItem (through the row host:
-			// Uno 7.0.65 has no public DataTemplate(Func<UIElement>) constructor).
-			return InventoryMoveEditorRow.Template(InventoryMoveEditorRow.MoveItem);
+			// Each realized row gets a freshly built element tree from BuildMoveItem.
+			return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) => BuildMoveItem());
 		}
 
 		private UIElement BuildMoveItem()

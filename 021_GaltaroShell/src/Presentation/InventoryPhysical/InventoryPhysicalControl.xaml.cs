@@ -21,6 +21,8 @@ public sealed partial class InventoryPhysicalControl : Microsoft.UI.Xaml.Control
     public InventoryPhysicalControl()
     {
         this.InitializeComponent();
+        // The menu entry creates the control without a view model; the handlers need one.
+        this.DataContext = ServiceLocator.GetRequiredService<InventoryPhysicalViewModel>();
         this.Loaded += OnLoaded;
     }
 
