@@ -51,6 +51,7 @@ public partial class App : Application
     {
         MainWindow = new Window { Title = Title };
         var controls = new ControlRegistry()
+            .AddShellControls()
             .AddPetContainmentControls()
             .RegisterQuickBooksOnlineControls()
             .AddTenantAdminControls();
@@ -60,6 +61,7 @@ public partial class App : Application
             .ConfigureLogging(logging => logging.AddSerilog(dispose: true))
             .ConfigureServices((context, services) =>
             {
+                services.AddGaltaroShellViewModels();
                 services.AddGaltaroShellCore(context.Configuration, controls);
                 services.AddGaltaroPetContainmentViewModels();
                 services.AddQuickBooksOnline();

@@ -38,6 +38,8 @@ public sealed partial class MainPage
 
         await SetActionBarVisibility(ActualWidth);
         await vm.Model.GetLocalBuild(CancellationToken.None);
+        // The menu and the screens are the find pane's detail, always shown beside it.
+        SearchPane.ShowDetail(true);
         await LoadMenuAsync(vm);
         await ShowAvatarAsync(vm);
     }
