@@ -144,7 +144,7 @@ static class Entities
         return Reply.Ok(rows);
     }
 
-    /// <summary>Stored entities that look like the one being added: the same name, or a shared phone or e-mail.</summary>
+    /// <summary>Stored entities that look like the one being added: the same name, a shared phone or e-mail, or the same address.</summary>
     static Reply PotentialDuplicates(Call c)
     {
         var b = c.BodyObj;
@@ -153,6 +153,8 @@ static class Entities
             .Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s!.Trim()).ToHashSet(StringComparer.OrdinalIgnoreCase);
         var contacts = b.A("contacts").Objs().Select(x => x.S("contact")?.Trim())
             .Where(s => !string.IsNullOrEmpty(s)).Select(s => s!).ToHashSet(StringComparer.OrdinalIgnoreCase);
+        var addresses = b.A("addresses").Objs().Select(AddressLine)
+            .Where(s => s.Length > 0).ToHashSet(StringComparer.OrdinalIgnoreCase);
         var rows = new JsonArray();
         foreach (var d in c.Store.Coll(Coll).Items)
         {
@@ -160,12 +162,16 @@ static class Entities
             bool sameName = new[] { e.S("name") ?? "" }.Concat(d.A("personDtos").Objs().Select(Full)).Any(names.Contains);
             var theirs = d.A("contactDtos").Objs().Select(x => x.S("contact") ?? "").ToList();
             bool sameContact = theirs.Any(contacts.Contains);
-            if (!sameName && !sameContact) continue;
+            var address = d.A("addressDtos").Objs().Select(AddressLine).FirstOrDefault() ?? "";
+            bool sameAddress = d.A("addressDtos").Objs().Select(AddressLine).Any(addresses.Contains);
+            if (!sameName && !sameContact && !sameAddress) continue;
+            var reasons = new[] { sameName ? "name" : null, sameContact ? "contact" : null, sameAddress ? "address" : null }
+                .Where(r => r is not null).ToList();
             rows.Add(new JsonObject
             {
                 ["id"] = e.I("id"), ["entityTypeId"] = e.I("entityTypeId"), ["name"] = e.S("name") ?? "", ["fileAs"] = e.S("fileAs") ?? "",
-                ["matchReason"] = sameName && sameContact ? "Same name and contact" : sameName ? "Same name" : "Same contact",
-                ["address"] = d.A("addressDtos").Objs().Select(AddressLine).FirstOrDefault() ?? "", ["addressMatches"] = false,
+                ["matchReason"] = "Same " + string.Join(" and ", reasons),
+                ["address"] = address, ["addressMatches"] = addresses.Contains(address),
                 ["contacts"] = J.Arr(theirs.Select(v => (JsonNode?)new JsonObject { ["value"] = v, ["isMatch"] = contacts.Contains(v) })),
             });
         }
