@@ -449,10 +449,11 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
         var tasks = new Task[]
         {
             _cacheService.SeedAsync(ct).AsTask(),
+            _cacheService.SeedReferencesAsync(fetchFresh: false, ct),
             RebindHubAsync(ct),
             ResolveAndSetCurrentEntityAsync(lastEntityId, fetchLastEntityFromServer, ct),
         };
-        // The three steps run at the same time. WhenAll waits for all of them, so one failure
+        // The steps run at the same time. WhenAll waits for all of them, so one failure
         // marks WarmupFailed only after the others have finished.
         return Task.WhenAll(tasks);
     }
