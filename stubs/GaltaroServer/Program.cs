@@ -113,6 +113,7 @@ namespace GaltaroServer
             Routes = new Routes(Path.Combine(AppContext.BaseDirectory, "routes.tsv"));
             Tokens = new Tokens(config, Seed);
             SeedData.Load(this);
+            Scheduling.Seed(this, DateTime.Today);
 
             Auth.Register(_handlers);
             Meta.Register(_handlers);
