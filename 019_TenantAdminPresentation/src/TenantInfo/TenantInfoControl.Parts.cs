@@ -68,6 +68,9 @@ public sealed partial class TenantInfoControl
     public TenantInfoControl()
     {
         InitializeComponent();
+        // The Users tab lists the tenant's users through the tenant-admin users model, which the embedded
+        // Users screen takes from its data context (set here, before that screen loads).
+        EmbeddedUsersControl.DataContext = ServiceLocator.GetService<TenantAdmin.Presentation.Users.TenantAdminUsersViewModel>();
         Loaded += OnLoaded;
     }
 
