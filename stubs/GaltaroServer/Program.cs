@@ -122,6 +122,7 @@ namespace GaltaroServer
             Events.Register(_handlers);
             Search.Register(_handlers);
             PetContainment.Register(_handlers, this);
+            TenantAdmin.Register(_handlers);
             Ai.Register(_streams);
         }
 
