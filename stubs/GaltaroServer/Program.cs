@@ -101,6 +101,7 @@ namespace GaltaroServer
         {
             "POST auth/login", "POST auth/refreshtoken", "POST auth/loginconsumeraction",
             "POST account/password-reset/request", "GET health",
+            "GET oauth/quickbooks/callback",
         };
 
         public Server(IConfiguration config, IHubContext<XtremeHub> hub, ILogger<Server> log)
@@ -120,6 +121,8 @@ namespace GaltaroServer
             Orders.Register(_handlers);
             Events.Register(_handlers);
             Search.Register(_handlers);
+            Accounting.Register(_handlers);
+            Accounting.Seed(this);
             Ai.Register(_streams);
         }
 

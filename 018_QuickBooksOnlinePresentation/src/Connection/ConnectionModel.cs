@@ -140,6 +140,8 @@ public partial record ConnectionModel
         {
             await ErrorMessage.UpdateAsync(_ => null, ct);
             var begin = await _client.GaltaroTenant.QuickBooksOnline.BeginAuthorizeAsync(companyId.Value);
+            // Where the system browser can't open (no desktop session), the link is in the log to open by hand.
+            _logger.LogInformation("QuickBooks Online authorization for company {CompanyId}: open {AuthorizeUrl}", companyId, begin.AuthorizeUrl);
             return begin.AuthorizeUrl;
         }
         catch (Exception ex)
