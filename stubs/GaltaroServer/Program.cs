@@ -120,6 +120,8 @@ namespace GaltaroServer
             Orders.Register(_handlers);
             Events.Register(_handlers);
             Search.Register(_handlers);
+            Maintenance.Register(_handlers);
+            Security.Register(_handlers);
             Ai.Register(_streams);
         }
 

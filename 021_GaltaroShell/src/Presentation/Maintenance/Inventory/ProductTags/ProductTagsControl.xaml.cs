@@ -32,6 +32,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Inventory.ProductTags
 
             if (DataContext is not ProductTagsViewModel vm) return;
 
+            await vm.Model.LoadAsync();
             var tags = await vm.Model.Tags ?? [];
             // The types are kept in a field so the add and edit dialogs can fill their type
             // pickers without reloading.

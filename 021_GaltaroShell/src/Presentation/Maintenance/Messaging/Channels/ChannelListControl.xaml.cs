@@ -39,6 +39,7 @@ public sealed partial class ChannelListControl : UserControl, IClosableControl
 
     public ChannelListControl() {
         InitializeComponent();
+        _client = Galtaro.Shell.Services.ServiceLocator.GetRequiredService<IGaltaroClient>();
         MasterDetail.CloseRequested += (_, _) => CloseRequested?.Invoke(this, EventArgs.Empty);
         // The selection handler ignores a cleared selection, so _selected keeps the last channel.
         MasterDetail.BackToMasterRequested += (_, _) => ChannelList.SelectedItem = null;

@@ -1,0 +1,174 @@
+// Stands in for the product's server: the maintenance screens' own answers. System settings: the
+// setting groups and catalog (seed "settingTypes"/"settings"), the stored values per scope (tenant-wide,
+// per company, per user) with the effective value, and saving/clearing values. Companies: the
+// maintenance list and record, read from and written to the cached companies lookup.
+using System.Text.Json.Nodes;
+
+namespace GaltaroServer;
+
+static class Maintenance
+{
+    const string Values = "setting-values";
+    const int Environment = 1, Company = 2, User = 4;
+
+    public static void Register(Dictionary<string, Func<Call, Reply>> h)
+    {
+        h["GET setting/types"] = SettingTypes;
+        h["GET setting/catalog"] = Catalog;
+        h["GET setting/{settingId}/values"] = c => ScopeValues(c, c.ArgI("settingId"));
+        h["POST setting/values"] = SaveValues;
+        h["GET companies/maintenance"] = c => Reply.Ok(J.Arr(Companies(c).Items.Select(x => (JsonNode?)CompanyRow(c, x))));
+        h["GET companies/{companyId}/maintenance"] = c =>
+        {
+            var company = Companies(c).Get(c.ArgI("companyId"));
+            return company is null ? Reply.Error(404, $"No company {c.ArgI("companyId")}.") : Reply.Ok(CompanyRecord(c, company));
+        };
+        h["POST companies/maintenance"] = SaveCompany;
+    }
+
+    static IEnumerable<JsonObject> Definitions(Call c) => c.S.Seed.A("settings").Objs();
+
+    static Reply SettingTypes(Call c) => Reply.Ok(J.Arr(c.S.Seed.A("settingTypes").Objs().Select(t =>
+    {
+        var o = t.Clone()!;
+        o.Set("settingCount", Definitions(c).Count(d => d.I("settingTypeId") == t.I("id")));
+        return (JsonNode?)o;
+    })));
+
+    static Reply Catalog(Call c)
+    {
+        int? type = c.QI("settingTypeId");
+        string? search = c.Q("search");
+        var names = c.S.Seed.A("settingTypes").Objs().ToDictionary(t => t.I("id"), t => t.S("name"));
+        return Reply.Ok(J.Arr(Definitions(c)
+            .Where(d => type is null or 0 || d.I("settingTypeId") == type)
+            .Where(d => string.IsNullOrWhiteSpace(search)
+                        || (d.S("name") ?? "").Contains(search, StringComparison.OrdinalIgnoreCase)
+                        || (d.S("displayName") ?? "").Contains(search, StringComparison.OrdinalIgnoreCase))
+            .Select(d =>
+            {
+                var o = d.Clone()!;
+                o.Set("settingTypeName", names.GetValueOrDefault(d.I("settingTypeId")));
+                return (JsonNode?)o;
+            })));
+    }
+
+    static string Key(int settingId, int? companyId, int? userId) => $"{settingId}:{companyId ?? 0}:{userId ?? 0}";
+
+    static JsonObject Entry(Call c, JsonObject stored)
+    {
+        int companyId = stored.I("companyId"), userId = stored.I("userId");
+        string? target = userId != 0 ? c.Store.Coll("users").Get(userId)?.S("email")
+            : companyId != 0 ? Companies(c).Get(companyId)?.S("shortName") : null;
+        return new JsonObject
+        {
+            ["companyId"] = companyId == 0 ? null : companyId,
+            ["userId"] = userId == 0 ? null : userId,
+            ["scopeTargetName"] = target,
+            ["hasValue"] = true,
+            ["value"] = stored.S("value"),
+        };
+    }
+
+    static Reply ScopeValues(Call c, int settingId)
+    {
+        var def = Definitions(c).FirstOrDefault(d => d.I("id") == settingId);
+        if (def is null) return Reply.Error(404, $"No setting {settingId}.");
+        var stored = c.Store.Coll(Values).Items.Where(v => v.I("settingId") == settingId).ToList();
+        var env = stored.FirstOrDefault(v => v.I("companyId") == 0 && v.I("userId") == 0);
+        var companies = stored.Where(v => v.I("companyId") != 0 && v.I("userId") == 0).ToList();
+        var users = stored.Where(v => v.I("userId") != 0).ToList();
+
+        // The effective value for the asked company: its own override, else the tenant-wide value, else the default.
+        int companyId = c.QI("companyId") ?? 0;
+        var forCompany = companies.FirstOrDefault(v => v.I("companyId") == companyId);
+        var (effective, scope) = forCompany is not null ? (forCompany.S("value"), Company)
+            : env is not null ? (env.S("value"), Environment)
+            : (def.S("defaultValue"), 0);
+
+        return Reply.Ok(new JsonObject
+        {
+            ["settingId"] = settingId,
+            ["environment"] = env is null ? null : Entry(c, env),
+            ["companies"] = J.Arr(companies.Select(v => (JsonNode?)Entry(c, v))),
+            ["users"] = J.Arr(users.Select(v => (JsonNode?)Entry(c, v))),
+            ["effectiveValue"] = effective,
+            ["effectiveScope"] = scope,
+        });
+    }
+
+    static Reply SaveValues(Call c)
+    {
+        var body = c.BodyObj;
+        int settingId = body.I("settingId");
+        var def = Definitions(c).FirstOrDefault(d => d.I("id") == settingId);
+        if (def is null) return Reply.Error(404, $"No setting {settingId}.");
+        if (!def.B("isEditable")) return Reply.Error(400, def.S("readOnlyReason") ?? $"{def.S("displayName")} can't be edited.");
+        int allowed = def.I("scope");
+
+        foreach (var v in body.A("values").Objs())
+        {
+            int? companyId = J.Int(v.P("companyId")) is > 0 ? v.I("companyId") : null;
+            int? userId = J.Int(v.P("userId")) is > 0 ? v.I("userId") : null;
+            int scope = userId is not null ? User : companyId is not null ? Company : Environment;
+            if ((allowed & scope) == 0)
+                return Reply.Error(400, $"{def.S("displayName")} can't be set at that scope.");
+            if (def.O("editor").I("maxLength") is > 0 and var max && (v.S("value") ?? "").Length > max)
+                return Reply.Error(400, $"{def.S("displayName")} is longer than {max} characters.");
+        }
+
+        foreach (var v in body.A("cleared").Objs())
+            c.Store.Remove(Values, Key(settingId, J.Int(v.P("companyId")), J.Int(v.P("userId"))));
+        foreach (var v in body.A("values").Objs())
+        {
+            int companyId = v.I("companyId"), userId = v.I("userId");
+            var key = Key(settingId, companyId, userId);
+            var value = v.S("value");
+            if (value is null) { c.Store.Remove(Values, key); continue; }
+            c.Store.Coll(Values).Put(key, new JsonObject
+            {
+                ["settingId"] = settingId, ["companyId"] = companyId, ["userId"] = userId, ["value"] = value,
+            });
+            c.Store.Touched.Add(Values);
+        }
+        return Reply.NoContent;
+    }
+
+    static Coll Companies(Call c) => c.Store.Coll(Meta.Coll("companies"));
+
+    static string FileAs(Call c, JsonObject company)
+    {
+        int entityId = company.I("entityId");
+        var entity = entityId == 0 ? null : c.Store.Coll("entities").Get(entityId)?.O("entityDto");
+        return entity?.S("fileAs") ?? company.S("name") ?? "";
+    }
+
+    static JsonObject CompanyRow(Call c, JsonObject company) => new()
+    {
+        ["id"] = company.I("id"),
+        ["entityId"] = company.I("entityId"),
+        ["shortName"] = company.S("shortName") ?? "",
+        ["entityFileAs"] = FileAs(c, company),
+    };
+
+    static JsonObject CompanyRecord(Call c, JsonObject company)
+    {
+        var o = CompanyRow(c, company);
+        o["invoiceAddress"] = company.S("invoiceAddress");
+        o["thankYou"] = company.S("thankYou");
+        o["hasLogo"] = company.B("hasLogo");
+        return o;
+    }
+
+    static Reply SaveCompany(Call c)
+    {
+        var body = c.BodyObj;
+        if (string.IsNullOrWhiteSpace(body.S("shortName"))) return Reply.Error(400, "A company needs a short name.");
+        var existing = body.I("id") > 0 ? Companies(c).Get(body.I("id")) : null;
+        var doc = existing?.Clone() ?? new JsonObject { ["name"] = body.S("shortName") };
+        foreach (var field in new[] { "id", "entityId", "shortName", "invoiceAddress", "thankYou" })
+            doc.Set(field, body.P(field)?.DeepClone());
+        c.Store.Upsert(Meta.Coll("companies"), doc);
+        return Reply.Ok(CompanyRecord(c, doc));
+    }
+}
