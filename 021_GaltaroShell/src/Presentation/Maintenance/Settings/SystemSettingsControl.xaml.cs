@@ -561,11 +561,14 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings
 			{
 				// Every control handler goes through this wrapper, so _touched is set before the
 				// screen is notified. Reassigning the parameter makes the Build* methods attach
-				// the wrapper and not the raw callback. MarkCleared also marks the row touched.
+				// the wrapper and not the raw callback. MarkCleared also marks the row touched. The
+				// wrapper calls the screen's callback kept in notify: calling the reassigned
+				// parameter would call the wrapper itself.
+				var notify = onChanged;
 				_onChanged = () =>
 				{
 					_touched = true;
-					onChanged();
+					notify();
 				};
 				onChanged = _onChanged;
 				global::Microsoft.UI.Xaml.Controls.Control control = _def.Editor.EditorType switch
