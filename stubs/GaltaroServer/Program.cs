@@ -126,6 +126,8 @@ namespace GaltaroServer
             TenantAdmin.Register(_handlers);
             Accounting.Register(_handlers);
             Accounting.Seed(this);
+            Maintenance.Register(_handlers);
+            Security.Register(_handlers);
             Ai.Register(_streams);
         }
 
