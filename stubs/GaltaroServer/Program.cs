@@ -114,12 +114,14 @@ namespace GaltaroServer
             Tokens = new Tokens(config, Seed);
             SeedData.Load(this);
             Scheduling.Seed(this, DateTime.Today);
+            Messaging.Seed(this, DateTime.UtcNow);
 
             Auth.Register(_handlers);
             Meta.Register(_handlers);
             Entities.Register(_handlers);
             Orders.Register(_handlers);
             Events.Register(_handlers);
+            Messaging.Register(_handlers);
             Search.Register(_handlers);
             Ai.Register(_streams);
         }

@@ -72,7 +72,7 @@ public sealed class MessagingService : IMessagingService, ISessionScoped
 
     public async ValueTask<(ImmutableList<MessageThreadDto> Items, int TotalCount)> GetApiPageAsync(int channelId, uint apiPage, int apiPageSize, CancellationToken ct = default)
     {
-        var page = await _client.GaltaroTenant.Messaging.GetConversationsAsync(channelId, MessageFilter, (int)apiPage + 1, apiPageSize);
+        var page = await _client.GaltaroTenant.Messaging.GetConversationsAsync(channelId, MessageFilter, (int)apiPage, apiPageSize);
         var items = page?.Items ?? ImmutableList<MessageThreadDto>.Empty;
         var total = page?.TotalCount ?? items.Count;
         _totalCounts[channelId] = total;
