@@ -36,6 +36,7 @@ app.Use(async (ctx, next) =>
 });
 app.MapHub<XtremeHub>("/xtremehub");
 // A catch-all route (not MapFallback, which skips paths that look like file names, e.g. favourite keys with dots).
+Reports.MapPages(app, server);
 app.Map("/{**path}", server.HandleAsync);
 
 app.Logger.LogInformation("Galtaro stand-in server on http://127.0.0.1:{Port} ({Routes} routes, seed {Seed})",
@@ -120,6 +121,10 @@ namespace GaltaroServer
             Orders.Register(_handlers);
             Events.Register(_handlers);
             Search.Register(_handlers);
+            Reports.Register(_handlers);
+            Processing.Register(_handlers);
+            Reports.Seed(this);
+            Processing.Seed(this);
             Ai.Register(_streams);
         }
 

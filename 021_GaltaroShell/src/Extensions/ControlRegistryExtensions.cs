@@ -45,7 +45,7 @@ public static class ControlRegistryExtensions
         // Registered without a parentKey, while the support queue below sits under "nav.main". The
         // two support screens are separate entries with separate keys.
         registry.Register(ControlDefinition.FromSymbol("support", "Support", Symbol.Help, _ => new Galtaro.Shell.Presentation.Support.SupportChannelView()));
-        registry.Register(ControlDefinition.FromSymbol("advancedSearch", "Advanced Search", Symbol.Zoom, _ => new AdvancedSearchControl()));
+        registry.Register(ControlDefinition.FromSymbol("advancedSearch", "Advanced Search", Symbol.Zoom, _ => new AdvancedSearchControl(), parentKey: "nav.main"));
         registry.Register(ControlDefinition.FromSymbol("support-queue", "Support Queue", Symbol.Comment, _ => new Galtaro.Shell.Presentation.Support.SupportQueueView(), parentKey: "nav.main"));
         // This parentKey names the "processing" folder, which is only registered further down. The
         // link is by key string alone, so the spelling must match that folder's key exactly.

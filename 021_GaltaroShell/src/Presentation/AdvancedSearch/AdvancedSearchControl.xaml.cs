@@ -1,3 +1,4 @@
+using Microsoft.UI.Xaml;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Navigation.UI;
@@ -28,11 +29,18 @@ public sealed partial class AdvancedSearchControl : UserControl
                 continue;
             }
 
+            // The tab holds a placeholder from the start: the TabView shows a tab's content when the tab
+            // is selected, before SelectionChanged runs, so the area control goes into the placeholder.
             AreaTabs.TabItems.Add(new TabViewItem
             {
                 Header = area.DisplayName,
                 IsClosable = false,
                 Tag = area,
+                Content = new ContentControl
+                {
+                    HorizontalContentAlignment = HorizontalAlignment.Stretch,
+                    VerticalContentAlignment = VerticalAlignment.Stretch,
+                },
             });
         }
 
@@ -47,9 +55,9 @@ public sealed partial class AdvancedSearchControl : UserControl
 
     private void ShowSelectedArea()
     {
-        if (AreaTabs.SelectedItem is TabViewItem { Content: null, Tag: SearchAreaRegistration area } tab)
+        if (AreaTabs.SelectedItem is TabViewItem { Content: ContentControl { Content: null } host, Tag: SearchAreaRegistration area })
         {
-            tab.Content = area.Factory();
+            host.Content = area.Factory();
         }
     }
 }

@@ -1,0 +1,298 @@
+// Stands in for the product's server: the processing screens' work lists. E-signature requests (paged, newest
+// first), inventory moves (dated filter, posted ones only on request, paged; create, add and delete lines,
+// post), the recurring-process preview (the seed's schedules due by the process date for the company, and the
+// queued payments) and physical-inventory count sessions (scans matched to the catalog by SKU, reconciled
+// against the seed's stock at the location). Seed keys: esignRequests, inventoryMoves, inventoryStock,
+// recurringSchedules, recurringPaymentQueue.
+using System.Text.Json.Nodes;
+
+namespace GaltaroServer;
+
+static class Processing
+{
+    const string Sign = "processing:esign-requests", Moves = "processing:inventory-moves", Stock = "processing:inventory-stock",
+        Schedules = "processing:recurring", Queue = "processing:payment-queue", Sessions = "processing:physical-sessions";
+
+    public static void Register(Dictionary<string, Func<Call, Reply>> h)
+    {
+        h["GET esignature/requests"] = c => Page(c, c.Store.Coll(Sign).Items.OrderByDescending(r => r.S("createTime")));
+        h["GET esignature/entity/{entityId}/requests"] = c => Reply.Ok(J.Arr(c.Store.Coll(Sign).Items
+            .Where(r => r.I("entityId") == c.ArgI("entityId")).OrderByDescending(r => r.S("createTime")).Select(r => (JsonNode?)r.DeepClone())));
+
+        h["GET inventorymove"] = MoveList;
+        h["GET inventorymove/{inventoryMoveId}"] = c => WithMove(c, m => Reply.Ok(MoveInfo(c, m)));
+        h["POST inventorymove"] = c =>
+        {
+            int from = c.BodyObj.I("inventoryLocationIdFrom"), to = c.BodyObj.I("inventoryLocationIdTo");
+            if (Location(c, from) is null || Location(c, to) is null) return Reply.Error(400, "Choose both locations.");
+            if (from == to) return Reply.Error(400, "The locations must differ.");
+            var m = new JsonObject
+            {
+                ["inventoryLocationIdFrom"] = from, ["inventoryLocationIdTo"] = to, ["inventoryMoveStatusId"] = 1,
+                ["createTime"] = J.Iso(DateTime.Now), ["items"] = new JsonArray(),
+            };
+            c.Store.Upsert(Moves, m);
+            return Reply.Ok(MoveInfo(c, m));
+        };
+        h["DELETE inventorymove/{inventoryMoveId}"] = c => WithMove(c, m =>
+        {
+            if (m.S("datePosted") is not null) return Reply.Error(400, "A posted move can't be deleted.");
+            c.Store.Remove(Moves, m.I("id").ToString());
+            return Reply.NoContent;
+        });
+        h["POST inventorymove/{inventoryMoveId}/items"] = c => WithOpenMove(c, m => AddLine(c, m, c.BodyObj.I("productId"), c.BodyObj.D("quantity"), c.BodyObj.S("serialNumber")));
+        h["POST inventorymove/{inventoryMoveId}/scan"] = c => WithOpenMove(c, m =>
+        {
+            var p = BySku(c, c.BodyObj.S("code"));
+            return p is null ? Reply.Error(404, $"No product with the code {c.BodyObj.S("code")}.") : AddLine(c, m, p.I("id"), 1, null);
+        });
+        h["DELETE inventorymove/{inventoryMoveId}/items/{itemId}"] = c => WithOpenMove(c, m =>
+        {
+            var line = m.A("items").Objs().FirstOrDefault(i => i.I("id") == c.ArgI("itemId"));
+            if (line is null) return Reply.Error(404, $"No line {c.ArgI("itemId")}.");
+            m.A("items").Remove(line);
+            return Reply.Ok(MoveInfo(c, m));
+        });
+        h["POST inventorymove/{inventoryMoveId}/post"] = c => WithOpenMove(c, m =>
+        {
+            if (m.A("items").Count == 0) return Reply.Error(400, "The move has no lines.");
+            foreach (var line in m.A("items").Objs())
+            {
+                Adjust(c, m.I("inventoryLocationIdFrom"), line.I("productId"), -line.D("quantity"));
+                Adjust(c, m.I("inventoryLocationIdTo"), line.I("productId"), line.D("quantity"));
+            }
+            m["datePosted"] = J.Date(DateTime.Today);
+            m["inventoryMoveStatusId"] = 2;
+            return Reply.Ok(MoveInfo(c, m));
+        });
+
+        h["GET recurring/process/preview"] = RecurringPreview;
+
+        h["POST inventory-physical/sessions"] = c =>
+        {
+            var loc = Location(c, c.BodyObj.I("inventoryLocationId"));
+            if (loc is null) return Reply.Error(400, "Choose a location.");
+            var s = new JsonObject
+            {
+                ["inventoryLocationId"] = loc.I("id"), ["inventoryLocationName"] = loc.S("name"), ["status"] = 0,
+                ["createTime"] = J.Iso(DateTime.Now), ["scans"] = new JsonArray(),
+            };
+            c.Store.Upsert(Sessions, s);
+            return Reply.Ok(SessionInfo(s));
+        };
+        h["GET inventory-physical/sessions/{sessionId}"] = c => WithSession(c, s => Reply.Ok(SessionInfo(s)));
+        h["GET inventory-physical/sessions/{sessionId}/scans"] = c => WithSession(c, s => Reply.Ok(s.A("scans").DeepClone()));
+        h["POST inventory-physical/sessions/{sessionId}/scans"] = c => WithSession(c, s =>
+        {
+            var p = c.BodyObj.I("productId") > 0 ? Product(c, c.BodyObj.I("productId")) : BySku(c, c.BodyObj.S("code"));
+            if (p is null) return Reply.Error(404, $"No product with the code {c.BodyObj.S("code")}.");
+            var qty = c.BodyObj.P("quantity") is null ? 1 : c.BodyObj.D("quantity");
+            var line = s.A("scans").Objs().FirstOrDefault(x => x.I("productId") == p.I("id"));
+            if (line is null)
+            {
+                line = new JsonObject
+                {
+                    ["id"] = c.Store.NewId(), ["productId"] = p.I("id"), ["productSku"] = p.S("sku"), ["productName"] = p.S("name"), ["quantity"] = 0m,
+                };
+                s.A("scans").Add(line);
+            }
+            line["quantity"] = line.D("quantity") + qty;
+            return Reply.Ok(new JsonObject
+            {
+                ["line"] = line.DeepClone(),
+                ["resolution"] = new JsonObject
+                {
+                    ["resolutionType"] = 0, ["productId"] = p.I("id"), ["productSku"] = p.S("sku"), ["productName"] = p.S("name"),
+                    ["systemInventoryLocationId"] = s.I("inventoryLocationId"), ["systemInventoryLocationName"] = s.S("inventoryLocationName"),
+                    ["code"] = c.BodyObj.S("code") ?? p.S("sku"),
+                },
+            });
+        });
+        h["DELETE inventory-physical/sessions/{sessionId}/scans/{scanId}"] = c => WithSession(c, s =>
+        {
+            var line = s.A("scans").Objs().FirstOrDefault(x => x.I("id") == c.ArgI("scanId"));
+            if (line is null) return Reply.Error(404, $"No scan {c.ArgI("scanId")}.");
+            s.A("scans").Remove(line);
+            return Reply.NoContent;
+        });
+        h["GET inventory-physical/sessions/{sessionId}/reconcile"] = c => WithSession(c, s => Reply.Ok(Reconcile(c, s)));
+        h["POST inventory-physical/sessions/{sessionId}/resolve"] = c => WithSession(c, s =>
+        {
+            var rows = Reconcile(c, s).A("buckets").Objs().SelectMany(b => b.A("rows").Objs()).ToList();
+            int applied = 0;
+            foreach (var sel in c.BodyObj.A("selections").Objs())
+            {
+                var row = rows.FirstOrDefault(r => r.I("productId") == sel.I("productId"));
+                if (row is null) continue;
+                Adjust(c, s.I("inventoryLocationId"), row.I("productId"), row.D("quantityDelta"));
+                applied++;
+            }
+            s["dateResolved"] = J.Iso(DateTime.Now);
+            return Reply.Ok(new JsonObject { ["sessionId"] = s.I("id"), ["appliedRowCount"] = applied, ["inventoryMoveIds"] = new JsonArray() });
+        });
+    }
+
+    public static void Seed(Server s)
+    {
+        foreach (var (key, coll) in new[] { ("esignRequests", Sign), ("inventoryMoves", Moves), ("inventoryStock", Stock),
+                     ("recurringSchedules", Schedules), ("recurringPaymentQueue", Queue) })
+            foreach (var d in s.Seed.A(key).Objs()) s.Store.Upsert(coll, d.Clone()!);
+    }
+
+    /// <summary>page (1-based) and pageSize from the query; answers {items, page, pageSize, totalCount}.</summary>
+    static Reply Page(Call c, IEnumerable<JsonObject> rows)
+    {
+        var list = rows.ToList();
+        int size = c.QI("pageSize") is int ps and > 0 ? ps : 50, page = c.QI("page") is int p and > 0 ? p : 1;
+        return Reply.Ok(new JsonObject
+        {
+            ["items"] = J.Arr(list.Skip((page - 1) * size).Take(size).Select(r => (JsonNode?)r.DeepClone())),
+            ["page"] = page, ["pageSize"] = size, ["totalCount"] = list.Count,
+        });
+    }
+
+    static JsonObject? Location(Call c, int id) => c.Store.Coll(Meta.Coll("inventory-locations")).Get(id);
+    static JsonObject? Product(Call c, int id) => c.Store.Coll(Meta.Coll("product-catalog")).Get(id);
+    static JsonObject? BySku(Call c, string? code) => string.IsNullOrWhiteSpace(code) ? null
+        : c.Store.Coll(Meta.Coll("product-catalog")).Items.FirstOrDefault(p => string.Equals(p.S("sku"), code.Trim(), StringComparison.OrdinalIgnoreCase));
+
+    static Reply MoveList(Call c)
+    {
+        var from = J.Time(c.Q("from")); var to = J.Time(c.Q("to"));
+        bool posted = c.QB("includePosted") == true;
+        var rows = c.Store.Coll(Moves).Items
+            .Where(m => posted || m.S("datePosted") is null)
+            .Where(m => from is null || J.Time(m.S("createTime")) >= from.Value.Date)
+            .Where(m => to is null || J.Time(m.S("createTime")) < to.Value.Date.AddDays(1))
+            .OrderByDescending(m => m.S("createTime"))
+            .Select(m =>
+            {
+                var info = MoveInfo(c, m);
+                info["itemCount"] = m.A("items").Count;
+                info["createTime"] = m.S("createTime");
+                info.Remove("items");
+                return info;
+            });
+        return Page(c, rows);
+    }
+
+    static JsonObject MoveInfo(Call c, JsonObject m)
+    {
+        var from = Location(c, m.I("inventoryLocationIdFrom")); var to = Location(c, m.I("inventoryLocationIdTo"));
+        return new JsonObject
+        {
+            ["id"] = m.I("id"), ["inventoryLocationIdFrom"] = m.I("inventoryLocationIdFrom"), ["fromLocationName"] = from?.S("name"),
+            ["fromCompanyId"] = from?.I("companyId") ?? 0, ["inventoryLocationIdTo"] = m.I("inventoryLocationIdTo"),
+            ["toLocationName"] = to?.S("name"), ["toCompanyId"] = to?.I("companyId") ?? 0,
+            ["isCrossCompany"] = (from?.I("companyId") ?? 0) != (to?.I("companyId") ?? 0),
+            ["inventoryMoveStatusId"] = m.I("inventoryMoveStatusId"), ["statusName"] = m.S("datePosted") is null ? "Open" : "Posted",
+            ["datePosted"] = m.S("datePosted"), ["items"] = m.A("items").DeepClone(),
+        };
+    }
+
+    static Reply WithMove(Call c, Func<JsonObject, Reply> f) =>
+        c.Store.Coll(Moves).Get(c.ArgI("inventoryMoveId")) is { } m ? f(m) : Reply.Error(404, $"No inventory move {c.ArgI("inventoryMoveId")}.");
+
+    static Reply WithOpenMove(Call c, Func<JsonObject, Reply> f) =>
+        WithMove(c, m => m.S("datePosted") is null ? f(m) : Reply.Error(400, "The move is posted."));
+
+    static Reply AddLine(Call c, JsonObject m, int productId, decimal qty, string? serial)
+    {
+        var p = Product(c, productId);
+        if (p is null) return Reply.Error(404, $"No product {productId}.");
+        if (qty <= 0) return Reply.Error(400, "The quantity must be more than zero.");
+        var line = m.A("items").Objs().FirstOrDefault(i => i.I("productId") == productId && serial is null && i.S("serialNumber") is null);
+        if (line is null)
+            m.A("items").Add(new JsonObject
+            {
+                ["id"] = c.Store.NewId(), ["inventoryMoveId"] = m.I("id"), ["productId"] = productId, ["sku"] = p.S("sku"),
+                ["productName"] = p.S("name"), ["productTypeId"] = p.I("productTypeId"), ["quantity"] = qty, ["serialNumber"] = serial,
+            });
+        else line["quantity"] = line.D("quantity") + qty;
+        return Reply.Ok(MoveInfo(c, m));
+    }
+
+    static decimal OnHand(Call c, int location, int product) =>
+        c.Store.Coll(Stock).Items.Where(s => s.I("inventoryLocationId") == location && s.I("productId") == product).Sum(s => s.D("quantity"));
+
+    static void Adjust(Call c, int location, int product, decimal delta)
+    {
+        var row = c.Store.Coll(Stock).Items.FirstOrDefault(s => s.I("inventoryLocationId") == location && s.I("productId") == product);
+        if (row is null) c.Store.Upsert(Stock, new JsonObject { ["inventoryLocationId"] = location, ["productId"] = product, ["quantity"] = delta });
+        else row["quantity"] = row.D("quantity") + delta;
+    }
+
+    static Reply RecurringPreview(Call c)
+    {
+        int company = c.QI("companyId") ?? 0;
+        var date = J.Time(c.Q("processDate"))?.Date ?? DateTime.Today;
+        var pending = c.Store.Coll(Schedules).Items
+            .Where(r => company <= 0 || r.I("companyId") == company)
+            .Where(r => J.Time(r.S("nextDate")) is DateTime next && next.Date <= date)
+            .Where(r => J.Time(r.S("endDate")) is not DateTime end || end.Date >= date)
+            .OrderBy(r => r.S("nextDate")).ThenBy(r => r.S("entityName"))
+            .Select(r =>
+            {
+                var row = r.Clone()!;
+                row.Remove("companyId");
+                row.Remove("id");
+                foreach (var i in row.A("items").Objs()) i["extended"] = i.D("quantity") * i.D("price") - i.D("discount");
+                row["pretax"] = row.A("items").Objs().Sum(i => i.D("extended"));
+                return (JsonNode?)row;
+            });
+        var queue = c.Store.Coll(Queue).Items
+            .Where(q => company <= 0 || q.I("companyId") == company)
+            .Where(q => J.Time(q.S("queuedDate")) is not DateTime d || d.Date <= date)
+            .OrderBy(q => q.S("queuedDate"))
+            .Select(q => { var row = q.Clone()!; row.Remove("companyId"); row.Remove("id"); return (JsonNode?)row; });
+        return Reply.Ok(new JsonObject
+        {
+            ["companyId"] = company, ["processDate"] = J.Date(date), ["pending"] = J.Arr(pending), ["paymentQueue"] = J.Arr(queue),
+        });
+    }
+
+    static Reply WithSession(Call c, Func<JsonObject, Reply> f) =>
+        c.Store.Coll(Sessions).Get(c.ArgI("sessionId")) is { } s ? f(s) : Reply.Error(404, $"No count session {c.ArgI("sessionId")}.");
+
+    static JsonObject SessionInfo(JsonObject s)
+    {
+        var info = s.Clone()!;
+        info.Remove("scans");
+        info["scanLineCount"] = s.A("scans").Count;
+        return info;
+    }
+
+    /// <summary>One bucket of the products whose scanned count differs from the stock on hand at the location.</summary>
+    static JsonObject Reconcile(Call c, JsonObject s)
+    {
+        int loc = s.I("inventoryLocationId");
+        var scanned = s.A("scans").Objs().GroupBy(x => x.I("productId")).ToDictionary(g => g.Key, g => g.Sum(x => x.D("quantity")));
+        var products = scanned.Keys.Union(c.Store.Coll(Stock).Items.Where(x => x.I("inventoryLocationId") == loc && x.D("quantity") != 0)
+            .Select(x => x.I("productId"))).Distinct();
+        var rows = new List<JsonObject>();
+        foreach (var id in products.Order())
+        {
+            var system = OnHand(c, loc, id);
+            var count = scanned.GetValueOrDefault(id);
+            if (system == count) continue;
+            var p = Product(c, id);
+            rows.Add(new JsonObject
+            {
+                ["bucket"] = 0, ["productId"] = id, ["productSku"] = p?.S("sku"), ["productName"] = p?.S("name"),
+                ["systemQuantity"] = system, ["expectedQuantity"] = system, ["scannedQuantity"] = count, ["quantityDelta"] = count - system,
+                ["systemInventoryLocationId"] = loc, ["systemInventoryLocationName"] = s.S("inventoryLocationName"),
+            });
+        }
+        var buckets = new JsonArray();
+        if (rows.Count > 0)
+            buckets.Add(new JsonObject
+            {
+                ["bucket"] = 0, ["displayName"] = "Count differs from stock", ["count"] = rows.Count,
+                ["netQuantity"] = rows.Sum(r => r.D("quantityDelta")), ["rows"] = J.Arr(rows),
+            });
+        return new JsonObject
+        {
+            ["sessionId"] = s.I("id"), ["inventoryLocationId"] = loc, ["inventoryLocationName"] = s.S("inventoryLocationName"), ["buckets"] = buckets,
+        };
+    }
+}
