@@ -77,6 +77,12 @@ static class TenantAdmin
         h["GET " + P + "permissions"] = c => With(c, t => Reply.Ok(c.S.Seed.O("tenantAdmin").A("permissions").DeepClone()));
         h["GET " + P + "companies"] = c => With(c, t => Reply.Ok(t.A("companies").DeepClone()));
 
+        h["GET " + P + "email"] = c => With(c, t => Reply.Ok(Email(t)));
+        h["POST " + P + "email/import"] = c => Change(c, t => ImportEmail(c, t));
+        h["POST " + P + "email/channels/{channelId}/test"] = c => ChangeChannel(c, (t, ch) => TestChannel(t, ch));
+        h["POST " + P + "email/channels/{channelId}/customer-mail"] = c => ChangeChannel(c, (t, ch) => CustomerMail(t, ch));
+        h["POST " + P + "email/channels/{channelId}/send-only"] = c => ChangeChannel(c, (t, ch) => SendOnly(c, t, ch));
+
         h["GET tenant-admin/tenant-access"] = TenantAccess;
         h["POST tenant-admin/tenant-access/add"] = c => ChangeAccess(c, add: true);
         h["POST tenant-admin/tenant-access/remove"] = c => ChangeAccess(c, add: false);
@@ -638,6 +644,94 @@ static class TenantAdmin
             ["ImpersonatedBy"] = c.User!.Email,
         };
         return Reply.Ok(c.S.Tokens.Issue(claims, u.I("id")));
+    }
+
+    // ---- email onboarding ----------------------------------------------------------------------
+
+    // EmailProviderEnum, EmailChannelHealthEnum values as the client numbers them.
+    const int ProviderImapSmtp = 2, ProviderMicrosoft365 = 5, ProviderGoogleOAuth = 7, ProviderOutlookOAuth = 8, ProviderGraphMailbox = 9;
+    const int HealthUnknown = 0, HealthPass = 2, HealthFail = 4;
+
+    static bool IsMicrosoft365(string? host) => host is not null
+        && (host.Contains("office365", StringComparison.OrdinalIgnoreCase) || host.Contains("outlook", StringComparison.OrdinalIgnoreCase));
+
+    static JsonObject? ChannelFor(JsonObject t, string? address) => t.A("emailChannels").Objs()
+        .FirstOrDefault(ch => string.Equals(ch.S("address"), address, StringComparison.OrdinalIgnoreCase));
+
+    /// <summary>What bringing a Legacy account over would do: nothing without an address, for an account Legacy marked invalid or one already a channel.</summary>
+    static string Outcome(JsonObject t, JsonObject legacy) =>
+        string.IsNullOrWhiteSpace(legacy.S("address")) ? "Skipped: no usable email address."
+        : legacy.B("invalid") ? "Skipped: flagged invalid in Legacy."
+        : ChannelFor(t, legacy.S("address")) is { } ch ? $"Skipped: channel {ch.I("id")} already exists for this address."
+        : "Would import as a new channel.";
+
+    static JsonObject Email(JsonObject t) => new()
+    {
+        ["tenantKey"] = t.S("tenantKey"),
+        ["tenantName"] = t.S("name"),
+        ["customerMailChannelId"] = t.P("customerMailChannelId")?.DeepClone(),
+        ["legacyAccounts"] = J.Arr(t.A("legacyEmail").Objs().Select(l => (JsonNode?)new JsonObject
+        {
+            ["address"] = l.S("address") ?? "", ["host"] = l.S("host"), ["ownerUserId"] = l.P("ownerUserId")?.DeepClone(),
+            ["outcome"] = Outcome(t, l), ["channelId"] = ChannelFor(t, l.S("address"))?.I("id"), ["scope"] = l.S("scope"),
+            ["companyId"] = l.P("companyId")?.DeepClone(), ["ownerEmail"] = l.S("ownerEmail"),
+        })),
+        ["channels"] = t.A("emailChannels").DeepClone(),
+    };
+
+    static Reply ImportEmail(Call c, JsonObject t)
+    {
+        var addresses = c.BodyObj.A("addresses").Select(J.Str).OfType<string>().ToList();
+        if (addresses.Count == 0) return Reply.Error(400, "Pick at least one account to bring over.");
+        foreach (var address in addresses)
+        {
+            var legacy = t.A("legacyEmail").Objs().Where(l => string.Equals(l.S("address"), address, StringComparison.OrdinalIgnoreCase)).ToList();
+            var importable = legacy.FirstOrDefault(l => Outcome(t, l).StartsWith("Would import"));
+            if (importable is null) return Reply.Error(400, legacy.Count == 0 ? $"Legacy has no account {address}." : $"{address}: {Outcome(t, legacy[0])}");
+            var owner = importable.S("scope") == "User" ? importable.P("ownerUserId")?.DeepClone() : null;
+            t.List("emailChannels").Add(new JsonObject
+            {
+                ["id"] = c.Store.NewId(), ["name"] = address, ["displayName"] = t.S("name"), ["address"] = address,
+                ["providerType"] = IsMicrosoft365(importable.S("host")) ? ProviderMicrosoft365 : ProviderImapSmtp,
+                ["stream"] = 0, ["purpose"] = 0, ["ownerUserId"] = owner, ["ownerUserName"] = owner is null ? null : importable.S("ownerEmail"),
+                ["settings"] = new JsonObject { ["host"] = importable.S("host") }, ["hasSecrets"] = importable.B("password"),
+                ["allowAutomatedMail"] = false, ["healthStatus"] = HealthUnknown, ["sendOnly"] = false, ["canSend"] = true, ["canReceive"] = true,
+            });
+        }
+        return Reply.Ok(Email(t));
+    }
+
+    static Reply ChangeChannel(Call c, Func<JsonObject, JsonObject, Reply> f) => Change(c, t =>
+        t.A("emailChannels").Objs().FirstOrDefault(ch => ch.I("id") == c.ArgI("channelId")) is { } ch
+            ? f(t, ch) : Reply.Error(404, $"The tenant has no email channel {c.ArgI("channelId")}."));
+
+    /// <summary>Signs in with the password brought from Legacy; Microsoft 365 no longer takes a password.</summary>
+    static Reply TestChannel(JsonObject t, JsonObject ch)
+    {
+        var (health, message) = !ch.B("hasSecrets") ? (HealthFail, "no password was brought over")
+            : ch.I("providerType") == ProviderMicrosoft365 ? (HealthFail, "Microsoft 365 needs a sign-in with Microsoft")
+            : (HealthPass, (string?)null);
+        ch.Set("healthStatus", health);
+        ch.Set("healthMessage", message);
+        ch.Set("isVerified", health == HealthPass);
+        return Reply.Ok(Email(t));
+    }
+
+    /// <summary>Only a mailbox that signed in carries customer mail; it turns on automated mail.</summary>
+    static Reply CustomerMail(JsonObject t, JsonObject ch)
+    {
+        if (ch.I("healthStatus") != HealthPass) return Reply.Error(409, "Test the mailbox first: only a mailbox that signed in can carry customer mail.");
+        ch.Set("allowAutomatedMail", true);
+        t.Set("customerMailChannelId", ch.I("id"));
+        return Reply.Ok(Email(t));
+    }
+
+    static Reply SendOnly(Call c, JsonObject t, JsonObject ch)
+    {
+        if (ch.I("providerType") is ProviderGoogleOAuth or ProviderOutlookOAuth or ProviderGraphMailbox) return Reply.Error(400, "A mailbox signed in with Google or Microsoft can't be send only.");
+        ch.Set("sendOnly", c.QB("on") == true);
+        ch.Set("canReceive", c.QB("on") != true);
+        return Reply.Ok(Email(t));
     }
 
     // ---- tenant access -------------------------------------------------------------------------
