@@ -60,6 +60,13 @@ namespace QuickBooksOnline.Presentation.InvoiceSend
 			// are pushed again.
 			await Task.Yield();
 			Bindings.Update();
+			// The customer and item sections show a snapshot of the rows they were given: hand them
+			// the freshly loaded rows (the view binds with {Binding}, so Bindings.Update re-pushes nothing).
+			if (base.DataContext is InvoiceSendViewModel vm)
+			{
+				CustomersSection.ReloadItems(await vm.Model.CustomerRows);
+				ItemsSection.ReloadItems(await vm.Model.ItemRows);
+			}
 		}
 
 		private void StepSelector_SelectionChanged(SelectorBar sender, SelectorBarSelectionChangedEventArgs args)
