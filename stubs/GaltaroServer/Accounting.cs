@@ -552,17 +552,18 @@ static class Accounting
     /// <summary>
     /// The invoice candidates of a company: posted orders. Ready = not yet in QuickBooks, Send on and not
     /// pending (AccountingPredicates.ReadyToSend); Draft = not yet in QuickBooks whatever the Send flag;
-    /// OnlyNonSent = never tried; Qbo = already in QuickBooks. Oldest first, at most take.
+    /// OnlyNonSent = never tried; Qbo = the QuickBooks queue, newest first. Oldest first otherwise, at most take.
     /// </summary>
     static IEnumerable<JsonObject> InvoiceOrders(Call c, JsonObject? r, int companyId, string? filter, int? take) =>
-        Filter(c.Store.Coll(Orders_).Items.Where(o => o.I("companyId") == companyId && o.S("postedDate") is not null), filter)
-            .OrderBy(o => o.S("orderDate")).ThenBy(o => o.I("id")).Take(take is > 0 ? take.Value : 200);
+        Filter(c.Store.Coll(Orders_).Items.Where(o => o.I("companyId") == companyId && o.S("postedDate") is not null)
+            .OrderBy(o => o.S("orderDate")).ThenBy(o => o.I("id")), filter).Take(take is > 0 ? take.Value : 200);
 
     internal static IEnumerable<JsonObject> Filter(IEnumerable<JsonObject> docs, string? filter) => (filter ?? "Ready").ToLowerInvariant() switch
     {
         "draft" or "1" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId"))),
         "onlynonsent" or "2" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId")) && d.I("accountingStatusId") == StatusNone),
-        "qbo" or "3" => docs.Where(d => !string.IsNullOrEmpty(d.S("accountingId"))),
+        // The QuickBooks queue: everything not yet in QuickBooks, newest first (the bill screen's list).
+        "qbo" or "3" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId"))).Reverse(),
         "failed" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId")) && d.I("accountingStatusId") == StatusFailed),
         _ => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId")) && d.B("sendToAccounting") && d.I("accountingStatusId") != 2),
     };
@@ -583,8 +584,8 @@ static class Accounting
     };
 
     static IEnumerable<JsonObject> BillSlips(Call c, int companyId, string? filter, int? take) =>
-        Filter(c.Store.Coll(Slips).Items.Where(s => s.I("companyId") == companyId), filter)
-            .OrderBy(s => s.S("billDate")).ThenBy(s => s.I("id")).Take(take is > 0 ? take.Value : 200);
+        Filter(c.Store.Coll(Slips).Items.Where(s => s.I("companyId") == companyId)
+            .OrderBy(s => s.S("billDate")).ThenBy(s => s.I("id")), filter).Take(take is > 0 ? take.Value : 200);
 
     static decimal SlipTotal(JsonObject s) => s.A("lines").Objs().Sum(l => l.D("quantity") * l.D("cost"));
 
@@ -603,8 +604,8 @@ static class Accounting
     {
         var all = c.Store.Coll(Orders_).Items.Where(o => o.I("companyId") == companyId)
             .SelectMany(o => o.A("payments").Objs().Where(p => !p.B("isVoided")).Select(p => (o, p))).ToList();
-        var kept = Filter(all.Select(x => x.p), filter).ToHashSet();
-        return all.Where(x => kept.Contains(x.p)).OrderBy(x => x.p.S("paymentDate")).Take(take is > 0 ? take.Value : 200);
+        var byPayment = all.ToDictionary(x => x.p);
+        return Filter(all.Select(x => x.p).OrderBy(p => p.S("paymentDate")), filter).Select(p => byPayment[p]).Take(take is > 0 ? take.Value : 200);
     }
 
     static JsonObject PaymentCandidate((JsonObject Order, JsonObject Payment) x) => new()
