@@ -21,7 +21,7 @@ static class Accounting
     const int StatusNone = -1, StatusOk = 0, StatusFailed = 3;
 
     // Job status (JobStageStatusEnum) and job type (JobTypeEnum) numbers.
-    const int JobSucceeded = 1, JobPartial = 2, JobFailed = 5;
+    const int JobSucceeded = 1, JobPartial = 2, JobComplete = 3, JobFailed = 5;
     const int JobInvoice = 1, JobBill = 2, JobPayment = 3;
 
     // Invoice stages (QboInvoiceSyncStageEnum); bill (QboBillSyncStageEnum) and payment stages.
@@ -855,6 +855,26 @@ static class Accounting
             ["stages"] = J.Arr(stages.Select(s => (JsonNode?)s.ToJson(started))),
         };
         c.Store.Coll(Jobs).Put(id.ToString(), job);
+        // Progress on the hub (JobProgress), one message a stage; the last one says the job is complete.
+        for (int i = 0; i < stages.Count; i++)
+        {
+            var st = stages[i];
+            bool last = i == stages.Count - 1;
+            var failures = last ? stages.SelectMany(x => x.Failures) : st.Failures;
+            c.Push("JobProgress", new JsonObject
+            {
+                ["jobId"] = id.ToString(), ["tenantKey"] = c.User?.TenantKey ?? "", ["userName"] = c.User?.Email ?? "", ["jobType"] = type,
+                ["stage"] = st.Name, ["stageIndex"] = i + 1, ["stageCount"] = stages.Count,
+                ["status"] = last ? JobComplete : st.Failures.Count == 0 ? JobSucceeded : st.Processed > 0 ? JobPartial : JobFailed,
+                ["processed"] = st.Processed, ["failed"] = st.Failures.Count,
+                ["message"] = st.Failures.Count == 0 ? $"{st.Processed} done" : "",
+                ["failures"] = J.Arr(failures.Select(f => (JsonNode?)new JsonObject
+                {
+                    ["entityId"] = f.Entity, ["docNumber"] = f.Doc, ["stage"] = st.Name, ["message"] = f.Message,
+                })),
+                ["appInstanceId"] = c.BodyObj.S("appInstanceId"), ["total"] = st.Processed + st.Failures.Count,
+            });
+        }
         return id;
     }
 

@@ -8,7 +8,9 @@ using Microsoft.Extensions.Logging.Abstractions;
 using QuickBooksOnline.Presentation;
 using QuickBooksOnline.Presentation.Cleanup;
 using QuickBooksOnline.Presentation.Connection;
+using QuickBooksOnline.Presentation.BillSend;
 using QuickBooksOnline.Presentation.InvoiceSend;
+using QuickBooksOnline.Presentation.PaymentSend;
 using RestSharp;
 using Uno.Extensions.Reactive;
 using static Galtaro.Tests.GaltaroClientTests;
@@ -156,5 +158,51 @@ public class AccountingJobTests
         Assert.Equal(1, (int)apply["companyId"]!);
         Assert.Equal(3, (int)apply["resolutions"]![0]!["customerId"]!);
         Assert.Equal("61", (string)apply["resolutions"]![0]!["qboCustomerId"]!);
+    }
+
+    [Fact]
+    public async Task Send_bills_lists_the_packing_slips_and_sends_one()
+    {
+        using var server = new QboServer();
+        server.Routes["GET bills/preflight"] = _ => """
+            {"vendors":[{"vendorId":5,"name":"Acme Supply Co.","accountingId":"41","needsCreate":false,"needsUpdate":false}],"items":[],
+             "bills":[{"packingSlipId":701,"vendorName":"Acme Supply Co.","vendorId":5,"billDate":"2026-11-18T00:00:00","total":341.60,"billIdentifier":"ACME-4471","accountingId":null,"accountingStatusId":-1,"accountingStatusMessage":"","vendorReady":true,"itemsReady":true,"details":[]}]}
+            """;
+        server.Routes["GET bills/accounts"] = _ => "[]";
+        server.Routes["GET account-settings"] = _ => """{"accountsReceivableId":"84","accountsReceivableName":"A/R","accountsPayableId":"33","accountsPayableName":"A/P"}""";
+        server.Routes["POST items/vendors/check"] = _ => "[]";
+        server.Routes["POST bills/send-one"] = _ => """{"success":true,"accountingId":"120","errorMessage":"","alreadySent":false}""";
+        var context = new QboCompanyContext();
+        context.SetActiveCompany(1);
+        var model = new BillSendModel(await server.ClientAsync(), NullLogger<BillSendModel>.Instance, new AppInstanceContext(), context);
+
+        await model.RefreshAsync();
+        var bill = Assert.Single((await model.BillRows)!);
+        await model.SendOneBillRowAsync(bill);
+
+        Assert.Equal(QboRowSendStatus.Sent, bill.SendStatus);
+        Assert.Equal(701, (int)JsonNode.Parse(server.BodyOf("POST bills/send-one"))!["packingSlipId"]!);
+    }
+
+    [Fact]
+    public async Task Send_payments_lists_the_unsent_payments_and_sends_them_as_one_job()
+    {
+        using var server = new QboServer();
+        server.Routes["GET payments/preflight"] = _ => """
+            {"customers":[{"customerId":3,"name":"Jordan Rivera","accountingId":"101","needsCreate":false,"needsUpdate":false}],
+             "payments":[{"paymentId":5015,"customerName":"Jordan Rivera","customerId":3,"paymentDate":"2026-11-20T00:00:00","total":50.00,"paymentMethodName":"Card","accountingId":"","accountingStatusId":-1,"accountingStatusMessage":"","customerReady":true,"allInvoicesReady":true,"hasUnsentInvoices":false,"lines":[]}]}
+            """;
+        var job = Guid.NewGuid();
+        server.Routes["POST payments/send"] = _ => $$"""{"jobId":"{{job}}","claimedIds":[5015],"alreadyInFlightIds":[]}""";
+        var context = new QboCompanyContext();
+        context.SetActiveCompany(1);
+        var model = new PaymentSendModel(await server.ClientAsync(), NullLogger<PaymentSendModel>.Instance, new AppInstanceContext(), context);
+
+        await model.RefreshAsync();
+        Assert.Equal(5015, Assert.Single((await model.PaymentRows)!).PaymentId);
+        Assert.Equal(job, await model.SendPaymentsAsync());
+
+        Assert.Equal(new[] { 5015 }, JsonNode.Parse(server.BodyOf("POST payments/send"))!["ids"]!.AsArray().Select(n => (int)n!));
+        Assert.Equal(2, server.Calls.Count(c => c.Route == "GET payments/preflight")); // the list is reloaded after the send
     }
 }
