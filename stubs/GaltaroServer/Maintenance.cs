@@ -1,7 +1,9 @@
 // Stands in for the product's server: the maintenance screens' own answers. System settings: the
 // setting groups and catalog (seed "settingTypes"/"settings"), the stored values per scope (tenant-wide,
 // per company, per user) with the effective value, and saving/clearing values. Companies: the
-// maintenance list and record, read from and written to the cached companies lookup.
+// maintenance list and record, read from and written to the cached companies lookup. Sandbox: the
+// signed-in site's disposable copy, which comes up a few seconds after it is asked for, expires after
+// its time to live, can be extended while up, and is gone a few seconds after a delete.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -24,6 +26,79 @@ static class Maintenance
             return company is null ? Reply.Error(404, $"No company {c.ArgI("companyId")}.") : Reply.Ok(CompanyRecord(c, company));
         };
         h["POST companies/maintenance"] = SaveCompany;
+        h["GET sandbox/mine/status"] = c => Reply.Ok(SandboxStatus(c));
+        h["POST sandbox/mine/provision"] = c =>
+        {
+            int ttl = c.BodyObj.I("ttlHours");
+            if (ttl <= 0) return Reply.Error(400, "A sandbox needs a time to live of at least one hour.");
+            if (SandboxStatus(c).I("status") is NotStarted or Up) return Reply.Error(409, "The site already has a sandbox.");
+            var now = DateTime.UtcNow;
+            c.Store.SetDoc(Sandbox, new JsonObject
+            {
+                ["readyUtc"] = J.IsoUtc(now.AddSeconds(4)), ["expiresAtUtc"] = J.IsoUtc(now.AddHours(ttl)),
+                ["databaseName"] = $"{c.S.Seed.O("site").S("tenantKey")}_sandbox",
+            });
+            return Reply.Ok(new JsonObject { ["jobId"] = Job(c, "Copying the site's data…", TimeSpan.FromSeconds(4)) });
+        };
+        h["POST sandbox/mine/extend"] = c =>
+        {
+            int ttl = c.BodyObj.I("ttlHours");
+            if (ttl <= 0) return Reply.Error(400, "Extend by at least one hour.");
+            if (SandboxStatus(c).I("status") != Up) return Reply.Error(409, "There is no running sandbox to extend.");
+            var doc = (JsonObject)c.Store.Doc(Sandbox)!;
+            doc.Set("expiresAtUtc", J.IsoUtc(J.Utc(doc.S("expiresAtUtc"))!.Value.AddHours(ttl)));
+            return Reply.Ok(SandboxStatus(c));
+        };
+        h["POST sandbox/mine/delete"] = c =>
+        {
+            if (c.Store.Doc(Sandbox) is not JsonObject doc) return Reply.Error(409, "There is no sandbox to delete.");
+            doc.Set("deletedUtc", J.IsoUtc(DateTime.UtcNow.AddSeconds(3)));
+            return Reply.Ok(new JsonObject { ["jobId"] = Job(c, "Deleting the sandbox…", TimeSpan.FromSeconds(3)) });
+        };
+    }
+
+    /// <summary>A sandbox job: its progress on the hub (JobProgress: running now, completed when it is done).</summary>
+    static string Job(Call c, string stage, TimeSpan takes)
+    {
+        var id = Guid.NewGuid();
+        var server = c.S;
+        string tenant = server.Seed.O("site").S("tenantKey") ?? "", user = c.User?.Email ?? "";
+        JsonObject Progress(int status, string text, int index) => new()
+        {
+            ["jobId"] = id.ToString(), ["tenantKey"] = tenant, ["userName"] = user, ["jobType"] = 0,
+            ["stage"] = text, ["stageIndex"] = index, ["stageCount"] = 2, ["status"] = status,
+            ["processed"] = index, ["failed"] = 0, ["message"] = text, ["failures"] = new JsonArray(),
+        };
+        c.After.Add(async () =>
+        {
+            await Task.Delay(200);
+            await server.SendHub("JobProgress", Progress(0, stage, 0));
+            await Task.Delay(takes);
+            await server.SendHub("JobProgress", Progress(4, "Done.", 1));
+        });
+        return id.ToString();
+    }
+
+    const string Sandbox = "sandbox:mine";
+    const int NotProvisioned = 1, NotStarted = 2, Up = 3;
+
+    static JsonObject SandboxStatus(Call c)
+    {
+        var now = DateTime.UtcNow;
+        var doc = c.Store.Doc(Sandbox) as JsonObject;
+        if (doc is not null && (J.Utc(doc.S("deletedUtc")) <= now || J.Utc(doc.S("expiresAtUtc")) <= now))
+        {
+            c.Store.SetDoc(Sandbox, null);
+            doc = null;
+        }
+        if (doc is null) return new JsonObject { ["exists"] = false, ["status"] = NotProvisioned };
+        bool up = J.Utc(doc.S("readyUtc")) <= now;
+        return new JsonObject
+        {
+            ["exists"] = true, ["status"] = up ? Up : NotStarted, ["databaseName"] = doc.S("databaseName"),
+            ["expiresAtUtc"] = doc.S("expiresAtUtc"),
+            ["statusMessage"] = doc.Has("deletedUtc") ? "Deleting…" : up ? "Running" : "Copying the site's data…",
+        };
     }
 
     static IEnumerable<JsonObject> Definitions(Call c) => c.S.Seed.A("settings").Objs();
