@@ -122,6 +122,7 @@ namespace GaltaroServer
             Orders.Register(_handlers);
             Events.Register(_handlers);
             Messaging.Register(_handlers);
+            Support.Register(_handlers);
             Search.Register(_handlers);
             Ai.Register(_streams);
         }
