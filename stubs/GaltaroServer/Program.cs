@@ -124,6 +124,7 @@ namespace GaltaroServer
             Orders.Register(_handlers);
             Events.Register(_handlers);
             Messaging.Register(_handlers);
+            Support.Register(_handlers);
             Search.Register(_handlers);
             PetContainment.Register(_handlers, this);
             TenantAdmin.Register(_handlers);
