@@ -86,27 +86,32 @@ static class Processing
         {
             var p = c.BodyObj.I("productId") > 0 ? Product(c, c.BodyObj.I("productId")) : BySku(c, c.BodyObj.S("code"));
             if (p is null) return Reply.Error(404, $"No product with the code {c.BodyObj.S("code")}.");
-            var qty = c.BodyObj.P("quantity") is null ? 1 : c.BodyObj.D("quantity");
-            var line = s.A("scans").Objs().FirstOrDefault(x => x.I("productId") == p.I("id"));
+            // A serialized product's own code only picks the product (resolution 0, the client's
+            // MatchedSerializedProduct); its serial numbers are then scanned with that product. Other matches are 1.
+            bool picksSerialized = p.B("isSerialized") && c.BodyObj.I("productId") <= 0;
+            var resolution = new JsonObject
+            {
+                ["resolutionType"] = picksSerialized ? 0 : 1, ["productId"] = p.I("id"), ["productSku"] = p.S("sku"), ["productName"] = p.S("name"),
+                ["isSerialized"] = p.B("isSerialized"), ["serialNumber"] = p.B("isSerialized") && !picksSerialized ? c.BodyObj.S("code") : null,
+                ["systemInventoryLocationId"] = s.I("inventoryLocationId"), ["systemInventoryLocationName"] = s.S("inventoryLocationName"),
+                ["code"] = c.BodyObj.S("code") ?? p.S("sku"),
+            };
+            if (picksSerialized) return Reply.Ok(new JsonObject { ["line"] = null, ["resolution"] = resolution });
+            var serial = resolution.S("serialNumber");
+            var qty = serial is not null ? 1 : c.BodyObj.P("quantity") is null ? 1 : c.BodyObj.D("quantity");
+            var line = s.A("scans").Objs().FirstOrDefault(x => x.I("productId") == p.I("id") && x.S("serialNumber") == serial);
+            if (serial is not null && line is not null) return Reply.Error(409, $"Serial {serial} is already counted.");
             if (line is null)
             {
                 line = new JsonObject
                 {
-                    ["id"] = c.Store.NewId(), ["productId"] = p.I("id"), ["productSku"] = p.S("sku"), ["productName"] = p.S("name"), ["quantity"] = 0m,
+                    ["id"] = c.Store.NewId(), ["productId"] = p.I("id"), ["productSku"] = p.S("sku"), ["productName"] = p.S("name"),
+                    ["serialNumber"] = serial, ["quantity"] = 0m,
                 };
                 s.A("scans").Add(line);
             }
             line["quantity"] = line.D("quantity") + qty;
-            return Reply.Ok(new JsonObject
-            {
-                ["line"] = line.DeepClone(),
-                ["resolution"] = new JsonObject
-                {
-                    ["resolutionType"] = 0, ["productId"] = p.I("id"), ["productSku"] = p.S("sku"), ["productName"] = p.S("name"),
-                    ["systemInventoryLocationId"] = s.I("inventoryLocationId"), ["systemInventoryLocationName"] = s.S("inventoryLocationName"),
-                    ["code"] = c.BodyObj.S("code") ?? p.S("sku"),
-                },
-            });
+            return Reply.Ok(new JsonObject { ["line"] = line.DeepClone(), ["resolution"] = resolution });
         });
         h["DELETE inventory-physical/sessions/{sessionId}/scans/{scanId}"] = c => WithSession(c, s =>
         {
@@ -262,7 +267,10 @@ static class Processing
         return info;
     }
 
-    /// <summary>One bucket of the products whose scanned count differs from the stock on hand at the location.</summary>
+    /// <summary>
+    /// The products whose scanned count differs from the stock on hand at the location, in buckets (0 is the
+    /// client's None): 1 surplus (counted, none on hand), 2 missing (on hand, none counted), 3 count off.
+    /// </summary>
     static JsonObject Reconcile(Call c, JsonObject s)
     {
         int loc = s.I("inventoryLocationId");
@@ -276,20 +284,20 @@ static class Processing
             var count = scanned.GetValueOrDefault(id);
             if (system == count) continue;
             var p = Product(c, id);
+            int bucket = system == 0 ? 1 : count == 0 ? 2 : 3;
             rows.Add(new JsonObject
             {
-                ["bucket"] = 0, ["productId"] = id, ["productSku"] = p?.S("sku"), ["productName"] = p?.S("name"),
+                ["bucket"] = bucket, ["productId"] = id, ["productSku"] = p?.S("sku"), ["productName"] = p?.S("name"),
                 ["systemQuantity"] = system, ["expectedQuantity"] = system, ["scannedQuantity"] = count, ["quantityDelta"] = count - system,
                 ["systemInventoryLocationId"] = loc, ["systemInventoryLocationName"] = s.S("inventoryLocationName"),
             });
         }
-        var buckets = new JsonArray();
-        if (rows.Count > 0)
-            buckets.Add(new JsonObject
-            {
-                ["bucket"] = 0, ["displayName"] = "Count differs from stock", ["count"] = rows.Count,
-                ["netQuantity"] = rows.Sum(r => r.D("quantityDelta")), ["rows"] = J.Arr(rows),
-            });
+        string[] names = ["", "Surplus", "Missing", "Count off"];
+        var buckets = J.Arr(rows.GroupBy(r => r.I("bucket")).OrderBy(g => g.Key).Select(g => (JsonNode?)new JsonObject
+        {
+            ["bucket"] = g.Key, ["displayName"] = names[g.Key], ["count"] = g.Count(),
+            ["netQuantity"] = g.Sum(r => r.D("quantityDelta")), ["rows"] = J.Arr(g),
+        }));
         return new JsonObject
         {
             ["sessionId"] = s.I("id"), ["inventoryLocationId"] = loc, ["inventoryLocationName"] = s.S("inventoryLocationName"), ["buckets"] = buckets,
