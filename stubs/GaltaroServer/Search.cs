@@ -1,5 +1,5 @@
 // Stands in for the product's server: searches. Advanced search (search/{areaKey}) computes its result
-// over the stored entities, orders or products, answers a token and then pushes "search-ready" on the
+// over the stored entities or orders (product sales are order lines), answers a token and then pushes "search-ready" on the
 // hub; search/result/{token} hands the result out. Product search filters the product catalog.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
@@ -156,18 +156,42 @@ static class Search
         };
     }
 
-    /// <summary>Catalog rows whose text fields contain every text value the request carries.</summary>
+    /// <summary>
+    /// Product sales: one row per order line with a product, over the stored orders (company, order and
+    /// installed date ranges, products, order types), newest order first.
+    /// </summary>
     static JsonObject ProductResult(Call c, JsonObject r)
     {
-        var texts = r.Where(kv => kv.Value is JsonValue v && v.GetValueKind() == System.Text.Json.JsonValueKind.String
-                                  && !string.IsNullOrWhiteSpace(J.Str(v)))
-            .Select(kv => J.Str(kv.Value)!).ToList();
-        var rows = c.Store.Coll(Meta.Coll("product-catalog")).Items.Where(p => texts.All(t => J.ContainsText(p, t))).ToList();
+        var rows = new List<JsonObject>();
+        var products = J.Ints(r.P("productIds"));
+        foreach (var o in c.Store.Coll(Orders.Coll).Items)
+        {
+            var date = J.Time(o.S("orderDate"));
+            var installed = J.Time(o.S("installedDate"));
+            if (r.I("companyId") > 0 && o.I("companyId") != r.I("companyId")) continue;
+            if (!AnyOf(J.Ints(r.P("orderTypeIds")), [o.I("orderTypeId")])) continue;
+            if (J.Time(r.S("orderDateFrom")) is DateTime from && date < from) continue;
+            if (J.Time(r.S("orderDateTo")) is DateTime to && date > to) continue;
+            if (J.Time(r.S("installedDateFrom")) is DateTime iFrom && (installed is null || installed < iFrom)) continue;
+            if (J.Time(r.S("installedDateTo")) is DateTime iTo && (installed is null || installed > iTo)) continue;
+            var customer = Entities.Find(c.Store, o.O("entity").I("id"));
+            foreach (var item in o.A("orderItems").Objs().Where(i => i.I("productId") > 0 && AnyOf(products, [i.I("productId")])))
+                rows.Add(new JsonObject
+                {
+                    ["orderId"] = o.I("id"), ["orderDate"] = o.S("orderDate"), ["installedDate"] = o.S("installedDate"),
+                    ["productId"] = item.I("productId"), ["sku"] = item.O("product").S("sku"), ["productDescription"] = item.S("description"),
+                    ["serialNumber"] = item.S("serialNumber"), ["quantity"] = item.D("quantity"), ["price"] = item.D("price"),
+                    ["customerEntityId"] = o.O("entity").I("id"), ["customerFileAs"] = o.O("entity").S("fileAs") ?? "",
+                    ["customerTerritory"] = customer is null ? null : Entities.Header(customer).S("territory"),
+                    ["customerTagIds"] = J.Arr(customer?.A("tagDtos").Objs().Select(x => x.I("entityTagId")) ?? []),
+                });
+        }
         var (skip, take) = Paging(r);
         return new JsonObject
         {
             ["totalCount"] = rows.Count,
-            ["rows"] = J.Arr(rows.Skip(skip).Take(take).Select(p => (JsonNode?)p.DeepClone())),
+            ["rows"] = J.Arr(rows.OrderByDescending(x => x.S("orderDate")).ThenBy(x => x.I("orderId")).Skip(skip).Take(take)),
+            ["addressTypeIdsPresent"] = new JsonArray(),
         };
     }
 
