@@ -25,6 +25,10 @@ static class PetContainment
     /// <summary>The renewal methods the seed's renew-methods lookup names.</summary>
     const int RenewAuto = 1, RenewNotice = 2;
 
+    /// <summary>The client reads enums as numbers: AutoRenewOutcome, RenewalNoticeOutcome, RenewalNoticeDelivery.</summary>
+    const int OutcomeCharged = 0, OutcomeDeclined = 1, OutcomeNoCard = 2, OutcomeError = 3;
+    const int NoticeSent = 0, NoticeNoMobile = 3, DeliveryPending = 0;
+
     static readonly Dictionary<string, JsonObject> SearchResults = new();
 
     public static void Register(Dictionary<string, Func<Call, Reply>> h, Server s)
@@ -487,7 +491,7 @@ static class PetContainment
             if (due.Count == 0)
             {
                 Count(result, "errors");
-                lines.Add(Line(0, entityId, "Error", "No plan due to auto-renew this month."));
+                lines.Add(Line(0, entityId, OutcomeError, "No plan due to auto-renew this month."));
                 continue;
             }
 
@@ -505,7 +509,7 @@ static class PetContainment
                 if (card is null)
                 {
                     Count(result, "noCard");
-                    lines.Add(Line(0, entityId, "NoCard", "No card on file."));
+                    lines.Add(Line(0, entityId, OutcomeNoCard, "No card on file."));
                     continue;
                 }
             }
@@ -514,7 +518,7 @@ static class PetContainment
             if (expires is null || expires < today)
             {
                 Count(result, "declined");
-                lines.Add(Line(orderId, entityId, "Declined", "The card has expired."));
+                lines.Add(Line(orderId, entityId, OutcomeDeclined, "The card has expired."));
                 continue;
             }
 
@@ -541,7 +545,7 @@ static class PetContainment
             }
             Count(result, "charged");
             result["totalCharged"] = result.D("totalCharged") + total;
-            lines.Add(Line(orderId, entityId, "Charged", $"Charged {total.ToString("C", CultureInfo.GetCultureInfo("en-US"))}."));
+            lines.Add(Line(orderId, entityId, OutcomeCharged, $"Charged ${total.ToString("0.00", CultureInfo.InvariantCulture)}."));
         }
         result["lines"] = lines;
         return Reply.Ok(result);
@@ -549,7 +553,7 @@ static class PetContainment
 
     static void Count(JsonObject result, string name) => result[name] = result.I(name) + 1;
 
-    static JsonObject Line(int orderId, int entityId, string outcome, string message) => new()
+    static JsonObject Line(int orderId, int entityId, int outcome, string message) => new()
     {
         ["orderId"] = orderId, ["entityId"] = entityId, ["outcome"] = outcome, ["message"] = message,
     };
@@ -573,9 +577,9 @@ static class PetContainment
             {
                 ["id"] = 0, ["entityId"] = entityId, ["companyId"] = companyId, ["processMonth"] = Month(processDate),
                 ["templateId"] = b.I("templateId"), ["fromSmsNumber"] = b.I("fromSmsNumber"),
-                ["toNumber"] = mobile is null ? "" : E164(mobile), ["outcome"] = mobile is null ? "NoMobile" : "Sent",
+                ["toNumber"] = mobile is null ? "" : E164(mobile), ["outcome"] = mobile is null ? NoticeNoMobile : NoticeSent,
                 ["sentTime"] = mobile is null ? null : DateTimeOffset.UtcNow.ToString("o", CultureInfo.InvariantCulture),
-                ["delivery"] = mobile is null ? null : "Pending",
+                ["delivery"] = mobile is null ? null : DeliveryPending,
             };
             c.Store.Upsert(Notices, notice);
             results.Add(NoticeResult(c.Store, notice));
@@ -596,8 +600,8 @@ static class PetContainment
         return new JsonObject
         {
             ["entityId"] = n.I("entityId"), ["name"] = entity is null ? "" : Entities.Header(entity).S("fileAs") ?? "",
-            ["toNumber"] = n.S("toNumber") ?? "", ["outcome"] = n.S("outcome"), ["error"] = "", ["messageId"] = n.I("id"),
-            ["sentTime"] = n.S("sentTime"), ["delivery"] = n.S("delivery"),
+            ["toNumber"] = n.S("toNumber") ?? "", ["outcome"] = n.I("outcome"), ["error"] = "", ["messageId"] = n.I("id"),
+            ["sentTime"] = n.S("sentTime"), ["delivery"] = n.P("delivery")?.DeepClone(),
             // Renewed once a plan of the customer that ended in the notice's month has been renewed.
             ["renewed"] = PlansOf(store, n.I("entityId")).Any(p => p.I("renewedByPlanId") > 0 && FirstOfMonth(D(p.S("endDate"))) == month),
         };
