@@ -3,7 +3,8 @@
 // the tenant's link details, capabilities with their payloads, sandbox, subscription quote, companies,
 // roles and users. Capability editors are described from seed "tenantAdmin.capabilityEditors" and a saved
 // payload is checked against the variant's required fields; a subscription quote is priced from the
-// catalog's tiers (seed "tenantAdmin.subscriptionCatalog"); sandbox jobs report progress on the hub.
+// catalog's tiers (seed "tenantAdmin.subscriptionCatalog"); sandbox jobs report progress on the hub. A record's
+// Tenant Admin section (entity.tenantadmin) is offered only for an entity that stands for a tenant.
 using System.Globalization;
 using System.Text.Json.Nodes;
 
@@ -22,6 +23,17 @@ static class TenantAdmin
 
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
+        // The record's Tenant Admin section is offered only for an entity that stands for a tenant.
+        if (h.TryGetValue("POST navigation/entity/{entityId}/filter", out var filter))
+            h["POST navigation/entity/{entityId}/filter"] = c =>
+            {
+                var reply = filter(c);
+                if (reply.Status >= 300 || reply.Body is not JsonArray kept || Tenant(c) is not null) return reply;
+                foreach (var candidate in kept.Where(x => (x is JsonObject o ? o.S("value") : J.Str(x)) == "entity.tenantadmin").ToList())
+                    kept.Remove(candidate);
+                return reply;
+            };
+
         h["GET tenant-admin/by-entity/{entityId}/info"] = c => With(c, t => Reply.Ok(Info(c, t)));
         h["GET tenant-admin/{tenantKey}/info"] = c => Tenants(c).FirstOrDefault(t =>
             string.Equals(t.S("tenantKey"), c.Arg("tenantKey"), StringComparison.OrdinalIgnoreCase)) is { } t
