@@ -449,7 +449,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
         var tasks = new Task[]
         {
             _cacheService.SeedAsync(ct).AsTask(),
-            _cacheService.SeedReferencesAsync(fetchFresh: false, ct),
+            _cacheService.SeedReferencesAsync(fetchFresh: true, ct),
             RebindHubAsync(ct),
             ResolveAndSetCurrentEntityAsync(lastEntityId, fetchLastEntityFromServer, ct),
         };
