@@ -90,6 +90,7 @@ public static class ShellCoreServiceCollectionExtensions
         // MainPage's Add Entity overlay (Editors/EntityIntakeControl) and its address editor
         services.TryAddTransient<Galtaro.Shell.Presentation.Editors.EntityIntakeViewModel>();
         services.TryAddTransient<Galtaro.Shell.Presentation.Entity.GeneralInfo.AddressEditorViewModel>();
+        services.TryAddSingleton<Galtaro.Shell.Services.IGooglePlacesService, Galtaro.Shell.Services.GeographyPlacesService>();
         return services;
     }
 

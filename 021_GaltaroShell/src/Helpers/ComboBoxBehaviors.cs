@@ -19,11 +19,27 @@ public static class ComboBoxBehaviors
     {
         if (d is not ComboBox combo) return;
         combo.GotFocus -= OnGotFocus;
-        if (e.NewValue is true) combo.GotFocus += OnGotFocus;
+        combo.DropDownClosed -= OnDropDownClosed;
+        if (e.NewValue is true)
+        {
+            combo.GotFocus += OnGotFocus;
+            combo.DropDownClosed += OnDropDownClosed;
+        }
+    }
+
+    // Closing the list gives the focus back to the combo box; that focus must not open it again.
+    private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ComboBox, object> JustClosed = new();
+    private static readonly object Closed = new();
+
+    private static void OnDropDownClosed(object? sender, object e)
+    {
+        if (sender is ComboBox combo) JustClosed.AddOrUpdate(combo, Closed);
     }
 
     private static void OnGotFocus(object sender, RoutedEventArgs e)
     {
-        if (sender is ComboBox { IsDropDownOpen: false } combo) combo.IsDropDownOpen = true;
+        if (sender is not ComboBox combo) return;
+        if (JustClosed.Remove(combo)) return;
+        if (!combo.IsDropDownOpen) combo.IsDropDownOpen = true;
     }
 }
