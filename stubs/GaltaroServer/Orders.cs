@@ -230,13 +230,14 @@ static class Orders
         return p;
     }
 
-    /// <summary>Line total = price × quantity − discount; incoming-only lines count negative.</summary>
+    /// <summary>Line total = quantity × price × (1 − discount), the discount a fraction as the client's extended
+    /// price has it; incoming-only lines count negative.</summary>
     public static void Recompute(JsonObject o)
     {
         decimal taxable = 0, nonTaxable = 0;
         foreach (var i in o.A("orderItems").Objs().Where(i => !i.B("isDeleted")))
         {
-            decimal line = i.D("price") * i.D("quantity") - i.D("discount");
+            decimal line = i.D("quantity") * i.D("price") * (1m - i.D("discount"));
             if (i.B("isIncoming") && !i.B("isOutgoing")) line = -line;
             if (i.B("isTaxable")) taxable += line; else nonTaxable += line;
         }
