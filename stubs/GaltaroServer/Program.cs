@@ -120,6 +120,7 @@ namespace GaltaroServer
             Orders.Register(_handlers);
             Events.Register(_handlers);
             Search.Register(_handlers);
+            Payments.Register(_handlers);
             Ai.Register(_streams);
         }
 
