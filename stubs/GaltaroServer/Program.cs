@@ -136,6 +136,7 @@ namespace GaltaroServer
             Processing.Register(_handlers);
             Reports.Seed(this);
             Processing.Seed(this);
+            Payments.Register(_handlers);
             Ai.Register(_streams);
         }
 
