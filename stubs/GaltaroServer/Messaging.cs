@@ -196,8 +196,8 @@ static class Messaging
 
     /// <summary>
     /// The send-message flyout of an entity: the body (ad hoc, or the stored template's) to each picked contact
-    /// of the entity. Phone contacts go out as SMS on the chosen channel; a contact that is not the entity's,
-    /// or an e-mail contact while no e-mail channel is set up, is skipped with the reason.
+    /// of the entity. Phone contacts go out as SMS on the chosen channel; a contact that is not the entity's, not
+    /// opted in to the message's category, or an e-mail contact while no e-mail channel is set up, is skipped with the reason.
     /// </summary>
     static Reply SendToEntity(Call c)
     {
@@ -210,12 +210,16 @@ static class Messaging
         if (string.IsNullOrEmpty(body)) return Reply.Error(400, "The message has no text.");
         var channel = c.Store.Coll(Channels).Get(b.I("fromSmsNumber")) ?? ChannelsFor(c, c.User!.UserId).FirstOrDefault();
         bool email = c.Store.Coll("messaging/email-channels").Count > 0;
+        // The opt-in a contact needs for the message's category (the flyout's rule): bit 4 for marketing, else bit 2.
+        var category = J.Str(b.P("adHocCategory")) ?? c.Store.Coll("messagetemplate").Get(b.I("templateId")).S("category");
+        int required = category is "1" or "Marketing" ? 4 : 2;
         var recipients = new JsonArray();
         foreach (int contactId in J.Ints(b.P("contactIds")))
         {
             var contact = entity.A("contactDtos").Objs().FirstOrDefault(x => x.I("id") == contactId);
             bool phone = contact?.I("contactMediumId") == 1;
             string? skipped = contact is null ? "Not a contact of this record."
+                : (contact.I("optInStatusId") & required) != required ? "Not opted in to this kind of message."
                 : phone && channel is null ? "No SMS channel to send from."
                 : !phone && !email ? "No e-mail channel is set up."
                 : null;
