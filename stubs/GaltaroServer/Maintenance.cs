@@ -3,7 +3,8 @@
 // per company, per user) with the effective value, and saving/clearing values. Companies: the
 // maintenance list and record, read from and written to the cached companies lookup. Sandbox: the
 // signed-in site's disposable copy, which comes up a few seconds after it is asked for, expires after
-// its time to live, can be extended while up, and is gone a few seconds after a delete.
+// its time to live, can be extended while up, and is gone a few seconds after a delete. Message
+// templates: the providers (seed "messageTemplateProviders") and each provider's templates.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -26,6 +27,29 @@ static class Maintenance
             return company is null ? Reply.Error(404, $"No company {c.ArgI("companyId")}.") : Reply.Ok(CompanyRecord(c, company));
         };
         h["POST companies/maintenance"] = SaveCompany;
+        h["GET messagetemplate/providers"] = c => Reply.Ok(c.S.Seed.A("messageTemplateProviders").DeepClone());
+        h["GET messagetemplate/provider/{providerKey}"] = c =>
+            c.S.Seed.A("messageTemplateProviders").Objs().FirstOrDefault(p => ProviderIndex(p.P("key")) == ProviderIndex(JsonValue.Create(c.Arg("providerKey")))) is { } provider
+                ? Reply.Ok(provider.DeepClone()) : Reply.Error(404, $"No template provider {c.Arg("providerKey")}.");
+        h["GET messagetemplate/provider/{providerKey}/templates"] = c => Reply.Ok(J.Arr(c.Store.Coll("messagetemplate").Items
+            .Where(t => ProviderIndex(t.P("providerKey")) == ProviderIndex(JsonValue.Create(c.Arg("providerKey"))))
+            .OrderBy(t => t.S("name"), StringComparer.OrdinalIgnoreCase).Select(t => (JsonNode?)t.DeepClone())));
+        h["GET messagetemplate/templates"] = c => Reply.Ok(J.Arr(c.Store.Coll("messagetemplate").Items
+            .OrderBy(t => t.S("name"), StringComparer.OrdinalIgnoreCase).Select(t => (JsonNode?)new JsonObject
+            {
+                ["id"] = t.I("id"), ["name"] = t.S("name"), ["providerKey"] = t.P("providerKey")?.DeepClone(), ["isActive"] = t.B("isActive"),
+                ["hasSmsVersion"] = !string.IsNullOrWhiteSpace(t.S("smsBody")),
+                ["hasEmailVersion"] = !string.IsNullOrWhiteSpace(t.S("emailBody")),
+                ["messageType"] = (string.IsNullOrWhiteSpace(t.S("smsBody")) ? 0 : 1) | (string.IsNullOrWhiteSpace(t.S("emailBody")) ? 0 : 2),
+            })));
+        h["POST messagetemplate"] = c =>
+        {
+            if (string.IsNullOrWhiteSpace(c.BodyObj.S("name"))) return Reply.Error(400, "A template needs a name.");
+            var doc = c.BodyObj.Clone()!;
+            doc.Set("id", 0);
+            c.Store.Upsert("messagetemplate", doc);
+            return Reply.Ok(doc.DeepClone());
+        };
         h["GET sandbox/mine/status"] = c => Reply.Ok(SandboxStatus(c));
         h["POST sandbox/mine/provision"] = c =>
         {
@@ -78,6 +102,11 @@ static class Maintenance
         });
         return id.ToString();
     }
+
+    static readonly string[] ProviderKeys = ["Member", "Twilio", "Fulfillment"];
+
+    /// <summary>A provider key as the client sends it: its number, or its name (in a path or a body).</summary>
+    static int ProviderIndex(JsonNode? key) => J.Int(key) ?? Array.FindIndex(ProviderKeys, k => string.Equals(k, J.Str(key), StringComparison.OrdinalIgnoreCase));
 
     const string Sandbox = "sandbox:mine";
     const int NotProvisioned = 1, NotStarted = 2, Up = 3;
