@@ -1,5 +1,10 @@
 using Uno.Extensions.Reactive;
+using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Shell.Presentation.Inventory;
+using Galtaro.Shell.Services.Capabilities;
+using Galtaro.Shell.Services.Caching;
+using Microsoft.Extensions.Logging.Abstractions;
+using RestSharp;
 using Galtaro.Shell.Presentation.InventoryPhysical;
 using static Galtaro.Tests.GaltaroClientTests;
 
@@ -104,5 +109,30 @@ public class ProcessingTests
 
         Assert.Contains("\"inventoryLocationId\":1", started);
         Assert.Equal(3m, Assert.Single(scans).Quantity);
+    }
+
+    // The recurring process's company picker (and the inventory-move locations) read the cached lookups,
+    // which the sign-in warm-up (SeedReferencesAsync, not fresh) loads.
+    [Fact]
+    public async Task The_first_sign_in_on_a_device_fetches_the_company_list_the_pickers_read()
+    {
+        var requests = new List<string>();
+        using var server = new LoopbackServer((request, _) =>
+        {
+            lock (requests) requests.Add(request.Url!.AbsolutePath);
+            return request.Url!.AbsolutePath.StartsWith("/meta/")
+                ? (200, """{"items":[{"id":1,"name":"Demo Field Services"}],"deletedIds":[],"version":"v1"}""")
+                : (404, string.Empty);
+        });
+        var client = new GaltaroClient(NullLogger<GaltaroClient>.Instance, new RestClient(new RestClientOptions(server.BaseUrl)));
+        await client.InitializeAsync("token", "refresh", "demo", "admin@demo.test");
+        var folder = Path.Combine(Path.GetTempPath(), "galtaro-cache-" + Guid.NewGuid().ToString("N"));
+        var cache = new CacheService(new CacheStorageService(folder), client, new CacheLookup(), new CapabilityService(), NullLogger<CacheService>.Instance);
+
+        await cache.SeedReferencesAsync(fetchFresh: false, CancellationToken.None);
+
+        Assert.Contains("/meta/CompanyDto", requests);
+        Assert.Equal("Demo Field Services", Assert.Single((await cache.Companies)!).Name);
+        Directory.Delete(folder, recursive: true);
     }
 }
