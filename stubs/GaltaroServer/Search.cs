@@ -1,5 +1,5 @@
 // Stands in for the product's server: searches. Advanced search (search/{areaKey}) computes its result
-// over the stored entities or orders (product sales are order lines), answers a token and then pushes "search-ready" on the
+// over the stored entities, orders (product sales are order lines) or events, answers a token and then pushes "search-ready" on the
 // hub; search/result/{token} hands the result out. Product search filters the product catalog.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
@@ -53,6 +53,7 @@ static class Search
         "entity" => EntityResult(c, r),
         "order" => OrderResult(c, r),
         "product" => ProductResult(c, r),
+        "event" => EventResult(c, r),
         _ => new JsonObject { ["totalCount"] = 0, ["rows"] = new JsonArray() },
     };
 
@@ -152,6 +153,51 @@ static class Search
             ["subTotalSum"] = rows.Sum(x => x.D("subTotal")), ["taxTotalSum"] = rows.Sum(x => x.D("taxTotal")),
             ["totalSum"] = rows.Sum(x => x.D("total")), ["balanceSum"] = rows.Sum(x => x.D("balance")),
             ["roleIdsPresent"] = J.Arr(rows.SelectMany(x => x.A("roleEntities").Objs().Select(k => k.I("orderRoleId"))).Distinct().Order()),
+            ["addressTypeIdsPresent"] = new JsonArray(),
+        };
+    }
+
+    /// <summary>
+    /// Events over the stored events (event and created date ranges, types, statuses, completed only, notes and
+    /// memo text, one entity among the event's parties), with the first party as the customer; newest first.
+    /// </summary>
+    static JsonObject EventResult(Call c, JsonObject r)
+    {
+        var rows = new List<JsonObject>();
+        foreach (var e in c.Store.Coll(Events.Coll).Items)
+        {
+            var start = e.T("startTime");
+            var created = J.Time(e.S("createTime"));
+            var parties = J.Ints(e.P("entityIds"));
+            if (J.Time(r.S("eventDateFrom")) is DateTime from && (start is null || start.Value.Date < from)) continue;
+            if (J.Time(r.S("eventDateTo")) is DateTime to && (start is null || start.Value.Date > to)) continue;
+            if (J.Time(r.S("createdFrom")) is DateTime cFrom && (created is null || created.Value.Date < cFrom)) continue;
+            if (J.Time(r.S("createdTo")) is DateTime cTo && (created is null || created.Value.Date > cTo)) continue;
+            if (!AnyOf(J.Ints(r.P("eventTypeIds")), [e.I("eventTypeId")])) continue;
+            if (!AnyOf(J.Ints(r.P("eventStatusIds")), [e.I("eventStatusId")])) continue;
+            if (r.B("completedOnly") && !e.B("isComplete")) continue;
+            if (r.B("requireContactRole") && parties.Count == 0) continue;
+            if (!Like(e.S("description"), r.S("notes")) || !Like(e.S("internalMemo"), r.S("memo"))) continue;
+            if (r.I("entityId") > 0 && !parties.Contains(r.I("entityId"))) continue;
+            var customer = parties.Count > 0 ? Entities.Find(c.Store, parties[0]) : null;
+            var header = customer is null ? null : Entities.Header(customer);
+            var person = customer?.A("personDtos").Objs().FirstOrDefault();
+            rows.Add(new JsonObject
+            {
+                ["id"] = e.I("id"), ["name"] = e.S("subject") ?? "", ["startDate"] = e.S("startTime"), ["endDate"] = e.S("endTime") ?? e.S("startTime"),
+                ["eventTypeId"] = e.I("eventTypeId"), ["eventStatusId"] = e.I("eventStatusId"), ["isComplete"] = e.B("isComplete"),
+                ["notes"] = e.S("description"), ["internalMemo"] = e.S("internalMemo"), ["createTime"] = e.S("createTime"),
+                ["contactFirstName"] = person?.S("firstName"), ["contactLastName"] = person?.S("lastName"),
+                ["customerEntityId"] = header?.I("id") ?? 0, ["customerFileAs"] = header?.S("fileAs") ?? "",
+                ["customerTerritory"] = header?.S("territory"), ["customerCounty"] = customer?.A("addressDtos").Objs().FirstOrDefault()?.S("county"),
+                ["customerTagIds"] = J.Arr(customer?.A("tagDtos").Objs().Select(x => x.I("entityTagId")) ?? []),
+            });
+        }
+        var (skip, take) = Paging(r);
+        return new JsonObject
+        {
+            ["totalCount"] = rows.Count,
+            ["rows"] = J.Arr(rows.OrderByDescending(x => x.S("startDate")).Skip(skip).Take(take)),
             ["addressTypeIdsPresent"] = new JsonArray(),
         };
     }
