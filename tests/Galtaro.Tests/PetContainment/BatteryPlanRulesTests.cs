@@ -83,3 +83,27 @@ public class BatteryPlanRulesTests
         Assert.False(row.IsSelected);
     }
 }
+
+// How a renewal-notice run is summed up: live (texted / not texted with reasons) and closed (carrier delivery, renewals).
+public class RenewalNoticeSummaryTests
+{
+    private static RenewalNoticeResultDto R(RenewalNoticeOutcome outcome, RenewalNoticeDelivery? delivery = null, bool renewed = false) =>
+        new() { Outcome = outcome, Delivery = delivery, Renewed = renewed };
+
+    [Fact]
+    public void A_run_is_summed_up_by_outcome_and_a_closed_run_by_delivery_and_renewals()
+    {
+        RenewalNoticeResultDto[] results =
+        [
+            R(RenewalNoticeOutcome.Sent, RenewalNoticeDelivery.Delivered, renewed: true),
+            R(RenewalNoticeOutcome.Sent, RenewalNoticeDelivery.Undelivered),
+            R(RenewalNoticeOutcome.NoMobile),
+            R(RenewalNoticeOutcome.OptedOut),
+        ];
+
+        Assert.Equal("2 texted, 2 not texted (1 no mobile, 1 opted out).", RenewalNoticeResultsDialog.Summarize(results));
+        Assert.Equal("1 texted.", RenewalNoticeResultsDialog.Summarize([results[0]]));
+        Assert.Equal("4 customers: 1 delivered, 1 undelivered, 2 not texted. 1 renewed.", RenewalNoticeResultsDialog.SummarizeHistory(results));
+        Assert.Equal("No customers.", RenewalNoticeResultsDialog.SummarizeHistory([]));
+    }
+}
