@@ -7,6 +7,10 @@ using PetContainment.Presentation.AdvancedSearch;
 using PetContainment.Presentation.BatteryPlanProcess;
 using PetContainment.Presentation.EntityBatteryPlans;
 using PetContainment.Presentation.EntityPets;
+using Galtaro.Data.Dto.Tenants.Enums;
+using Galtaro.Shell.Services.Search;
+using Microsoft.Extensions.DependencyInjection;
+using PetContainment.Extensions;
 using RestSharp;
 using Uno.Extensions.Reactive;
 
@@ -116,8 +120,13 @@ public class PetContainmentJobsTests
     }
 
     [Fact]
-    public async Task The_pet_search_area_posts_its_criteria_to_the_pet_area()
+    public async Task The_pet_search_area_joins_the_advanced_search_and_posts_its_criteria_to_the_pet_area()
     {
+        var services = new ServiceCollection().AddGaltaroPetContainmentViewModels();
+        services.AddSingleton<ISearchAreaRegistry, SearchAreaRegistry>();
+        var area = services.BuildServiceProvider().GetRequiredService<ISearchAreaRegistry>().GetAreas().Single();
+        Assert.Equal(("pet", CapabilityEnum.PetContainment), (area.AreaKey, area.RequiredCapability));
+
         using var server = new Server((key, _) => key == "POST /search/pet" ? """{"token":"t1"}""" : null);
         var client = await server.ClientAsync();
         var model = new AdvancedPetSearchModel(Cache(client));
