@@ -408,7 +408,8 @@ public sealed partial class OrdersControl : UserControl, IDisposable
             await FillOrderTypeCombosAsync(sp);
 
             // Events explicitly instructed us to load their orders before our async filter lists resolved.
-            ApplyEventModeChrome();
+            if (DataContext is OrdersViewModel vm && await vm.Model.ScopeEventId > 0)
+                ApplyEventModeChrome();
         }
         catch
         {
