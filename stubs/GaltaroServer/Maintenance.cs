@@ -4,7 +4,9 @@
 // maintenance list and record, read from and written to the cached companies lookup. Sandbox: the
 // signed-in site's disposable copy, which comes up a few seconds after it is asked for, expires after
 // its time to live, can be extended while up, and is gone a few seconds after a delete. Message
-// templates: the providers (seed "messageTemplateProviders") and each provider's templates.
+// templates: the providers (seed "messageTemplateProviders") and each provider's templates. Payment
+// providers: per company, one per processor kind (seed "paymentProcessors": the kinds and their
+// fields); a secret field is stored but never sent back, and a left-out field keeps its stored value.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -50,6 +52,62 @@ static class Maintenance
             c.Store.Upsert("messagetemplate", doc);
             return Reply.Ok(doc.DeepClone());
         };
+        h["GET payment-providers"] = c => Reply.Ok(J.Arr(c.Store.Coll(Providers).Items.Select(p => (JsonNode?)ProviderRow(c, p))));
+        h["GET payment-providers/editor"] = c =>
+        {
+            int id = c.QI("id") ?? 0;
+            var stored = id > 0 ? c.Store.Coll(Providers).Get(id) : null;
+            if (id > 0 && stored is null) return Reply.Error(404, $"No payment provider {id}.");
+            var values = J.Parse(stored?.S("payload") ?? "{}") as JsonObject ?? new JsonObject();
+            return Reply.Ok(new JsonObject
+            {
+                ["id"] = id, ["companyId"] = stored?.I("companyId") ?? 0,
+                ["selectedProviderType"] = stored?.I("providerType") ?? Processors(c).First().I("providerType"),
+                ["isActive"] = stored?.B("isActive") ?? false, ["merchantId"] = stored?.S("merchantId"),
+                ["variants"] = J.Arr(Processors(c).Select(v => (JsonNode?)new JsonObject
+                {
+                    ["providerType"] = v.I("providerType"), ["label"] = v.S("label"),
+                    ["fields"] = J.Arr(v.A("fields").Objs().Select(f => (JsonNode?)new JsonObject
+                    {
+                        ["key"] = f.S("key"), ["label"] = f.S("label"), ["type"] = f.I("type"),
+                        ["currentValue"] = f.I("type") == 1 || stored?.I("providerType") != v.I("providerType") ? null : values.S(f.S("key")!),
+                    })),
+                })),
+            });
+        };
+        h["PUT payment-providers"] = c =>
+        {
+            var b = c.BodyObj;
+            var kind = Processors(c).FirstOrDefault(v => v.I("providerType") == b.I("providerType"));
+            if (kind is null) return Reply.Error(400, "Choose a payment processor.");
+            if (Companies(c).Get(b.I("companyId")) is null) return Reply.Error(400, "Choose a company.");
+            var existing = b.I("id") > 0 ? c.Store.Coll(Providers).Get(b.I("id")) : null;
+            if (b.I("id") > 0 && existing is null) return Reply.Error(404, $"No payment provider {b.I("id")}.");
+            if (c.Store.Coll(Providers).Items.Any(p => p.I("id") != b.I("id") && p.I("companyId") == b.I("companyId") && p.I("providerType") == b.I("providerType")))
+                return Reply.Error(409, $"This company already has a {kind.S("label")} provider.");
+            var values = existing?.I("providerType") == b.I("providerType") ? J.Parse(existing.S("payload") ?? "{}") as JsonObject ?? new JsonObject() : new JsonObject();
+            if (J.Parse(b.S("payload") ?? "{}") is JsonObject sent)
+                foreach (var (key, value) in sent) values[key] = value?.DeepClone();
+            var doc = new JsonObject
+            {
+                ["id"] = b.I("id"), ["companyId"] = b.I("companyId"), ["providerType"] = b.I("providerType"),
+                ["isActive"] = b.B("isActive"), ["merchantId"] = b.S("merchantId"), ["payload"] = values.ToJsonString(),
+            };
+            c.Store.Upsert(Providers, doc);
+            if (doc.B("isActive")) Activate(c, doc);
+            return Reply.Ok(ProviderRow(c, doc));
+        };
+        h["POST payment-providers/{id}/active/{isActive}"] = c =>
+        {
+            var p = c.Store.Coll(Providers).Get(c.ArgI("id"));
+            if (p is null) return Reply.Error(404, $"No payment provider {c.ArgI("id")}.");
+            bool on = string.Equals(c.Arg("isActive"), "true", StringComparison.OrdinalIgnoreCase);
+            p.Set("isActive", on);
+            if (on) Activate(c, p);
+            return Reply.NoContent;
+        };
+        h["DELETE payment-providers/{id}"] = c =>
+            c.Store.Remove(Providers, c.ArgI("id").ToString()) is null ? Reply.Error(404, $"No payment provider {c.ArgI("id")}.") : Reply.NoContent;
         h["GET sandbox/mine/status"] = c => Reply.Ok(SandboxStatus(c));
         h["POST sandbox/mine/provision"] = c =>
         {
@@ -102,6 +160,25 @@ static class Maintenance
         });
         return id.ToString();
     }
+
+    const string Providers = "payment-providers";
+
+    static IEnumerable<JsonObject> Processors(Call c) => c.S.Seed.A("paymentProcessors").Objs();
+
+    /// <summary>One active provider per company: turning one on turns the company's others off.</summary>
+    static void Activate(Call c, JsonObject provider)
+    {
+        foreach (var other in c.Store.Coll(Providers).Items.Where(p => p.I("companyId") == provider.I("companyId") && p.I("id") != provider.I("id")))
+            other.Set("isActive", false);
+    }
+
+    static JsonObject ProviderRow(Call c, JsonObject p) => new()
+    {
+        ["id"] = p.I("id"), ["companyId"] = p.I("companyId"), ["providerType"] = p.I("providerType"),
+        ["isActive"] = p.B("isActive"), ["merchantId"] = p.S("merchantId"),
+        ["companyName"] = Companies(c).Get(p.I("companyId"))?.S("name") ?? "",
+        ["providerTypeName"] = Processors(c).FirstOrDefault(v => v.I("providerType") == p.I("providerType"))?.S("label") ?? "",
+    };
 
     static readonly string[] ProviderKeys = ["Member", "Twilio", "Fulfillment"];
 
