@@ -38,12 +38,20 @@ public static class State
 	public static ValueTask UpdateAsync<T>(this IState<T> state, Func<T?, T?> updater, CancellationToken ct = default)
 		=> state.Update(updater, ct);
 
-	/// <summary>Runs <paramref name="action"/> for the current value and for each new value (one at a time, in order).</summary>
+	/// <summary>Runs <paramref name="action"/> for the current value and for each new value (one at a time, in order).
+	/// An action is attached once per state: a property that calls ForEach on each read does not attach it again.</summary>
 	public static IState<T> ForEach<T>(this IState<T> state, AsyncAction<T?> action)
 	{
+		var attached = _forEachActions.GetOrCreateValue(state);
+		lock (attached)
+		{
+			if (!attached.Add(action.Method)) return state;
+		}
 		ForEachRunner<T>.Start(state, action);
 		return state;
 	}
+
+	private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, HashSet<System.Reflection.MethodInfo>> _forEachActions = new();
 }
 
 /// <summary>Creates states of <typeparamref name="T"/>.</summary>
