@@ -476,6 +476,9 @@ public sealed partial class DockBlade : UserControl, IClosableControl, IPopOutBu
                 // Pane toggle off: open it as a flyout so there's a pane to see
                 DispatcherQueue.TryEnqueue(() => Host.OpenFlyout(PaneItem));
             }
+
+            // A pinned pane in a narrow host is still on the rail: show it as a flyout.
+            PresentPaneIfCollapsed();
         }
         else if (ShowPaneToggle)
         {
