@@ -141,6 +141,14 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
             var template = await vm.LoadAdornmentTemplates();
             _adornmentTemplates = template;
             _eventAdornments = vm.Model.Adornments.Value?.ToList() ?? new();
+
+            // The grouped type list SyncTypeSelection reads; the loaded event's type is matched again
+            // once the groups are in.
+            _eventTypeCvs.Source = await vm.Model.EventTypeGroups;
+            EventTypeList.ItemsSource = _eventTypeCvs.View;
+            _suppressDirty = true;
+            try { SyncTypeSelection((await vm.Model.Event)?.EventType?.Id); }
+            finally { _suppressDirty = false; }
         }
     }
 
