@@ -142,12 +142,21 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
             _adornmentTemplates = template;
             _eventAdornments = vm.Model.Adornments.Value?.ToList() ?? new();
 
-            // The grouped type list SyncTypeSelection reads; the loaded event's type is matched again
-            // once the groups are in.
+            // The grouped type list and the status and priority lists the Sync*Selection helpers read;
+            // the loaded event's values are matched again once the lists are in.
             _eventTypeCvs.Source = await vm.Model.EventTypeGroups;
             EventTypeList.ItemsSource = _eventTypeCvs.View;
+            EventStatusCombo.ItemsSource = await vm.Model.EventStatuses;
+            await vm.Model.LoadPrioritiesAsync();
+            PriorityCombo.ItemsSource = await vm.Model.Priorities;
             _suppressDirty = true;
-            try { SyncTypeSelection((await vm.Model.Event)?.EventType?.Id); }
+            try
+            {
+                var loaded = await vm.Model.Event;
+                SyncTypeSelection(loaded?.EventType?.Id);
+                SyncStatusSelection(loaded?.EventStatus?.Id);
+                SyncPrioritySelection(loaded?.Priority?.Id);
+            }
             finally { _suppressDirty = false; }
         }
     }
