@@ -88,6 +88,7 @@ public sealed partial class OrderEditorControl
             : $"Total {order.Total:C} · Balance {order.Balance:C}";
         // The totals come from the order the server computed (its items, tax and payments).
         OrderNumberText.Text = order is null ? string.Empty : $"#{order.Id}";
+        OrderCompanyText.Text = order?.CompanyName ?? string.Empty;
         SubtotalText.Text = order?.SubTotal.ToString("C") ?? string.Empty;
         TaxableText.Text = order?.TaxableTotal.ToString("C") ?? string.Empty;
         NonTaxText.Text = order?.NonTaxableTotal.ToString("C") ?? string.Empty;
@@ -98,6 +99,8 @@ public sealed partial class OrderEditorControl
         BalanceText.Text = order?.Balance.ToString("C") ?? string.Empty;
         FooterPaidText.Text = order is null ? string.Empty : $"Paid {order.AmountPaid:C}";
         NotesBox.Text = order?.Memo ?? string.Empty;
+        // The header's order date picker takes a DateTimeOffset; the order's date is a DateOnly.
+        OrderDateLink.Date = order is null ? null : new DateTimeOffset(order.OrderDate.ToDateTime(TimeOnly.MinValue));
         InstallDateLink.Date = order?.InstalledDate is { } installed
             ? new DateTimeOffset(installed.ToDateTime(TimeOnly.MinValue))
             : null;
