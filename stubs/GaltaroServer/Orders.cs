@@ -241,7 +241,7 @@ static class Orders
             if (i.B("isIncoming") && !i.B("isOutgoing")) line = -line;
             if (i.B("isTaxable")) taxable += line; else nonTaxable += line;
         }
-        decimal tax = Math.Round(taxable * o.D("taxRate"), 2, MidpointRounding.AwayFromZero);
+        decimal tax = Math.Round(taxable * o.D("taxRate") / 100m, 2, MidpointRounding.AwayFromZero); // the rate is a percent
         decimal paid = o.A("payments").Objs().Where(p => !p.B("isVoided")).Sum(p => p.D("amount"));
         decimal total = taxable + nonTaxable + tax;
         o.Set("taxableTotal", taxable);
