@@ -347,9 +347,6 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
             HeaderTemplate = EventTypeGroupHeaderTemplate(),
         });
         EventTypeList.SelectionChanged += EventTypeList_SelectionChanged;
-        // The picker lists the view model's grouped event types through _eventTypeCvs.
-        BindingOperations.SetBinding(_eventTypeCvs, CollectionViewSource.SourceProperty, new Binding { Path = new PropertyPath("DataContext.EventTypeGroups"), Source = this });
-        EventTypeList.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Source = _eventTypeCvs });
 
         EventTypeFlyout = new Flyout
         {
@@ -404,7 +401,6 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
         Grid.SetColumn(statusColumn, 1);
         statusColumn.Children.Add(FieldLabel("Status"));
         EventStatusCombo = LookupCombo("EventStatusCombo");
-        EventStatusCombo.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Path = new PropertyPath("EventStatuses") });
         EventStatusCombo.SelectionChanged += EventStatusCombo_SelectionChanged;
         statusColumn.Children.Add(EventStatusCombo);
         firstRow.Children.Add(statusColumn);
