@@ -104,9 +104,9 @@ public sealed partial class EntityBatteryPlansControl : UserControl
 		var actions = Overlay(EditButton(alignRight: false), ActionBar());
 		actions.VerticalAlignment = VerticalAlignment.Bottom;
 		header.Children.Add(InColumn(actions, 4));
-		// ElementName bindings use this name to reach the page DataContext from inside row
+		// Bindings with this control as their source reach the page DataContext from inside row
 		// templates, where each item's DataContext is the plan row; the pickers' item lists and
-		// IsNarrow resolve through it, so it must match the element name in the XAML.
+		// IsNarrow resolve through it (an ElementName does not resolve in these code-built rows).
 		layout.Children.Add(header);
 
 		var details = new Grid { ColumnSpacing = 12 };
@@ -215,7 +215,7 @@ public sealed partial class EntityBatteryPlansControl : UserControl
 		};
 		// Lookup lists are shared on the page's DataContext, while the selected value binds
 		// two-way to the row item.
-		picker.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Path = new PropertyPath(itemsPath), ElementName = RootSubjectName });
+		picker.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Path = new PropertyPath(itemsPath), Source = this });
 		picker.SetBinding(Selector.SelectedValueProperty, new Binding { Path = new PropertyPath(valuePath), Mode = BindingMode.TwoWay });
 		return WhileEditing(picker);
 	}
@@ -304,7 +304,7 @@ public sealed partial class EntityBatteryPlansControl : UserControl
 		var binding = new Binding
 		{
 			Path = new PropertyPath("DataContext.IsNarrow"),
-			ElementName = RootSubjectName,
+			Source = this,
 			Converter = FindResource<IValueConverter>("BoolToVisibilityConverter"),
 		};
 		if (invert)

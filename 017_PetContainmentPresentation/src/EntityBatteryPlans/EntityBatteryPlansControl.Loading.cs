@@ -29,6 +29,8 @@ public sealed partial class EntityBatteryPlansControl
         Resources["RenewCandidateTemplate"] = CreatePlanRowTemplate();
         Resources["ColorToBrush"] = new ColorToBrushConverter();
         PlansList.ItemTemplate = CreatePlanItemTemplate();
+        // The first SizeChanged came before the model existed: set the layout for the current width.
+        _vm.Model.SetIsNarrowAsync(ActualWidth < NarrowThreshold);
         ApplyShipmentsRootLayout();
 
         _vm.Model.EditingRow.ForEach(OnSelectedPlanChanged);
