@@ -267,6 +267,9 @@ static class Orders
             });
         }
         o.Set("postedDate", post ? J.Iso(DateTime.Now) : null);
+        // The client reads a posted order by its status (OrderStatusId 2, as the seed's posted orders have it).
+        o.Set("orderStatusId", post ? 2 : FirstId(c, "order-statuses"));
+        o.Set("orderStatusName", c.Store.Coll(Meta.Coll("order-statuses")).Get(o.I("orderStatusId"))?.S("name"));
         c.Store.Upsert(Coll, o);
         return Reply.Ok(new JsonObject { ["success"] = true, ["order"] = o.DeepClone(), ["errors"] = new JsonArray() });
     });

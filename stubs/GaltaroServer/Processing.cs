@@ -2,7 +2,9 @@
 // first), inventory moves (dated filter, posted ones only on request, paged; create, add and delete lines,
 // post), the recurring-process preview (the seed's schedules due by the process date for the company, and the
 // queued payments) and physical-inventory count sessions (scans matched to the catalog by SKU, reconciled
-// against the seed's stock at the location). Seed keys: esignRequests, inventoryMoves, inventoryStock,
+// against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
+// to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
+// schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
 // recurringSchedules, recurringPaymentQueue.
 using System.Text.Json.Nodes;
 
@@ -67,6 +69,8 @@ static class Processing
         });
 
         h["GET recurring/process/preview"] = RecurringPreview;
+        h["POST recurring/process/run"] = c => RecurringRun(c, h);
+        h["POST recurring/process/charge"] = c => ChargeQueue(c, h);
 
         h["POST inventory-physical/sessions"] = c =>
         {
@@ -254,6 +258,148 @@ static class Processing
         {
             ["companyId"] = company, ["processDate"] = J.Date(date), ["pending"] = J.Arr(pending), ["paymentQueue"] = J.Arr(queue),
         });
+    }
+
+    /// <summary>Calls another stand-in handler (the order ones) for the current user with the given route arguments and body.</summary>
+    static Reply Invoke(Call c, Dictionary<string, Func<Call, Reply>> h, string key, Dictionary<string, string> args, JsonObject body) =>
+        h[key](new Call
+        {
+            S = c.S, Http = c.Http, Method = key.Split(' ')[0], Segs = key.Split(' ')[1].Split('/').Select(x => x.StartsWith('{') ? args[x.Trim('{', '}')] : x).ToArray(), Route = c.Route, Args = args,
+            Body = body, User = c.User,
+        });
+
+    static Reply RecurringRun(Call c, Dictionary<string, Func<Call, Reply>> h)
+    {
+        var b = c.BodyObj;
+        int company = b.I("companyId");
+        var date = J.Time(b.S("processDate"))?.Date ?? DateTime.Today;
+        var orderDate = J.Time(b.S("orderDate"))?.Date ?? date;
+        bool post = b.B("postOrders");
+        var lines = new JsonArray();
+        foreach (var id in b.A("recurringIds").Select(n => n!.GetValue<int>()))
+        {
+            var r = c.Store.Coll(Schedules).Items.FirstOrDefault(x => x.I("recurringId") == id && (company <= 0 || x.I("companyId") == company));
+            var line = new JsonObject
+            {
+                ["recurringId"] = id, ["entityName"] = r?.S("entityName") ?? "", ["success"] = false, ["posted"] = false, ["postAttempted"] = false,
+                ["reasons"] = new JsonArray(), ["postFailureReasons"] = new JsonArray(),
+            };
+            lines.Add(line);
+            string? why = r is null ? $"No recurring schedule {id} for the company."
+                : J.Time(r.S("nextDate")) is not DateTime next || next.Date > date ? "Not due by the process date."
+                : J.Time(r.S("endDate")) is DateTime end && end.Date < date ? "The schedule has ended."
+                : !r.B("hasOrder") || r.A("items").Count == 0 ? "The schedule has no order lines." : null;
+            if (why is not null)
+            {
+                line["message"] = why;
+                line.A("reasons").Add(why);
+                continue;
+            }
+            var made = Invoke(c, h, "POST order", new(), new JsonObject
+            {
+                ["entityId"] = r!.I("entityId"), ["companyId"] = r.I("companyId"), ["orderDate"] = J.Date(orderDate),
+            });
+            if (made.Body is not JsonObject created || created.I("id") <= 0)
+            {
+                line["message"] = "The order could not be made.";
+                line.A("reasons").Add(line.S("message"));
+                continue;
+            }
+            var order = c.Store.Coll(Orders.Coll).Get(created.I("id"))!;
+            foreach (var i in r.A("items").Objs())
+            {
+                var p = c.Store.Coll(Meta.Coll("product-catalog")).Items.FirstOrDefault(x => string.Equals(x.S("name"), i.S("description"), StringComparison.OrdinalIgnoreCase));
+                decimal gross = i.D("quantity") * i.D("price");
+                order.List("orderItems").Add(new JsonObject
+                {
+                    ["id"] = c.Store.NewId(), ["orderId"] = order.I("id"), ["productId"] = p?.I("id"),
+                    ["product"] = p is null ? null : new JsonObject
+                    {
+                        ["id"] = p.I("id"), ["name"] = p.S("name"), ["sku"] = p.S("sku"), ["description"] = p.S("description"),
+                        ["price"] = p.D("suggestedRetailPrice"), ["isTaxable"] = !p.Has("isTaxable") || p.B("isTaxable"),
+                        ["isSerialized"] = p.B("isSerialized"), ["productCategoryId"] = p.I("productCategoryId"),
+                    },
+                    ["description"] = i.S("description"), ["quantity"] = i.D("quantity"), ["price"] = i.D("price"),
+                    // The schedule's discount is an amount; the order line's is a fraction of quantity × price.
+                    ["discount"] = gross == 0 ? 0m : i.D("discount") / gross,
+                    ["isTaxable"] = p is null || !p.Has("isTaxable") || p.B("isTaxable"), ["isSerialized"] = p?.B("isSerialized") ?? false,
+                    ["isIncoming"] = false, ["isOutgoing"] = true, ["inventoryLocationId"] = order.I("inventoryLocationId"), ["show"] = true,
+                    ["configurations"] = new JsonArray(),
+                });
+            }
+            order["recurringId"] = id;
+            Orders.Recompute(order);
+            line["orderId"] = order.I("id");
+            line["success"] = true;
+            line["message"] = $"Order {order.I("id")} made.";
+            if (post)
+            {
+                line["postAttempted"] = true;
+                var posted = Invoke(c, h, "POST order/{orderId}/post", new() { ["orderId"] = order.I("id").ToString() }, new JsonObject());
+                line["posted"] = posted.Status == 200;
+                if (posted.Status != 200)
+                {
+                    var reason = (posted.Body as JsonObject)?.A("errors").FirstOrDefault()?.ToString() ?? "The order could not be posted.";
+                    line["postFailureReason"] = reason;
+                    line.A("postFailureReasons").Add(reason);
+                }
+            }
+            if (r.B("hasPayment") && order.D("total") > 0)
+            {
+                var q = new JsonObject
+                {
+                    ["companyId"] = r.I("companyId"), ["orderId"] = order.I("id"), ["entityId"] = r.I("entityId"), ["entityName"] = r.S("entityName"),
+                    ["queuedDate"] = J.Iso(DateTime.Now), ["paymentAccountName"] = r.S("paymentAccountName"),
+                    ["accountNumberMasked"] = r.S("paymentAccountMasked"), ["amount"] = order.D("total"), ["statusText"] = "Queued",
+                };
+                c.Store.Upsert(Queue, q);
+                q["queueId"] = q.I("id");
+                line["paymentQueueId"] = q.I("id");
+            }
+            var from = J.Time(r.S("nextDate"))!.Value.Date;
+            int n = Math.Max(1, r.I("frequency"));
+            r["nextDate"] = J.Date((r.S("frequencyTypeName") ?? "").ToLowerInvariant() switch
+            {
+                "daily" => from.AddDays(n),
+                "weekly" => from.AddDays(7 * n),
+                "yearly" or "annually" => from.AddYears(n),
+                _ => from.AddMonths(n),
+            });
+        }
+        return Reply.Ok(new JsonObject { ["lines"] = lines });
+    }
+
+    /// <summary>Charges each chosen queued payment as a card payment on its order (one with no order is
+    /// declined) and takes it off the queue.</summary>
+    static Reply ChargeQueue(Call c, Dictionary<string, Func<Call, Reply>> h)
+    {
+        int company = c.BodyObj.I("companyId");
+        var card = c.Store.Coll(Meta.Coll("payment-methods")).Items.FirstOrDefault(m => m.I("paymentTypeId") == 4)?.I("id") ?? 0;
+        var lines = new JsonArray();
+        foreach (var item in c.BodyObj.A("items").Objs())
+        {
+            var q = c.Store.Coll(Queue).Items.FirstOrDefault(x => x.I("queueId") == item.I("queueId") && (company <= 0 || x.I("companyId") == company));
+            var line = new JsonObject { ["queueId"] = item.I("queueId"), ["approved"] = false };
+            lines.Add(line);
+            if (q is null) { line["message"] = "The payment is no longer queued."; continue; }
+            if (q.I("orderId") <= 0 || c.Store.Coll(Orders.Coll).Get(q.I("orderId")) is null)
+            {
+                line["message"] = "Declined: the queued payment has no order.";
+                q["statusText"] = "Declined";
+                continue;
+            }
+            var paid = Invoke(c, h, "POST order/{orderId}/payments", new() { ["orderId"] = q.I("orderId").ToString() }, new JsonObject
+            {
+                ["amount"] = q.D("amount"), ["paymentMethodId"] = card, ["paymentCategoryId"] = 1, ["paymentDate"] = J.Date(DateTime.Today),
+            });
+            var payment = (paid.Body as JsonObject)?.A("payments").Objs().LastOrDefault();
+            if (paid.Status != 200 || payment is null) { line["message"] = "The charge failed."; continue; }
+            line["approved"] = true;
+            line["paymentId"] = payment.I("paymentId");
+            line["message"] = $"Charged {q.D("amount"):0.00} to {q.S("paymentAccountName")} {q.S("accountNumberMasked")}".TrimEnd();
+            c.Store.Remove(Queue, q.I("id").ToString());
+        }
+        return Reply.Ok(new JsonObject { ["lines"] = lines });
     }
 
     static Reply WithSession(Call c, Func<JsonObject, Reply> f) =>

@@ -11,7 +11,7 @@ using static Galtaro.Tests.GaltaroClientTests;
 namespace Galtaro.Tests.Processing;
 
 // The processing screens' work lists: e-signature requests (ESignDashboardControl.LoadAsync), inventory moves
-// (InventoryMovesModel), the recurring-process preview (RecurringProcessControl.LoadButton_Click) and a
+// (InventoryMovesModel), the recurring-process preview and run (RecurringProcessControl) and a
 // physical-inventory count (InventoryPhysicalModel).
 public class ProcessingTests
 {
@@ -89,6 +89,32 @@ public class ProcessingTests
         Assert.Equal(902, Assert.Single(preview.Pending).RecurringId);
         Assert.Contains("companyId=1", query);
         Assert.Contains("processDate=2026-12-13", query);
+    }
+
+    // RecurringProcessControl.OnRecurringRunRequested: the checked schedules are run for the loaded company and
+    // date; each result line names the order made and the payment it queued.
+    [Fact]
+    public async Task The_recurring_run_sends_the_checked_schedules_and_reads_the_orders_made()
+    {
+        string? sent = null;
+        using var server = new LoopbackServer((request, body) =>
+        {
+            if (request.Url!.AbsolutePath != "/recurring/process/run") return (404, string.Empty);
+            sent = body;
+            return (200, """{"lines":[{"recurringId":901,"entityName":"Rivera, Jordan","orderId":1001,"paymentQueueId":1002,"success":true,"posted":true,"postAttempted":true}]}""");
+        });
+        var client = await Search.AdvancedSearchTests.Client(server);
+
+        var result = await client.GaltaroTenant!.Recurring.RunProcessAsync(new Galtaro.Data.Dto.Recurring.RecurringProcessRequestDto
+        {
+            CompanyId = 1, ProcessDate = new DateOnly(2026, 12, 15), OrderDate = new DateOnly(2026, 12, 15), RecurringIds = [901], PostOrders = true,
+        });
+
+        var line = Assert.Single(result.Lines);
+        Assert.Equal((1001, 1002, true), (line.OrderId, line.PaymentQueueId, line.Posted));
+        Assert.Contains("\"recurringIds\":[901]", sent);
+        Assert.Contains("\"processDate\":\"2026-12-15\"", sent);
+        Assert.Contains("\"postOrders\":true", sent);
     }
 
     [Fact]

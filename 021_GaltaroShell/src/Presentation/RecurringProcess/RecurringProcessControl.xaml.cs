@@ -78,6 +78,9 @@ public sealed partial class RecurringProcessControl : UserControl
         {
             RecurringPane.SetBusy(false);
             PaymentsPane.SetBusy(false);
+            // Leaving busy never turns the run buttons on (the panes' contract): a loaded company enables them.
+            RecurringPane.EnableAction(true);
+            PaymentsPane.EnableAction(true);
         }
     }
 
@@ -104,6 +107,7 @@ public sealed partial class RecurringProcessControl : UserControl
         finally
         {
             RecurringPane.SetBusy(false);
+            RecurringPane.EnableAction(true);
         }
     }
 
@@ -127,6 +131,7 @@ public sealed partial class RecurringProcessControl : UserControl
         finally
         {
             PaymentsPane.SetBusy(false);
+            PaymentsPane.EnableAction(true);
         }
     }
 
