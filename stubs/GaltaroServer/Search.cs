@@ -1,5 +1,7 @@
 // Stands in for the product's server: searches. Advanced search (search/{areaKey}) computes its result
-// over the stored entities, orders (product sales are order lines) or events, answers a token and then pushes "search-ready" on the
+// over the stored entities, orders (product sales are order lines), events, serial numbers (the pet-containment
+// receivers and serialized order/move lines) or custom field values (pet and order-item fields, by the entity
+// they belong to), answers a token and then pushes "search-ready" on the
 // hub; search/result/{token} hands the result out. Product search filters the product catalog.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
@@ -54,6 +56,8 @@ static class Search
         "order" => OrderResult(c, r),
         "product" => ProductResult(c, r),
         "event" => EventResult(c, r),
+        "serial" => SerialResult(c, r),
+        "customfield" => CustomFieldResult(c, r),
         _ => new JsonObject { ["totalCount"] = 0, ["rows"] = new JsonArray() },
     };
 
@@ -238,6 +242,116 @@ static class Search
             ["totalCount"] = rows.Count,
             ["rows"] = J.Arr(rows.OrderByDescending(x => x.S("orderDate")).ThenBy(x => x.I("orderId")).Skip(skip).Take(take)),
             ["addressTypeIdsPresent"] = new JsonArray(),
+        };
+    }
+
+    // The pet-containment stand-in's collections (PetContainment.cs).
+    // AdvancedSerialTransactionSourceEnum, as numbers (the result is read without a string-enum converter).
+    const int SerialMove = 0, SerialSale = 1, SerialReturn = 2;
+    const string PcReceivers = "pc:receivers", PcPets = "pc:pets", PcFieldDefs = "pc:custom-fields", PcFieldValues = "pc:custom-field-values";
+
+    static JsonArray AddressesOf(JsonObject? entity) => J.Arr((entity?.A("addressDtos").Objs() ?? []).Select(a => (JsonNode?)new JsonObject
+    {
+        ["addressTypeId"] = a.I("addressTypeId"), ["street"] = a.S("street"), ["subStreet"] = a.S("subStreet"),
+        ["city"] = a.S("city"), ["state"] = a.S("state"), ["postalCode"] = a.S("postalCode"), ["postalCodeExtension"] = a.S("postalCodeExtension"),
+    }));
+
+    static bool InCompany(JsonObject? entity, int company) =>
+        company <= 0 || entity is null || entity.A("companyDtos").Objs().Any(x => x.I("companyId") == company);
+
+    /// <summary>
+    /// Serial numbers matching the text (any part), in two sections: the serialized units (the customers'
+    /// receivers, used when a pet wears one, dated by the oldest such pet) and their transactions (each receiver
+    /// sold to its customer; serialized order lines as sales; serialized inventory-move lines as moves).
+    /// </summary>
+    static JsonObject SerialResult(Call c, JsonObject r)
+    {
+        int company = r.I("companyId");
+        var catalog = c.Store.Coll(Meta.Coll("product-catalog")).Items.ToList();
+        JsonObject? BySku(string? sku) => catalog.FirstOrDefault(p => string.Equals(p.S("sku"), sku, StringComparison.OrdinalIgnoreCase));
+        var inventory = new List<JsonObject>();
+        var transactions = new List<JsonObject>();
+        foreach (var rc in c.Store.Coll(PcReceivers).Items.Where(x => !string.IsNullOrWhiteSpace(x.S("serialNumber")) && Like(x.S("serialNumber"), r.S("serialNumber"))))
+        {
+            var entity = Entities.Find(c.Store, rc.I("entityId"));
+            if (!InCompany(entity, company)) continue;
+            var product = BySku(rc.S("sku"));
+            var pets = c.Store.Coll(PcPets).Items.Where(p => p.I("receiverOrderItemId") == rc.I("orderItemId")).ToList();
+            var created = pets.Select(p => p.S("createTime")).Where(t => t is not null).Order().FirstOrDefault();
+            inventory.Add(new JsonObject
+            {
+                ["productId"] = product?.I("id") ?? 0, ["sku"] = rc.S("sku"), ["productDescription"] = product?.S("name") ?? "Receiver",
+                ["inventoryLocationId"] = 0, ["serialNumber"] = rc.S("serialNumber"), ["isUsed"] = pets.Count > 0,
+                ["createTime"] = created ?? J.Iso(DateTime.MinValue),
+            });
+            transactions.Add(new JsonObject
+            {
+                ["source"] = SerialSale, ["productId"] = product?.I("id") ?? 0, ["sku"] = rc.S("sku"), ["serialNumber"] = rc.S("serialNumber"),
+                ["quantity"] = 1, ["datePosted"] = created is null ? null : J.Date(J.Time(created)!.Value), ["entityId"] = rc.I("entityId"),
+                ["customerName"] = entity is null ? null : Entities.Header(entity).S("fileAs"), ["description"] = "Receiver sold to the customer",
+            });
+        }
+        foreach (var o in c.Store.Coll(Orders.Coll).Items.Where(o => company <= 0 || o.I("companyId") == company))
+            foreach (var i in o.A("orderItems").Objs().Where(i => !string.IsNullOrWhiteSpace(i.S("serialNumber")) && Like(i.S("serialNumber"), r.S("serialNumber"))))
+                transactions.Add(new JsonObject
+                {
+                    ["source"] = i.B("isIncoming") && !i.B("isOutgoing") ? SerialReturn : SerialSale, ["orderId"] = o.I("id"), ["productId"] = i.I("productId"),
+                    ["sku"] = i.O("product").S("sku"), ["serialNumber"] = i.S("serialNumber"), ["quantity"] = i.D("quantity"), ["price"] = i.D("price"),
+                    ["datePosted"] = o.S("postedDate") is string posted ? J.Date(J.Time(posted)!.Value) : null, ["isPosted"] = o.S("postedDate") is not null,
+                    ["entityId"] = o.O("entity").I("id"), ["customerName"] = o.O("entity").S("fileAs"), ["orderTypeName"] = o.O("orderType").S("name"),
+                    ["inventoryLocationId"] = i.I("inventoryLocationId"), ["description"] = i.S("description"),
+                });
+        foreach (var m in c.Store.Coll("processing:inventory-moves").Items)
+            foreach (var i in m.A("items").Objs().Where(i => !string.IsNullOrWhiteSpace(i.S("serialNumber")) && Like(i.S("serialNumber"), r.S("serialNumber"))))
+                transactions.Add(new JsonObject
+                {
+                    ["source"] = SerialMove, ["inventoryMoveId"] = m.I("id"), ["productId"] = i.I("productId"), ["sku"] = i.S("sku"),
+                    ["serialNumber"] = i.S("serialNumber"), ["quantity"] = i.D("quantity"), ["datePosted"] = m.S("datePosted"), ["isPosted"] = m.S("datePosted") is not null,
+                    ["fromLocationId"] = m.I("inventoryLocationIdFrom"), ["toLocationId"] = m.I("inventoryLocationIdTo"), ["description"] = i.S("productName"),
+                });
+        var (iSkip, iTake) = Paging(new JsonObject { ["paging"] = r.O("inventoryPaging")?.DeepClone() });
+        var (tSkip, tTake) = Paging(new JsonObject { ["paging"] = r.O("transactionPaging")?.DeepClone() });
+        return new JsonObject
+        {
+            ["inventoryTotalCount"] = inventory.Count, ["transactionTotalCount"] = transactions.Count, ["totalCount"] = inventory.Count + transactions.Count,
+            ["inventoryRows"] = J.Arr(inventory.OrderBy(x => x.S("serialNumber")).Skip(iSkip).Take(iTake)),
+            ["transactionRows"] = J.Arr(transactions.OrderByDescending(x => x.S("datePosted")).ThenBy(x => x.S("serialNumber")).Skip(tSkip).Take(tTake)),
+        };
+    }
+
+    /// <summary>
+    /// The filled custom field values (pet fields and order-item fields on the customers' receivers), one row per
+    /// value with the entity it belongs to; field name and value match any part, the created range the record the
+    /// field is on (the pet's, or the value's own create time).
+    /// </summary>
+    static JsonObject CustomFieldResult(Call c, JsonObject r)
+    {
+        var rows = new List<JsonObject>();
+        foreach (var v in c.Store.Coll(PcFieldValues).Items.Where(v => !string.IsNullOrWhiteSpace(v.S("value"))))
+        {
+            var def = c.Store.Coll(PcFieldDefs).Get(v.I("customFieldId"));
+            var owner = v.S("owner") == "pet" ? c.Store.Coll(PcPets).Get(v.I("linkId")) : c.Store.Coll(PcReceivers).Get(v.I("linkId"));
+            if (def is null || owner is null) continue;
+            if (!Like(def.S("name"), r.S("fieldName")) || !Like(v.S("value"), r.S("fieldValue"))) continue;
+            var created = J.Time(v.S("createTime") ?? owner.S("createTime"));
+            if (J.Time(r.S("createdFrom")) is DateTime from && (created is null || created.Value.Date < from)) continue;
+            if (J.Time(r.S("createdTo")) is DateTime to && (created is null || created.Value.Date > to)) continue;
+            var entity = Entities.Find(c.Store, owner.I("entityId"));
+            if (entity is null) continue;
+            var header = Entities.Header(entity);
+            rows.Add(new JsonObject
+            {
+                ["entityId"] = header.I("id"), ["fileAs"] = header.S("fileAs") ?? "", ["customerAddresses"] = AddressesOf(entity),
+                ["territory"] = header.S("territory"), ["county"] = entity.A("addressDtos").Objs().FirstOrDefault()?.S("county"),
+                ["fieldName"] = def.S("name"), ["value"] = v.S("value"),
+            });
+        }
+        var (skip, take) = Paging(r);
+        return new JsonObject
+        {
+            ["totalCount"] = rows.Count,
+            ["rows"] = J.Arr(rows.OrderBy(x => x.S("fileAs")).ThenBy(x => x.S("fieldName")).Skip(skip).Take(take)),
+            ["addressTypeIdsPresent"] = J.Arr(rows.SelectMany(x => x.A("customerAddresses").Objs().Select(a => a.I("addressTypeId"))).Distinct().Order()),
         };
     }
 
