@@ -131,6 +131,7 @@ namespace GaltaroServer
             Accounting.Register(_handlers);
             Accounting.Seed(this);
             Maintenance.Register(_handlers);
+            CalendarMaintenance.Register(_handlers);
             Security.Register(_handlers);
             Reports.Register(_handlers);
             Processing.Register(_handlers);

@@ -63,6 +63,9 @@ public sealed partial class CalendarsControl : UserControl, IClosableControl
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
+        // The dropdowns' choices come first, so a calendar opened from the list shows its picks.
+        try { _options = await _client.GaltaroTenant.Scheduler.GetCalendarMaintenanceOptionsAsync() ?? new(); ApplyOptions(); }
+        catch (Exception ex) { ShowError(ex.Message); }
         await RefreshListAsync(null);
     }
 
