@@ -132,6 +132,8 @@ namespace GaltaroServer
             Accounting.Seed(this);
             Maintenance.Register(_handlers);
             CalendarMaintenance.Register(_handlers);
+            ESignTemplates.Register(_handlers);
+            ESignTemplates.Seed(this);
             Security.Register(_handlers);
             Reports.Register(_handlers);
             Processing.Register(_handlers);
