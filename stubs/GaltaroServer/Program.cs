@@ -133,6 +133,7 @@ namespace GaltaroServer
             Maintenance.Register(_handlers);
             CalendarMaintenance.Register(_handlers);
             ESignTemplates.Register(_handlers);
+            CustomFieldFilters.Register(_handlers);
             ESignTemplates.Seed(this);
             Security.Register(_handlers);
             Reports.Register(_handlers);
