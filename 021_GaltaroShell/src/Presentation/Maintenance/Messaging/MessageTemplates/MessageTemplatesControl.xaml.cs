@@ -47,6 +47,8 @@ public sealed partial class MessageTemplatesControl : UserControl, IClosableCont
         }
 
         if (DataContext is not MessageTemplatesViewModel initVm) return;
+        // The editor (detail) shows while a template is selected; nothing else opens it.
+        initVm.PropertyChanged += (_, a) => { if (a.PropertyName == nameof(initVm.SelectedTemplate)) MasterDetail.ShowDetail(initVm.SelectedTemplate is not null); };
         try
         {
             // Exceptions are swallowed so that the finally block still clears the loading state
