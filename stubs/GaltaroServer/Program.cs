@@ -131,6 +131,10 @@ namespace GaltaroServer
             Accounting.Register(_handlers);
             Accounting.Seed(this);
             Maintenance.Register(_handlers);
+            CalendarMaintenance.Register(_handlers);
+            ESignTemplates.Register(_handlers);
+            CustomFieldFilters.Register(_handlers);
+            ESignTemplates.Seed(this);
             Security.Register(_handlers);
             Reports.Register(_handlers);
             Processing.Register(_handlers);
