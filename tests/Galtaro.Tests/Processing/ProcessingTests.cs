@@ -138,7 +138,7 @@ public class ProcessingTests
     }
 
     // The recurring process's company picker (and the inventory-move locations) read the cached lookups,
-    // which the sign-in warm-up (SeedReferencesAsync, not fresh) loads.
+    // which the sign-in warm-up loads fresh (SeedReferencesAsync(fetchFresh: true)): nothing is stored yet.
     [Fact]
     public async Task The_first_sign_in_on_a_device_fetches_the_company_list_the_pickers_read()
     {
@@ -155,7 +155,7 @@ public class ProcessingTests
         var folder = Path.Combine(Path.GetTempPath(), "galtaro-cache-" + Guid.NewGuid().ToString("N"));
         var cache = new CacheService(new CacheStorageService(folder), client, new CacheLookup(), new CapabilityService(), NullLogger<CacheService>.Instance);
 
-        await cache.SeedReferencesAsync(fetchFresh: false, CancellationToken.None);
+        await cache.SeedReferencesAsync(fetchFresh: true, CancellationToken.None);
 
         Assert.Contains("/meta/CompanyDto", requests);
         Assert.Equal("Demo Field Services", Assert.Single((await cache.Companies)!).Name);

@@ -79,12 +79,12 @@ public sealed partial class CacheService : ICacheService, ISessionScoped
                 LoadFromStorageAsync(_productBatteryPlans, nameof(ProductBatteryPlanDto), static i => i.Name, scope, ct)
             );
 
-            // A list that awaits to null makes "?.Count == 0" false; a null company list (nothing
-            // stored on this device yet) and a list that is present but empty force a network fetch. The "||" chain stops at the first true
+            // A list that awaits to null makes "?.Count == 0" false, so only a list that is
+            // present but empty forces a network fetch. The "||" chain stops at the first true
             // term, so when fetchFresh is set no list is awaited here. The optional resources
             // count only when IsResourceEnabled reports them enabled, so an empty list of a
             // disabled resource never triggers a fetch.
-            var needsNetwork = fetchFresh || (await _companies) is null
+            var needsNetwork = fetchFresh
                 || (await _accountingClasses)?.Count == 0
                 || (await _addressTypes)?.Count == 0
                 || (await _companies)?.Count == 0
