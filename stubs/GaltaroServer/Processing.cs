@@ -46,7 +46,7 @@ static class Processing
         h["POST inventorymove/{inventoryMoveId}/scan"] = c => WithOpenMove(c, m =>
         {
             var p = BySku(c, c.BodyObj.S("code"));
-            return p is null ? Reply.Error(404, $"No product with the code {c.BodyObj.S("code")}.") : AddLine(c, m, p.I("id"), 1, null);
+            return p is null ? Reply.Error(404, $"No product with the code {c.BodyObj.S("code")}.") : AddLine(c, m, p.I("id"), c.BodyObj.P("quantity") is null ? 1 : c.BodyObj.D("quantity"), null);
         });
         h["DELETE inventorymove/{inventoryMoveId}/items/{itemId}"] = c => WithOpenMove(c, m =>
         {

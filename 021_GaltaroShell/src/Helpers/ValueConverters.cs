@@ -74,6 +74,34 @@ public sealed class ColorToBrushConverter : IValueConverter
         => throw new NotSupportedException();
 }
 
+/// <summary>
+/// An ARGB int (the DTOs' integer colours) → SolidColorBrush; with no colour, the application's brush
+/// whose key is the ConverterParameter.
+/// </summary>
+public sealed class IntColorToBrushConverter : IValueConverter
+{
+    public object? Convert(object value, Type targetType, object parameter, string language)
+    {
+        if (value is int argb)
+            return new Microsoft.UI.Xaml.Media.SolidColorBrush(Windows.UI.Color.FromArgb(
+                (byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb));
+        return parameter is string key && Application.Current.Resources.TryGetValue(key, out var brush) ? brush : null;
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}
+
+/// <summary>An opt-in tag's flavor bits → their names ("Transactional, Marketing"); no bit → blank.</summary>
+public sealed class FlavorToTextConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, string language)
+        => value is int flavor && flavor != 0 ? ((Galtaro.Data.Dto.Entities.Enums.OptInStatusEnum)flavor).ToString() : string.Empty;
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}
+
 /// <summary>A non-blank string → Visible, otherwise Collapsed.</summary>
 public sealed class StringIsNullOrWhiteSpaceToVisibilityConverter : IValueConverter
 {

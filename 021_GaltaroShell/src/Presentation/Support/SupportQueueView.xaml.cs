@@ -136,7 +136,7 @@ public sealed partial class SupportQueueView : UserControl, IClosableControl
         var allItems = ApplySort(_lastTickets).ToList();
         // Active means ordered before Resolved in the status enum.
         var unclaimed = allItems.Where(t => t.Status < SupportTicketStatusEnum.Resolved && t.AssignedAgentUserDirectoryId is null).ToList();
-        var mine = allItems.Where(t => t.Status < SupportTicketStatusEnum.Resolved).ToList();
+        var mine = allItems.Where(t => t.Status < SupportTicketStatusEnum.Resolved && t.AssignedAgentUserDirectoryId is not null).ToList();
 
         // While this flag is set, the Clear below drops the list's selection without clearing
         // _selectedTicketId or collapsing the conversation, so the selection can be restored after

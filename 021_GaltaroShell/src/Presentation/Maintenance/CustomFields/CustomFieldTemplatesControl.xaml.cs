@@ -32,7 +32,12 @@ public sealed partial class CustomFieldTemplatesControl : UserControl
 
     private void OnLoaded(object sender, RoutedEventArgs e)
     {
-        this.Loaded -= OnLoaded;
+        // Shown again (its tab reselected): filters may have been added in the Filters tab meanwhile.
+        if (_client is not null)
+        {
+            _ = ReloadFiltersAsync();
+            return;
+        }
         _client = (Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider).GetService<IGaltaroClient>();
         OwnerCombo.ItemsSource = Enum.GetValues<CustomFieldOwnerType>();
         OwnerCombo.SelectedIndex = 0; // triggers SelectionChanged -> ReloadFiltersAsync

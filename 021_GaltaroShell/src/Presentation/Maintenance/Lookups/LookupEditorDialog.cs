@@ -326,11 +326,12 @@ public sealed class LookupEditorDialog : ContentDialog
         (byte)(argb & 0xFF));
 
     /// <summary>
-    /// Packs the colour as ARGB, e.g. A=255, R=16, G=32, B=48 gives 0xFF102030. With full alpha the
+    /// Packs the colour as ARGB, e.g. R=16, G=32, B=48 gives 0xFF102030. With full alpha the
     /// top bit is set, so the int is negative. Alpha is always 255 here because IsAlphaEnabled is
-    /// false.
+    /// false: a picker seeded from a new record's 0 starts transparent and keeps that alpha, so it
+    /// is not read from the picker.
     /// </summary>
-    private static int ColorToInt(Color c) => c.A << 24 | c.R << 16 | c.G << 8 | c.B;
+    private static int ColorToInt(Color c) => 255 << 24 | c.R << 16 | c.G << 8 | c.B;
 }
 
 // Tiny object-initializer-return helper so a control can be both configured and returned as a

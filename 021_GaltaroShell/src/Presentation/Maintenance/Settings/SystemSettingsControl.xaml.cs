@@ -611,7 +611,9 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings
 				{
 					box.MaxLength = _def.Editor.MaxLength ?? 0;
 				}
-				box.TextChanged += (_, _) => onChanged();
+				// The box raises TextChanged for the loaded text too, after the rows are built; only a
+				// change away from it is an edit.
+				box.TextChanged += (_, _) => { if (_touched || box.Text != (_original ?? string.Empty)) onChanged(); };
 				return box;
 			}
 			private global::Microsoft.UI.Xaml.Controls.Control BuildNumber(System.Action onChanged)
