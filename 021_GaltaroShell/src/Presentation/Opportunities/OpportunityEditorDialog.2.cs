@@ -110,7 +110,7 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 		ToolTipService.SetToolTip(GoToCustomerButton, "Go to customer");
 		AutomationProperties.SetAutomationId(GoToCustomerButton, "OppDialogGoToCustomer");
 		AutomationProperties.SetName(GoToCustomerButton, "Go to customer");
-		GoToCustomerButton.Click += GoToCustomerButton_Click;
+		GoToCustomerButton.Click += GoToCustomer_Click;
 
 		var discardButton = new Button { Content = "Discard" };
 		AutomationProperties.SetAutomationId(discardButton, "OppDialogGoToCustomerDiscard");
@@ -176,7 +176,7 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 			Style = StyleOf("GaltaroFieldComboBoxStyle"),
 		};
 		AutomationProperties.SetAutomationId(PipelineCombo, "OppDialogPipelineCombo");
-		PipelineCombo.SelectionChanged += PipelineCombo_SelectionChanged;
+		PipelineCombo.SelectionChanged += Field_SelectionChanged;
 		form.Children.Add(PipelineCombo);
 
 		NoPipelinesText = new TextBlock
@@ -235,7 +235,7 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 			Style = StyleOf("GaltaroFieldTextBoxStyle"),
 		};
 		AutomationProperties.SetAutomationId(NameBox, "OppDialogName");
-		NameBox.TextChanged += NameBox_TextChanged;
+		NameBox.TextChanged += Field_TextChanged;
 		form.Children.Add(NameBox);
 
 		var valueRow = new Grid { ColumnSpacing = 12 };
@@ -275,7 +275,7 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 			Style = StyleOf("GaltaroFieldTextBoxStyle"),
 		};
 		AutomationProperties.SetAutomationId(SourceBox, "OppDialogSource");
-		SourceBox.TextChanged += SourceBox_TextChanged;
+		SourceBox.TextChanged += Field_TextChanged;
 		form.Children.Add(SourceBox);
 
 		OwnerText = new TextBlock
@@ -304,7 +304,7 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 			Style = StyleOf("GaltaroFieldTextBoxStyle"),
 		};
 		AutomationProperties.SetAutomationId(NotesBox, "OppDialogNotes");
-		NotesBox.TextChanged += NotesBox_TextChanged;
+		NotesBox.TextChanged += Field_TextChanged;
 		form.Children.Add(NotesBox);
 
 		// Sections shown only when editing an existing opportunity
@@ -378,7 +378,7 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 			Visibility = Visibility.Collapsed,
 		};
 		AutomationProperties.SetAutomationId(ResumeButton, "OppDialogResume");
-		ResumeButton.Click += ResumeButton_Click;
+		ResumeButton.Click += Resume_Click;
 		PauseSection.Children.Add(ResumeButton);
 
 		PausePanel = new StackPanel { Name = "PausePanel", Spacing = 6 };
@@ -433,7 +433,7 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 			IsEnabled = false,
 		};
 		AutomationProperties.SetAutomationId(PauseButton, "OppDialogPause");
-		PauseButton.Click += PauseButton_Click;
+		PauseButton.Click += Pause_Click;
 		PausePanel.Children.Add(PauseButton);
 
 		PauseSection.Children.Add(PausePanel);
@@ -525,6 +525,6 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 		IsPrimaryButtonEnabled = false;
 		CloseButtonText = "Cancel";
 		DefaultButton = ContentDialogButton.Primary;
-		PrimaryButtonClick += OnPrimaryButtonClick;
+		PrimaryButtonClick += ContentDialog_PrimaryButtonClick;
 	}
 }

@@ -102,9 +102,9 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
 		// is stable.
 		foreach (var entry in history.OrderByDescending(h => h.CreateTime).ThenByDescending(h => h.Id))
 		{
-			var name = Qualified(entry.ToPipelineName, entry.ToStageName);
+			var name = FormatStage(entry.ToPipelineName, entry.ToStageName);
 			// A row without a from stage is the first entry, so it shows only the target.
-			var from = entry.FromStageId == null ? null : Qualified(entry.FromPipelineName, entry.FromStageName);
+			var from = entry.FromStageId == null ? null : FormatStage(entry.FromPipelineName, entry.FromStageName);
 			// A history row whose from and to stages are the same is shown as a pause, with the
 			// plain stage name instead of an arrow.
 			var isPause = entry.FromStageId == entry.ToStageId;

@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
-using MaterialIconChar = Galtaro.Components.Primitives.Icons.MaterialIconChar;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,13 +65,13 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
         dialog.XamlRoot = xamlRoot;
         await dialog.InitEditAsync(opportunityId);
         dialog.GoToCustomerButton.Visibility = showGoToCustomer ? Visibility.Visible : Visibility.Collapsed;
-        if (showGoToCustomer)
-        {
-            // Fire-and-forget so the dialog opens without waiting for the customer lookup.
-            _ = dialog.LoadGoToCustomerAsync();
-        }
 
         await dialog.ShowAsync();
+        if (dialog._goToEntityId > 0)
+        {
+            ServiceLocator.GetService<ICurrentEntityService>()?.RequestGoToEntity(dialog._goToEntityId);
+        }
+
         return dialog.Changed;
     }
 
@@ -246,9 +245,9 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
     async Task LoadSectionsAsync()
     {
         var id = _opp.Id;
-        var movesTask = GuardListAsync<OpportunityMoveOptionDto>(_client.GaltaroTenant.Opportunities.GetMoveOptionsAsync(id));
-        var historyTask = GuardListAsync<OpportunityStageHistoryDto>(_client.GaltaroTenant.Opportunities.GetHistoryAsync(id));
-        var linksTask = GuardListAsync<OpportunityLinkDto>(_client.GaltaroTenant.Opportunities.GetLinksAsync(id));
+        var movesTask = Safe(_client.GaltaroTenant.Opportunities.GetMoveOptionsAsync(id));
+        var historyTask = Safe(_client.GaltaroTenant.Opportunities.GetHistoryAsync(id));
+        var linksTask = Safe(_client.GaltaroTenant.Opportunities.GetLinksAsync(id));
         // The three lists load in parallel; each is wrapped so that one failing does not stop the
         // others.
         await Task.WhenAll(movesTask, historyTask, linksTask);

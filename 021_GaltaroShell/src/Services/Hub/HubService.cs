@@ -5,10 +5,12 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.ActionQueues;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Jobs;
 using Galtaro.Data.Dto.Location;
 using Galtaro.Data.Dto.Messaging;
+using Galtaro.Data.Dto.Pipelines;
 using Galtaro.Data.Dto.Support;
 using Galtaro.Shell.Services.Caching;
 using Galtaro.Shell.Services.Jobs;
@@ -46,6 +48,8 @@ public class HubService : IHubService, IDisposable
     public event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     public event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     public event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    public event EventHandler<OpportunityChangedPayload> OpportunityChanged;
+    public event EventHandler<ActionQueueChangedPayload> ActionQueueChanged;
 
     public event EventHandler<HubToastMessage> HubMessageReceived;
 
@@ -549,6 +553,36 @@ public class HubService : IHubService, IDisposable
                 catch (Exception ex)
                 {
                     _logger.LogWarning(ex, "search-ready handler failed for Token={Token}", payload.Token);
+                }
+            });
+        });
+
+        connection.On<OpportunityChangedPayload>("OpportunityChanged", payload =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    OpportunityChanged?.Invoke(this, payload);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "OpportunityChanged handler failed for OpportunityId={OpportunityId}", payload.OpportunityId);
+                }
+            });
+        });
+
+        connection.On<ActionQueueChangedPayload>("ActionQueueChanged", payload =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    ActionQueueChanged?.Invoke(this, payload);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "ActionQueueChanged handler failed for QueueId={QueueId}", payload.QueueId);
                 }
             });
         });

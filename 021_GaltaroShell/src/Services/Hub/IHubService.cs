@@ -1,6 +1,8 @@
 using Microsoft.AspNetCore.SignalR.Client;
+using Galtaro.Data.Dto.ActionQueues;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Location;
+using Galtaro.Data.Dto.Pipelines;
 using Galtaro.Data.Dto.Support;
 
 namespace Galtaro.Shell.Services.Hub;
@@ -17,6 +19,8 @@ public interface IHubService
     event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
     event EventHandler<HubToastMessage> HubMessageReceived;
+    event EventHandler<OpportunityChangedPayload> OpportunityChanged;
+    event EventHandler<ActionQueueChangedPayload> ActionQueueChanged;
 
     HubConnectionState? GaltaroHubConnectionState { get; }
 

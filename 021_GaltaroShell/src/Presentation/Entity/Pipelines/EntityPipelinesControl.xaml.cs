@@ -1,5 +1,7 @@
 #nullable enable
 using System.Linq;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.UI.Xaml.Shapes;
 
 namespace Galtaro.Shell.Presentation.Entity.Pipelines;
 
