@@ -1,5 +1,7 @@
 // Stands in for the product's server: deal pipelines and the opportunities that move through their stages.
-// One sales pipeline (Lead, Qualified, Proposal, Won, Lost) and one open opportunity are seeded. An
+// A "Deals" pipeline (Lead, Qualified, Proposal, Won, Lost) of the Opportunity subject, which the board lists,
+// with one open opportunity, and a "Sales" pipeline of the Sales subject, which the create dialog offers, are
+// seeded. An
 // opportunity is answered with its pipeline, stage, entity and owner names; a new one starts in the first
 // stage of its pipeline; a move records a history row and closes it in a Won/Lost stage; pause/resume keep
 // the pause. Every write goes out on the hub as OpportunityChanged. Routes not handled here (links, the
@@ -14,37 +16,43 @@ static class Opportunities
     const string Coll = "opportunities";
     const string History = "opportunities/history";
 
-    // PipelineSubjectEnum.Sales; PipelineStageKindEnum Open/Won/Lost (the client sends enums as numbers).
-    const int SubjectSales = 5;
+    // PipelineSubjectEnum.Sales/Opportunity; PipelineStageKindEnum Open/Won/Lost (the client sends enums as numbers).
+    const int SubjectSales = 5, SubjectOpportunity = 6;
     const int KindOpen = 0, KindWon = 3, KindLost = 4;
 
     public static void Seed(Server s)
     {
         var store = s.Store;
+        AddPipeline(store, 900, "Deals", SubjectOpportunity, 0);
+        AddPipeline(store, 920, "Sales", SubjectSales, 1);
+        var now = DateTime.UtcNow;
+        store.Upsert(Coll, new JsonObject
+        {
+            ["id"] = 911, ["name"] = "Yard containment install", ["entityId"] = 3, ["subject"] = SubjectOpportunity, ["pipelineId"] = 900,
+            ["pipelineStageId"] = 902, ["value"] = 2400, ["ownerUserId"] = 1, ["source"] = "Referral",
+            ["stageEnteredTime"] = J.IsoUtc(now.AddDays(-3)), ["createTime"] = J.IsoUtc(now.AddDays(-10)),
+        });
+    }
+
+    static void AddPipeline(Store store, int id, string name, int subject, int sortOrder)
+    {
         var stages = new JsonArray();
         var names = new[] { ("Lead", KindOpen, 10), ("Qualified", KindOpen, 30), ("Proposal", KindOpen, 60), ("Won", KindWon, 100), ("Lost", KindLost, 0) };
         for (int i = 0; i < names.Length; i++)
         {
-            var (name, kind, probability) = names[i];
+            var (stage, kind, probability) = names[i];
             stages.Add(new JsonObject
             {
-                ["id"] = 901 + i, ["pipelineId"] = 900, ["name"] = name, ["kind"] = kind, ["probability"] = probability,
+                ["id"] = id + 1 + i, ["pipelineId"] = id, ["name"] = stage, ["kind"] = kind, ["probability"] = probability,
                 ["sortOrder"] = i, ["color"] = 0, ["requiredFields"] = new JsonArray(), ["actions"] = new JsonArray(),
             });
         }
-        store.SeenId(910);
+        store.SeenId(id + names.Length);
         store.Upsert(Pipelines, new JsonObject
         {
-            ["id"] = 900, ["name"] = "Sales", ["description"] = "From first contact to a signed deal", ["isActive"] = true,
-            ["sortOrder"] = 0, ["subject"] = SubjectSales, ["stages"] = stages, ["transitions"] = new JsonArray(),
+            ["id"] = id, ["name"] = name, ["description"] = "From first contact to a signed deal", ["isActive"] = true,
+            ["sortOrder"] = sortOrder, ["subject"] = subject, ["stages"] = stages, ["transitions"] = new JsonArray(),
             ["copyNotes"] = new JsonArray(),
-        });
-        var now = DateTime.UtcNow;
-        store.Upsert(Coll, new JsonObject
-        {
-            ["id"] = 911, ["name"] = "Yard containment install", ["entityId"] = 3, ["subject"] = SubjectSales, ["pipelineId"] = 900,
-            ["pipelineStageId"] = 902, ["value"] = 2400, ["ownerUserId"] = 1, ["source"] = "Referral",
-            ["stageEnteredTime"] = J.IsoUtc(now.AddDays(-3)), ["createTime"] = J.IsoUtc(now.AddDays(-10)),
         });
     }
 
