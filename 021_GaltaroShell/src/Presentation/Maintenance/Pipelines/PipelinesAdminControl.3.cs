@@ -57,6 +57,14 @@ namespace Galtaro.Shell.Presentation.Maintenance.Pipelines
 
         // ---- lifecycle ------------------------------------------------------------
 
+        private async void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            // Lookups are awaited before the list so their choices are loaded before any selection
+            // fills the editor.
+            await LoadLookupsAsync();
+            await LoadListAsync(null);
+        }
+
         private async Task LoadListAsync(int? selectId)
         {
             ListSpinner.IsActive = true;

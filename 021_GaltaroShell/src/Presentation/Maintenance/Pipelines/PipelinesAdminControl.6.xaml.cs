@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Windows.Foundation;
+using Galtaro.Data.Dto.CatalogDesigners;
 using Uno.Extensions.Reactive;
 using Uno.Extensions.Reactive.UI;
 using Galtaro.Components.Cards;
@@ -14,9 +15,12 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.SignalR.Client;
 using Uno.Extensions.Reactive.Bindings;
+using Uno.Extensions.Reactive.Views;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Orders;
+using Galtaro.Shell.Presentation.Maintenance.Localization;
 using Galtaro.Shell.Services;
+using Galtaro.Components.Docking.Models;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Pipelines;
 

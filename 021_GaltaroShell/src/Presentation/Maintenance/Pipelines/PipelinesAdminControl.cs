@@ -24,6 +24,7 @@ using Microsoft.Extensions.Logging;
 using Uno.Extensions;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Navigation.Regions;
+using Uno.Extensions.Navigation.Toolkit;
 
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Components.Primitives;
@@ -31,6 +32,7 @@ using Galtaro.Data.Dto;
 using Galtaro.Data.Dto.Pipelines;
 using Galtaro.Shell.Presentation.Opportunities;
 using Galtaro.Shell.Services.CustomControl;
+using Builder = Galtaro.Shell.Presentation.CampaignBuilder.CampaignBuilderControl;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Pipelines;
 
