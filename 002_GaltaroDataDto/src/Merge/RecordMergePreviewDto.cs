@@ -10,4 +10,7 @@ public class RecordMergePreviewDto
     public List<RecordMergeTableCountDto> Tables { get; set; } = new();
     public List<string> Warnings { get; set; } = new();
     public List<string> Blockers { get; set; } = new();
+
+    /// <summary>Convenience mirror of an empty <see cref="Blockers"/> list.</summary>
+    public bool CanMerge => Blockers.Count == 0;
 }

@@ -15,4 +15,7 @@ public class PaymentMethodAdminDto : IHasIntId
     public string? DepositGroupName { get; set; }
     public bool SendToAccounting { get; set; }
     public bool IsInactive { get; set; }
+
+    /// <summary>Set by the server on an upsert that brought back a deleted method of the same name.</summary>
+    public bool WasRestored { get; set; }
 }

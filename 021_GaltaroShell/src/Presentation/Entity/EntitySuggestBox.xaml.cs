@@ -210,6 +210,27 @@ public sealed partial class EntitySuggestBox : UserControl
     /// </summary>
     public event EventHandler<EntitySearchResultDto>? EntityChosen;
 
+    /// <summary>Shows the chosen entity's id after its name in the box.</summary>
+    public static readonly DependencyProperty ShowIdInTextProperty =
+        DependencyProperty.Register(nameof(ShowIdInText), typeof(bool), typeof(EntitySuggestBox), new PropertyMetadata(false));
+
+    public bool ShowIdInText
+    {
+        get => (bool)GetValue(ShowIdInTextProperty);
+        set => SetValue(ShowIdInTextProperty, value);
+    }
+
+    /// <summary>Sets the selected entity from code (null clears it): the box shows it and <see cref="SelectionChanged"/> fires.</summary>
+    public void Select(EntitySearchResultDto? entity)
+    {
+        _selected = entity;
+        Box.Text = entity is null ? string.Empty : DisplayText(entity);
+        SelectionChanged?.Invoke(this, entity);
+    }
+
+    private string DisplayText(EntitySearchResultDto entity) =>
+        ShowIdInText ? $"{entity.FileAs}  #{entity.Id}" : entity.FileAs ?? string.Empty;
+
     #endregion
 
     #region Change handlers
@@ -289,6 +310,7 @@ public sealed partial class EntitySuggestBox : UserControl
             // The pick is stored before either event fires, so handlers that read SelectedEntity
             // see the new value.
             _selected = chosen;
+            if (ShowIdInText) sender.Text = DisplayText(chosen);
             SelectionChanged?.Invoke(this, _selected);
             EntityChosen?.Invoke(this, chosen);
         }

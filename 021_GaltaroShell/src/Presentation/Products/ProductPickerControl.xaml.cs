@@ -332,7 +332,7 @@ public sealed partial class ProductPickerControl : UserControl
             return;
 
         // An explicit PricingCompanyId wins over the tenant's sole company.
-        _config.CompanyId = PricingCompanyId ?? (_singleCompany ? _soleCompanyId : null);
+        _config.CompanyId = ScopeToCompany ? PricingCompanyId ?? (_singleCompany ? _soleCompanyId : null) : null;
     }
 
     private async void ConfigureButton_Click(object sender, RoutedEventArgs e)
@@ -470,7 +470,7 @@ public sealed partial class ProductPickerControl : UserControl
                            || c.VendorId != null);
         // An empty term with no filters clears the list without a server call. A single-company
         // tenant always has a CompanyId, so it still searches on an empty term.
-        if (term.Length == 0 && !hasCriteria)
+        if (term.Length == 0 && !hasCriteria && !BrowseAll)
         {
             ClearResults();
             SearchSpinner.IsActive = false;

@@ -64,9 +64,9 @@ public sealed class GoogleUsageLine : UserControl
         _subscribed = true;
         _usage.Changed += OnChanged;
         Render();
-        // The refresh is not awaited; new readings arrive through Changed, and the Render above
+        // EnsureFresh only starts the refresh; new readings arrive through Changed, and the Render above
         // shows whatever is already cached.
-        _ = _usage.EnsureFresh();
+        _usage.EnsureFresh();
     }
 
     private void Unsubscribe()

@@ -50,7 +50,7 @@ public sealed class LookupMissHealer
 
     private async Task HealAsync(string resourceKey)
     {
-        await _cache!.ReloadResourceOnceAsync(resourceKey);
+        await _cache!.RefreshResourceAsync(resourceKey);
         // onHealed runs on the dispatcher thread, not the thread that finished the reload.
         _dispatcher!.TryEnqueue(() => _onHealed());
     }

@@ -119,7 +119,7 @@ public sealed partial class EntityMergeControl : UserControl, IClosableControl
             try
             {
                 // The dismissed pairs of the open record that are not listed yet.
-                foreach (var p in await _client.GaltaroTenant.Entity.GetPossibleDuplicatesAsync(_currentId, dismissed: true))
+                foreach (var p in await _client.GaltaroTenant.Entity.GetPossibleDuplicatesAsync(_currentId, includeDismissed: true))
                 {
                     // The kept record and records already on the list are skipped, so each record
                     // shows only one card.

@@ -149,7 +149,7 @@ public sealed partial class EntityMergeControl : UserControl, IClosableControl
 		foreach (var d in _suggestions.Where(d => showDismissed || !d.IsDismissed))
 		{
 			// The role comes from _ticked, which decides whether a rebuilt card starts checked.
-			var role = _ticked.Contains(d.EntityId) ? CardRole.MergeAway : CardRole.Plain;
+			var role = _ticked.Contains(d.EntityId) ? CardRole.MergeAway : CardRole.Candidate;
 			SuggestionsList.Children.Add(RecordCard(d, role));
 		}
 
@@ -189,7 +189,7 @@ public sealed partial class EntityMergeControl : UserControl, IClosableControl
 			});
 		}
 
-		if (role != CardRole.Plain)
+		if (role != CardRole.Candidate)
 		{
 			body.Margin = new Thickness(0, 0, 0, 10);
 		}

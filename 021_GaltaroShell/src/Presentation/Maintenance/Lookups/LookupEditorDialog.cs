@@ -60,7 +60,12 @@ public sealed class LookupEditorDialog : ContentDialog
         // Pickers load asynchronously and call CaptureBaseline again once their selection is set.
         // This first capture covers the synchronous editors.
         CaptureBaseline();
+
+        Opened += (_, _) => _editors.FirstOrDefault(e => e.Field.Label == FocusFieldLabel).Editor?.Focus(FocusState.Programmatic);
     }
+
+    /// <summary>The label of the field that takes the focus when the dialog opens; null leaves the default.</summary>
+    public string? FocusFieldLabel { get; set; }
 
     // Save is enabled only for a new item (there is no distinct "original" to diff against) or
     // once at least one field has been edited away from the baseline.

@@ -36,7 +36,7 @@ public sealed partial class RecordMergeDialog : ContentDialog
     }
 
     /// <summary>Whether the user may merge records at all.</summary>
-    public static bool CanMerge => ServiceLocator.GetService<IPermissionService>()?.HasPermission(PermissionEnum.MergeRecords) ?? false;
+    public static bool CanMerge => ServiceLocator.GetService<IPermissionService>()?.HasPermission(PermissionEnum.MergeAccess) ?? false;
 
     public bool Changed => Panel.Changed;
 

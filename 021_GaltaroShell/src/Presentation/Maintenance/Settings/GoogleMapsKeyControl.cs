@@ -19,15 +19,6 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings;
 /// </summary>
 public sealed partial class GoogleMapsKeyControl : UserControl, IClosableControl
 {
-    /// <summary>The checklist has to know which restrictions were reported.</summary>
-    private GoogleKeyTestResultDto? _lastTest;
-
-    private StackPanel ChecklistPanel { get; set; }
-
-    private InfoBar ErrorBar { get; set; }
-
-    private TextBox OwnerBox { get; set; }
-
     private static UIElement BuildUsageRow(GoogleUsageItemDto item, string featureLabel)
     {
         // Columns are the name, the GaltaroCRM count, the Legacy count and the percent of the
@@ -206,7 +197,7 @@ public sealed partial class GoogleMapsKeyControl : UserControl, IClosableControl
         // shown in the error bar here.
         try
         {
-            await Launcher.LaunchUriAsync(ConsoleUri(ProjectNumberBox.Text.Trim(), OwnerBox.Text.Trim()));
+            await Launcher.LaunchUriAsync(ConsoleUri(ProjectBox.Text.Trim(), OwnerBox.Text.Trim()));
         }
         catch (Exception ex)
         {

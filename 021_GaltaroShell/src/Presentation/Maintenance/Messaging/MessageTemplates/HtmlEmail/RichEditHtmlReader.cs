@@ -57,10 +57,10 @@ internal sealed partial class RichEditHtmlReader
                 case TokenKind.Text:
                     AppendText(WebUtility.HtmlDecode(t.Text));
                     break;
-                case TokenKind.Open:
+                case TokenKind.StartTag:
                     Start(t);
                     break;
-                case TokenKind.Close:
+                case TokenKind.EndTag:
                     End(t.Name);
                     break;
             }
