@@ -6,7 +6,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
-using RichEditHtmlReader;
 using SkiaSharp;
 using System.IO;
 using System.Security.Cryptography;

@@ -39,7 +39,7 @@ public sealed partial class HtmlEmailEditor : UserControl
 	{
 		LinkAddressBox = new TextBox();
 		AutomationProperties.SetAutomationId(LinkAddressBox, "HtmlEditorLinkAddress");
-		LinkAddressBox.KeyDown += LinkAddressBox_OnKeyDown;
+		LinkAddressBox.KeyDown += LinkAddressBox_KeyDown;
 
 		LinkError = new TextBlock
 		{
@@ -48,14 +48,14 @@ public sealed partial class HtmlEmailEditor : UserControl
 		};
 
 		var removeButton = new Button();
-		removeButton.Click += LinkRemove_OnClick;
+		removeButton.Click += RemoveLink_Click;
 		AutomationProperties.SetAutomationId(removeButton, "HtmlEditorLinkRemove");
 
 		var applyButton = new Button
 		{
 			Style = (Style)LookupResource("AccentButtonStyle"),
 		};
-		applyButton.Click += LinkApply_OnClick;
+		applyButton.Click += ApplyLink_Click;
 		AutomationProperties.SetAutomationId(applyButton, "HtmlEditorLinkApply");
 
 		LinkFlyout = new Flyout
@@ -73,7 +73,7 @@ public sealed partial class HtmlEmailEditor : UserControl
 				},
 			},
 		};
-		LinkFlyout.Opening += LinkFlyout_OnOpening;
+		LinkFlyout.Opening += LinkFlyout_Opening;
 
 		LinkButton = new Button
 		{
@@ -93,19 +93,19 @@ public sealed partial class HtmlEmailEditor : UserControl
 	private Button CreatePictureTool()
 	{
 		var insertItem = new MenuFlyoutItem();
-		insertItem.Click += PictureInsert_OnClick;
+		insertItem.Click += AddPicture_Click;
 		AutomationProperties.SetAutomationId(insertItem, "HtmlEditorPictureInsert");
 
 		var smallItem = new MenuFlyoutItem();
-		smallItem.Click += PictureSmall_OnClick;
+		smallItem.Click += PictureSize_Click;
 		AutomationProperties.SetAutomationId(smallItem, "HtmlEditorPictureSmall");
 
 		var mediumItem = new MenuFlyoutItem();
-		mediumItem.Click += PictureMedium_OnClick;
+		mediumItem.Click += PictureSize_Click;
 		AutomationProperties.SetAutomationId(mediumItem, "HtmlEditorPictureMedium");
 
 		var largeItem = new MenuFlyoutItem();
-		largeItem.Click += PictureLarge_OnClick;
+		largeItem.Click += PictureSize_Click;
 		AutomationProperties.SetAutomationId(largeItem, "HtmlEditorPictureLarge");
 
 		var pictureButton = new Button
@@ -141,7 +141,7 @@ public sealed partial class HtmlEmailEditor : UserControl
 		AutomationProperties.SetName(Box, "Email body");
 		ScrollViewer.SetHorizontalScrollBarVisibility(Box, ScrollBarVisibility.Disabled);
 		ScrollViewer.SetVerticalScrollBarVisibility(Box, ScrollBarVisibility.Auto);
-		Box.TextChanged += Box_OnTextChanged;
+		Box.TextChanged += Box_TextChanged;
 		Box.Paste += Box_OnPaste;
 
 		Busy = new ProgressRing();

@@ -205,7 +205,7 @@ public sealed partial class HtmlEmailEditor : UserControl
             
             foreach (var token in EmailHtml.Tokenize(html))
             {
-                if (token.Kind != TokenKind.Open || token.Name != "img" ||
+                if (token.Kind != TokenKind.StartTag || token.Name != "img" ||
                     !token.Attributes.TryGetValue("src", out var src))
                 {
                     continue;

@@ -122,7 +122,7 @@ public sealed partial class HtmlEmailEditor : UserControl
             MaximumRowsOrColumns = 6,
         };
         var colorAutoButton = new Button { Content = "Automatic", HorizontalAlignment = HorizontalAlignment.Stretch };
-        colorAutoButton.Click += ColorAuto_Click;
+        colorAutoButton.Click += AutoColor_Click;
         AutomationProperties.SetAutomationId(colorAutoButton, "HtmlEditorColorAuto");
         var colorPanel = new StackPanel { Spacing = 6 };
         colorPanel.Children.Add(SwatchGrid);
@@ -195,7 +195,7 @@ public sealed partial class HtmlEmailEditor : UserControl
         Toolbar.Children.Add(LinkButton);
 
         var pictureFlyout = new MenuFlyout { Placement = FlyoutPlacementMode.Bottom };
-        pictureFlyout.Items.Add(MenuItem("Insert picture…", null, "HtmlEditorPictureInsert", InsertPicture_Click));
+        pictureFlyout.Items.Add(MenuItem("Insert picture…", null, "HtmlEditorPictureInsert", AddPicture_Click));
         pictureFlyout.Items.Add(new MenuFlyoutSeparator());
         pictureFlyout.Items.Add(MenuItem("Selected picture: small", "200", "HtmlEditorPictureSmall", PictureSize_Click));
         pictureFlyout.Items.Add(MenuItem("Selected picture: medium", "400", "HtmlEditorPictureMedium", PictureSize_Click));
@@ -220,7 +220,7 @@ public sealed partial class HtmlEmailEditor : UserControl
         ScrollViewer.SetHorizontalScrollBarVisibility(Box, ScrollBarVisibility.Disabled);
         ScrollViewer.SetVerticalScrollBarVisibility(Box, ScrollBarVisibility.Auto);
         Box.TextChanged += Box_TextChanged;
-        Box.Paste += Box_Paste;
+        Box.Paste += Box_OnPaste;
         root.Children.Add(Box);
 
         Busy = new ProgressRing
