@@ -1,6 +1,7 @@
 // Stands in for the product's server: the payment lookups the order's payment dialog asks for. The
 // methods are the site's payment-method lookup list; the categories (id -> name) come from the seed's
-// "paymentCategories".
+// "paymentCategories". The payable invoices of an entity (the Payments section) are its orders with a
+// balance due or not paid at all; with includeRelated, the orders of its related entities too.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -12,5 +13,24 @@ static class Payments
         h["GET payment/getpaymentmethods"] = c => Reply.Ok(J.Arr(c.Store.Coll(Meta.Coll("payment-methods")).Items
             .Where(m => !m.B("isDeleted")).Select(m => (JsonNode?)m.DeepClone())));
         h["GET payment/getpaymentcategories"] = c => Reply.Ok(c.S.Seed.O("paymentCategories").DeepClone());
+        h["GET payment/payable-invoices"] = PayableInvoices;
+    }
+
+    static Reply PayableInvoices(Call c)
+    {
+        int entityId = c.QI("entityId") ?? 0;
+        var entityIds = new HashSet<int> { entityId };
+        if (c.QB("includeRelated") == true && Entities.Find(c.Store, entityId) is { } entity)
+            entityIds.UnionWith(entity.A("relationshipDtos").Objs().Select(r => r.I("linkedEntityId")));
+        return Reply.Ok(J.Arr(c.Store.Coll(Orders.Coll).Items
+            .Where(o => entityIds.Contains(o.O("entity").I("id")) && (o.D("balance") > 0 || o.D("amountPaid") == 0))
+            .OrderBy(o => o.S("orderDate")).ThenBy(o => o.I("id"))
+            .Select(o => (JsonNode?)new JsonObject
+            {
+                ["orderId"] = o.I("id"), ["companyId"] = o.I("companyId"), ["companyName"] = o.S("companyName"),
+                ["entityId"] = o.O("entity").I("id"), ["entityName"] = o.O("entity").S("fileAs"),
+                ["orderDate"] = J.Date(J.Time(o.S("orderDate")) ?? DateTime.Today), ["orderTypeName"] = o.O("orderType").S("name"),
+                ["total"] = o.D("total"), ["balance"] = o.D("balance"),
+            })));
     }
 }
