@@ -5,7 +5,7 @@
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
 // to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
 // schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
-// recurringSchedules, recurringPaymentQueue.
+// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists and opens its schedules (as RecurringDto).
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -69,6 +69,10 @@ static class Processing
         });
 
         h["GET recurring/process/preview"] = RecurringPreview;
+        h["GET recurring/entity/{entityId}"] = c => Page(c, c.Store.Coll(Schedules).Items.Where(r => r.I("entityId") == c.ArgI("entityId"))
+            .OrderBy(r => r.S("nextDate")).Select(Recurring));
+        h["GET recurring/{recurringId}"] = c => c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == c.ArgI("recurringId")) is { } r
+            ? Reply.Ok(Recurring(r)) : Reply.Error(404, $"No recurring schedule {c.ArgI("recurringId")}.");
         h["POST recurring/process/run"] = c => RecurringRun(c, h);
         h["POST recurring/process/charge"] = c => ChargeQueue(c, h);
 
@@ -146,6 +150,22 @@ static class Processing
         foreach (var (key, coll) in new[] { ("esignRequests", Sign), ("inventoryMoves", Moves), ("inventoryStock", Stock),
                      ("recurringSchedules", Schedules), ("recurringPaymentQueue", Queue) })
             foreach (var d in s.Seed.A(key).Objs()) s.Store.Upsert(coll, d.Clone()!);
+    }
+
+    /// <summary>A seed schedule as the entity's Recurring section reads it (a RecurringDto): its lines as the order's, its card as the payment's.</summary>
+    static JsonObject Recurring(JsonObject r)
+    {
+        var dto = r.Clone()!;
+        int line = 0;
+        dto["orderConfig"] = r.B("hasOrder") ? new JsonObject
+        {
+            ["items"] = J.Arr(r.A("items").Objs().Select(i => { var item = i.Clone()!; item["id"] = ++line; return (JsonNode?)item; })),
+        } : null;
+        dto["paymentConfig"] = r.B("hasPayment") ? new JsonObject
+        {
+            ["paymentAccountName"] = r.S("paymentAccountName"), ["accountNumberMasked"] = r.S("paymentAccountMasked"),
+        } : null;
+        return dto;
     }
 
     /// <summary>page (1-based) and pageSize from the query; answers {items, page, pageSize, totalCount}.</summary>
