@@ -90,14 +90,15 @@ public partial record EventEditorModel
             .ToList());
 
     /// <summary>Shows an event: the editable copy, the loaded copy, its lock and adornments.</summary>
-    public async ValueTask SetEventAsync(EventInformationDto eventInformation, CancellationToken ct = default)
+    public async ValueTask SetEventAsync(EventInformationDto? eventInformation, CancellationToken ct = default)
     {
+        // The timeline hands on its selection, which is null while no event is selected: the editor is then emptied.
         await Event.UpdateAsync(_ => eventInformation, ct);
-        await OriginalEvent.UpdateAsync(_ => Copy(eventInformation), ct);
-        await IsLocked.SetAsync(eventInformation.IsLocked, ct);
+        await OriginalEvent.UpdateAsync(_ => eventInformation is null ? null : Copy(eventInformation), ct);
+        await IsLocked.SetAsync(eventInformation?.IsLocked ?? false, ct);
         await IsDirty.SetAsync(false, ct);
         await ErrorMessage.SetAsync(string.Empty, ct);
-        Adornments.Value = eventInformation.Adornments?.ToList() ?? new List<EventAdornmentEditDto>();
+        Adornments.Value = eventInformation?.Adornments?.ToList() ?? new List<EventAdornmentEditDto>();
     }
 
     /// <summary>
