@@ -144,14 +144,18 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
 
             // The grouped type list and the status and priority lists the Sync*Selection helpers read;
             // the loaded event's values are matched again once the lists are in.
-            _eventTypeCvs.Source = await vm.Model.EventTypeGroups;
-            EventTypeList.ItemsSource = _eventTypeCvs.View;
-            EventStatusCombo.ItemsSource = await vm.Model.EventStatuses;
+            var groups = await vm.Model.EventTypeGroups;
+            var statuses = await vm.Model.EventStatuses;
             await vm.Model.LoadPrioritiesAsync();
-            PriorityCombo.ItemsSource = await vm.Model.Priorities;
+            var priorities = await vm.Model.Priorities;
+            // Filling the lists selects their first item, which the change handlers would take for an edit.
             _suppressDirty = true;
             try
             {
+                _eventTypeCvs.Source = groups;
+                EventTypeList.ItemsSource = _eventTypeCvs.View;
+                EventStatusCombo.ItemsSource = statuses;
+                PriorityCombo.ItemsSource = priorities;
                 var loaded = await vm.Model.Event;
                 SyncTypeSelection(loaded?.EventType?.Id);
                 SyncStatusSelection(loaded?.EventStatus?.Id);

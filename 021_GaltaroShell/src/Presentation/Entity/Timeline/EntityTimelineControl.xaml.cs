@@ -48,6 +48,10 @@ public sealed partial class EntityTimelineControl : UserControl
 
         var vm = sp.GetRequiredService<EntityTimelineViewModel>();
         DataContext = vm;
+        // Set on the list itself, as on the editor below: opening the pane rebuilds the dock host, which
+        // takes the list out of the tree for a moment, and an inherited DataContext would empty its
+        // ItemsSource and clear the selection (read as "leave the event" and the pane closed again).
+        TimelineList.DataContext = vm;
 
         var editorVm = sp.GetRequiredService<EventEditorViewModel>();
         _editorVm = editorVm;
