@@ -450,7 +450,7 @@ static class Accounting
         {
             q = new JsonObject
             {
-                ["id"] = NewQboId(r), ["displayName"] = name, ["email"] = Contact(entity, 2), ["phone"] = Contact(entity, 1),
+                ["id"] = NewQboId(r), ["displayName"] = name, ["email"] = Contact(entity, 3), ["phone"] = Contact(entity, 2),
                 ["address"] = Address(entity), ["active"] = true,
             };
             r.List("customers").Add(q);
@@ -1408,7 +1408,7 @@ static class AccountingCleanup
         c.Store.Coll(Entities.Coll).Items.Where(e => e.O("entityDto").I("entityTypeId") == 1 || e.P("customerCardDto") is JsonObject);
 
     static int? ContactMatch(JsonObject e, JsonObject q) =>
-        (Accounting.Contact(e, 2) is { } mail && Accounting.SameName(mail, q.S("email"))) || (Accounting.Contact(e, 1) is { } phone && Accounting.SameName(phone, q.S("phone")))
+        (Accounting.Contact(e, 3) is { } mail && Accounting.SameName(mail, q.S("email"))) || (Accounting.Contact(e, 2) is { } phone && Accounting.SameName(phone, q.S("phone")))
             ? ContactRank : null;
 
     static JsonObject CustomerReport(Call c, JsonObject r)
@@ -1429,7 +1429,7 @@ static class AccountingCleanup
             matched.Add(new JsonObject
             {
                 ["customerId"] = id, ["customerName"] = name, ["galtaroAddress"] = Accounting.Address(e),
-                ["galtaroPhone"] = Accounting.Contact(e, 1), ["galtaroEmail"] = Accounting.Contact(e, 2),
+                ["galtaroPhone"] = Accounting.Contact(e, 2), ["galtaroEmail"] = Accounting.Contact(e, 3),
                 ["qboCustomerId"] = qboId, ["qboDisplayName"] = q?.S("displayName") ?? "", ["qboAddress"] = q?.S("address"),
                 ["qboEmail"] = q?.S("email"), ["qboPhone"] = q?.S("phone"), ["qboCustomerExists"] = q is not null,
                 ["qboCustomerActive"] = q is not null && Accounting.Active(q), ["hasMismatch"] = reason is not null, ["mismatchReason"] = reason,
@@ -1457,7 +1457,7 @@ static class AccountingCleanup
     static JsonObject GaltaroCandidate(JsonObject e, int rank) => new()
     {
         ["customerId"] = e.O("entityDto").I("id"), ["customerName"] = e.O("entityDto").S("name"), ["rank"] = rank,
-        ["galtaroPhone"] = Accounting.Contact(e, 1), ["galtaroEmail"] = Accounting.Contact(e, 2), ["galtaroAddress"] = Accounting.Address(e),
+        ["galtaroPhone"] = Accounting.Contact(e, 2), ["galtaroEmail"] = Accounting.Contact(e, 3), ["galtaroAddress"] = Accounting.Address(e),
     };
 
     static JsonArray SearchCustomers(Call c)
@@ -1468,8 +1468,8 @@ static class AccountingCleanup
         {
             var name = e.O("entityDto").S("name");
             int? rank = Rank(name, b.S("name")) ?? Rank(name, b.S("query"));
-            if (rank is null && ((b.S("email") is { Length: > 0 } mail && Accounting.SameName(Accounting.Contact(e, 2), mail))
-                || (b.S("phone") is { Length: > 0 } phone && Accounting.SameName(Accounting.Contact(e, 1), phone))))
+            if (rank is null && ((b.S("email") is { Length: > 0 } mail && Accounting.SameName(Accounting.Contact(e, 3), mail))
+                || (b.S("phone") is { Length: > 0 } phone && Accounting.SameName(Accounting.Contact(e, 2), phone))))
                 rank = ContactRank;
             if (rank is null && b.S("query") is { Length: > 0 } text && J.ContainsText(e, text)) rank = Partial;
             if (rank is not null) hits.Add((e, rank.Value));

@@ -217,7 +217,7 @@ static class Messaging
         foreach (int contactId in J.Ints(b.P("contactIds")))
         {
             var contact = entity.A("contactDtos").Objs().FirstOrDefault(x => x.I("id") == contactId);
-            bool phone = contact?.I("contactMediumId") == 1;
+            bool phone = contact?.I("contactMediumId") == 2;
             string? skipped = contact is null ? "Not a contact of this record."
                 : (contact.I("optInStatusId") & required) != required ? "Not opted in to this kind of message."
                 : phone && channel is null ? "No SMS channel to send from."

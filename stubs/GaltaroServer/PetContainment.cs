@@ -571,7 +571,7 @@ static class PetContainment
         {
             var entity = Entities.Find(c.Store, entityId);
             if (entity is null) continue;
-            var mobile = entity.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 1).Select(x => x.S("contact")).FirstOrDefault(m => !string.IsNullOrWhiteSpace(m));
+            var mobile = entity.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 2).Select(x => x.S("contact")).FirstOrDefault(m => !string.IsNullOrWhiteSpace(m));
             var companyId = PlansOf(c.Store, entityId).Select(p => p.I("companyId")).FirstOrDefault();
             var notice = new JsonObject
             {
