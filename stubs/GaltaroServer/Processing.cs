@@ -18,6 +18,16 @@ static class Processing
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
         h["GET esignature/requests"] = c => Page(c, c.Store.Coll(Sign).Items.OrderByDescending(r => r.S("createTime")));
+        // The send dialog's recipients: the entity's e-mail contacts, then the site's users (teammates), each address once.
+        h["GET esignature/entity/{entityId}/recipients"] = c => Entities.Find(c.Store, c.ArgI("entityId")) is not { } e
+            ? Reply.Error(404, $"No entity {c.ArgI("entityId")}.")
+            : Reply.Ok(new JsonObject
+            {
+                ["defaultName"] = e.O("entityDto").S("name") ?? "",
+                ["emails"] = J.Arr(e.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 3).Select(x => x.S("contact"))
+                    .Concat(c.S.Seed.A("users").Objs().Select(u => u.S("email")))
+                    .Where(m => !string.IsNullOrWhiteSpace(m)).Distinct(StringComparer.OrdinalIgnoreCase).Select(m => (JsonNode?)m)),
+            });
         h["GET esignature/entity/{entityId}/requests"] = c => Reply.Ok(J.Arr(c.Store.Coll(Sign).Items
             .Where(r => r.I("entityId") == c.ArgI("entityId")).OrderByDescending(r => r.S("createTime")).Select(r => (JsonNode?)r.DeepClone())));
 
