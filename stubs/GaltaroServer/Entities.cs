@@ -247,6 +247,9 @@ static class Entities
         }
         else
         {
+            // A contact takes its medium (mobile, e-mail …) from its type, as the client reads it from ContactMediumId.
+            if (kind == "contact")
+                b.Set("contactMediumId", c.Store.Coll(Meta.Coll("contact-types")).Get(b.I("contactTypeId"))?.I("contactMediumId") ?? 0);
             if (kind == "payment-account" && b.B("isDefault"))
                 foreach (var other in doc.List(list).Objs()) other.Set("isDefault", false);
             Replace(doc.List(list), b);
