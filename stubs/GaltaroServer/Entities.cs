@@ -93,7 +93,8 @@ static class Entities
                 c.Store.Remove(History, x.I("id").ToString());
             return Reply.NoContent;
         };
-        h["GET entity/last-entity-id"] = c => Reply.Ok(LastEntityId(c.Store, c.User!.UserId, 0));
+        // With no history yet, the user's own record, as sign-in answers it.
+        h["GET entity/last-entity-id"] = c => Reply.Ok(LastEntityId(c.Store, c.User!.UserId, c.User.EntityId));
         h["GET entity/{entityId}/timeline"] = Timeline;
         h["GET navigation/generalinfo/{id}"] = GeneralInfoCards;
         h["POST navigation/entity/{entityId}/filter"] = FilterNavigation;
