@@ -142,10 +142,14 @@ public sealed partial class OrdersControl : UserControl, IDisposable
 
         OrderEditor.OrderLoaded += OnEditorOrderLoaded;
 
-        OrderEditor.ItemAdded += (_, name) =>
+        OrderEditor.ItemAdded += async (_, name) =>
         {
             if (!_suppressAddToast)
                 AddToast.Show($"Added {name}");
+            // An added line is a write: the list re-fetches so the order's card and the grand totals
+            // follow it (OrdersModel.RefreshAsync), as they do after a post.
+            if (DataContext is OrdersViewModel viewModel)
+                await viewModel.Model.RefreshAsync();
         };
 
         OrderEditor.OrderPostStateChanged += async (_, _) =>
