@@ -93,7 +93,8 @@ static class Entities
                 c.Store.Remove(History, x.I("id").ToString());
             return Reply.NoContent;
         };
-        h["GET entity/last-entity-id"] = c => Reply.Ok(LastEntityId(c.Store, c.User!.UserId, 0));
+        // With no history yet, the user's own record, as sign-in answers it.
+        h["GET entity/last-entity-id"] = c => Reply.Ok(LastEntityId(c.Store, c.User!.UserId, c.User.EntityId));
         h["GET entity/{entityId}/timeline"] = Timeline;
         h["GET navigation/generalinfo/{id}"] = GeneralInfoCards;
         h["POST navigation/entity/{entityId}/filter"] = FilterNavigation;
@@ -247,6 +248,9 @@ static class Entities
         }
         else
         {
+            // A contact takes its medium (mobile, e-mail …) from its type, as the client reads it from ContactMediumId.
+            if (kind == "contact")
+                b.Set("contactMediumId", c.Store.Coll(Meta.Coll("contact-types")).Get(b.I("contactTypeId"))?.I("contactMediumId") ?? 0);
             if (kind == "payment-account" && b.B("isDefault"))
                 foreach (var other in doc.List(list).Objs()) other.Set("isDefault", false);
             Replace(doc.List(list), b);

@@ -5,7 +5,7 @@
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
 // to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
 // schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
-// recurringSchedules, recurringPaymentQueue.
+// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists and opens its schedules (as RecurringDto).
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -18,6 +18,16 @@ static class Processing
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
         h["GET esignature/requests"] = c => Page(c, c.Store.Coll(Sign).Items.OrderByDescending(r => r.S("createTime")));
+        // The send dialog's recipients: the entity's e-mail contacts, then the site's users (teammates), each address once.
+        h["GET esignature/entity/{entityId}/recipients"] = c => Entities.Find(c.Store, c.ArgI("entityId")) is not { } e
+            ? Reply.Error(404, $"No entity {c.ArgI("entityId")}.")
+            : Reply.Ok(new JsonObject
+            {
+                ["defaultName"] = e.O("entityDto").S("name") ?? "",
+                ["emails"] = J.Arr(e.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 3).Select(x => x.S("contact"))
+                    .Concat(c.S.Seed.A("users").Objs().Select(u => u.S("email")))
+                    .Where(m => !string.IsNullOrWhiteSpace(m)).Distinct(StringComparer.OrdinalIgnoreCase).Select(m => (JsonNode?)m)),
+            });
         h["GET esignature/entity/{entityId}/requests"] = c => Reply.Ok(J.Arr(c.Store.Coll(Sign).Items
             .Where(r => r.I("entityId") == c.ArgI("entityId")).OrderByDescending(r => r.S("createTime")).Select(r => (JsonNode?)r.DeepClone())));
 
@@ -69,6 +79,10 @@ static class Processing
         });
 
         h["GET recurring/process/preview"] = RecurringPreview;
+        h["GET recurring/entity/{entityId}"] = c => Page(c, c.Store.Coll(Schedules).Items.Where(r => r.I("entityId") == c.ArgI("entityId"))
+            .OrderBy(r => r.S("nextDate")).Select(Recurring));
+        h["GET recurring/{recurringId}"] = c => c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == c.ArgI("recurringId")) is { } r
+            ? Reply.Ok(Recurring(r)) : Reply.Error(404, $"No recurring schedule {c.ArgI("recurringId")}.");
         h["POST recurring/process/run"] = c => RecurringRun(c, h);
         h["POST recurring/process/charge"] = c => ChargeQueue(c, h);
 
@@ -146,6 +160,22 @@ static class Processing
         foreach (var (key, coll) in new[] { ("esignRequests", Sign), ("inventoryMoves", Moves), ("inventoryStock", Stock),
                      ("recurringSchedules", Schedules), ("recurringPaymentQueue", Queue) })
             foreach (var d in s.Seed.A(key).Objs()) s.Store.Upsert(coll, d.Clone()!);
+    }
+
+    /// <summary>A seed schedule as the entity's Recurring section reads it (a RecurringDto): its lines as the order's, its card as the payment's.</summary>
+    static JsonObject Recurring(JsonObject r)
+    {
+        var dto = r.Clone()!;
+        int line = 0;
+        dto["orderConfig"] = r.B("hasOrder") ? new JsonObject
+        {
+            ["items"] = J.Arr(r.A("items").Objs().Select(i => { var item = i.Clone()!; item["id"] = ++line; return (JsonNode?)item; })),
+        } : null;
+        dto["paymentConfig"] = r.B("hasPayment") ? new JsonObject
+        {
+            ["paymentAccountName"] = r.S("paymentAccountName"), ["accountNumberMasked"] = r.S("paymentAccountMasked"),
+        } : null;
+        return dto;
     }
 
     /// <summary>page (1-based) and pageSize from the query; answers {items, page, pageSize, totalCount}.</summary>
