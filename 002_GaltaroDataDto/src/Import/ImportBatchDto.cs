@@ -15,4 +15,12 @@ public class ImportBatchDto
     public List<string> Columns { get; set; } = new();
     public List<string> Sheets { get; set; } = new();
     public ImportSettingsDto Settings { get; set; }
+    public string? ImportProfileName { get; set; }
+    public DateTime CreateTime { get; set; }
+    public string? CreateUserName { get; set; }
+    public string? ErrorMessage { get; set; }
+    public int CreatedCount { get; set; }
+    public int UpdatedCount { get; set; }
+    public int SkippedCount { get; set; }
+    public int FailedCount { get; set; }
 }

@@ -9,4 +9,10 @@ public class SignupFieldSettingDto
     public bool Show { get; set; }
     public bool Required { get; set; }
     public string? Label { get; set; }
+
+    /// <summary>The choices of a dropdown or multiple-choice field, one per entry; empty for a free-text answer.</summary>
+    public List<string> Options { get; set; } = new();
+
+    /// <summary>The contact custom field the answer is saved in; 0 adds it to the contact's notes.</summary>
+    public int CustomFieldId { get; set; }
 }

@@ -5,7 +5,7 @@ namespace Galtaro.Data.Dto.ProspectSignup;
 /// </summary>
 public class SignupFormDto
 {
-    public int Id { get; set; }
+    public string Id { get; set; } = string.Empty;
     public string Name { get; set; } = string.Empty;
     public bool IsActive { get; set; }
     public string? Heading { get; set; }

@@ -17,6 +17,7 @@ using Microsoft.UI.Input;
 using System.Linq;
 using Galtaro.Components.Docking;
 using Galtaro.Components.Primitives;
+using WrapPanel = Galtaro.Components.Primitives.WrapPanel;
 using Galtaro.Data.Dto;
 
 namespace Galtaro.Shell.Presentation.CommissionProcessing
@@ -59,11 +60,6 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 		private TextBlock ProcessedEmpty;
 		private ProgressRing BusyRing;
 		private TextBlock ResultText;
-
-		public CommissionProcessingControl()
-		{
-			this.InitializeComponent();
-		}
 
 		/// <summary>
 		/// Builds the whole visual tree in code. The three sections share one grid cell, and only
@@ -200,8 +196,8 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 
 			SelectAllCheck = new CheckBox { Name = "SelectAllCheck", Content = "Select all", MinWidth = 0 };
 			Grid.SetRow(SelectAllCheck, 1);
-			SelectAllCheck.Checked += SelectAllCheck_Checked;
-			SelectAllCheck.Unchecked += SelectAllCheck_Unchecked;
+			SelectAllCheck.Checked += SelectAllCheck_Changed;
+			SelectAllCheck.Unchecked += SelectAllCheck_Changed;
 			ToolTipService.SetToolTip(SelectAllCheck, "Check every line the search leaves showing");
 			readyToolbar.Children.Add(SelectAllCheck);
 
@@ -222,7 +218,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 				ItemTemplate = lineCardTemplate
 			};
 			Grid.SetRow(ReadyList, 1);
-			ReadyList.ItemClick += ReadyList_ItemClick;
+			ReadyList.ItemClick += CardList_ItemClick;
 			SetFromResource(ReadyList, ItemsControl.ItemContainerStyleProperty, "GaltaroListViewItemStyle");
 			ReadySection.Children.Add(ReadyList);
 
@@ -340,7 +336,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 			var processedFilters = new WrapPanel { ColumnSpacing = 12, RowSpacing = 8 };
 			Grid.SetRow(processedFilters, 0);
 			ProcessedFromPicker = new TypeableDatePicker { Name = "ProcessedFromPicker", Header = "Payroll from", MinWidth = 140 };
-			ProcessedFromPicker.DateChanged += ProcessedFromPicker_DateChanged;
+			ProcessedFromPicker.DateChanged += ProcessedRange_DateChanged;
 			processedFilters.Children.Add(ProcessedFromPicker);
 
 			var toRange = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 2 };
@@ -351,7 +347,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 				MinWidth = 140,
 				PlaceholderText = "No end"
 			};
-			ProcessedToPicker.DateChanged += ProcessedToPicker_DateChanged;
+			ProcessedToPicker.DateChanged += ProcessedRange_DateChanged;
 			toRange.Children.Add(ProcessedToPicker);
 			ClearToButton = new Button
 			{

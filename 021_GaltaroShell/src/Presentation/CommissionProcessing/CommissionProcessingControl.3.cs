@@ -80,13 +80,13 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
         private void ConfigureProcessedFromPicker(TypeableDatePicker picker)
         {
             ProcessedFromPicker = picker;
-            picker.DateChanged += ProcessedDatesChanged;
+            picker.DateChanged += ProcessedRange_DateChanged;
         }
 
         private void ConfigureProcessedToPicker(TypeableDatePicker picker)
         {
             ProcessedToPicker = picker;
-            picker.DateChanged += ProcessedDatesChanged;
+            picker.DateChanged += ProcessedRange_DateChanged;
         }
 
         private void ConfigureClearToButton(Button button)
@@ -153,7 +153,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
             // assignments happen while the flag is still set.
             _initializing = false;
 
-            await LoadEmployeesAsync();
+            await LoadEmployeesAsync(null);
             await LoadProcessedAsync();
         }
 
@@ -228,7 +228,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 
             // Both lists are reloaded after success and after failure, and the same employee is
             // kept selected, so the ready and processed views reflect what the server now holds.
-            await LoadEmployeesAsync(preferId: employeeId);
+            await LoadEmployeesAsync(employeeId);
             await LoadProcessedAsync();
         }
     }

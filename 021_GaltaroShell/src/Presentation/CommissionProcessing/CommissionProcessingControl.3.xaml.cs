@@ -20,9 +20,6 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing;
 /// </summary>
 public sealed partial class CommissionProcessingControl: UserControl, IClosableControl
 {
-  /// <summary>The pay-period basis passed to each <see cref="CommissionLineRow"/>.</summary>
-  private CommissionPayBasis _basis;
-
   /// <summary>
   /// Picker entry for one employee; Name feeds the selected label while Display is the list text,
   /// so the two can differ.

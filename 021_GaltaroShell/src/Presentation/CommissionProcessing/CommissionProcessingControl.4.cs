@@ -194,9 +194,9 @@ public sealed class CommissionLineRow : INotifyPropertyChanged
 
     public Visibility CheckedVisibility => IsChecked ? Visibility.Visible : Visibility.Collapsed;
 
-    public CommissionLineRow(CommissionPayrollLineDto d, CommissionPayBasis basis, bool checkable)
+    public CommissionLineRow(CommissionPayrollLineDto d, CommissionPayBasis basis, bool selectable)
     {
-        IsCheckable = checkable;
+        IsCheckable = selectable;
         Basis = basis;
         Id = d.Id;
         EmployeeId = d.EmployeeId;

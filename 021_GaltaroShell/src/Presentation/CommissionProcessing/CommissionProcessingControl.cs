@@ -110,7 +110,7 @@ public sealed partial class CommissionProcessingControl : UserControl, IClosable
                 // the confirm dialog is open do not change what gets sent.
                 var selected = lines.Where(r => r.IsChecked).ToList();
                 if (selected.Count > 0)
-                    await UnstampAsync(selected, employee, period);
+                    await UnstampAsync(selected, period, employee);
             };
         };
 
@@ -142,46 +142,6 @@ public sealed partial class CommissionProcessingControl : UserControl, IClosable
         ScrollViewer.SetVerticalScrollMode(list, ScrollMode.Disabled);
         ScrollViewer.SetVerticalScrollBarVisibility(list, ScrollBarVisibility.Disabled);
         return list;
-    }
-
-    private async Task UnstampAsync(List<CommissionLineRow> rows, string employee, DateOnly period)
-    {
-        var count = rows.Count;
-        var noun = $"{Lines(count)} for {employee}, pay period {period:M/d/yyyy}";
-        var ok = await Dialogs.AskContinue(Host, "Un-stamp commission lines",
-            $"Un-stamp the {noun}?\n\nUn-stamping clears the commission stamp and payroll date and unlocks the lines and their orders so they can be edited again. They show up in Commissions again and can be stamped in a new run.");
-        if (!ok) return;
-
-        // SetBusy also disables the picker and refresh button, so a reload cannot start while the
-        // un-stamp request is in flight.
-        SetBusy(true);
-        // Clears any earlier result so a stale message is not shown next to the new outcome.
-        ShowResult(null);
-        try
-        {
-            var r = await Api.UnstampCommissionLinesAsync(rows.Select(x => x.StampId).ToList());
-            if (r.Success)
-            {
-                // Set before the reload so the following load can tell it was triggered by a
-                // successful un-stamp.
-                IsNotifyLoad = true;
-                Sound.Play(SoundName.Noice);
-                ShowResult($"Un-stamped {Lines(count)} ({noun}).");
-                // Reloading rebuilds every group, dropping the un-stamped lines and their checked
-                // state.
-                await LoadProcessedAsync();
-            }
-            else
-            {
-                Sound.Play(SoundName.Warning);
-                ShowResult($"Failed: {r.ErrorMessage}");
-            }
-        }
-        finally
-        {
-            // Runs even if the request or reload throws, so the screen never stays locked busy.
-            SetBusy(false);
-        }
     }
 
     private static void FillTotals(Grid strip, IReadOnlyCollection<CommissionLineRow> rows)

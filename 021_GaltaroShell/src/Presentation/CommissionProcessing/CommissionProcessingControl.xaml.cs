@@ -50,7 +50,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 			_client = ServiceLocator.GetService<IGaltaroClient>();
 			// A missing permission service counts as no unstamp permission.
 			_canUnstamp = ServiceLocator.GetService<IPermissionService>()
-				?.HasPermission(PermissionEnum.CommissionProcessingUnstamp) ?? false;
+				?.HasPermission(PermissionEnum.CommissionUnstamp) ?? false;
 			// The lanes, counts and totals are set up before loading, so the screen shows empty
 			// Ready and Pending lanes until OnLoaded fills them.
 			SectionSelector.SelectedItem = ReadyItem;
@@ -58,14 +58,6 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 			FillTotals(ReadyTotals, _ready);
 			FillTotals(PendingTotals, _pending);
 			Loaded += OnLoaded;
-		}
-
-		private async void OnLoaded(object sender, RoutedEventArgs e)
-		{
-			// The basis is loaded first so rows built by the later loads use it.
-			await LoadBasisAsync();
-			await LoadEmployeesAsync(null);
-			await LoadProcessedAsync();
 		}
 
 		// Close — back to the shell.
@@ -205,7 +197,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 			// rows can no longer trigger summary updates.
 			foreach (var r in _ready)
 				r.PropertyChanged -= ReadyRow_PropertyChanged;
-			_ready = payroll?.Ready.Select(l => new CommissionLineRow(l, _basis, Selectable: true)).ToList() ?? new();
+			_ready = payroll?.Ready.Select(l => new CommissionLineRow(l, _basis, selectable: true)).ToList() ?? new();
 			foreach (var r in _ready)
 				r.PropertyChanged += ReadyRow_PropertyChanged;
 			// New rows must be stamped with the batch month before the search binds them to the
@@ -215,7 +207,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 			ApplyReadySearch();
 			// Pending rows are built non-selectable and get no IsChecked handler, so they never
 			// feed the Ready summary.
-			_pending = payroll?.Pending.Select(l => new CommissionLineRow(l, _basis, Selectable: false)).ToList() ?? new();
+			_pending = payroll?.Pending.Select(l => new CommissionLineRow(l, _basis, selectable: false)).ToList() ?? new();
 			PendingList.ItemsSource = _pending;
 			PendingEmpty.Text = payroll == null ? "Select an employee." : "Nothing pending for this employee.";
 			PendingEmpty.Visibility = _pending.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
@@ -381,7 +373,7 @@ namespace Galtaro.Shell.Presentation.CommissionProcessing
 			{
 				var lines = await _client.GaltaroTenant.Order.GetCommissionPayrollProcessedAsync(from, to);
 				// Processed rows can be ticked only when the user holds the unstamp permission.
-				ShowProcessed(lines.Select(l => new CommissionLineRow(l, _basis, Selectable: _canUnstamp)).ToList(), "No payroll runs in this date range.");
+				ShowProcessed(lines.Select(l => new CommissionLineRow(l, _basis, selectable: _canUnstamp)).ToList(), "No payroll runs in this date range.");
 			}
 			catch
 			{

@@ -3,7 +3,6 @@ using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Shapes;
 using Galtaro.Common;
-using Galtaro.Data.Dto.Authorization;
 using Galtaro.Data.Dto.Import;
 using Galtaro.Shell.Services.CustomControl;
 
@@ -24,11 +23,11 @@ public sealed partial class ImportControl : UserControl, IClosableControl
         }
 
         // Mappings whose source is None are dropped rather than saved.
-        _settings.Mappings = _mappingViews.Select(v => v.Collect()).Where(m => m.Source != MappingSourceEnum.None).ToList();
+        _settings.Mappings = _mappingViews.Select(v => v.Collect()).Where(m => m.Source != ImportFieldSourceEnum.None).ToList();
         _settings.Duplicates = new ImportDuplicateSettingsDto
         {
             MatchOn = _matchOnChecks.Where(c => c.Value.IsChecked == true).Select(c => c.Key).ToList(),
-            OnDuplicate = DuplicateActions[Math.Max(0, OnDuplicatePicker.SelectedIndex)].Action,
+            OnDuplicate = DuplicateActions[Math.Max(0, OnDuplicatePicker.SelectedIndex)].Value,
         };
         // An option that reads null is saved as an empty string, so every option key is present.
         _settings.TargetOptions = _optionReaders.ToDictionary(o => o.Key, o => o.Value() ?? string.Empty);
@@ -132,7 +131,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
             {
                 // Suggestions come first, then the field's other options.
                 var options = unmatched.Suggestions
-                    .Concat(template.LookupOptions.Where(o => !unmatched.Suggestions.Any(s => s.ReferenceId == o.ReferenceId)))
+                    .Concat(template.LookupOptions.Where(o => !unmatched.Suggestions.Any(s => s.Id == o.Id)))
                     .ToList();
 
                 // The first suggestion is preselected. With none, the picker starts empty and
@@ -146,14 +145,14 @@ public sealed partial class ImportControl : UserControl, IClosableControl
                         var targetField = field!;
                         // If the field has no mapping yet, one is added from a column before the
                         // value is accepted.
-                        if (!_mapping.Any(m => m.FieldKey == targetField.Key))
+                        if (!_settings.Mappings.Any(m => m.FieldKey == targetField.Key))
                         {
-                            _mapping.Add(new ImportFieldMappingDto { FieldKey = targetField.Key, Source = MappingSourceEnum.Column });
+                            _settings.Mappings.Add(new ImportFieldMappingDto { FieldKey = targetField.Key, Source = ImportFieldSourceEnum.Column });
                         }
 
                         if (template is not null)
                         {
-                            await AcceptUnmatchedAsync(unmatched.FieldKey, unmatched.Value, template.Key, chosen.ReferenceId);
+                            await AcceptUnmatchedAsync(unmatched.FieldKey, unmatched.Value, template.Key, chosen.Id);
                         }
                     }
                 };
@@ -290,7 +289,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
             {
                 // Swapping in a new ReviewRow makes the list redraw that one item. A row no longer
                 // in the list only has its choice updated.
-                _reviewRows[index] = new ReviewRow(row.Dto, outcome: false);
+                _reviewRows[index] = new ReviewRow(row.Dto, ran: false);
             }
             else
             {
@@ -352,8 +351,8 @@ public sealed partial class ImportControl : UserControl, IClosableControl
     // Run
 
     // Progress is polled rather than held open, so a run that takes a minute neither ties up a
-    // request nor has to survive a dropped connection. The timer stops once the run has finished.
-    DispatcherQueueTimer? _pollTimer;
+    // request nor has to survive a dropped connection. The timer stops once the run has finished
+    // (the timer is the _pollTimer field in ImportControl.xaml.cs).
 
     void StartPolling()
     {
@@ -511,7 +510,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
         }
 
         // Switching areas reloads that area's profiles before the batch is opened into it.
-        if (_target is not area)
+        if (!ReferenceEquals(_target, area))
         {
             _target = area;
             AreaTitle.Text = "into " + area.Label;

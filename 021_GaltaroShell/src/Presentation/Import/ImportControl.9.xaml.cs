@@ -1,7 +1,6 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Localization;
 using Windows.ApplicationModel.DataTransfer;
 using Windows.Storage.Pickers;
 using Galtaro.Shell.Services.CustomControl;

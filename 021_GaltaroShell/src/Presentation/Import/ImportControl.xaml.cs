@@ -87,9 +87,8 @@ public sealed partial class ImportControl : UserControl, IClosableControl
         using (this.MarkBusy())
         {
             // A module without Customers access still sees its own targets.
-            foreach (var result in await _client.GaltaroTenant.Import.GetTargetsAsync(plusCatalog: false))
-                if (result.Result is { } values)
-                    _targets = values;
+            if (await _client.GaltaroTenant.Import.ListTargetsAsync() is { } values)
+                _targets = values;
         }
         AreaList.ItemsSource = _targets;
         await LoadSavedSettingsAsync();
@@ -101,7 +100,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
             // With exactly one target the title names it. With none or several it stays blank
             // until one is picked.
             AreaTitle.Text = _targets.Count == 1 ? $"into {_targets[0].Label}" : "";
-            await LoadProfilesAsync();
+            await LoadProfilesAsync(null);
             await LoadHistoryAsync();
         }
     }
@@ -120,7 +119,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
         _target = newTarget;
         AreaTitle.Text = $"into {newTarget.Label}";
         ResetBatch();
-        await LoadProfilesAsync();
+        await LoadProfilesAsync(null);
         await LoadHistoryAsync();
     }
 
@@ -231,7 +230,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
         picker.FileTypeFilter.Add(".xlsx");
         // In a desktop WinUI app the picker must be tied to a window handle before it can be
         // shown.
-        InitializeWithWindow.Initialize(picker, WindowNative.GetWindowHandle(Shell.MainWindow));
+        InitializeWithWindow.Initialize(picker, WindowNative.GetWindowHandle(Window.Current));
         var file = await picker.PickSingleFileAsync();
         if (file is not null)
             await StageAsync(file.Name, await ReadAsync(file));
@@ -277,7 +276,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
         var settings = new ImportFileSettingsDto
         {
             HasHeaderRow = HeaderRowCheck.IsChecked == true,
-            Delimiter = Delimiters[Math.Max(0, DelimiterPicker.SelectedIndex)].Key,
+            Delimiter = Delimiters[Math.Max(0, DelimiterPicker.SelectedIndex)].Value,
             SheetName = SheetPicker.SelectedItem as string,
         };
         await BusyAsync(async () =>

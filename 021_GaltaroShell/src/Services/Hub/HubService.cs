@@ -46,6 +46,7 @@ public class HubService : IHubService, IDisposable
     public event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     public event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     public event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    public event EventHandler<Galtaro.Data.Dto.Import.ImportProgressDto> ImportProgress;
 
     public event EventHandler<HubToastMessage> HubMessageReceived;
 
@@ -549,6 +550,21 @@ public class HubService : IHubService, IDisposable
                 catch (Exception ex)
                 {
                     _logger.LogWarning(ex, "search-ready handler failed for Token={Token}", payload.Token);
+                }
+            });
+        });
+
+        connection.On<Galtaro.Data.Dto.Import.ImportProgressDto>("ImportProgress", payload =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    ImportProgress?.Invoke(this, payload);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "ImportProgress handler failed for BatchId={BatchId}", payload.BatchId);
                 }
             });
         });

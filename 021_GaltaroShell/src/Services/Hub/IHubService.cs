@@ -16,6 +16,8 @@ public interface IHubService
     event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    /// <summary>Progress of a running import batch (the import screen also polls for it).</summary>
+    event EventHandler<Galtaro.Data.Dto.Import.ImportProgressDto> ImportProgress;
     event EventHandler<HubToastMessage> HubMessageReceived;
 
     HubConnectionState? GaltaroHubConnectionState { get; }

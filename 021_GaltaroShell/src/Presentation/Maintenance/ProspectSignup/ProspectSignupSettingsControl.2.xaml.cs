@@ -248,7 +248,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
                 ProspectSignupAdminSettingsDto? saved = await _client.GaltaroTenant.ProspectSignup.SaveSettingsAsync(settings);
                 // A null reply leaves the working copy unchanged and the edits unsaved.
                 if (saved is null) { ShowError("Save did not return the settings."); return; }
-                Apply(saved, selectForm: true);
+                Apply(saved, keepSelection: true);
                 ShowStatus("Saved.");
             }
             catch (Exception exception)
@@ -265,7 +265,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
         {
             // Revert reloads the last saved JSON rather than undoing edits one by one.
             ProspectSignupAdminSettingsDto? saved = JsonSerializer.Deserialize(_savedJson!, ProspectSignupJsonContext.Default.ProspectSignupAdminSettingsDto);
-            if (saved is not null) Apply(saved, selectForm: true);
+            if (saved is not null) Apply(saved, keepSelection: true);
             ErrorBar.IsOpen = false;
         }
 

@@ -86,30 +86,15 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
             new(SignupQuestionTypeEnum.Date, "Date"),
         };
 
-        private static DataTemplate CreateFormItemTemplate() => new DataTemplate(() =>
-        {
-            var title = new TextBlock
-            {
-                FontWeight = FontWeights.SemiBold,
-                TextTrimming = TextTrimming.CharacterEllipsis,
-            };
-            // Binds by path against the item's DataContext, so each row shows its FormNode's
-            // Title; the name must match the string FormNode raises in PropertyChanged or edits
-            // will not refresh the row.
-            title.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("Title") });
-
-            var subtitle = new TextBlock
-            {
-                Opacity = 0.7,
-                FontSize = 12,
-                TextTrimming = TextTrimming.CharacterEllipsis,
-            };
-            subtitle.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("Subtitle") });
-
-            var panel = new StackPanel { Padding = new Thickness(4, 6) };
-            panel.Children.Add(title);
-            panel.Children.Add(subtitle);
-            return panel;
-        });
+        // Loaded from XAML text: the DataTemplate(Func) constructor is internal in Uno 7.
+        private static DataTemplate CreateFormItemTemplate() => (DataTemplate)Microsoft.UI.Xaml.Markup.XamlReader.Load(
+            """
+            <DataTemplate xmlns="http://schemas.microsoft.com/winfx/2006/xaml/presentation">
+                <StackPanel Padding="4,6">
+                    <TextBlock Text="{Binding Title}" FontWeight="SemiBold" TextTrimming="CharacterEllipsis" />
+                    <TextBlock Text="{Binding Subtitle}" Opacity="0.7" FontSize="12" TextTrimming="CharacterEllipsis" />
+                </StackPanel>
+            </DataTemplate>
+            """);
     }
 }

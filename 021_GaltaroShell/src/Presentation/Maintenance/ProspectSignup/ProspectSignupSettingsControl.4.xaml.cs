@@ -68,14 +68,15 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
 
         private static DataTemplate CreateNameItemTemplate()
         {
-            return new DataTemplate(() =>
-            {
-                var text = new TextBlock { Padding = new Thickness(4, 2, 4, 2) };
-                // Binds by property name, so any item placed in the list needs a public Name
-                // property; items without one show empty text rather than failing.
-                text.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("Name") });
-                return text;
-            });
+            // Binds by property name, so any item placed in the list needs a public Name
+            // property; items without one show empty text rather than failing. Loaded from XAML
+            // text: the DataTemplate(Func) constructor is internal in Uno 7.
+            return (DataTemplate)Microsoft.UI.Xaml.Markup.XamlReader.Load(
+                """
+                <DataTemplate xmlns="http://schemas.microsoft.com/winfx/2006/xaml/presentation">
+                    <TextBlock Padding="4,2,4,2" Text="{Binding Name}" />
+                </DataTemplate>
+                """);
         }
 
         private ListView CreateNameList()
@@ -93,7 +94,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
         private Button CreateRegenerateButton()
         {
             var button = new Button();
-            button.Click += Regenerate_Click;
+            button.Click += OnRegenerateClicked;
             return button;
         }
 
@@ -115,7 +116,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
         /// Subscribes without unsubscribing, so calling this twice on the same bar makes each save
         /// or cancel fire the handlers twice.
         /// </summary>
-        private void AttachEditActionBar(EditActionBar bar)
+        private void AttachEditActionBar(EditorActionBar bar)
         {
             bar.SaveRequested += OnSaveRequested;
             bar.CancelRequested += OnCancelRequested;

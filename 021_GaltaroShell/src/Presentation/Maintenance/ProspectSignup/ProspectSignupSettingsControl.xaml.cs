@@ -55,12 +55,6 @@ public sealed partial class ProspectSignupSettingsControl : UserControl, IClosab
 
     internal static string StandardLabel(SignupFieldEnum field) => SignupFieldLabels.Standard(field);
 
-    private async void OnLoaded(object sender, RoutedEventArgs e)
-    {
-        _options = await _client.GetProspectSignupAdminOptionsAsync();
-        Apply(await _client.GetProspectSignupAdminSettingsAsync(), keepSelection: false);
-    }
-
     // The combos need a leading "None" entry.
     private static List<CalendarLookupOptionDto> WithNone(IEnumerable<CalendarLookupOptionDto> items, string noneLabel)
     {

@@ -72,7 +72,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
             // Filter area: add button and status messages
             var filterPanel = new StackPanel { Spacing = 8.0 };
             AddFormButton = new Button { Name = "AddFormButton", Content = "Add form" };
-            AddFormButton.Click += AddFormButton_Click;
+            AddFormButton.Click += AddForm_Click;
             filterPanel.Children.Add(AddFormButton);
             StatusBar = new InfoBar { Name = "StatusBar", Severity = InfoBarSeverity.Success, IsClosable = true, IsOpen = false };
             filterPanel.Children.Add(StatusBar);
@@ -86,7 +86,8 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
             {
                 Name = "FormList",
                 SelectionMode = ListViewSelectionMode.Single,
-                ItemContainerStyle = FindStyle("GaltaroListViewItemStyle")
+                ItemContainerStyle = FindStyle("GaltaroListViewItemStyle"),
+                ItemTemplate = CreateFormItemTemplate()
             };
             FormList.SelectionChanged += FormList_SelectionChanged;
             masterGrid.Children.Add(FormList);
@@ -206,11 +207,11 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
             sharedLinkGrid.Children.Add(SharedUrlBox);
             CopyButton = new Button { Name = "CopyButton", Content = "Copy", VerticalAlignment = VerticalAlignment.Bottom };
             Grid.SetColumn(CopyButton, 1);
-            CopyButton.Click += CopyButton_Click;
+            CopyButton.Click += CopyUrl_Click;
             sharedLinkGrid.Children.Add(CopyButton);
             RegenerateButton = new Button { Name = "RegenerateButton", Content = "Regenerate link…", VerticalAlignment = VerticalAlignment.Bottom };
             Grid.SetColumn(RegenerateButton, 2);
-            RegenerateButton.Click += RegenerateButton_Click;
+            RegenerateButton.Click += OnRegenerateClicked;
             sharedLinkGrid.Children.Add(RegenerateButton);
             FormPanel.Children.Add(sharedLinkGrid);
 
@@ -242,7 +243,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
 
             var addQuestionButton = new Button { Content = "Add question", HorizontalAlignment = HorizontalAlignment.Left };
             AutomationProperties.SetAutomationId(addQuestionButton, "ProspectSignupAddQuestionButton");
-            addQuestionButton.Click += AddQuestionButton_Click;
+            addQuestionButton.Click += AddQuestion_Click;
             FormPanel.Children.Add(addQuestionButton);
 
             FormPanel.Children.Add(CreateSubtitle("New signups", true));
@@ -285,7 +286,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
                 Margin = new Thickness(0, 8, 0, 0)
             };
             AutomationProperties.SetAutomationId(removeFormButton, "ProspectSignupRemoveFormButton");
-            removeFormButton.Click += RemoveFormButton_Click;
+            removeFormButton.Click += RemoveForm_Click;
             FormPanel.Children.Add(removeFormButton);
 
             formGrid.Children.Add(FormPanel);
@@ -294,8 +295,8 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
 
             ActionBar = new EditorActionBar { Name = "ActionBar", Margin = new Thickness(0, 8, 0, 0) };
             Grid.SetRow(ActionBar, 1);
-            ActionBar.SaveRequested += ActionBar_SaveRequested;
-            ActionBar.CancelRequested += ActionBar_CancelRequested;
+            ActionBar.SaveRequested += OnSaveRequested;
+            ActionBar.CancelRequested += OnCancelRequested;
             detailGrid.Children.Add(ActionBar);
 
             MasterDetail.DetailContent = detailGrid;
