@@ -48,6 +48,7 @@ public class HubService : IHubService, IDisposable
     public event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     public event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     public event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    public event EventHandler<Galtaro.Data.Dto.Import.ImportProgressDto> ImportProgress;
     public event EventHandler<OpportunityChangedPayload> OpportunityChanged;
     public event EventHandler<ActionQueueChangedPayload> ActionQueueChanged;
 
@@ -583,6 +584,21 @@ public class HubService : IHubService, IDisposable
                 catch (Exception ex)
                 {
                     _logger.LogWarning(ex, "ActionQueueChanged handler failed for QueueId={QueueId}", payload.QueueId);
+                }
+            });
+        });
+
+        connection.On<Galtaro.Data.Dto.Import.ImportProgressDto>("ImportProgress", payload =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    ImportProgress?.Invoke(this, payload);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "ImportProgress handler failed for BatchId={BatchId}", payload.BatchId);
                 }
             });
         });
