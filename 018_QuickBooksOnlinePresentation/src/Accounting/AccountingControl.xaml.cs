@@ -56,10 +56,10 @@ public sealed partial class AccountingControl : UserControl
                 clientProvider = null;
                 break;
             case AccountingProviderTypeEnum.QuickBooksDesktop:
-                // QuickBooks Desktop is synced from the Windows app (QBFC); here the page shows the
-                // desktop connection probe, which says so.
-                ProviderHost.Content = new QuickBooksDesktop.QbdConnectionControl();
-                return;
+                // QuickBooks Desktop runs its sends on this computer (QBFC): its operations and provider.
+                AccountingProviderContext.Set(providerType, provider?.Capabilities, new QbdAccountingOperations(client));
+                clientProvider = new QbdClientProvider(client);
+                break;
             default:
                 // Other providers run their sends on the server; the page offers the generic send screens.
                 AccountingProviderContext.Set(providerType, provider?.Capabilities, new QboAccountingOperations(client));

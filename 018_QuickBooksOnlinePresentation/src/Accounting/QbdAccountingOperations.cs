@@ -196,7 +196,7 @@ public sealed class QbdAccountingOperations : IAccountingOperations
             return result is null
                 ? new QboSendOneResponseDto(false, null,
                     "It wasn't sent: it's already been sent, is being sent, or is switched off for sending.", false)
-                : new QboSendOneResponseDto(result.Success, result.AccountingId, result.ErrorMessage,
+                : new QboSendOneResponseDto(result.Success, result.TxnId, result.ErrorMessage,
                     false);
         }
         catch (Exception ex)
@@ -233,7 +233,7 @@ public sealed class QbdAccountingOperations : IAccountingOperations
     public async Task<QboResolveResponseDto> ResolveBillVendorAsync(QboResolveVendorRequestDto request)
     {
         var summary = await QbdListWriter.EnsureAsync(ack, request.CompanyId, [], [request.VendorId], [], Log);
-        var result = summary.Results.FirstOrDefault(x => x.Kind == QuickBooksDesktopListKindEnum.Supplier && x.Id == request.VendorId);
+        var result = summary.Results.FirstOrDefault(x => x.Kind == QuickBooksDesktopListKindEnum.Vendor && x.Id == request.VendorId);
 
         // No supplier result for the id is reported as the vendor being missing in Galtaro, with
         // no list id.

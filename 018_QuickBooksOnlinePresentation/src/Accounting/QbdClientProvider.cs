@@ -14,7 +14,7 @@ public sealed class QbdClientProvider : AccountingClientProviderBase
     public QbdClientProvider(IGaltaroClient client) : base(client) { }
 
     public override AccountingProviderTypeEnum ProviderType => AccountingProviderTypeEnum.QuickBooksDesktop;
-    public override AccountingExecutionModelEnum ExecutionModel => AccountingExecutionModelEnum.ClientExport;
+    public override AccountingExecutionModelEnum ExecutionModel => AccountingExecutionModelEnum.ClientSide;
 
     public override Microsoft.UI.Xaml.UIElement CreateConnectionView() => new QbdConnectionControl();
     public override Microsoft.UI.Xaml.UIElement CreateCleanupView(int? companyId) => new QbdCleanupControl(Client, companyId);

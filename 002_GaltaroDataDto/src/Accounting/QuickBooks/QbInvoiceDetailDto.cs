@@ -6,6 +6,8 @@ namespace Galtaro.Data.Dto.Accounting.QuickBooks;
 public class QbInvoiceDetailDto
 {
     public string? ItemFullName { get; set; }
+    // The Galtaro product_company_id the line was built from, read by the desktop list writer.
+    public int ProductCompanyId { get; set; }
     public string? Description { get; set; }
     public decimal Quantity { get; set; }
     public decimal UnitPrice { get; set; }

@@ -6,6 +6,9 @@ namespace Galtaro.Data.Dto.Accounting.QuickBooks;
 public class QbInvoiceDto
 {
     public int Id { get; set; }
+    // The customer and tax code the invoice was built from (Galtaro ids), read by the desktop list writer.
+    public int EntityId { get; set; }
+    public int TaxCodeCompanyId { get; set; }
     public string CustomerFullName { get; set; } = string.Empty;
     public DateTime? TransactionDate { get; set; }
     public string? RefNumber { get; set; }

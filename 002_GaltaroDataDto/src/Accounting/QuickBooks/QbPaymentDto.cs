@@ -6,6 +6,8 @@ namespace Galtaro.Data.Dto.Accounting.QuickBooks;
 public class QbPaymentDto
 {
     public int Id { get; set; }
+    // The Galtaro customer paying, read by the desktop list writer.
+    public int CustomerId { get; set; }
     public string CustomerFullName { get; set; } = string.Empty;
     public DateTime? TransactionDate { get; set; }
     public string? PaymentMethodName { get; set; }

@@ -170,8 +170,7 @@ public sealed class MockQbdFile
 
             SalesTaxItems[item.Name] = item.RatePercent;
             SalesTaxItemVendors[item.Name] = vendorName;
-            // The ID comes from the TaxCode kind, while ReadLists derives a different one from
-            // SalesTaxItem for the same item.
+            // The ID comes from the TaxCode kind, the kind ReadLists lists sales tax items under.
             var listId = ListIdFor("TaxCode", item.Name);
             AppendLog(new MockQbdTransaction("salestax", listId, item.Name, vendorName, item.RatePercent, $"{item.RatePercent}% paid to {vendorName}", DateTime.Now));
             return listId;
@@ -334,7 +333,7 @@ public sealed class MockQbdFile
             // every record is active.
             records.AddRange(Items.Select(name => Record(AccountingListKindEnum.Item, name, "Inventory")));
             records.AddRange(SalesTaxItems.Select(taxable => Record(
-                AccountingListKindEnum.SalesTaxItem,
+                AccountingListKindEnum.TaxCode,
                 taxable.Key,
                 "SalesTax",
                 taxable.Value) with
@@ -364,20 +363,12 @@ public sealed class MockQbdFile
         AccountingListKindEnum kind, string name, string? type, decimal? rate = null)
         => new(
             Kind: kind,
-            ListId: ListIdFor(kind.ToString(), name),
+            Id: ListIdFor(kind.ToString(), name),
             Name: name,
             IsActive: true,
             FullName: name,
-            ParentListId: null,
+            ParentId: null,
             Type: type,
-            TaxCodeListId: null,
-            ApVendorListId: null,
-            SalesTaxCountry: null,
             CompanyName: null,
-            FirstName: null,
-            LastName: null,
-            BillAddress: null,
-            IsTaxable: false,
-            Rate: rate,
-            ReceiptItemListId: null);
+            Rate: rate);
 }

@@ -9,7 +9,7 @@ namespace QuickBooksOnline.Presentation.QuickBooksDesktop.Qbd;
 /// Holds a single session for a batch of operations; open it once per sync run and dispose when done.
 /// This file is the only place that touches QBFC directly.
 /// </summary>
-public sealed class QbdClient : IDisposable
+public sealed partial class QbdClient : IQbdSession
 {
     private const string AppName = "GaltaroCRM";
 
@@ -248,7 +248,7 @@ public sealed class QbdClient : IDisposable
             add.TxnDate.SetValue(txnDate);
         }
 
-        add.RefNumber.SetValue(Truncate(payment.Id.ToString(), 20));
+        add.RefNumber.SetValue(PaymentRefNumber(payment));
 
         if (!string.IsNullOrEmpty(payment.PaymentMethodName))
         {
@@ -256,7 +256,7 @@ public sealed class QbdClient : IDisposable
         }
 
         // The memo carries the payment's own id.
-        add.Memo.SetValue(payment.Id.ToString());
+        add.Memo.SetValue(PaymentMemo(payment));
 
         // Explicitly apply the payment to the specific invoices it settles, where the order's
         // accounting id is known.

@@ -13,7 +13,7 @@ public static class QbdListWriter
     /// <param name="customerIds">Galtaro customer ids to write.</param>
     /// <param name="vendorIds">Galtaro vendor ids to write.</param>
     /// <param name="productCompanyIds">Galtaro <c>product_company_id</c>s to write as items.</param>
-    /// <param name="taxCodeCompanyIds">Galtaro tax code ids to write as sales tax items.</param>
+    /// <param name="taxCodeIds">Galtaro tax code ids to write as sales tax items.</param>
     /// <param name="taxAgencyVendorIds">Map of tax agencies to QBD vendor ListIDs.</param>
     public static async Task<QbdListWriteSummary> EnsureAsync(
         IGaltaroClient client,
@@ -23,14 +23,14 @@ public static class QbdListWriter
         IReadOnlyCollection<int> productCompanyIds,
         IProgress<string> progress,
         CancellationToken ct = default,
-        IReadOnlyCollection<int>? taxCodeCompanyIds = null,
+        IReadOnlyCollection<int>? taxCodeIds = null,
         IReadOnlyDictionary<int, string>? taxAgencyVendorIds = null)
     {
         // A null tax code list counts as empty; with all four lists empty nothing is asked of the
         // server or QuickBooks, and the summary has no results.
-        taxCodeCompanyIds ??= [];
+        taxCodeIds ??= [];
         if (customerIds.Count == 0 && vendorIds.Count == 0 && productCompanyIds.Count == 0 &&
-            taxCodeCompanyIds.Count == 0)
+            taxCodeIds.Count == 0)
             return new QbdListWriteSummary(0, 0, []);
 
         var accounting = client.GaltaroTenant.Accounting;
@@ -41,9 +41,9 @@ public static class QbdListWriter
             CustomerIds: [.. customerIds.Distinct()],
             VendorIds: [.. vendorIds.Distinct()],
             ProductCompanyIds: [.. productCompanyIds.Distinct()],
-            TaxCodeCompanyIds: [.. taxCodeCompanyIds.Distinct()],
+            TaxCodeCompanyIds: [.. taxCodeIds.Distinct()],
             TaxAgencyVendorIds: taxAgencyVendorIds,
-            TaxSalesLinks: true));
+            CanCreateSalesTaxItems: true));
 
         IReadOnlyList<QuickBooksDesktopListWriteResultDto> linked =
             writes.Linked ?? Array.Empty<QuickBooksDesktopListWriteResultDto>();
@@ -113,7 +113,7 @@ public static class QbdListWriter
             {
                 c.ThrowIfCancellationRequested();
                 outcomes.Add(Try(
-                    QuickBooksDesktopListKindEnum.SalesTaxItem,
+                    QuickBooksDesktopListKindEnum.TaxCode,
                     taxItem.TaxCodeCompanyId,
                     $"{taxItem.Name} ({taxItem.RatePercent:0.#####}%, {taxItem.VendorName})",
                     progress,
@@ -219,12 +219,12 @@ public static class QbdListWriter
         {
             string listId = write();
             progress.Report($"{kind} '{name}' → {listId}");
-            return new QuickBooksDesktopListWriteResultDto(kind, id, true, listId);
+            return new QuickBooksDesktopListWriteResultDto(kind, id, true, listId, null);
         }
         catch (Exception ex)
         {
             progress.Report($"{kind} '{name}' FAILED: {ex.Message}");
-            return new QuickBooksDesktopListWriteResultDto(kind, id, false, ErrorMessage: ex.Message);
+            return new QuickBooksDesktopListWriteResultDto(kind, id, false, null, ex.Message);
         }
     }
 

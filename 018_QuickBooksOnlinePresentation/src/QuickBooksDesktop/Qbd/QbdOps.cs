@@ -40,6 +40,21 @@ public static class QbdOps
         }, ct);
     }
 
+    /// <summary>
+    /// Opens the session of <paramref name="companyId"/>'s sync on a fresh STA thread (the mock company file
+    /// while <see cref="QbdMockMode.IsEnabled"/>, else QuickBooks through QBFC, whichever company file it has
+    /// open: <see cref="QbdSnapshotSync.EnsureBoundFileOpenAsync"/> checks that it is the company's), runs
+    /// <paramref name="work"/> on it, and disposes the session on that same thread.
+    /// </summary>
+    public static Task<T> RunAsync<T>(int companyId, Func<IQbdSession, CancellationToken, T> work, CancellationToken ct = default)
+    {
+        return RunOnStaThreadAsync(() =>
+        {
+            using IQbdSession session = QbdMockMode.IsEnabled ? new MockQbdSession(QbdMockMode.File) : new QbdClient(null);
+            return work(session, ct);
+        }, ct);
+    }
+
     public static Task<string?> GetOpenCompanyNameAsync(CancellationToken ct = default)
         => RunAsync((qb, _) => qb.GetOpenCompanyName(), ct);
 

@@ -25,14 +25,25 @@ public static class QbdSyncEngine
         All = Invoices | Bills | Payments,
     }
 
-    public sealed record QbdSyncSummary(int Succeeded, int Failed);
+    /// <summary>
+    /// The counts, and the per-record rows that were posted (null when nothing was claimed).
+    /// </summary>
+    public sealed record QbdSyncSummary(int Succeeded, int Failed,
+        IReadOnlyList<QuickBooksDesktopSyncResultItemDto>? Results = null);
 
+    /// <param name="askCcFeeAccount">
+    /// Asked, with the chart of accounts and the number of payments that carry a card fee, for the
+    /// account the fees come out of when the company has none yet; without it such fees are not booked.
+    /// </param>
+    /// <param name="ids">The records to send, instead of every unsent and failed one of the scope.</param>
     public static async Task<QbdSyncSummary> RunSyncAsync(
         IGaltaroClient client,
         int companyId,
         QbdSyncScope scope,
         IProgress<string> progress,
-        CancellationToken ct = default)
+        CancellationToken ct = default,
+        Func<IReadOnlyList<QbdAccount>, int, Task<string>>? askCcFeeAccount = null,
+        IReadOnlyList<int>? ids = null)
     {
         var accounting = client.GaltaroTenant.Accounting;
 
@@ -40,17 +51,23 @@ public static class QbdSyncEngine
         progress.Report("Collecting unsent and failed records…");
         // An empty list stands for a kind outside the scope, and the claim and payload steps below
         // skip any kind whose list is empty.
-        var invoiceIds = scope.HasFlag(QbdSyncScope.Invoices)
+        var invoiceIds = scope.HasFlag(QbdSyncScope.Invoices) && ids is not null
+            ? ids.Distinct().ToList()
+            : scope.HasFlag(QbdSyncScope.Invoices)
             ? await CollectCandidateIdsAsync(
                 f => accounting.GetInvoiceCandidatesAsync(companyId, f, 500),
                 c => c.OrderId)
             : [];
-        var billIds = scope.HasFlag(QbdSyncScope.Bills)
+        var billIds = scope.HasFlag(QbdSyncScope.Bills) && ids is not null
+            ? ids.Distinct().ToList()
+            : scope.HasFlag(QbdSyncScope.Bills)
             ? await CollectCandidateIdsAsync(
                 f => accounting.GetBillCandidatesAsync(companyId, f, 500),
                 c => c.PackingSlipId)
             : [];
-        var paymentIds = scope.HasFlag(QbdSyncScope.Payments)
+        var paymentIds = scope.HasFlag(QbdSyncScope.Payments) && ids is not null
+            ? ids.Distinct().ToList()
+            : scope.HasFlag(QbdSyncScope.Payments)
             ? await CollectCandidateIdsAsync(
                 f => accounting.GetPaymentCandidatesAsync(companyId, f, 500),
                 c => c.PaymentId)
@@ -107,8 +124,12 @@ public static class QbdSyncEngine
                 : await accounting.GetQbdPaymentPayloadsAsync(
                     new QuickBooksDesktopPayloadRequestDto(companyId, claimedPayments));
 
-            results = await QbdOps.RunAsync(
-                (qb, c) => SyncToQuickBooks(qb, invoices, bills, payments, progress, c),
+            var feeAccount = payments.Any(p => p.CcFee > 0)
+                ? await EnsureCcFeeAccountAsync(client, companyId, claimedPayments, askCcFeeAccount, ct)
+                : null;
+
+            results = await QbdOps.RunAsync(companyId,
+                (qb, c) => SyncToQuickBooks(qb, invoices, bills, payments, progress, c, feeAccount),
                 ct);
         }
         catch (Exception ex)
@@ -135,7 +156,33 @@ public static class QbdSyncEngine
         // Every claimed record with a payload yields exactly one row, so succeeded plus failed
         // equals the rows posted, e.g. 7 rows with 5 successes gives (5, 2).
         var succeeded = results.Count(r => r.Success);
-        return new QbdSyncSummary(succeeded, results.Count - succeeded);
+        return new QbdSyncSummary(succeeded, results.Count - succeeded, results);
+    }
+
+    /// <summary>
+    /// The company's credit card fee account: the stored one, else the one the user picks from the
+    /// open file's chart of accounts, which is then stored. Null when there is none and nobody to ask.
+    /// </summary>
+    private static async Task<string?> EnsureCcFeeAccountAsync(
+        IGaltaroClient client,
+        int companyId,
+        IReadOnlyList<int> paymentIds,
+        Func<IReadOnlyList<QbdAccount>, int, Task<string>>? askCcFeeAccount,
+        CancellationToken ct)
+    {
+        var accounting = client.GaltaroTenant.Accounting;
+        var status = await accounting.GetQbdCcFeeAccountStatusAsync(
+            new QuickBooksDesktopPayloadRequestDto(companyId, paymentIds));
+        if (!string.IsNullOrWhiteSpace(status.CcFeeAccount) || status.FeePaymentCount == 0 || askCcFeeAccount is null)
+            return string.IsNullOrWhiteSpace(status.CcFeeAccount) ? null : status.CcFeeAccount;
+
+        var accounts = await QbdOps.RunAsync(companyId, (qb, _) => qb.GetAccounts(), ct);
+        var chosen = await askCcFeeAccount(accounts, status.FeePaymentCount);
+        if (string.IsNullOrWhiteSpace(chosen))
+            return null;
+
+        await accounting.SetQbdCcFeeAccountAsync(new QuickBooksDesktopSetCcFeeAccountRequestDto(companyId, chosen));
+        return chosen;
     }
 
     private static async Task<List<int>> CollectCandidateIdsAsync<T>(
@@ -161,13 +208,14 @@ public static class QbdSyncEngine
             .ToList();
 
     // Loads every payload into QuickBooks and builds the result rows.
-    private static List<QuickBooksDesktopSyncResultItemDto> SyncToQuickBooks(
-        QbdClient qb,
+    internal static List<QuickBooksDesktopSyncResultItemDto> SyncToQuickBooks(
+        IQbdSession qb,
         List<QbInvoiceDto> invoices,
         List<QbBillDto> bills,
         List<QbPaymentDto> payments,
         IProgress<string> progress,
-        CancellationToken ct)
+        CancellationToken ct,
+        string? ccFeeAccount = null)
     {
         var results = new List<QuickBooksDesktopSyncResultItemDto>();
         var orderTxnIds = new Dictionary<int, string>(); // OrderId -> QB invoice TxnID (for payment links)
@@ -243,6 +291,21 @@ public static class QbdSyncEngine
                 var txnId = qb.AddPayment(payment);
                 results.Add(new QuickBooksDesktopSyncResultItemDto(QuickBooksDesktopRecordKindEnum.Payment, payment.Id, true, txnId, null));
                 progress.Report($"Payment {payment.Id} → {txnId}");
+                // The card fee is booked out of the fee account against the receivable; the payment is
+                // already in QuickBooks, so a fee that fails is reported and the payment stays sent.
+                if (payment.CcFee > 0 && ccFeeAccount is not null)
+                {
+                    try
+                    {
+                        var receivable = qb.GetAccounts().FirstOrDefault(a => a.AccountType == "Accounts Receivable")
+                            ?? throw new QbdException("QuickBooks has no Accounts Receivable account to book the card fee against.");
+                        qb.AddFeeJournalEntry(payment, receivable.FullName, ccFeeAccount);
+                    }
+                    catch (Exception feeEx)
+                    {
+                        progress.Report($"Payment {payment.Id} card fee FAILED: {feeEx.Message}");
+                    }
+                }
             }
             catch (Exception ex)
             {
