@@ -7,6 +7,8 @@
 // (bill candidates) and the orders' payments (payment candidates). Links from a Galtaro record to its
 // QuickBooks record are stored per company. Connecting runs the OAuth hop through the stand-in's own
 // callback route (oauth/quickbooks/callback?state=…&realmId=…), which the authorize link points at.
+// The site's provider is QuickBooks Online; GALTARO_ACCOUNTING_PROVIDER=QuickBooksDesktop sets it to QuickBooks
+// Desktop, whose sends run on the client (QBFC, Windows only).
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -1196,16 +1198,22 @@ static class Accounting
 
     // ---- provider-neutral routes --------------------------------------------------------------
 
+    /// <summary>
+    /// The site's accounting provider: QuickBooks Online when the site has that capability, unless the
+    /// GALTARO_ACCOUNTING_PROVIDER setting names QuickBooksDesktop (provider 2, run on the client: ClientSide 2).
+    /// </summary>
     static JsonObject ProviderInfo(Call c)
     {
+        bool desktop = Environment.GetEnvironmentVariable("GALTARO_ACCOUNTING_PROVIDER") == "QuickBooksDesktop";
         bool qbo = c.S.Seed.O("site").A("capabilities").Any(x => J.Str(x) == "QuickBooksOnline");
-        if (!qbo) return new JsonObject { ["providerType"] = 0, ["executionModel"] = null, ["capabilities"] = null };
+        if (!qbo && !desktop) return new JsonObject { ["providerType"] = 0, ["executionModel"] = null, ["capabilities"] = null };
+        int provider = desktop ? 2 : 1, model = desktop ? 2 : 1;
         return new JsonObject
         {
-            ["providerType"] = 1, ["executionModel"] = 1,
+            ["providerType"] = provider, ["executionModel"] = model,
             ["capabilities"] = new JsonObject
             {
-                ["providerType"] = 1, ["executionModel"] = 1, ["directorySource"] = 1, ["supportsJobCustomers"] = false,
+                ["providerType"] = provider, ["executionModel"] = model, ["directorySource"] = 1, ["supportsJobCustomers"] = false,
                 ["supportsItemCreation"] = true, ["supportsInventoryStartDates"] = true, ["supportsTaxAgencies"] = true,
                 ["supportsClasses"] = false, ["hasNativeDuplicateProtection"] = false, ["isMock"] = false,
             },
