@@ -8,7 +8,6 @@ using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.Extensions.DependencyInjection;
-using Uno.Extensions.Localization;
 using Uno.Extensions.Reactive;
 using WinRT;
 using Galtaro.Components.Primitives;

@@ -7,6 +7,7 @@ using Microsoft.UI.Xaml.Data;
 using Windows.Storage.Pickers;
 using Galtaro.Data.Dto.Orders.Actions;
 using WinRT.Interop;
+using BindableAttribute = Microsoft.UI.Xaml.Data.BindableAttribute;
 
 namespace TenantAdmin.Presentation.TenantInfo;
 
@@ -18,15 +19,15 @@ public sealed partial class OrderActionsCapabilityEditor : UserControl
         ModifierColumnBox.Style = (Style)Application.Current.Resources["GaltaroFieldTextBoxStyle"];
         // These handlers are attached on every call, so running this method twice would fire each
         // handler twice.
-        ModifierColumnBox.TextChanged += OnModifierColumnChanged;
-        AddRuleButton.Click += OnAddRuleClick;
+        ModifierColumnBox.TextChanged += Field_TextChanged;
+        AddRuleButton.Click += AddRule_Click;
         SampleButton.Click += OnImportSampleClick;
         SampleName.Style = (Style)Application.Current.Resources["GaltaroCaptionTextStyle"];
         SampleSummary.Style = (Style)Application.Current.Resources["GaltaroBodyTextStyle"];
         // The detail panel occupies the second grid column, beside the list.
         Grid.SetColumn(DetailBorder, 1);
         DetailBorder.Style = (Style)Application.Current.Resources["GaltaroEditorPanelStyle"];
-        LayoutRoot.SizeChanged += OnListSizeChanged;
+        LayoutRoot.SizeChanged += LayoutRoot_SizeChanged;
     }
 
     // ── Sample ───────────────────────────────────────────────────────────

@@ -1,19 +1,5 @@
-using TenantAdmin.Util.Orders;
-using Windows.Foundation;
-using Windows.Graphics;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Microsoft.UI.Xaml.Media;
-using Uno.Extensions.Navigation;
-using Uno.Extensions.Navigation.UI;
-using Uno.Extensions.Navigation.Toolkit;
-using Uno.Extensions.Navigation.Toolkit.UI;
-using Uno.Extensions.Hosting;
-using Uno.Extensions.Logging;
-using Uno.Extensions.Storage;
-using Uno.Toolkit.UI;
-using Uno.UI;
-using GaltaroAdmin.Common.Orders;
 
 namespace TenantAdmin.Presentation.TenantInfo;
 

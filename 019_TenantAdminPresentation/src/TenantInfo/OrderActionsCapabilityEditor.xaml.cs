@@ -117,14 +117,14 @@ public sealed partial class OrderActionsCapabilityEditor : UserControl
         AddAction(new OrderActionDto
         {
             Name = UniqueName("Import items from CSV"),
-            ActionType = OrderActionTypeEnum.import_csv_order_items,
+            ActionType = OrderActionTypeEnum.ImportCsvOrderItems,
             Settings = NewSettings()
         });
 
     private void AddPayNowAction_Click(object sender, RoutedEventArgs e)
     {
         // Only one pay link action; an existing one is selected instead.
-        var existing = _rows.FirstOrDefault(r => r.Action.ActionType is OrderActionTypeEnum.pay_link);
+        var existing = _rows.FirstOrDefault(r => r.Action.ActionType is OrderActionTypeEnum.PayLink);
         // When a pay link already exists it is selected and no change is reported, so the payload
         // never holds two pay link actions added through this button.
         if (existing is not null)
@@ -136,7 +136,7 @@ public sealed partial class OrderActionsCapabilityEditor : UserControl
         AddAction(new OrderActionDto
         {
             Name = UniqueName("Pay Now"),
-            ActionType = OrderActionTypeEnum.pay_link
+            ActionType = OrderActionTypeEnum.PayLink
         });
     }
 
@@ -198,7 +198,7 @@ public sealed partial class OrderActionsCapabilityEditor : UserControl
     }
 
     private static bool IsImport(OrderActionDto action) =>
-        action.ActionType is OrderActionTypeEnum.import_csv_order_items;
+        action.ActionType is OrderActionTypeEnum.ImportCsvOrderItems;
 
     /// <summary>Push one action's values into the detail fields, without writing back.</summary>
     private void ShowAction(OrderActionDto action)
@@ -212,7 +212,7 @@ public sealed partial class OrderActionsCapabilityEditor : UserControl
 
         ActionTypeText.Text = action.ActionType switch
         {
-            OrderActionTypeEnum.pay_link =>
+            OrderActionTypeEnum.PayLink =>
                 "Copies a Pay Now link for the order to the clipboard. Shown on every order, posted or not. No settings.",
             _ => "Reads a delimited file and adds each line to an unposted order as an outgoing item."
         };

@@ -152,6 +152,17 @@ public sealed partial class TenantInfoControl
         if (descriptor is null || !descriptor.HasProvider)
         {
             PayloadEditor.Text = descriptor?.RawPayload ?? _selectedCapability?.Payload ?? string.Empty;
+            if (_selectedCapability?.CapabilityEnum == CapabilityEnum.OrderActions)
+            {
+                // The order-actions payload has its guided editor; it writes back through the payload text the save reads.
+                var orderActions = new OrderActionsCapabilityEditor();
+                orderActions.Load(PayloadEditor.Text);
+                orderActions.PayloadChanged += (_, _) => PayloadEditor.Text = orderActions.GetPayloadJson();
+                DescriptorEditorHost.Children.Add(orderActions);
+                DescriptorEditorHost.Visibility = Visibility.Visible;
+                return;
+            }
+
             PayloadEditor.Visibility = Visibility.Visible;
             return;
         }

@@ -6,4 +6,6 @@ namespace Galtaro.Data.Dto.Orders.Actions;
 public enum OrderActionTypeEnum
 {
     ImportCsvOrderItems,
+    // A Pay Now link copied from the order screen (the order-actions editor's second kind).
+    PayLink,
 }
