@@ -59,8 +59,9 @@ public class QbdSyncEngineTests
         server.Routes["GET invoices/candidates"] = _ =>
             """[{"orderId":501,"customerName":"Jordan Rivera","orderDate":"2026-11-20T00:00:00","total":50,"accountingStatusId":-1,"accountingStatusMessage":"","accountingId":null}]""";
 
+        var client = await server.ClientAsync();
         var error = await Assert.ThrowsAsync<QbdException>(() => QbdSyncEngine.RunSyncAsync(
-            await server.ClientAsync(), 1, QbdSyncEngine.QbdSyncScope.Invoices, new Progress<string>()));
+            client, 1, QbdSyncEngine.QbdSyncScope.Invoices, new Progress<string>()));
 
         Assert.Equal("QuickBooks Desktop sync is only available on Windows.", error.Message);
         // Nothing was claimed, so the records stay unsent rather than stuck in Sending.
