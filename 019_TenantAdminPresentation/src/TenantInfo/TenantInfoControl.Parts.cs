@@ -163,6 +163,17 @@ public sealed partial class TenantInfoControl
                 return;
             }
 
+            if (_selectedCapability?.CapabilityEnum == CapabilityEnum.WebhookIntake)
+            {
+                // So has the webhook-intake payload, with the descriptor's lookups for its pickers.
+                var webhookIntake = new WebhookIntakeCapabilityEditor();
+                webhookIntake.Load(PayloadEditor.Text, descriptor?.Lookups ?? new());
+                webhookIntake.PayloadChanged += (_, _) => PayloadEditor.Text = webhookIntake.GetPayloadJson();
+                DescriptorEditorHost.Children.Add(webhookIntake);
+                DescriptorEditorHost.Visibility = Visibility.Visible;
+                return;
+            }
+
             PayloadEditor.Visibility = Visibility.Visible;
             return;
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using TenantAdmin.Domain.TenantInfo;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
@@ -8,7 +7,6 @@ using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Shapes;
 using Windows.UI;
-using GaltaroCrmModels = Galtaro.Crm.Models;
 
 namespace TenantAdmin.Presentation.TenantInfo;
 public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Controls.UserControl
@@ -134,10 +132,10 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         var listButtons = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
         var addProviderButton = new Button { Content = "Add provider" };
         AutomationProperties.SetAutomationId(addProviderButton, "WebhookIntakeAddProviderButton");
-        addProviderButton.Click += AddProviderButton_Click;
+        addProviderButton.Click += AddProvider_Click;
         listButtons.Children.Add(addProviderButton);
         RemoveProviderButton = new Button { Name = "RemoveProviderButton", Content = "Remove", IsEnabled = false };
-        RemoveProviderButton.Click += RemoveProviderButton_Click;
+        RemoveProviderButton.Click += RemoveProvider_Click;
         listButtons.Children.Add(RemoveProviderButton);
         listStack.Children.Add(listButtons);
 
@@ -211,15 +209,15 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         MergeGrid = new Grid { Name = "MergeGrid", ColumnSpacing = 12, RowSpacing = 8 };
         AddStarColumns(MergeGrid, 3);
         MergeAddressCombo = FieldCombo("MergeAddressCombo", "Address", "Label");
-        MergeAddressCombo.SelectionChanged += MergeAddressCombo_SelectionChanged;
+        MergeAddressCombo.SelectionChanged += Merge_SelectionChanged;
         MergeGrid.Children.Add(MergeAddressCombo);
         MergeContactsCombo = FieldCombo("MergeContactsCombo", "Phones and emails", "Label");
         Grid.SetColumn(MergeContactsCombo, 1);
-        MergeContactsCombo.SelectionChanged += MergeContactsCombo_SelectionChanged;
+        MergeContactsCombo.SelectionChanged += Merge_SelectionChanged;
         MergeGrid.Children.Add(MergeContactsCombo);
         MergeCustomFieldsCombo = FieldCombo("MergeCustomFieldsCombo", "Custom fields", "Label");
         Grid.SetColumn(MergeCustomFieldsCombo, 2);
-        MergeCustomFieldsCombo.SelectionChanged += MergeCustomFieldsCombo_SelectionChanged;
+        MergeCustomFieldsCombo.SelectionChanged += Merge_SelectionChanged;
         MergeGrid.Children.Add(MergeCustomFieldsCombo);
         DetailPanel.Children.Add(MergeGrid);
 
@@ -230,7 +228,7 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         CompanySkipBox.IsSpellCheckEnabled = false;
         CompanySkipBox.TextWrapping = TextWrapping.Wrap;
         AutomationProperties.SetAutomationId(CompanySkipBox, "WebhookCompanySkipBox");
-        CompanySkipBox.TextChanged += CompanySkipBox_TextChanged;
+        CompanySkipBox.TextChanged += CompanySkip_TextChanged;
         DetailPanel.Children.Add(CompanySkipBox);
 
         // Event
@@ -248,15 +246,15 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         var eventGrid = new Grid { ColumnSpacing = 12 };
         AddStarColumns(eventGrid, 2);
         EventTypeCombo = FieldCombo("EventTypeCombo", "Event type", "Name");
-        EventTypeCombo.SelectionChanged += EventTypeCombo_SelectionChanged;
+        EventTypeCombo.SelectionChanged += Event_Changed;
         eventGrid.Children.Add(EventTypeCombo);
         EventRoleCombo = FieldCombo("EventRoleCombo", "Customer's role", "Name");
         Grid.SetColumn(EventRoleCombo, 1);
-        EventRoleCombo.SelectionChanged += EventRoleCombo_SelectionChanged;
+        EventRoleCombo.SelectionChanged += Event_Changed;
         eventGrid.Children.Add(EventRoleCombo);
         EventPanel.Children.Add(eventGrid);
         EventNameBox = FieldTextBox("EventNameBox", "Event name ({FirstName} and {LastName} are filled in)", "e.g. jotforms - {FirstName} {LastName}");
-        EventNameBox.TextChanged += EventNameBox_TextChanged;
+        EventNameBox.TextChanged += EventName_TextChanged;
         EventPanel.Children.Add(EventNameBox);
         DetailPanel.Children.Add(EventPanel);
 
@@ -267,7 +265,7 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         DetailPanel.Children.Add(MappingsHost);
         var addMappingButton = new Button { Content = "Add mapping" };
         AutomationProperties.SetAutomationId(addMappingButton, "WebhookIntakeAddMappingButton");
-        addMappingButton.Click += AddMappingButton_Click;
+        addMappingButton.Click += AddMapping_Click;
         DetailPanel.Children.Add(addMappingButton);
 
         // Notification email
@@ -276,17 +274,17 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         NotifyToBox.MinHeight = 64;
         NotifyToBox.AcceptsReturn = true;
         NotifyToBox.TextWrapping = TextWrapping.Wrap;
-        NotifyToBox.TextChanged += NotifyToBox_TextChanged;
+        NotifyToBox.TextChanged += Notify_TextChanged;
         DetailPanel.Children.Add(NotifyToBox);
 
         var notifyGrid = new Grid { ColumnSpacing = 12 };
         AddStarColumns(notifyGrid, 2);
         NotifySubjectBox = FieldTextBox("NotifySubjectBox", "Subject (optional)", "New {provider} lead: {name}");
-        NotifySubjectBox.TextChanged += NotifySubjectBox_TextChanged;
+        NotifySubjectBox.TextChanged += Notify_TextChanged;
         notifyGrid.Children.Add(NotifySubjectBox);
         NotifyFromBox = FieldTextBox("NotifyFromBox", "Sender name (optional)", "Galtaro CRM - Webhook Intake");
         Grid.SetColumn(NotifyFromBox, 1);
-        NotifyFromBox.TextChanged += NotifyFromBox_TextChanged;
+        NotifyFromBox.TextChanged += Notify_TextChanged;
         notifyGrid.Children.Add(NotifyFromBox);
         DetailPanel.Children.Add(notifyGrid);
 
@@ -305,26 +303,26 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         var authGrid = new Grid { ColumnSpacing = 12 };
         AddStarColumns(authGrid, 3);
         AuthTypeCombo = FieldCombo("AuthTypeCombo", "Type", null);
-        AuthTypeCombo.SelectionChanged += AuthTypeCombo_SelectionChanged;
+        AuthTypeCombo.SelectionChanged += Auth_SelectionChanged;
         authGrid.Children.Add(AuthTypeCombo);
         AuthHeaderBox = FieldTextBox("AuthHeaderBox", "Header", "Authorization");
         Grid.SetColumn(AuthHeaderBox, 1);
-        AuthHeaderBox.TextChanged += AuthHeaderBox_TextChanged;
+        AuthHeaderBox.TextChanged += Auth_TextChanged;
         authGrid.Children.Add(AuthHeaderBox);
         AuthSubjectBox = FieldTextBox("AuthSubjectBox", "Expected subject (optional)", "not checked");
         Grid.SetColumn(AuthSubjectBox, 2);
-        AuthSubjectBox.TextChanged += AuthSubjectBox_TextChanged;
+        AuthSubjectBox.TextChanged += Auth_TextChanged;
         authGrid.Children.Add(AuthSubjectBox);
         AuthPanel.Children.Add(authGrid);
 
         ActiveKeyBox = FieldPasswordBox("ActiveKeyBox", "Active key (required)");
-        ActiveKeyBox.PasswordChanged += ActiveKeyBox_PasswordChanged;
+        ActiveKeyBox.PasswordChanged += AuthKey_PasswordChanged;
         AuthPanel.Children.Add(ActiveKeyBox);
         FutureKeyBox = FieldPasswordBox("FutureKeyBox", "Future key (during a rotation; a push signed with either is accepted)");
-        FutureKeyBox.PasswordChanged += FutureKeyBox_PasswordChanged;
+        FutureKeyBox.PasswordChanged += AuthKey_PasswordChanged;
         AuthPanel.Children.Add(FutureKeyBox);
         ShowKeysBox = new CheckBox { Name = "ShowKeysBox", Content = "Show keys" };
-        ShowKeysBox.Click += ShowKeysBox_Click;
+        ShowKeysBox.Click += ShowKeys_Click;
         AuthPanel.Children.Add(ShowKeysBox);
         AuthPanel.Children.Add(Hint("Type the keys only here. Never put them in a ticket, an email or chat."));
         DetailPanel.Children.Add(AuthPanel);
@@ -435,7 +433,7 @@ public sealed partial class WebhookIntakeCapabilityEditor : Microsoft.UI.Xaml.Co
         // Tag holds the option name alongside the displayed Content, so the click handler can tell
         // the four boxes apart.
         var box = new CheckBox { Name = name, Content = option, Tag = option };
-        box.Click += MatchBox_Click;
+        box.Click += MatchOn_Click;
         return box;
     }
 

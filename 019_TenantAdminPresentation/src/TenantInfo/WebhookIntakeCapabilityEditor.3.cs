@@ -459,7 +459,7 @@ public sealed partial class WebhookIntakeCapabilityEditor : UserControl
 	/// id not on the list is added as its own entry so it can still be shown and
 	/// kept rather than silently discarded.
 	/// </summary>
-	private (List<WebhookLookupOption> Options, WebhookLookupOption Current) Options(string lookup, int current, string noneLabel)
+	private (List<WebhookLookupOption> Options, WebhookLookupOption Current) Options(string lookup, int current, string noneLabel = null)
 	{
 		var options = new List<WebhookLookupOption>();
 		if (noneLabel is not null)

@@ -12,21 +12,14 @@ using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
 using CommunityToolkit.WinUI.Controls;
+using BindableAttribute = Microsoft.UI.Xaml.Data.BindableAttribute;
 
 namespace TenantAdmin.Presentation.TenantInfo;
 
 public sealed partial class WebhookIntakeCapabilityEditor : UserControl
 {
-    private Grid LayoutRoot;
-    private Border DetailBorder;
-    private StackPanel DetailPanel;
-    private StackPanel AuthPanel;
-    private ComboBox AuthTypeCombo;
-    private TextBox AuthHeaderBox;
-    private TextBox AuthSubjectBox;
-    private PasswordBox ActiveKeyBox;
-    private PasswordBox FutureKeyBox;
-    private CheckBox ShowKeysBox;
+    // The named parts (LayoutRoot, DetailBorder, DetailPanel, AuthPanel, AuthTypeCombo...) are declared with the
+    // rest in WebhookIntakeCapabilityEditor.2.xaml.cs.
 
     /// <summary>
     /// Resources are read at call time, so a missing key throws here, and the result is cast to
@@ -67,7 +60,7 @@ public sealed partial class WebhookIntakeCapabilityEditor : UserControl
     private StackPanel BuildAuthPanel()
     {
         AuthTypeCombo = new ComboBox { Style = GetStyle("GaltaroFieldComboBoxStyle") };
-        AuthTypeCombo.SelectionChanged += AuthTypeCombo_SelectionChanged;
+        AuthTypeCombo.SelectionChanged += Auth_SelectionChanged;
 
         AuthHeaderBox = new TextBox
         {
@@ -77,7 +70,7 @@ public sealed partial class WebhookIntakeCapabilityEditor : UserControl
         // The three auth inputs share one row of the three-column grid below: type in 0, header in
         // 1, subject in 2.
         Grid.SetColumn(AuthHeaderBox, 1);
-        AuthHeaderBox.TextChanged += AuthHeaderBox_TextChanged;
+        AuthHeaderBox.TextChanged += Auth_TextChanged;
 
         AuthSubjectBox = new TextBox
         {
@@ -85,7 +78,7 @@ public sealed partial class WebhookIntakeCapabilityEditor : UserControl
             Style = GetStyle("GaltaroFieldTextBoxStyle"),
         };
         Grid.SetColumn(AuthSubjectBox, 2);
-        AuthSubjectBox.TextChanged += AuthSubjectBox_TextChanged;
+        AuthSubjectBox.TextChanged += Auth_TextChanged;
 
         var authGrid = new Grid();
         authGrid.ColumnDefinitions.Add(new ColumnDefinition());
@@ -101,17 +94,17 @@ public sealed partial class WebhookIntakeCapabilityEditor : UserControl
             Header = CreateFieldLabel(),
             Style = GetStyle("GaltaroFieldPasswordBoxStyle"),
         };
-        ActiveKeyBox.PasswordChanged += ActiveKeyBox_PasswordChanged;
+        ActiveKeyBox.PasswordChanged += AuthKey_PasswordChanged;
 
         FutureKeyBox = new PasswordBox
         {
             Header = CreateFieldLabel(),
             Style = GetStyle("GaltaroFieldPasswordBoxStyle"),
         };
-        FutureKeyBox.PasswordChanged += FutureKeyBox_PasswordChanged;
+        FutureKeyBox.PasswordChanged += AuthKey_PasswordChanged;
 
         ShowKeysBox = new CheckBox();
-        ShowKeysBox.Click += ShowKeysBox_Click;
+        ShowKeysBox.Click += ShowKeys_Click;
 
         AuthPanel = new StackPanel();
         AuthPanel.Children.Add(authGrid);

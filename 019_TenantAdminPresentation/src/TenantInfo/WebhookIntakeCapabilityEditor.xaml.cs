@@ -136,13 +136,13 @@ namespace TenantAdmin.Presentation.TenantInfo
             return node?.ToJsonString() ?? string.Empty;
         }
 
-        private static int GetInt(JsonObject obj, string name, int fallback)
+        private static int GetInt(JsonObject obj, string name, int fallback = 0)
         {
             JsonNode node = Get(obj, name);
             return node is null ? fallback : GetInt(node, fallback);
         }
 
-        private static int GetInt(JsonNode node, int fallback)
+        private static int GetInt(JsonNode node, int fallback = 0)
         {
             if (node is not JsonValue value)
             {
@@ -183,12 +183,12 @@ namespace TenantAdmin.Presentation.TenantInfo
             }
         }
 
-        private static string Serialize(JsonNode node, bool indented)
+        private static string Serialize(JsonNode node, bool pretty)
         {
             using var stream = new MemoryStream();
             // The writer must be disposed, which flushes it, before the stream is read; otherwise
             // the output may be incomplete.
-            using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Encoder = Encoder, Indented = indented }))
+            using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Encoder = Encoder, Indented = pretty }))
             {
                 node.WriteTo(writer);
             }
@@ -205,13 +205,6 @@ namespace TenantAdmin.Presentation.TenantInfo
             };
             ToolTipService.SetToolTip(button, tooltip);
             return button;
-        }
-
-        private static T Resource<T>(string key) where T : class
-        {
-            // The cast throws if the key exists with another type; ThemeBrush instead returns null
-            // for a missing or non-brush entry.
-            return (T)Application.Current.Resources[key];
         }
 
         private static Brush ThemeBrush(string key)
