@@ -152,6 +152,28 @@ public sealed partial class TenantInfoControl
         if (descriptor is null || !descriptor.HasProvider)
         {
             PayloadEditor.Text = descriptor?.RawPayload ?? _selectedCapability?.Payload ?? string.Empty;
+            if (_selectedCapability?.CapabilityEnum == CapabilityEnum.OrderActions)
+            {
+                // The order-actions payload has its guided editor; it writes back through the payload text the save reads.
+                var orderActions = new OrderActionsCapabilityEditor();
+                orderActions.Load(PayloadEditor.Text);
+                orderActions.PayloadChanged += (_, _) => PayloadEditor.Text = orderActions.GetPayloadJson();
+                DescriptorEditorHost.Children.Add(orderActions);
+                DescriptorEditorHost.Visibility = Visibility.Visible;
+                return;
+            }
+
+            if (_selectedCapability?.CapabilityEnum == CapabilityEnum.WebhookIntake)
+            {
+                // So has the webhook-intake payload, with the descriptor's lookups for its pickers.
+                var webhookIntake = new WebhookIntakeCapabilityEditor();
+                webhookIntake.Load(PayloadEditor.Text, descriptor?.Lookups ?? new());
+                webhookIntake.PayloadChanged += (_, _) => PayloadEditor.Text = webhookIntake.GetPayloadJson();
+                DescriptorEditorHost.Children.Add(webhookIntake);
+                DescriptorEditorHost.Visibility = Visibility.Visible;
+                return;
+            }
+
             PayloadEditor.Visibility = Visibility.Visible;
             return;
         }
