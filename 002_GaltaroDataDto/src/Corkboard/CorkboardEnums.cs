@@ -18,7 +18,9 @@ namespace Galtaro.Data.Dto.Corkboard
         Stickie = 10,
         Attached = 11,
         Conversation = 12,
-        News = 13
+        News = 13,
+        PhotoStack = 14,
+        Lined = 15
     }
 
     public enum CorkboardAuthorKindEnum : byte
@@ -30,7 +32,9 @@ namespace Galtaro.Data.Dto.Corkboard
         System = 4,
         Contact = 5,
         CrmRule = 6,
-        Owner = 7
+        Owner = 7,
+        Assistant = 8,
+        Reactor = 9
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ namespace Galtaro.Data.Dto.Security;
 public class LinkedTenantDto
 {
     public string TenantKey { get; set; } = string.Empty;
+    public int TenantId { get; set; }
     public string? TenantName { get; set; }
     public int TenantUserId { get; set; }
     public string? AvatarPath { get; set; }

@@ -21,6 +21,15 @@ public enum WhatsNewChannelEnum : byte
     Android = 6,
 
     iOS = 7,
+
+    /// <summary>The desktop build on an operating system with no channel of its own.</summary>
+    Desktop = 8,
+
+    /// <summary>The macOS build from the app store.</summary>
+    OsxAppStore = 9,
+
+    /// <summary>A server (API) release.</summary>
+    Api = 10,
 }
 
 /// <summary>
@@ -51,4 +60,13 @@ public enum WhatsNewImpactEnum : byte
     Recommended = 2,
 
     Critical = 3,
+
+    /// <summary>The rating of an update that has none of its own.</summary>
+    Standard = 4,
+
+    /// <summary>The banner cannot be closed.</summary>
+    Important = 5,
+
+    /// <summary>The banner cannot be dismissed.</summary>
+    Major = 6,
 }

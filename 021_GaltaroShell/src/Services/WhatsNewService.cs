@@ -65,7 +65,7 @@ public sealed class WhatsNewService : IWhatsNewService
             // The pending count is passed through unchanged, so only the unseen badge moves on
             // this refresh.
             Set((await _client.GaltaroTenant.WhatsNew.GetUnseenCountAsync(
-                    channel: Channel, currentVersion: "2026-12-01T18:36:22Z")).Count,
+                    channel: Channel, commitDateUtc: "2026-12-01T18:36:22Z")).Count,
                 PendingItemCount);
         }
         catch (Exception ex)
@@ -77,7 +77,7 @@ public sealed class WhatsNewService : IWhatsNewService
 
     public async Task<WhatsNewDto> LoadAsync()
     {
-        var dto = await _client.GaltaroTenant.WhatsNew.GetAsync(Channel, currentVersion: "2026-12-01T18:36:22Z");
+        var dto = await _client.GaltaroTenant.WhatsNew.GetAsync(Channel, commitDateUtc: "2026-12-01T18:36:22Z");
         // When several releases are pending, only the most recently released one counts; with none
         // the count becomes zero.
         var pending = dto.Releases.Where(r => r.IsPending).OrderByDescending(r => r.ReleasedAt).FirstOrDefault();

@@ -40,7 +40,7 @@ public class AiArea : GaltaroTenantAreaBase
     /// </summary>
     public async IAsyncEnumerable<BaseEvent> ReplaySessionAsync(
         Guid id,
-        [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken ct)
+        [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken ct = default)
     {
         // Content comes from a factory rather than an instance, so the base can build a fresh body
         // whenever it needs one. The response is disposed only when enumeration ends or is
@@ -63,7 +63,7 @@ public class AiArea : GaltaroTenantAreaBase
     public async IAsyncEnumerable<BaseEvent> RunAgentAsync(
         RunAgentInput input,
         int after,
-        [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken ct)
+        [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken ct = default)
     {
         // after is sent as a query parameter next to the serialized input.
         using var response = await PostStreamingAsync($"agent/run?after={after}", () => JsonContent.Create(input, AGUIJsonSerializerContext.Default.RunAgentInput), ct);

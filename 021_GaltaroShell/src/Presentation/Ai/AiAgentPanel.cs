@@ -33,7 +33,7 @@ public sealed partial class AiAgentPanel : UserControl
   }
 
   // item template of the chat list: a bubble plus a "thinking" status line
-  private DataTemplate CreateChatItemTemplate() => new(() =>
+  private DataTemplate CreateChatItemTemplate() => Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) =>
   {
     // The bubble and the status line share one cell of the grid. Only one of them is expected to
     // show for a given item, through their bound visibilities.

@@ -11,7 +11,7 @@ namespace Galtaro.Shell.Presentation.Ai
 		// Hint row: a symbol icon next to wrapped text, faded by the item's Emphasis.
 		private static DataTemplate CreateHintItemTemplate()
 		{
-			return new DataTemplate(() =>
+			return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(null, (_, _) =>
 			{
 				var row = new StackPanel
 				{
@@ -50,7 +50,7 @@ namespace Galtaro.Shell.Presentation.Ai
 		// Suggested replies are laid out side by side.
 		private static ItemsPanelTemplate CreateSuggestionItemsPanelTemplate()
 		{
-			return new ItemsPanelTemplate(() => new StackPanel
+			return Uno.UI.Helpers.MarkupHelper.CreateItemsPanelTemplate(null, (_, _) => new StackPanel
 			{
 				Orientation = Orientation.Horizontal,
 				Spacing = 6d,
@@ -62,7 +62,7 @@ namespace Galtaro.Shell.Presentation.Ai
 		{
 			// This method is an instance method because the template hooks the button to this
 			// panel's handler.
-			return new DataTemplate(() =>
+			return Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, (_, _) =>
 			{
 				var button = new Button
 				{

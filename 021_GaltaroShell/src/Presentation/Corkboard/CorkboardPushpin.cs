@@ -127,8 +127,8 @@ public static class CorkboardPushpin
         var front = Darken(color, 0.5);
 
         // The needle, with a thin highlight down its left side.
-        _ = flat.Children.Add(new Microsoft.UI.Xaml.Shapes.Line { X1 = sx, Y1 = sy + 0.5, X2 = sx, Y2 = bottom - 3, Stroke = new Microsoft.UI.Xaml.Media.SolidColorBrush(Windows.UI.Color.FromArgb(255, 126, 132, 139)), StrokeThickness = 1.4 });
-        _ = flat.Children.Add(new Microsoft.UI.Xaml.Shapes.Line { X1 = sx - 0.3, Y1 = sy, X2 = sx - 0.3, Y2 = bottom - 3, Stroke = new Microsoft.UI.Xaml.Media.SolidColorBrush(Windows.UI.Color.FromArgb(255, 228, 232, 236)), StrokeThickness = 0.5 });
+        flat.Children.Add(new Microsoft.UI.Xaml.Shapes.Line { X1 = sx, Y1 = sy + 0.5, X2 = sx, Y2 = bottom - 3, Stroke = new Microsoft.UI.Xaml.Media.SolidColorBrush(Windows.UI.Color.FromArgb(255, 126, 132, 139)), StrokeThickness = 1.4 });
+        flat.Children.Add(new Microsoft.UI.Xaml.Shapes.Line { X1 = sx - 0.3, Y1 = sy, X2 = sx - 0.3, Y2 = bottom - 3, Stroke = new Microsoft.UI.Xaml.Media.SolidColorBrush(Windows.UI.Color.FromArgb(255, 228, 232, 236)), StrokeThickness = 0.5 });
 
         // The rounded collar where the needle leaves the plastic.
         var rounding = new Microsoft.UI.Xaml.Shapes.Ellipse { Width = 13.5, Height = 10, Fill = Gloss(color, 0.30, 0.38) };
@@ -141,7 +141,7 @@ public static class CorkboardPushpin
 
         // A highlight line along the shaft.
         var edge = new Microsoft.UI.Xaml.Shapes.Line { X1 = sx - 1.4, Y1 = bottom - 8, X2 = sx - 1.2, Y2 = bottom - 20 + 0.5, Stroke = new Microsoft.UI.Xaml.Media.SolidColorBrush(Microsoft.UI.Colors.White), StrokeThickness = 0.9, Opacity = 0.45 };
-        _ = flat.Children.Add(edge);
+        flat.Children.Add(edge);
 
         // The side of the flat head.
         AddPolygon(flat, Across3(back, Darken(color, 0.05), front), (sx - 5.8, bottom - 20), (sx + 5.8, bottom - 20), (sx + 5.8, bottom - CapTop), (sx - 5.8, bottom - CapTop));
@@ -168,7 +168,7 @@ public static class CorkboardPushpin
         flat.RenderTransform = new Microsoft.UI.Xaml.Media.RotateTransform { Angle = lean, CenterX = sx, CenterY = sy };
         Microsoft.UI.Xaml.Controls.Canvas.SetLeft(flat, Base.X - sx);
         Microsoft.UI.Xaml.Controls.Canvas.SetTop(flat, Base.Y - sy);
-        _ = canvas.Children.Add(flat);
+        canvas.Children.Add(flat);
     }
 
     // A soft shadow oval stretched between two points, a little longer than
@@ -225,7 +225,7 @@ public static class CorkboardPushpin
             shape.Points.Add(new(x, y));
         }
 
-        _ = canvas.Children.Add(shape);
+        canvas.Children.Add(shape);
     }
 
     /// <summary>
@@ -274,7 +274,7 @@ public static class CorkboardPushpin
         var head = Along(length, lean);
 
         // A grey needle from the board point along the lean.
-        _ = canvas.Children.Add(new Microsoft.UI.Xaml.Shapes.Line
+        canvas.Children.Add(new Microsoft.UI.Xaml.Shapes.Line
         {
             X1 = Base.X, Y1 = Base.Y, X2 = head.X, Y2 = head.Y,
             Stroke = new Microsoft.UI.Xaml.Media.SolidColorBrush(Windows.UI.Color.FromArgb(255, 154, 160, 166)),
@@ -332,7 +332,7 @@ public static class CorkboardPushpin
         // Formatting with the invariant culture keeps a dot as the decimal separator, so the path
         // data parses under any culture. The mouth is a quadratic curve that dips below both of
         // its ends.
-        _ = canvas.Children.Add(new Microsoft.UI.Xaml.Shapes.Path
+        canvas.Children.Add(new Microsoft.UI.Xaml.Shapes.Path
         {
             Stroke = ink,
             StrokeThickness = 1.0,
@@ -361,7 +361,7 @@ public static class CorkboardPushpin
         // unset size is NaN and would place the element nowhere.
         Microsoft.UI.Xaml.Controls.Canvas.SetLeft(element, x - (element.Width / 2));
         Microsoft.UI.Xaml.Controls.Canvas.SetTop(element, y - (element.Height / 2));
-        _ = canvas.Children.Add(element);
+        canvas.Children.Add(element);
     }
 
     private static void AddRotated(Microsoft.UI.Xaml.Controls.Canvas canvas, Microsoft.UI.Xaml.FrameworkElement element, double x, double y, double angle)

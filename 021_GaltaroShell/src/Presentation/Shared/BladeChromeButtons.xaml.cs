@@ -1,6 +1,6 @@
 namespace Galtaro.Shell.Presentation.Shared
 {
-	public sealed partial class BladeChromeButtons : global::Microsoft.UI.Xaml.Controls.UserControl, global::Galtaro.Shell.Services.Corkboard.IPopOutButtonHost, global::Galtaro.Shell.Services.Corkboard.ITourButtonHost, global::Galtaro.Shell.Services.Corkboard.ICorkboardPinButtonHost
+	public sealed partial class BladeChromeButtons : global::Microsoft.UI.Xaml.Controls.UserControl, global::Galtaro.Shell.Presentation.Shared.IPopOutButtonHost, global::Galtaro.Shell.Presentation.Shared.ITourButtonHost, global::Galtaro.Shell.Presentation.Shared.ICorkboardPinButtonHost
 	{
 		public BladeChromeButtons()
 		{

@@ -32,6 +32,15 @@ public sealed record ChatBubbleModel
     public IReadOnlyList<MessageAttachmentDto> Media { get; init; } = Array.Empty<MessageAttachmentDto>();
 
     /// <summary>
+    /// The avatar name of an incoming bubble's sender (the assistant's "Xander"); null for none.
+    /// </summary>
+    public string? IncomingAvatarName { get; init; }
+    /// <summary>Whether the bubble offers a replay of the step it reports.</summary>
+    public bool ShowReplay { get; init; }
+    public bool ReplayEnabled { get; init; }
+    public string? ReplayToolTip { get; init; }
+
+    /// <summary>
     /// Sender line shown above an incoming message — contact name and
     /// number, joined by a dot, skipping whichever is blank; empty when
     /// neither is known.

@@ -198,6 +198,17 @@ public static class JwtParser
             .FirstOrDefault(c => c.Type == "TenantName")?.Value;
     }
 
+    public static string? ParseTenantId(string? jwt)
+    {
+        if (string.IsNullOrWhiteSpace(jwt))
+        {
+            return null;
+        }
+
+        return ParseClaimsFromJwt(jwt)
+            .FirstOrDefault(c => c.Type == "TenantId")?.Value;
+    }
+
     public static int ParseEntityId(string? jwt)
     {
         if (string.IsNullOrWhiteSpace(jwt))

@@ -1,3 +1,4 @@
+using RestSharp;
 using Galtaro.Api.Client.Infrastructure;
 
 namespace Galtaro.Shell.Services.Corkboard;

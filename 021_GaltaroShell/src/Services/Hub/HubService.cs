@@ -5,6 +5,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.Corkboard;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Jobs;
 using Galtaro.Data.Dto.Location;
@@ -46,6 +47,7 @@ public class HubService : IHubService, IDisposable
     public event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     public event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     public event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    public event EventHandler<CorkboardChangedDto> CorkboardChanged;
 
     public event EventHandler<HubToastMessage> HubMessageReceived;
 
@@ -549,6 +551,21 @@ public class HubService : IHubService, IDisposable
                 catch (Exception ex)
                 {
                     _logger.LogWarning(ex, "search-ready handler failed for Token={Token}", payload.Token);
+                }
+            });
+        });
+
+        connection.On<CorkboardChangedDto>("CorkboardChanged", payload =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    CorkboardChanged?.Invoke(this, payload);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "CorkboardChanged handler failed for Reason={Reason}", payload.Reason);
                 }
             });
         });

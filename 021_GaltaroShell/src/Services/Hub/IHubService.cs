@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.SignalR.Client;
+using Galtaro.Data.Dto.Corkboard;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Location;
 using Galtaro.Data.Dto.Support;
@@ -16,6 +17,7 @@ public interface IHubService
     event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    event EventHandler<CorkboardChangedDto> CorkboardChanged;
     event EventHandler<HubToastMessage> HubMessageReceived;
 
     HubConnectionState? GaltaroHubConnectionState { get; }

@@ -11,6 +11,9 @@ public sealed record LinkedTenant
 	/// </summary>
 	public int TenantUserId { get; init; }
 
+	/// <summary>The tenant's numeric id; an in-app link names its tenant by it.</summary>
+	public int TenantId { get; init; }
+
 	public string? AvatarPath { get; init; }
 
 	public string? AvatarColor { get; init; }

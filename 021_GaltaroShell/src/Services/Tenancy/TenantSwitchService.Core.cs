@@ -203,6 +203,7 @@ public sealed partial class TenantSwitchService : ITenantSwitchService
                 TenantKey = r.TenantKey,
                 DisplayName = string.IsNullOrWhiteSpace(r.TenantName) ? r.TenantKey : r.TenantName,
                 TenantUserId = r.TenantUserId,
+                TenantId = r.TenantId,
                 AvatarPath = r.AvatarPath,
                 AvatarColor = r.AvatarColor,
             }).ToList();
