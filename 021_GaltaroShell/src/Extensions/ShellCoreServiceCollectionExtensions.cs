@@ -72,6 +72,8 @@ public static class ShellCoreServiceCollectionExtensions
         services.AddSingleton<IUiAppThemeService, UiAppThemeService>();
         services.AddSingleton<IUiTextSizeService, UiTextSizeService>();
         services.AddSingleton<IUpdateService, UpdateService>();
+        services.AddSingleton<IWhatsNewService, WhatsNewService>();
+        services.AddSingleton<IUpdateCoordinator, UpdateCoordinator>();
 
         // What the main page uses
         services.AddSingleton<ICopyToLocalService, CopyToLocalService>();

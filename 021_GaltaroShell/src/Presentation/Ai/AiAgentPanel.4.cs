@@ -70,7 +70,7 @@ public sealed partial class AiAgentPanel : UserControl
             Style = (Style)Application.Current.Resources["AccentButtonStyle"],
         };
         AutomationProperties.SetAutomationId(SeeHowButton, "AiSeeHowItWorksButton");
-        SeeHowButton.Click += onSeeHowClick;
+        SeeHowButton.Click += SeeHow_Click;
 
         AccessNotice = new Border
         {

@@ -126,7 +126,7 @@ public sealed partial class AiAgentPanel : UserControl
         // The subscription comes first. Xander is an add-on that a tenant buys, so a user who cannot
         // use it does not get a notice about their own permissions. It makes no sense there.
         var subscribed = ServiceLocator.GetService<ICapabilityService>()
-            ?.HasCapability(CapabilityEnum.Xander) == true;
+            ?.HasCapability(CapabilityEnum.AI) == true;
 
         if (!subscribed)
         {
@@ -140,18 +140,18 @@ public sealed partial class AiAgentPanel : UserControl
                 return;
             }
 
-            ShowNotice(
+            ShowAccessBlocked(
                 title: "Xander is an add-on",
                 message: "Xander is the AI assistant that walks you through tasks in Galtaro CRM. "
                     + "It's an add-on subscription your company doesn't have yet. To add it, contact "
                     + "Contoso support or your account administrator.",
-                canBuy: ServiceLocator.GetService<IPermissionService>()?.IsAdmin == true);
+                example: ServiceLocator.GetService<IPermissionService>()?.IsAdmin == true);
 
             return;
         }
 
         var permission = ServiceLocator.GetService<IPermissionService>()
-            ?.HasPermission(PermissionEnum.XanderAccess) == true;
+            ?.HasPermission(PermissionEnum.UseAi) == true;
 
         if (!permission)
         {
@@ -159,11 +159,11 @@ public sealed partial class AiAgentPanel : UserControl
             // back in through an example.
             EndExample();
 
-            ShowNotice(
+            ShowAccessBlocked(
                 title: "Ask your administrator for access",
                 message: "Your company has Xander, but you don't have permission to use it yet. "
                     + "Ask your administrator to give you the \"Use the AI assistant\" permission.",
-                canBuy: false);
+                example: false);
 
             return;
         }
@@ -616,13 +616,13 @@ public sealed partial class AiAgentPanel : UserControl
     }
 
     private async void History_Click(object sender, RoutedEventArgs e)
-        => await ShowSessionsAsync(AiSessionsDialog.Mode.History);
+        => await openSessions(AiSessionsDialog.Mode.History);
 
     private async void UsageDetail_Click(object sender, RoutedEventArgs e)
-        => await ShowSessionsAsync(AiSessionsDialog.Mode.Usage);
+        => await openSessions(AiSessionsDialog.Mode.Usage);
 
     private async void Usage_Tapped(object sender, Microsoft.UI.Xaml.Input.TappedRoutedEventArgs e)
-        => await ShowSessionsAsync(AiSessionsDialog.Mode.Usage);
+        => await openSessions(AiSessionsDialog.Mode.Usage);
 
     private async Task RefreshUsageAsync()
     {
@@ -729,6 +729,6 @@ public sealed partial class AiAgentPanel : UserControl
         }
 
         // A suggestion stands in for the user speaking, so it shows as their own line like anything else they say.
-        await session.SendAsync(suggestion.Text, fromSuggestion: true);
+        await session.SendAsync(suggestion.Text);
     }
 }

@@ -117,7 +117,7 @@ namespace Galtaro.Shell.Presentation.Ai
 				Tag = "friendly",
 				IsChecked = true
 			};
-			friendlyItem.Click += PersonalityItem_Click;
+			friendlyItem.Click += Personality_Click;
 			PersonalityMenu.Items.Add(friendlyItem);
 			var reassuringItem = new RadioMenuFlyoutItem
 			{
@@ -125,7 +125,7 @@ namespace Galtaro.Shell.Presentation.Ai
 				GroupName = "AiPersonality",
 				Tag = "reassuring"
 			};
-			reassuringItem.Click += PersonalityItem_Click;
+			reassuringItem.Click += Personality_Click;
 			PersonalityMenu.Items.Add(reassuringItem);
 			var straightItem = new RadioMenuFlyoutItem
 			{
@@ -133,7 +133,7 @@ namespace Galtaro.Shell.Presentation.Ai
 				GroupName = "AiPersonality",
 				Tag = "straight"
 			};
-			straightItem.Click += PersonalityItem_Click;
+			straightItem.Click += Personality_Click;
 			PersonalityMenu.Items.Add(straightItem);
 			var condescendingItem = new RadioMenuFlyoutItem
 			{
@@ -141,7 +141,7 @@ namespace Galtaro.Shell.Presentation.Ai
 				GroupName = "AiPersonality",
 				Tag = "condescending"
 			};
-			condescendingItem.Click += PersonalityItem_Click;
+			condescendingItem.Click += Personality_Click;
 			PersonalityMenu.Items.Add(condescendingItem);
 
 			SuggestRepliesToggle = new ToggleMenuFlyoutItem
@@ -150,35 +150,35 @@ namespace Galtaro.Shell.Presentation.Ai
 				Text = "Suggest my responses",
 				IsChecked = true
 			};
-			SuggestRepliesToggle.Click += SuggestRepliesToggle_Click;
+			SuggestRepliesToggle.Click += SuggestReplies_Click;
 
 			var newConversationItem = new MenuFlyoutItem
 			{
 				Text = "New conversation",
 				Icon = new FontIcon { Glyph = "\uE710" }
 			};
-			newConversationItem.Click += NewConversationItem_Click;
+			newConversationItem.Click += NewConversation_Click;
 
 			var sessionHistoryItem = new MenuFlyoutItem
 			{
 				Text = "Session history",
 				Icon = new FontIcon { Glyph = "\uE81C" }
 			};
-			sessionHistoryItem.Click += SessionHistoryItem_Click;
+			sessionHistoryItem.Click += History_Click;
 
 			var replaySessionItem = new MenuFlyoutItem
 			{
 				Text = "Replay a session (no credits)",
 				Icon = new FontIcon { Glyph = "\uE768" }
 			};
-			replaySessionItem.Click += ReplaySessionItem_Click;
+			replaySessionItem.Click += History_Click;
 
 			var usageDetailItem = new MenuFlyoutItem
 			{
 				Text = "Usage detail",
 				Icon = new FontIcon { Glyph = "\uE9D2" }
 			};
-			usageDetailItem.Click += UsageDetailItem_Click;
+			usageDetailItem.Click += UsageDetail_Click;
 
 			BuyCreditsItem = new MenuFlyoutItem
 			{
@@ -194,7 +194,7 @@ namespace Galtaro.Shell.Presentation.Ai
 				Text = "Take the tour",
 				Icon = new FontIcon { Glyph = "\uE897" }
 			};
-			takeTourItem.Click += TakeTourItem_Click;
+			takeTourItem.Click += TourButton_Click;
 
 			var menuFlyout = new MenuFlyout
 			{
@@ -247,7 +247,7 @@ namespace Galtaro.Shell.Presentation.Ai
 			};
 			Grid.SetColumn(CloseExampleButton, 1);
 			AutomationProperties.SetAutomationId(CloseExampleButton, "AiCloseExampleButton");
-			CloseExampleButton.Click += CloseExampleButton_Click;
+			CloseExampleButton.Click += CloseExample_Click;
 
 			var exampleGrid = new Grid { ColumnSpacing = 8.0 };
 			exampleGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) });
@@ -281,7 +281,7 @@ namespace Galtaro.Shell.Presentation.Ai
 			AutomationProperties.SetName(ClosePanelButton, "Close");
 			ToolTipService.SetToolTip(ClosePanelButton, "Close");
 			ApplyLayoutResource(ClosePanelButton, FrameworkElement.StyleProperty, "CloseButtonStyle");
-			ClosePanelButton.Click += ClosePanelButton_Click;
+			ClosePanelButton.Click += ClosePanel_Click;
 			header.Children.Add(ClosePanelButton);
 
 			root.Children.Add(header);
@@ -290,7 +290,7 @@ namespace Galtaro.Shell.Presentation.Ai
 			ChatList = new ItemsControl
 			{
 				Name = "ChatList",
-				ItemTemplate = Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, BuildChatItemTemplate)
+				ItemTemplate = CreateChatItemTemplate()
 			};
 			AutomationProperties.SetAutomationId(ChatList, "AiChatList");
 			ChatList.SizeChanged += ChatList_SizeChanged;
@@ -316,7 +316,7 @@ namespace Galtaro.Shell.Presentation.Ai
 			ChecklistList = new ItemsControl
 			{
 				Name = "ChecklistList",
-				ItemTemplate = Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, BuildChecklistItemTemplate)
+				ItemTemplate = CreateHintItemTemplate()
 			};
 			AutomationProperties.SetAutomationId(ChecklistList, "AiChecklist");
 
@@ -342,8 +342,8 @@ namespace Galtaro.Shell.Presentation.Ai
 			SuggestionList = new ItemsControl
 			{
 				Name = "SuggestionList",
-				ItemsPanel = Uno.UI.Helpers.MarkupHelper.CreateItemsPanelTemplate(this, BuildSuggestionsPanelTemplate),
-				ItemTemplate = Uno.UI.Helpers.MarkupHelper.CreateDataTemplate(this, BuildSuggestionItemTemplate)
+				ItemsPanel = CreateSuggestionItemsPanelTemplate(),
+				ItemTemplate = CreateSuggestionItemTemplate()
 			};
 			AutomationProperties.SetAutomationId(SuggestionList, "AiSuggestions");
 
@@ -450,7 +450,7 @@ namespace Galtaro.Shell.Presentation.Ai
 				Child = usageGrid
 			};
 			Grid.SetRow(usageBorder, 6);
-			usageBorder.Tapped += UsageText_Tapped;
+			usageBorder.Tapped += Usage_Tapped;
 			ToolTipService.SetToolTip(usageBorder, "See this month's sessions and their credits");
 			ApplyLayoutResource(usageBorder, Border.BorderBrushProperty, "DividerStrokeColorDefaultBrush");
 			root.Children.Add(usageBorder);
@@ -492,7 +492,7 @@ namespace Galtaro.Shell.Presentation.Ai
 			};
 			AutomationProperties.SetAutomationId(SeeHowButton, "AiSeeHowItWorksButton");
 			ApplyLayoutResource(SeeHowButton, FrameworkElement.StyleProperty, "AccentButtonStyle");
-			SeeHowButton.Click += SeeHowButton_Click;
+			SeeHowButton.Click += SeeHow_Click;
 
 			var accessPanel = new StackPanel
 			{

@@ -45,6 +45,9 @@ public sealed partial class ChatBubbleControl: UserControl
     // Raised for a tap on an inline media tile.
     public event Microsoft.UI.Xaml.Input.TappedEventHandler? AttachmentTapped;
 
+    // Raised for a click on the replay button of a bubble that reports a step (Item.ShowReplay).
+    public event EventHandler? ReplayRequested;
+
     public ChatBubbleControl()
     {
         InitializeComponent();
@@ -110,7 +113,13 @@ public sealed partial class ChatBubbleControl: UserControl
             : new Thickness(10, 5, FarInset, 5);
         // Only outgoing bubbles show the sender avatar, in the right-hand column.
         SenderAvatar.Visibility = outgoing ? Visibility.Visible : Visibility.Collapsed;
+        ReplayButton.Visibility = item.ShowReplay ? Visibility.Visible : Visibility.Collapsed;
+        ReplayButton.IsEnabled = item.ReplayEnabled;
+        ToolTipService.SetToolTip(ReplayButton, item.ReplayToolTip);
     }
+
+    private void ReplayButton_Click(object sender, RoutedEventArgs e)
+        => ReplayRequested?.Invoke(this, EventArgs.Empty);
 
     private void AttachmentTile_Tapped(object sender, Microsoft.UI.Xaml.Input.TappedRoutedEventArgs e)
         => AttachmentTapped?.Invoke(sender, e);

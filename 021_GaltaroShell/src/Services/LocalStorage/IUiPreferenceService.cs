@@ -27,4 +27,8 @@ public interface IUiPreferenceService
     Task SetTimelineSortDescendingAsync(string locationKey, bool sortDescending, CancellationToken ct = default);
     Task<IReadOnlySet<string>?> GetHiddenSearchColumnsAsync(string locationKey, CancellationToken ct = default);
     Task SetHiddenSearchColumnsAsync(string locationKey, IReadOnlyCollection<string> headers, CancellationToken ct = default);
+    bool TryGetMapValueSync(string locationKey, string name, out string value);
+    Task SetMapValueAsync(string locationKey, string name, string value, CancellationToken ct = default);
+    bool TryGetMapOptionSync(string locationKey, string name, out bool value);
+    Task SetMapOptionAsync(string locationKey, string name, bool value, CancellationToken ct = default);
 }

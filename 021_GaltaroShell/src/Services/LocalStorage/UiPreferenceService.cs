@@ -453,4 +453,71 @@ public class UiPreferenceService : IUiPreferenceService
         }
         return Task.CompletedTask;
     }
+    /// <summary>A named value kept for a location (a map of name to text), per tenant and user.</summary>
+    public bool TryGetMapValueSync(string locationKey, string name, out string value)
+    {
+        value = string.Empty;
+        try
+        {
+            var key = BuildKey(locationKey, "Map::" + name);
+            if (key is null) return false;
+            if (!_container.Values.TryGetValue(key, out var raw) || raw is not string s) return false;
+            value = s;
+            return true;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to read {Name} for {Location}", name, locationKey);
+        }
+        return false;
+    }
+
+    public Task SetMapValueAsync(string locationKey, string name, string value, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(locationKey, "Map::" + name);
+            if (key is null) return Task.CompletedTask;
+            _container.Values[key] = value;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to write {Name}={Value} for {Location}", name, value, locationKey);
+        }
+        return Task.CompletedTask;
+    }
+
+    /// <summary>A named on/off option kept for a location, per tenant and user.</summary>
+    public bool TryGetMapOptionSync(string locationKey, string name, out bool value)
+    {
+        value = false;
+        try
+        {
+            var key = BuildKey(locationKey, "MapOption::" + name);
+            if (key is null) return false;
+            if (!_container.Values.TryGetValue(key, out var raw) || raw is not bool b) return false;
+            value = b;
+            return true;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to read {Name} for {Location}", name, locationKey);
+        }
+        return false;
+    }
+
+    public Task SetMapOptionAsync(string locationKey, string name, bool value, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(locationKey, "MapOption::" + name);
+            if (key is null) return Task.CompletedTask;
+            _container.Values[key] = value;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to write {Name}={Value} for {Location}", name, value, locationKey);
+        }
+        return Task.CompletedTask;
+    }
 }
