@@ -6,6 +6,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.ActionQueues;
+using Galtaro.Data.Dto.Corkboard;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Jobs;
 using Galtaro.Data.Dto.Location;
@@ -48,6 +49,7 @@ public class HubService : IHubService, IDisposable
     public event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     public event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     public event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    public event EventHandler<CorkboardChangedDto> CorkboardChanged;
     public event EventHandler<Galtaro.Data.Dto.Import.ImportProgressDto> ImportProgress;
     public event EventHandler<OpportunityChangedPayload> OpportunityChanged;
     public event EventHandler<ActionQueueChangedPayload> ActionQueueChanged;
@@ -599,6 +601,21 @@ public class HubService : IHubService, IDisposable
                 catch (Exception ex)
                 {
                     _logger.LogWarning(ex, "ImportProgress handler failed for BatchId={BatchId}", payload.BatchId);
+                }
+            });
+        });
+
+        connection.On<CorkboardChangedDto>("CorkboardChanged", payload =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    CorkboardChanged?.Invoke(this, payload);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "CorkboardChanged handler failed for Reason={Reason}", payload.Reason);
                 }
             });
         });

@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.SignalR.Client;
 using Galtaro.Data.Dto.ActionQueues;
+using Galtaro.Data.Dto.Corkboard;
 using Galtaro.Data.Dto.Entities.Search;
 using Galtaro.Data.Dto.Location;
 using Galtaro.Data.Dto.Pipelines;
@@ -18,6 +19,7 @@ public interface IHubService
     event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    event EventHandler<CorkboardChangedDto> CorkboardChanged;
     /// <summary>Progress of a running import batch (the import screen also polls for it).</summary>
     event EventHandler<Galtaro.Data.Dto.Import.ImportProgressDto> ImportProgress;
     event EventHandler<HubToastMessage> HubMessageReceived;
