@@ -91,12 +91,13 @@ public sealed partial class TenantInfoControl
         }
         // Copy to Local needs the local copy service of this installation.
         CopyToLocalButton.Visibility = ServiceLocator.GetService<ICopyToLocalService>() is null ? Visibility.Collapsed : Visibility.Visible;
-        _currentEntity.CurrentEntityChanged += async (_, _) =>
+        // The service may raise this off the UI thread.
+        _currentEntity.CurrentEntityChanged += (_, _) => DispatcherQueue.TryEnqueue(async () =>
         {
             ClearDetail();
             await RebindCapabilitiesAsync(vm);
             await LoadSandboxStatusAsync(vm);
-        };
+        });
 
         await RebindCapabilitiesAsync(vm);
         await LoadSandboxStatusAsync(vm);
