@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
@@ -324,6 +325,56 @@ public partial record TenantAdminUsersModel : global::Galtaro.Shell.Presentation
         {
             await global::Uno.Extensions.Reactive.State.SetAsync(IsBusy, false, ct);
         }
+    }
+
+    /// <summary>
+    /// New user on this tenant: the by-entity create route makes the tenant user (and its global
+    /// identity), then the ticked roles and the linked person are set on it through the same
+    /// by-entity routes the editor uses.
+    /// </summary>
+    public async Task<InviteUserResultDto> InviteUser(InviteUserRequestDto request)
+    {
+        await global::Uno.Extensions.Reactive.State.SetAsync(IsBusy, true);
+        try
+        {
+            var e = await _currentEntity.CurrentEntity
+                ?? throw new InvalidOperationException("No entity is currently selected.");
+            var created = await _client.GaltaroTenant.TenantAdmin.CreateGlobalUserByEntityAsync(e.Id, new CreateGlobalUserRequestDto
+            {
+                Email = request.Email,
+                FirstName = request.FirstName,
+                LastName = request.LastName,
+                CompanyId = request.CompanyId,
+            });
+            var item = created?.Items.FirstOrDefault();
+            if (item is not { Success: true, TenantUserId: { } userId })
+            {
+                return new InviteUserResultDto { Warning = item?.Warning };
+            }
+
+            if (request.RoleIds.Count > 0)
+            {
+                await _client.GaltaroTenant.TenantAdmin.SetTenantUserRolesByEntityAsync(e.Id, userId, new SetTenantUserRolesRequestDto { RoleIds = request.RoleIds });
+            }
+            if (request.EntityId is { } personId)
+            {
+                await _client.GaltaroTenant.TenantAdmin.AssignUserToEntityByEntityAsync(e.Id, userId, personId);
+            }
+
+            await BumpAndMaterializeAsync(default);
+            return new InviteUserResultDto { Success = true, Warning = item.Warning };
+        }
+        finally
+        {
+            await global::Uno.Extensions.Reactive.State.SetAsync(IsBusy, false);
+        }
+    }
+
+    public async Task<IReadOnlyList<TenantCompanyDto>> GetCompanies()
+    {
+        var e = await _currentEntity.CurrentEntity
+            ?? throw new InvalidOperationException("No entity is currently selected.");
+        return await _client.GaltaroTenant.TenantAdmin.GetTenantCompaniesByEntityAsync(e.Id) ?? Array.Empty<TenantCompanyDto>();
     }
 
     private async ValueTask BumpAndMaterializeAsync(CancellationToken ct)

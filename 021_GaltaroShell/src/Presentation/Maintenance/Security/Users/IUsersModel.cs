@@ -1,7 +1,7 @@
 // The contract the Users screen (UsersControl, NewUserDialog) works against (no copy was committed):
 // UsersModel serves the tenant's own Users blade, 019's TenantAdminUsersModel the tenant-admin one.
-// Its members are the ones both models already have and the screen calls; InviteUser and GetCompanies,
-// which NewUserDialog calls and only UsersModel implements, refuse on a model that has no route for them.
+// Its members are the ones both models have and the screen calls; InviteUser and GetCompanies (NewUserDialog)
+// refuse on a model that has no route for them.
 using Galtaro.Data.Dto.Messaging;
 using Galtaro.Data.Dto.Security;
 using Galtaro.Data.Dto.TenantAdmin;
