@@ -83,6 +83,9 @@ public partial class App : Application
         var root = new AppRoot();
         root.SetServiceProvider(services);
         MainWindow.Content = root;
+        // The saved light/dark/system choice is applied to the shell root (and to it again on each change).
+        services.GetRequiredService<Galtaro.Shell.Services.Theming.IUiAppThemeService>().AttachRoot(root);
+        services.GetRequiredService<Galtaro.Shell.Services.Theming.IUiAppThemeService>().ApplySaved();
 
         // Created here, on the UI thread: the navigator captures this thread's dispatcher queue.
         services.GetRequiredService<AppNavigationService>().SetRoot(root);
