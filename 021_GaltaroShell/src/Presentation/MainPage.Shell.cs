@@ -23,6 +23,7 @@ public sealed partial class MainPage
     {
         this.Loaded -= OnLoaded;
         SyncThemeChecks();
+        NavigationViewFooter.KeepNoCacheWhenEmpty(NavView);
         if (DataContext is not MainViewModel vm)
             return;
 

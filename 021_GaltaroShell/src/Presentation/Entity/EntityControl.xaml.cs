@@ -42,6 +42,7 @@ public sealed partial class EntityControl : UserControl
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
+        Galtaro.Shell.Helpers.NavigationViewFooter.KeepNoCacheWhenEmpty(SectionNav);
         if (_vm is null)
         {
             _vm = Services.GetRequiredService<EntityViewModel>();
