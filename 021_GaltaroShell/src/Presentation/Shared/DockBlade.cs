@@ -415,13 +415,13 @@ public sealed partial class DockBlade : UserControl, IClosableControl, IPopOutBu
             return;
         }
 
-        // Reverse of the move above: FullMasterHost releases PaneBody before it is handed back to
-        // PaneItem.
+        // Reverse of the move above: FullMasterHost releases PaneBody, and PaneItem takes it on the
+        // next pass (taken in the same pass, the moved list came back unloaded: no rows, no button text).
         FullMasterHost.Visibility = Visibility.Collapsed;
         FullMasterHost.Content = null;
         if (!ReferenceEquals(PaneItem.Content, PaneBody))
         {
-            PaneItem.Content = PaneBody;
+            DispatcherQueue.TryEnqueue(() => { if (!_fullMasterShown) PaneItem.Content = PaneBody; });
         }
 
         Host.Visibility = Visibility.Visible;
