@@ -55,6 +55,9 @@ public static class ControlRegistryExtensions
         // registration. Keep the key identical if either side is edited.
         registry.Register(ControlDefinition.FromSymbol("inventoryMoves", "Inventory Moves", Symbol.Switch, _ => new InventoryMovesControl(), parentKey: "processing"));
         registry.Register(ControlDefinition.FromSymbol("reports", "Reports", Symbol.Library, _ => new ReportsControl(), parentKey: "nav.main"));
+        // The key CoreGates gates on the OpportunityPipeline capability.
+        registry.Register(ControlDefinition.FromSymbol("opportunities", "Opportunities", Symbol.Shuffle,
+            _ => new Galtaro.Shell.Presentation.Opportunities.OpportunityBoardControl(), parentKey: "nav.main"));
         // The static lambda captures nothing and builds an inline view instead of a dedicated
         // control. The third argument is the icon path name used by FromPath.
         registry.Register(ControlDefinition.FromPath("dashboard", "Dashboard", "dashboard", isOpenable: true,
@@ -274,6 +277,9 @@ public static class ControlRegistryExtensions
             _ => new Galtaro.Shell.Presentation.Documents.DocumentControl(), parentKey: "nav.entity"));
         registry.Register(ControlDefinition.FromSymbol("entity.equipment", "Equipment", Symbol.Shop,
             _ => new Galtaro.Shell.Presentation.Entity.Equipment.EntityEquipmentControl(), parentKey: "nav.entity"));
+        // The key CoreGates gates on the OpportunityPipeline capability.
+        registry.Register(ControlDefinition.FromSymbol("entity.pipelines", "Opportunities", Symbol.Shuffle,
+            _ => new Galtaro.Shell.Presentation.Entity.Pipelines.EntityPipelinesControl(), parentKey: "nav.entity"));
         // Entity nav — related details (child controls)
         registry.Register(ControlDefinition.FromSymbol("entity.generalInfo.persons", "Persons", Symbol.Contact, _ => new PersonControl(), parentKey: "entity.generalInfo"));
         // The label "Name" differs from the key "entity.generalInfo.company". The key is the
