@@ -166,6 +166,11 @@ public static class ControlRegistryExtensions
             factory: _ => new Galtaro.Shell.Presentation.Maintenance.Payments.PaymentProvidersControl(),
             parentKey: "maintenance.payments",
             description: "Configure Cayan / Celero payment processors per company."));
+        registry.Register(ControlDefinition.FromFont("maintenance.paymentMethods", "Payment Methods", "\uE8C7",
+            "ms-appx:///Uno.Fonts.Fluent/Fonts/uno-fluentui-assets.ttf",
+            factory: _ => new Galtaro.Shell.Presentation.Maintenance.Payments.PaymentMethodsControl(),
+            parentKey: "maintenance.payments",
+            description: "The ways customers can pay you."));
         // A font-based entry placed directly under "nav.settings", not inside one of the
         // maintenance folders.
         registry.Register(ControlDefinition.FromFont("maintenance.companies", "Companies", "\uE825",
@@ -217,6 +222,10 @@ public static class ControlRegistryExtensions
                 Galtaro.Shell.Presentation.Maintenance.Lookups.MaintenanceLookupDescriptors.AddressTypes()),
             parentKey: "maintenance.contact",
             description: "Address classifications (billing, shipping, …)."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.entityMerge", "Merge Records", Symbol.Switch,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Entities.EntityMergeControl(),
+            parentKey: "maintenance.contact",
+            description: "Merge duplicate records into the record to keep, with a preview of what moves and an undo."));
 
         // Maintenance nav folders
         registry.Register(ControlDefinition.FromSymbol("maintenance.security", "Security", Symbol.Permissions, parentKey: "nav.settings"));
@@ -240,6 +249,10 @@ public static class ControlRegistryExtensions
             _ => new Galtaro.Shell.Presentation.Maintenance.Settings.SystemSettingsControl(),
             parentKey: "nav.settings",
             description: "Configure any tenant setting at company, user, or tenant-wide scope."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.googleMaps", "Google Maps", Symbol.Map,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Settings.GoogleMapsKeyControl(),
+            parentKey: "nav.settings",
+            description: "The Google key behind address suggestions, maps and directions."));
         registry.Register(ControlDefinition.FromSymbol("maintenance.customFields", "Custom Fields", Symbol.Edit,
             _ => new Galtaro.Shell.Presentation.Maintenance.CustomFields.CustomFieldsAdminControl(),
             parentKey: "nav.settings",
