@@ -2,6 +2,8 @@
 // methods are the site's payment-method lookup list; the categories (id -> name) come from the seed's
 // "paymentCategories". The payable invoices of an entity (the Payments section) are its orders with a
 // balance due or not paid at all; with includeRelated, the orders of its related entities too.
+// Maintenance > Payment Methods lists the same methods with their payment type's and deposit group's
+// names; the payment types are the client's PaymentTypeEnum values, the deposit groups the seed's.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -14,6 +16,23 @@ static class Payments
             .Where(m => !m.B("isDeleted")).Select(m => (JsonNode?)m.DeepClone())));
         h["GET payment/getpaymentcategories"] = c => Reply.Ok(c.S.Seed.O("paymentCategories").DeepClone());
         h["GET payment/payable-invoices"] = PayableInvoices;
+        h["GET lookup-admin/payment-types"] = c => Reply.Ok(J.Arr(PaymentTypes.Select((name, id) => (JsonNode?)new JsonObject { ["id"] = id, ["name"] = name })));
+        h["GET lookup-admin/payment-methods"] = PaymentMethods;
+    }
+
+    static readonly string[] PaymentTypes = ["Cash", "Check", "Credit Card", "Card", "Card Process", "ACH"];
+
+    static Reply PaymentMethods(Call c)
+    {
+        var groups = c.Store.Coll("lookup-admin/deposit-groups");
+        return Reply.Ok(J.Arr(c.Store.Coll(Meta.Coll("payment-methods")).Items.Where(m => !m.B("isDeleted")).Select(m =>
+        {
+            var row = m.Clone()!;
+            int type = m.I("paymentTypeId");
+            row.Set("paymentTypeName", type >= 0 && type < PaymentTypes.Length ? PaymentTypes[type] : null);
+            row.Set("depositGroupName", groups.Get(m.I("depositGroupId"))?.S("name"));
+            return (JsonNode?)row;
+        })));
     }
 
     static Reply PayableInvoices(Call c)

@@ -141,6 +141,8 @@ namespace GaltaroServer
             Reports.Seed(this);
             Processing.Seed(this);
             Payments.Register(_handlers);
+            MaintenanceMerge.Register(_handlers);
+            Geography.Register(_handlers);
             Opportunities.Register(_handlers);
             Opportunities.Seed(this);
             Ai.Register(_streams);

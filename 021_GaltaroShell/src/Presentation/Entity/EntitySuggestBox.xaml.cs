@@ -356,7 +356,7 @@ public sealed partial class EntitySuggestBox : UserControl
                 Filter = term,
                 MaxResults = MaxResults,
                 SearchType = EntitySearchType.Person,
-                Active = ActiveOnly,
+                Active = ActiveOnly ? true : null,
                 EntityFilterId = EntityFilterId,
                 EventRoleId = EventRoleId,
             };
