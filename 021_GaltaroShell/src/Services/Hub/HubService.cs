@@ -46,6 +46,7 @@ public class HubService : IHubService, IDisposable
     public event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     public event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     public event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    public event EventHandler<Galtaro.Data.Dto.Messaging.BulkSendJobStatusDto> BulkSendProgress;
 
     public event EventHandler<HubToastMessage> HubMessageReceived;
 
@@ -549,6 +550,21 @@ public class HubService : IHubService, IDisposable
                 catch (Exception ex)
                 {
                     _logger.LogWarning(ex, "search-ready handler failed for Token={Token}", payload.Token);
+                }
+            });
+        });
+
+        connection.On<Galtaro.Data.Dto.Messaging.BulkSendJobStatusDto>("bulk-send-progress", status =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    BulkSendProgress?.Invoke(this, status);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "bulk-send-progress handler failed for JobId={JobId}", status.JobId);
                 }
             });
         });

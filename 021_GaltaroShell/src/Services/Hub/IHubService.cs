@@ -17,6 +17,7 @@ public interface IHubService
     event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
     event EventHandler<HubToastMessage> HubMessageReceived;
+    event EventHandler<Galtaro.Data.Dto.Messaging.BulkSendJobStatusDto> BulkSendProgress;
 
     HubConnectionState? GaltaroHubConnectionState { get; }
 

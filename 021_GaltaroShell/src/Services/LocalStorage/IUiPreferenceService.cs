@@ -27,4 +27,8 @@ public interface IUiPreferenceService
     Task SetTimelineSortDescendingAsync(string locationKey, bool sortDescending, CancellationToken ct = default);
     Task<IReadOnlySet<string>?> GetHiddenSearchColumnsAsync(string locationKey, CancellationToken ct = default);
     Task SetHiddenSearchColumnsAsync(string locationKey, IReadOnlyCollection<string> headers, CancellationToken ct = default);
+    bool TryGetMapValueSync(string locationKey, string mapKey, out string value);
+    Task SetMapValueAsync(string locationKey, string mapKey, string value, CancellationToken ct = default);
+    Task<string?> GetDockLayoutAsync(string layoutKey, CancellationToken ct = default);
+    Task SetDockLayoutAsync(string layoutKey, string document, CancellationToken ct = default);
 }

@@ -453,4 +453,72 @@ public class UiPreferenceService : IUiPreferenceService
         }
         return Task.CompletedTask;
     }
+
+    private const string MapSetting = "Map";
+    private const string DockLayoutSetting = "DockLayout";
+
+    /// <summary>One named string value among many under a location (read back as stored; false when never saved).</summary>
+    public bool TryGetMapValueSync(string locationKey, string mapKey, out string value)
+    {
+        value = string.Empty;
+        try
+        {
+            var key = BuildKey(locationKey, MapSetting + "::" + mapKey);
+            if (key is null) return false;
+            if (!_container.Values.TryGetValue(key, out var raw) || raw is not string s) return false;
+            value = s;
+            return true;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to read {MapKey} for {Location}", mapKey, locationKey);
+        }
+        return false;
+    }
+
+    public Task SetMapValueAsync(string locationKey, string mapKey, string value, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(locationKey, MapSetting + "::" + mapKey);
+            if (key is null) return Task.CompletedTask;
+            _container.Values[key] = value;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to write {MapKey} for {Location}", mapKey, locationKey);
+        }
+        return Task.CompletedTask;
+    }
+
+    /// <summary>A saved docking layout document (null when never saved).</summary>
+    public Task<string?> GetDockLayoutAsync(string layoutKey, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(layoutKey, DockLayoutSetting);
+            if (key is not null && _container.Values.TryGetValue(key, out var raw) && raw is string s)
+                return Task.FromResult<string?>(s);
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to read DockLayout for {Layout}", layoutKey);
+        }
+        return Task.FromResult<string?>(null);
+    }
+
+    public Task SetDockLayoutAsync(string layoutKey, string document, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(layoutKey, DockLayoutSetting);
+            if (key is null) return Task.CompletedTask;
+            _container.Values[key] = document;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to write DockLayout for {Layout}", layoutKey);
+        }
+        return Task.CompletedTask;
+    }
 }

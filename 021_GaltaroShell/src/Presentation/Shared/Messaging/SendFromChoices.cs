@@ -25,7 +25,7 @@ public static class SendFromChoices
         if (options is null)
             return choices;
 
-        var marketing = type == MessageTypeFlags.Email_Marketing;
+        var marketing = type == MessageTypeFlags.Marketing;
         var tenant = marketing ? options.Marketing : options.Transactional;
 
         if (tenant is not null)
@@ -81,7 +81,7 @@ public static class SendFromChoices
 
         // Only marketing gets the short message; every other type is treated as automated mail,
         // where a personal mailbox would also have served.
-        return type == MessageTypeFlags.Email_Marketing
+        return type == MessageTypeFlags.Marketing
             ? "No marketing sender is set up for this tenant."
             : "No email channel is set up for automated mail, and you have no mailbox of your own. Add one under Maintenance > Messaging > Channels.";
     }

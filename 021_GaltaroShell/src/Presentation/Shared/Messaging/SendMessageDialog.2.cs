@@ -4,6 +4,7 @@ using Microsoft.UI.Xaml.Media;
 using System.Collections.ObjectModel;
 using Windows.UI;
 using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.Entities.Enums;
 using Galtaro.Data.Dto.MessageTemplates;
 using Galtaro.Data.Dto.Messaging;
@@ -89,8 +90,9 @@ public sealed partial class SendMessageDialog : ContentDialog
                 // A template without its own message type falls back to its provider's category,
                 // and to Transactional when the provider is unknown. Types are recorded for every
                 // template, including ones not offered here.
-                _templateTypes[t.Id] = t.MessageType
-                                    ?? (providerCategories.TryGetValue(t.ProviderKey, out var cat) ? cat : TemplateCategory.Transactional)
+                _templateTypes[t.Id] = t.MessageType != MessageTypeFlags.None
+                                    ? t.MessageType
+                                    : (providerCategories.TryGetValue(t.ProviderKey, out var cat) ? cat : TemplateCategory.Transactional)
                                         .ToMessageType();
                 _templateVersions[t.Id] = (t.HasSmsVersion, t.HasEmailVersion);
             }

@@ -6,10 +6,8 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Data.Dto.Messaging;
 using Galtaro.Api.Client.Infrastructure;
-using Galtaro.Shell.Services.Api;
 using Galtaro.Shell.Services.Hub;
 using Galtaro.Shell.Presentation;
-using Galtaro.Shell.Presentation.Models;
 
 public sealed partial class SendMessageDialog: Microsoft.UI.Xaml.Controls.ContentDialog
 {
