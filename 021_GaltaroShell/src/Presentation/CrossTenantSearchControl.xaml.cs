@@ -109,7 +109,7 @@ public sealed partial class CrossTenantSearchControl : UserControl
       await _search.SearchAsync(
           term,
           config,
-          onPartial: (_, rows) =>
+          onTenantResults: (_, rows) =>
           {
             // This runs on the search side, not the UI thread, so it only makes a cheap early
             // skip; the authoritative check is the ownership test inside the enqueued callback.
@@ -134,7 +134,7 @@ public sealed partial class CrossTenantSearchControl : UserControl
               this.BindRows(CrossTenantSearchService.Merge(_accumulated));
             });
           },
-          cancellationToken: cts.Token)
+          ct: cts.Token)
           .ConfigureAwait(false);
     }
     catch (OperationCanceledException)
