@@ -7,11 +7,19 @@ public sealed class ReportGroupVm
 {
     public ReportGroupVm(
         string title,
-        IReadOnlyList<ReportTileVm> reports)
+        IReadOnlyList<ReportTileVm> reports,
+        string? glyph = null,
+        string? description = null)
     {
         Title = title;
         Reports = reports;
+        Glyph = glyph;
+        Description = description;
     }
+
+    public string? Glyph { get; }
+
+    public string? Description { get; }
 
     public string Title { get; }
 

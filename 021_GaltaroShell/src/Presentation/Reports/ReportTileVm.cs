@@ -9,11 +9,13 @@ public sealed class ReportTileVm : INotifyPropertyChanged
 {
     private bool _showDescription;
 
-    public ReportTileVm(string reportCode, string name, string? description)
+    public ReportTileVm(string reportCode, string name, string? description, string? answers = null, string? audience = null)
     {
         ReportCode = reportCode;
         Name = name;
         Description = description ?? string.Empty;
+        Answers = answers;
+        Audience = audience;
     }
 
     public event PropertyChangedEventHandler? PropertyChanged;
@@ -21,6 +23,10 @@ public sealed class ReportTileVm : INotifyPropertyChanged
     public string ReportCode { get; }
     public string Name { get; }
     public string Description { get; }
+    /// <summary>The question the report answers, where the designer gave one.</summary>
+    public string? Answers { get; }
+    /// <summary>Who can see the report (the management gallery's label), or null.</summary>
+    public string? Audience { get; }
 
     public bool ShowDescription
     {

@@ -52,13 +52,30 @@ public sealed partial class ReportViewerHostControl : UserControl
         Unloaded += OnUnloaded;
     }
 
+    /// <summary>The file name the viewer offers for an export of the shown report.</summary>
+    public string? ExportName { get; set; }
+
+    /// <summary>The code of the report last asked for, or null before any.</summary>
+    public string? CurrentReportCode { get; private set; }
+
+    /// <summary>The parameters the report last asked for was opened with.</summary>
+    public IReadOnlyDictionary<string, string>? CurrentParameters { get; private set; }
+
     /// <summary>
     /// Open a report.
     /// </summary>
-    public async void ShowReport(string reportCode, int? companyId)
+    public void ShowReport(string reportCode, int? companyId) => ShowReport(reportCode, companyId, null, null);
+
+    /// <summary>
+    /// Open a report with its parameters, rendered by <paramref name="engine"/> (the viewer's own choice when null).
+    /// </summary>
+    public async void ShowReport(string reportCode, int? companyId, IReadOnlyDictionary<string, string>? parameters, Galtaro.Data.Dto.Reporting.ReportRenderEngine? engine)
     {
         if (string.IsNullOrWhiteSpace(reportCode))
             return;
+
+        CurrentReportCode = reportCode;
+        CurrentParameters = parameters;
 
         // The latest request is kept so a navigation that completes later still delivers it; a
         // newer call replaces an older one.
@@ -68,7 +85,10 @@ public sealed partial class ReportViewerHostControl : UserControl
             request = new
             {
                 reportCode,
-                companyId
+                companyId,
+                parameters,
+                engine = engine?.ToString(),
+                exportName = ExportName
             }
         });
         // Local copy so the push below sends this call's request even if another call overwrites

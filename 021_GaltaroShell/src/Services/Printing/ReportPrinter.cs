@@ -103,7 +103,7 @@ public static class ReportPrinter
 
         // Width and height are in hundredths of an inch, so a report of 850 × 1100 matches Letter
         // upright, while 1100 × 850 matches it rotated and sets landscape.
-        var (paper, landscape) = ChoosePaper(document.PrinterSettings, pages.PageWidth, pages.PageHeight);
+        var (paper, landscape) = ChoosePaper(document.PrinterSettings, (int)pages.PageWidth, (int)pages.PageHeight);
         document.DefaultPageSettings.PaperSize = paper;
         document.DefaultPageSettings.Landscape = landscape;
         // Zero margins plus the hard-margin offset when drawing place each page image edge to
@@ -116,14 +116,14 @@ public static class ReportPrinter
         document.PrintPage += (_, e) =>
         {
             using var stream = new MemoryStream(pages.Pages[index]);
-            using var image = Image.FromStream(stream);
+            using var image = System.Drawing.Image.FromStream(stream);
             var graphics = e.Graphics!;
             // Display units are hundredths of an inch on printers, matching the report page size.
             graphics.PageUnit = GraphicsUnit.Display;
             graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             // Shifting by the hard margins undoes the printable-area offset so the image starts at
             // the paper's physical corner.
-            graphics.DrawImage(image, new RectangleF(-e.PageSettings!.HardMarginX, -e.PageSettings.HardMarginY, pages.PageWidth, pages.PageHeight));
+            graphics.DrawImage(image, new RectangleF(-e.PageSettings!.HardMarginX, -e.PageSettings.HardMarginY, (float)pages.PageWidth, (float)pages.PageHeight));
             // HasMorePages stays true until the last page has been drawn, which ends the print
             // job.
             e.HasMorePages = ++index < pages.Pages.Count;
