@@ -66,6 +66,8 @@ namespace Galtaro.Data.Dto.Security
         EventsSetStartEnd = 214,
         [PermissionNameAttributeDto("Create new appointments", "Events")]
         EventsCreate = 215,
+        [PermissionNameAttributeDto("Change techs' working hours", "Events")]
+        WorkHoursEdit = 216,
         [PermissionNameAttributeDto("Post payments to sales orders", "Payments")]
         PaymentsPost = 220,
         [PermissionNameAttributeDto("Edit posted payments", "Payments")]

@@ -373,6 +373,9 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
     public async Task<IReadOnlyList<SchedulerAppointmentDto>> GetFilteredSnapshotAsync() =>
         await FilteredVisibleAsync();
 
+    public async Task<IReadOnlyList<Galtaro.Shell.Presentation.Scheduler.SelectableResource>> GetResourcesSnapshotAsync() =>
+        await Resources ?? System.Collections.Immutable.ImmutableList<Galtaro.Shell.Presentation.Scheduler.SelectableResource>.Empty;
+
     private async Task<List<SchedulerAppointmentDto>> FilteredVisibleAsync()
     {
         // An empty or inverted visible range means the calendar view is not showing, so there is

@@ -37,6 +37,9 @@ namespace Galtaro.Shell.Services.Scheduler
         /// <summary>Point-in-time snapshot of the filtered set.</summary>
         public  global::System.Threading.Tasks.Task<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Data.Dto.Scheduler.SchedulerAppointmentDto>> GetFilteredSnapshotAsync();
     
+        /// <summary>Point-in-time snapshot of every resource with its selection state.</summary>
+        public  global::System.Threading.Tasks.Task<global::System.Collections.Generic.IReadOnlyList<global::Galtaro.Shell.Presentation.Scheduler.SelectableResource>> GetResourcesSnapshotAsync();
+    
         /// <summary>
         /// Range the view shows, as distinct from the loaded window set by SetWindowAsync.
         /// </summary>

@@ -112,7 +112,7 @@ public sealed partial class OptimizerMapControl : UserControl
             ? (customer.Latitude, customer.Longitude)
             : null;
         _slots = result?.Slots?.ToList() ?? new List<OptimizerSlotDto>();
-        _scale = OptimizerMapShading.BuildScale(_slots.Select(s => s.DaysOut), steps: 6);
+        _scale = OptimizerMapShading.BuildScale(_slots.Select(s => s.DaysOut), maxSteps: 6);
 
         var selected = SelectedSlotKey;
         // A selection restored from an earlier response is dropped when no slot in the new list

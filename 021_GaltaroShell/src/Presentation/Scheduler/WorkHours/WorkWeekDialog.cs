@@ -87,7 +87,7 @@ public static class WorkWeekDialog
         var intro = WorkHoursUi.Label(
             $"Tenant default: {WorkHoursUi.Days(week.DefaultWorkDays)}, {WorkHoursUi.Range(week.DefaultStart, week.DefaultEnd)} " +
             "(Scheduler settings). Days marked Default follow it, including later changes to it. The scheduler shades " +
-            "outside these hours and the optimizer books only inside them.", italic: true);
+            "outside these hours and the optimizer books only inside them.", muted: true);
         intro.MaxWidth = 960; // wraps the line above rather than running the dialog's width
         intro.HorizontalAlignment = HorizontalAlignment.Left;
 
@@ -95,7 +95,7 @@ public static class WorkWeekDialog
             canEdit
                 ? "This tech has no work week of their own yet: every day uses the tenant default."
                 : "Only a manager or an admin can change working hours.",
-            italic: false);
+            muted: false);
         banner.FontWeight = FontWeights.SemiBold;
         // Read-only never has a Save to point at: if the tech has no week yet, that is the
         // first thing the dialog needs to say.
@@ -160,7 +160,7 @@ public static class WorkWeekDialog
                 id => { r.StartAddress = id; Recompute(); });
             r.EndAddressBox = WorkHoursUi.AddressBox(addresses, r.EndAddress, "Same as start", $"WorkWeekEndAddress{r.DayOfWeek}", $"{day} ends at",
                 id => { r.EndAddress = id; Recompute(); });
-            r.State = WorkHoursUi.Label("", italic: true);
+            r.State = WorkHoursUi.Label("", muted: true);
             AutomationProperties.SetAutomationId(r.State, $"WorkWeekState{r.DayOfWeek}");
             r.Reset = new Button { Content = "Reset", Padding = new Thickness(8, 2, 8, 2), VerticalAlignment = VerticalAlignment.Center };
             AutomationProperties.SetName(r.Reset, $"Reset {day} to the default");
@@ -187,7 +187,7 @@ public static class WorkWeekDialog
             status.Children.Add(r.State);
             status.Children.Add(r.Reset);
 
-            var cells = new UIElement[] { WorkHoursUi.Label(day, italic: false), r.WorksBox, r.StartBox, r.EndBox, r.StartAddressBox, r.EndAddressBox, status };
+            var cells = new UIElement[] { WorkHoursUi.Label(day, muted: false), r.WorksBox, r.StartBox, r.EndBox, r.StartAddressBox, r.EndAddressBox, status };
             for (var c = 0; c < cells.Length; c++)
             {
                 // Row 0 holds the headers, so the day rows start at 1.
