@@ -72,10 +72,10 @@ public static class BlogFeed
         // The date is read as UTC with no zone conversion, so a post updated at 23:30 keeps that
         // clock time at offset zero; the update date wins over the publish date when present.
         return new SupportArticleRow(
-            title: post.Title,
-            description: post.Description,
-            helpBookUrl: SupportArticleFeed.SiteUri(PostPath(post.Slug)).AbsoluteUri,
-            publishedAt: new DateTimeOffset(DateTime.SpecifyKind(post.UpdatedDate ?? post.PublishedDate, DateTimeKind.Unspecified), TimeSpan.Zero))
+            Title: post.Title,
+            Description: post.Description,
+            Url: SupportArticleFeed.SiteUri(PostPath(post.Slug)).AbsoluteUri,
+            Date: new DateTimeOffset(DateTime.SpecifyKind(post.UpdatedDate ?? post.PublishedDate, DateTimeKind.Unspecified), TimeSpan.Zero))
         {
             // Duplicates are removed ignoring case, so a post already tagged "draft" does not also
             // show "Draft".
