@@ -101,4 +101,24 @@ public class SupportArea : GaltaroTenantAreaBase
     /// </summary>
     public Task<bool> MarkBroadcastReadAsync(int broadcastId)
         => PostAsync<bool>($"broadcasts/{broadcastId}/read", null);
+
+    // Power users: the tenant's capabilities a user may apply to help with, their own application,
+    // and the reviewers' queue of applications.
+    public Task<ImmutableList<TenantCapabilityChoiceDto>> GetMyTenantCapabilitiesAsync()
+        => GetAsync<ImmutableList<TenantCapabilityChoiceDto>>("power-users/capabilities")!;
+
+    public Task<PowerUserApplicationDto?> GetMyPowerUserApplicationAsync()
+        => GetAsync<PowerUserApplicationDto>("power-users/mine");
+
+    public Task<PowerUserApplicationDto> SignupPowerUserAsync(PowerUserSignupDto dto)
+        => PostAsync<PowerUserApplicationDto>("power-users/signup", dto)!;
+
+    public Task<ImmutableList<PowerUserApplicationDto>> GetPowerUserApplicationsAsync()
+        => GetAsync<ImmutableList<PowerUserApplicationDto>>("power-users/applications")!;
+
+    public Task ApprovePowerUserAsync(int tenantUserId)
+        => PostAsync($"power-users/{tenantUserId}/approve");
+
+    public Task RejectPowerUserAsync(int tenantUserId)
+        => PostAsync($"power-users/{tenantUserId}/reject");
 }
