@@ -79,7 +79,7 @@ public sealed partial class SlotPickerControl : UserControl
         Scheduler.AppointmentRenderer = RenderGhost;
         Scheduler.CurrentView = SchedulerView.Day;
         Scheduler.VisibleDays = 1;
-        Scheduler.GroupMode = SchedulerGroupMode.Resource;
+        Scheduler.GroupMode = SchedulerGroupMode.ByResource;
         Scheduler.SelectionChanged += Scheduler_SelectionChanged;
         Scheduler.AppointmentEditRequested += Scheduler_AppointmentEditRequested;
 
