@@ -49,6 +49,7 @@ public class HubService : IHubService, IDisposable
     public event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     public event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     public event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    public event EventHandler<Galtaro.Data.Dto.Messaging.BulkSendJobStatusDto> BulkSendProgress;
     public event EventHandler<CorkboardChangedDto> CorkboardChanged;
     public event EventHandler<Galtaro.Data.Dto.Import.ImportProgressDto> ImportProgress;
     public event EventHandler<OpportunityChangedPayload> OpportunityChanged;
@@ -616,6 +617,21 @@ public class HubService : IHubService, IDisposable
                 catch (Exception ex)
                 {
                     _logger.LogWarning(ex, "CorkboardChanged handler failed for Reason={Reason}", payload.Reason);
+                }
+            });
+        });
+
+        connection.On<Galtaro.Data.Dto.Messaging.BulkSendJobStatusDto>("bulk-send-progress", status =>
+        {
+            _ = Task.Run(() =>
+            {
+                try
+                {
+                    BulkSendProgress?.Invoke(this, status);
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogWarning(ex, "bulk-send-progress handler failed for JobId={JobId}", status.JobId);
                 }
             });
         });

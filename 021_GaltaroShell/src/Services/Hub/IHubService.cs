@@ -19,6 +19,7 @@ public interface IHubService
     event EventHandler<LocationAutoStopPayload> LocationAutoStopRequested;
     event EventHandler<SupportTicketActivityDto> SupportTicketActivity;
     event EventHandler<AdvancedSearchReadyDto> AdvancedSearchReady;
+    event EventHandler<Galtaro.Data.Dto.Messaging.BulkSendJobStatusDto> BulkSendProgress;
     event EventHandler<CorkboardChangedDto> CorkboardChanged;
     /// <summary>Progress of a running import batch (the import screen also polls for it).</summary>
     event EventHandler<Galtaro.Data.Dto.Import.ImportProgressDto> ImportProgress;

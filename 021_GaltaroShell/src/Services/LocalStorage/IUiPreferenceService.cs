@@ -31,4 +31,6 @@ public interface IUiPreferenceService
     Task SetMapValueAsync(string locationKey, string name, string value, CancellationToken ct = default);
     bool TryGetMapOptionSync(string locationKey, string name, out bool value);
     Task SetMapOptionAsync(string locationKey, string name, bool value, CancellationToken ct = default);
+    Task<string?> GetDockLayoutAsync(string layoutKey, CancellationToken ct = default);
+    Task SetDockLayoutAsync(string layoutKey, string document, CancellationToken ct = default);
 }

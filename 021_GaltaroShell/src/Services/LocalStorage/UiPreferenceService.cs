@@ -520,4 +520,37 @@ public class UiPreferenceService : IUiPreferenceService
         }
         return Task.CompletedTask;
     }
+
+    private const string DockLayoutSetting = "DockLayout";
+
+    /// <summary>A saved docking layout document (null when never saved).</summary>
+    public Task<string?> GetDockLayoutAsync(string layoutKey, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(layoutKey, DockLayoutSetting);
+            if (key is not null && _container.Values.TryGetValue(key, out var raw) && raw is string s)
+                return Task.FromResult<string?>(s);
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to read DockLayout for {Layout}", layoutKey);
+        }
+        return Task.FromResult<string?>(null);
+    }
+
+    public Task SetDockLayoutAsync(string layoutKey, string document, CancellationToken ct = default)
+    {
+        try
+        {
+            var key = BuildKey(layoutKey, DockLayoutSetting);
+            if (key is null) return Task.CompletedTask;
+            _container.Values[key] = document;
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to write DockLayout for {Layout}", layoutKey);
+        }
+        return Task.CompletedTask;
+    }
 }
