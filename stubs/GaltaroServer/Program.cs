@@ -146,6 +146,12 @@ namespace GaltaroServer
             Geography.Register(_handlers);
             Opportunities.Register(_handlers);
             Opportunities.Seed(this);
+            Commission.Register(_handlers);
+            Commission.Seed(this);
+            ProspectSignup.Register(_handlers);
+            ProspectSignup.Seed(this);
+            Import.Register(_handlers);
+            Import.Seed(this);
             Ai.Register(_streams);
         }
 

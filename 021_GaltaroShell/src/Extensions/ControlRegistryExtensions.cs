@@ -55,6 +55,9 @@ public static class ControlRegistryExtensions
         // registration. Keep the key identical if either side is edited.
         registry.Register(ControlDefinition.FromSymbol("inventoryMoves", "Inventory Moves", Symbol.Switch, _ => new InventoryMovesControl(), parentKey: "processing"));
         registry.Register(ControlDefinition.FromSymbol("reports", "Reports", Symbol.Library, _ => new ReportsControl(), parentKey: "nav.main"));
+        // The key CoreGates gates on the ProspectSignup capability.
+        registry.Register(ControlDefinition.FromSymbol("signupReview", "Signup review", Symbol.AddFriend,
+            _ => new Galtaro.Shell.Presentation.ProspectSignup.SignupReviewControl(), parentKey: "nav.main"));
         // The key CoreGates gates on the OpportunityPipeline capability.
         registry.Register(ControlDefinition.FromSymbol("opportunities", "Opportunities", Symbol.Shuffle,
             _ => new Galtaro.Shell.Presentation.Opportunities.OpportunityBoardControl(), parentKey: "nav.main"));
@@ -71,6 +74,8 @@ public static class ControlRegistryExtensions
         registry.Register(ControlDefinition.FromSymbol("processing", "Processing", Symbol.Sync, parentKey: "nav.main"));
         registry.Register(ControlDefinition.FromSymbol("recurringProcess", "Recurring Process", Symbol.RepeatAll, _ => new RecurringProcessControl(), parentKey: "processing"));
         registry.Register(ControlDefinition.FromSymbol("inventoryPhysical", "Physical Inventory", Symbol.Shop, _ => new InventoryPhysicalControl(), parentKey: "processing"));
+        registry.Register(ControlDefinition.FromSymbol("commissionProcessing", "Commission Process", Symbol.People, _ => new Galtaro.Shell.Presentation.CommissionProcessing.CommissionProcessingControl(), parentKey: "processing"));
+        registry.Register(ControlDefinition.FromSymbol("import", "Import", Symbol.Import, _ => new Galtaro.Shell.Presentation.Import.ImportControl(), parentKey: "processing"));
         registry.Register(ControlDefinition.FromSymbol("maintenance", "Maintenance", Symbol.Setting, _ => new MaintenanceControl(), parentKey: "nav.main"));
 
         // Maintenance nav folders
@@ -226,6 +231,10 @@ public static class ControlRegistryExtensions
             _ => new Galtaro.Shell.Presentation.Maintenance.Entities.EntityMergeControl(),
             parentKey: "maintenance.contact",
             description: "Merge duplicate records into the record to keep, with a preview of what moves and an undo."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.prospectSignup", "Prospect Signup", Symbol.AddFriend,
+            _ => new Galtaro.Shell.Presentation.Maintenance.ProspectSignup.ProspectSignupSettingsControl(),
+            parentKey: "maintenance.contact",
+            description: "The signup forms new leads fill out."));
 
         // Maintenance nav folders
         registry.Register(ControlDefinition.FromSymbol("maintenance.security", "Security", Symbol.Permissions, parentKey: "nav.settings"));

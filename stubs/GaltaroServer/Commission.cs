@@ -1,0 +1,84 @@
+// Stands in for the product's server: commission payroll (the Commission Process screen). The seed's
+// commission lines (seed key commissionLines) and the tenant's pay basis (commissionPayBasis, a
+// CommissionPayBasis number). An unstamped line is Ready when its order owes nothing (Balance 0) and
+// Pending while it still does; stamping sets the payroll date, user and time on the employee's ready lines
+// named, un-stamping clears them again. Processed lines are the stamped ones, by payroll date.
+using System.Text.Json.Nodes;
+
+namespace GaltaroServer;
+
+static class Commission
+{
+    const string Lines = "commission:lines";
+
+    public static void Register(Dictionary<string, Func<Call, Reply>> h)
+    {
+        h["GET order/commission-payroll/basis"] = c => Reply.Ok(Basis(c));
+        h["GET order/commission-payroll/employees"] = c => Reply.Ok(J.Arr(Open(c)
+            .GroupBy(l => l.I("employeeId"))
+            .Select(g => (JsonNode?)new JsonObject
+            {
+                ["employeeId"] = g.Key, ["name"] = g.First().S("employee"),
+                ["readyCount"] = g.Count(IsReady), ["readyTotal"] = g.Where(IsReady).Sum(l => l.D("amount")),
+                ["pendingCount"] = g.Count(l => !IsReady(l)),
+            })));
+        h["GET order/commission-payroll/{employeeId}"] = c =>
+        {
+            var mine = Open(c).Where(l => l.I("employeeId") == c.ArgI("employeeId")).ToList();
+            return Reply.Ok(new JsonObject
+            {
+                ["employeeId"] = c.ArgI("employeeId"), ["basis"] = Basis(c),
+                ["ready"] = J.Arr(mine.Where(IsReady).Select(l => (JsonNode?)l.DeepClone())),
+                ["pending"] = J.Arr(mine.Where(l => !IsReady(l)).Select(l => (JsonNode?)l.DeepClone())),
+            });
+        };
+        h["GET order/commission-payroll/processed"] = c =>
+        {
+            var from = J.Time(c.Q("from")) ?? DateTime.MinValue;
+            var to = J.Time(c.Q("to")) ?? DateTime.MaxValue;
+            return Reply.Ok(J.Arr(c.Store.Coll(Lines).Items
+                .Where(l => l.T("payrollDate") is { } d && d >= from && d <= to)
+                .OrderByDescending(l => l.S("payrollDate")).Select(l => (JsonNode?)l.DeepClone())));
+        };
+        h["POST order/commission-payroll/stamp"] = c =>
+        {
+            var ids = J.Ints(c.BodyObj.P("orderCommissionIds"));
+            var date = c.BodyObj.S("payrollDate");
+            if (J.Time(date) is null) return Result(false, "Pick a payroll date.", []);
+            var lines = Open(c).Where(l => l.I("employeeId") == c.BodyObj.I("employeeId") && ids.Contains(l.I("id")) && IsReady(l)).ToList();
+            if (lines.Count == 0) return Result(false, "None of those lines is ready to process.", []);
+            foreach (var l in lines)
+            {
+                l["payrollDate"] = date;
+                l["payrollUser"] = c.User?.Email;
+                l["payrollTime"] = J.Iso(DateTime.Now);
+            }
+            return Result(true, null, lines);
+        };
+        h["POST order/commission-payroll/unstamp"] = c =>
+        {
+            var ids = J.Ints(c.BodyObj.P("orderCommissionIds"));
+            var lines = c.Store.Coll(Lines).Items.Where(l => ids.Contains(l.I("id")) && l.S("payrollDate") is not null).ToList();
+            if (lines.Count == 0) return Result(false, "None of those lines is stamped.", []);
+            foreach (var l in lines)
+                foreach (var name in new[] { "payrollDate", "payrollUser", "payrollTime" }) l[name] = null;
+            return Result(true, null, lines);
+        };
+    }
+
+    public static void Seed(Server s)
+    {
+        foreach (var d in s.Seed.A("commissionLines").Objs()) s.Store.Upsert(Lines, d.Clone()!);
+    }
+
+    static int Basis(Call c) => c.S.Seed.I("commissionPayBasis");
+
+    static IEnumerable<JsonObject> Open(Call c) => c.Store.Coll(Lines).Items.Where(l => l.S("payrollDate") is null);
+
+    static bool IsReady(JsonObject line) => line.D("balance") <= 0;
+
+    static Reply Result(bool success, string? error, List<JsonObject> lines) => Reply.Ok(new JsonObject
+    {
+        ["success"] = success, ["error"] = error, ["count"] = lines.Count, ["total"] = lines.Sum(l => l.D("amount")),
+    });
+}
