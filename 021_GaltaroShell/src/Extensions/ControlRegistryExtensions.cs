@@ -69,7 +69,8 @@ public static class ControlRegistryExtensions
         // "areas" as a parent.
         registry.Register(ControlDefinition.FromSymbol("areas", "Areas", Symbol.Target));
         // Folder for the processing screens. It has no factory, so it opens no screen of its own.
-        // Its children (e-signatures, inventory moves, recurring process, physical inventory)
+        // Its children (e-signatures, inventory moves, recurring process, physical inventory,
+        // commission process, import)
         // refer to it by this key, some of them from earlier lines.
         registry.Register(ControlDefinition.FromSymbol("processing", "Processing", Symbol.Sync, parentKey: "nav.main"));
         registry.Register(ControlDefinition.FromSymbol("recurringProcess", "Recurring Process", Symbol.RepeatAll, _ => new RecurringProcessControl(), parentKey: "processing"));

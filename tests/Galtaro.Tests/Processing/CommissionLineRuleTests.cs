@@ -3,9 +3,8 @@ using Galtaro.Shell.Presentation.CommissionProcessing;
 
 namespace Galtaro.Tests.Processing;
 
-// The rules of a commission payroll line (commission processing screen, built but opened by
-// nothing): what a pending line still waits on, and when a ready line counts as carried over
-// into the batch month.
+// The rules of a commission payroll line (commission processing screen): what a pending line still
+// waits on, and when a ready line counts as carried over into the batch month.
 public class CommissionLineRuleTests
 {
     private const int Posted = 2;
