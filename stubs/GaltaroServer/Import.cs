@@ -1,7 +1,11 @@
 // Stands in for the product's server: data import (the Import screen). The areas a file can be imported
 // into with their fields (seed key import.targets), each area's saved definitions (import.profiles, by
 // targetKey) and its past imports (import.batches, newest first), a batch read back with its rows, and the
-// AI mapping status (not available here). Staging a file is not stood in: nothing here reads an upload.
+// AI mapping status (not available here). A staged file (delimited text: comma, tab or semicolon, the first
+// line its header) becomes a Parsed batch with its rows; the mapping is suggested by matching column names to
+// the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
+// row and reports the required fields left unmapped; the run marks the batch Completed with the planned
+// rows counted as created (no records are written). Cancel marks it Cancelled.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -32,11 +36,99 @@ static class Import
                 ["totalCount"] = rows.Count, ["plannedCounts"] = new JsonObject(),
             });
         };
+        h["POST import/{targetKey}/batches"] = c =>
+        {
+            var target = Target(c, c.Arg("targetKey"));
+            if (target is null) return Reply.Error(404, $"No import area {c.Arg("targetKey")}.");
+            if (c.Http.Request.HasFormContentType && c.Http.Request.Form.Files.FirstOrDefault() is { } file)
+            {
+                using var reader = new StreamReader(file.OpenReadStream());
+                var lines = reader.ReadToEnd().Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.Length > 0).ToList();
+                if (lines.Count == 0) return Reply.Error(400, "The file is empty.");
+                var delimiter = new[] { "\t", ";", "," }.FirstOrDefault(d => lines[0].Contains(d)) ?? ",";
+                var batch = new JsonObject
+                {
+                    ["targetKey"] = target.S("key"), ["status"] = 0, ["fileName"] = file.FileName, ["fileFormat"] = "csv",
+                    ["totalRows"] = lines.Count - 1, ["columns"] = J.Arr(lines[0].Split(delimiter).Select(x => (JsonNode?)x.Trim())), ["sheets"] = new JsonArray(),
+                    ["importProfileId"] = int.TryParse(c.BodyObj.S("profileId"), out var profileId) ? profileId : null,
+                    ["createTime"] = J.Iso(DateTime.Now), ["createUserName"] = c.User?.Email,
+                    ["settings"] = new JsonObject
+                    {
+                        ["file"] = new JsonObject { ["delimiter"] = delimiter, ["hasHeaderRow"] = true }, ["mappings"] = new JsonArray(),
+                        ["duplicates"] = new JsonObject { ["matchOn"] = new JsonArray(), ["onDuplicate"] = 0 }, ["targetOptions"] = new JsonObject(),
+                    },
+                    ["rows"] = J.Arr(lines.Skip(1).Select((l, i) => (JsonNode?)new JsonObject
+                    {
+                        ["rowNumber"] = i + 1, ["values"] = J.Arr(l.Split(delimiter).Select(x => (JsonNode?)x.Trim())),
+                    })),
+                };
+                c.Store.Upsert(Batches, batch);
+                return Reply.Ok(batch.DeepClone());
+            }
+            return Reply.Error(400, "No file was sent.");
+        };
+        h["POST import/batches/{batchId}/suggest-mapping"] = c => WithBatch(c, b =>
+        {
+            var settings = b.O("settings").Clone()!;
+            var fields = Target(c, b.S("targetKey")).A("fields").Objs().ToList();
+            var columns = b.A("columns").Select(J.Str).ToList();
+            settings["mappings"] = J.Arr(columns.Select((name, index) => (name, index))
+                .Select(col => (col, field: fields.FirstOrDefault(f => string.Equals(f.S("label"), col.name, StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(f.S("key"), col.name, StringComparison.OrdinalIgnoreCase))))
+                .Where(m => m.field is not null)
+                .Select(m => (JsonNode?)new JsonObject
+                {
+                    ["fieldKey"] = m.field!.S("key"), ["source"] = 0,
+                    ["columnNames"] = new JsonArray(m.col.name), ["columnIndexes"] = new JsonArray(m.col.index),
+                }));
+            return Reply.Ok(settings);
+        });
+        h["PUT import/batches/{batchId}/settings"] = c => WithBatch(c, b =>
+        {
+            b["settings"] = c.BodyObj.Clone();
+            return Reply.Ok(b.DeepClone());
+        });
+        h["POST import/batches/{batchId}/preview"] = c => WithBatch(c, b =>
+        {
+            var mapped = b.O("settings").A("mappings").Objs().Select(m => m.S("fieldKey")).ToHashSet(StringComparer.OrdinalIgnoreCase);
+            var missing = Target(c, b.S("targetKey")).A("fields").Objs().Where(f => f.B("isRequired") && !mapped.Contains(f.S("key") ?? ""))
+                .Select(f => (JsonNode?)$"{f.S("label")} is required but no column is mapped to it.").ToList();
+            foreach (var row in b.A("rows").Objs()) row["plannedAction"] = 0;
+            b["status"] = 1;
+            return Reply.Ok(new JsonObject
+            {
+                ["batch"] = b.DeepClone(), ["counts"] = new JsonObject { ["Create"] = b.A("rows").Count },
+                ["problems"] = J.Arr(missing), ["warnings"] = new JsonArray(), ["willCreate"] = new JsonArray(),
+                ["unmatched"] = new JsonArray(), ["canRun"] = missing.Count == 0,
+            });
+        });
+        h["POST import/batches/{batchId}/run"] = c => WithBatch(c, b =>
+        {
+            foreach (var row in b.A("rows").Objs()) row["outcome"] = row.P("decidedAction")?.DeepClone() ?? row.P("plannedAction")?.DeepClone();
+            b["status"] = 3;
+            b["createdCount"] = b.A("rows").Objs().Count(r => r.I("outcome") == 0);
+            return Reply.Ok(b.DeepClone());
+        });
+        h["GET import/batches/{batchId}/progress"] = c => WithBatch(c, b => Reply.Ok(new JsonObject
+        {
+            ["batchId"] = b.I("id"), ["status"] = b.I("status"), ["total"] = b.I("totalRows"), ["processed"] = b.I("status") == 3 ? b.I("totalRows") : 0,
+            ["created"] = b.I("createdCount"), ["updated"] = b.I("updatedCount"), ["skipped"] = b.I("skippedCount"), ["failed"] = b.I("failedCount"),
+        }));
+        h["POST import/batches/{batchId}/cancel"] = c => WithBatch(c, b =>
+        {
+            b["status"] = 9;
+            return Reply.NoContent;
+        });
         h["GET import/ai-status"] = _ => Reply.Ok(new JsonObject
         {
             ["isAvailable"] = false, ["hide"] = false, ["message"] = "AI mapping is not available on this server.",
         });
     }
+
+    static JsonObject? Target(Call c, string? key) => c.S.Seed.O("import").A("targets").Objs().FirstOrDefault(t => t.S("key") == key);
+
+    static Reply WithBatch(Call c, Func<JsonObject, Reply> then) =>
+        c.Store.Coll(Batches).Get(c.ArgI("batchId")) is { } b ? then(b) : Reply.Error(404, $"No import {c.ArgI("batchId")}.");
 
     public static void Seed(Server s)
     {
