@@ -78,7 +78,7 @@ static class Import
                 .Where(m => m.field is not null)
                 .Select(m => (JsonNode?)new JsonObject
                 {
-                    ["fieldKey"] = m.field!.S("key"), ["source"] = 0,
+                    ["fieldKey"] = m.field!.S("key"), ["source"] = 1,
                     ["columnNames"] = new JsonArray(m.col.name), ["columnIndexes"] = new JsonArray(m.col.index),
                 }));
             return Reply.Ok(settings);
