@@ -4,7 +4,7 @@
 // AI mapping status (not available here). A staged file (delimited text: comma, tab or semicolon, the first
 // line its header) becomes a Parsed batch with its rows; the mapping is suggested by matching column names to
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
-// row and reports the required fields left unmapped; the run marks the batch Completed with the planned
+// row and reports the required fields left unmapped (a clean one leaves the batch Ready); the run marks the batch Completed with the planned
 // rows counted as created (no records are written). Cancel marks it Cancelled.
 using System.Text.Json.Nodes;
 
@@ -94,7 +94,7 @@ static class Import
             var missing = Target(c, b.S("targetKey")).A("fields").Objs().Where(f => f.B("isRequired") && !mapped.Contains(f.S("key") ?? ""))
                 .Select(f => (JsonNode?)$"{f.S("label")} is required but no column is mapped to it.").ToList();
             foreach (var row in b.A("rows").Objs()) row["plannedAction"] = 0;
-            b["status"] = 1;
+            b["status"] = missing.Count == 0 ? 6 : 1;
             return Reply.Ok(new JsonObject
             {
                 ["batch"] = b.DeepClone(), ["counts"] = new JsonObject { ["Create"] = b.A("rows").Count },
