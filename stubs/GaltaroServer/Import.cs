@@ -4,8 +4,10 @@
 // AI mapping status (not available here). A staged file (delimited text: comma, tab or semicolon, the first
 // line its header) becomes a Parsed batch with its rows; the mapping is suggested by matching column names to
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
-// row and reports the required fields left unmapped (a clean one leaves the batch Ready); the run marks the batch Completed with the planned
-// rows counted as created (no records are written). Cancel marks it Cancelled.
+// row and reports the required fields left unmapped (a clean one leaves the batch Ready). The run marks the
+// batch Completed, each row's outcome its decided or planned action; into customers, each created row
+// becomes a customer named from its mapped name, with its mobile and email as contacts. Cancel marks the
+// batch Cancelled.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -104,7 +106,25 @@ static class Import
         });
         h["POST import/batches/{batchId}/run"] = c => WithBatch(c, b =>
         {
-            foreach (var row in b.A("rows").Objs()) row["outcome"] = row.P("decidedAction")?.DeepClone() ?? row.P("plannedAction")?.DeepClone();
+            var columns = b.O("settings").A("mappings").Objs().Where(m => m.I("source") == 1 && m.A("columnIndexes").Count > 0)
+                .ToDictionary(m => m.S("fieldKey") ?? "", m => J.Int(m.A("columnIndexes")[0]) ?? -1);
+            foreach (var row in b.A("rows").Objs())
+            {
+                row["outcome"] = row.P("decidedAction")?.DeepClone() ?? row.P("plannedAction")?.DeepClone();
+                if (b.S("targetKey") != "customers" || row.I("outcome") != 0) continue;
+                var values = row.A("values").Select(J.Str).ToList();
+                string? Value(string key) => columns.TryGetValue(key, out var i) && i >= 0 && i < values.Count && !string.IsNullOrWhiteSpace(values[i]) ? values[i] : null;
+                int id = c.Store.NewId();
+                var doc = new JsonObject
+                {
+                    ["entityDto"] = new JsonObject { ["id"] = id, ["entityTypeId"] = 1, ["name"] = Value("name") ?? "", ["fileAs"] = Value("name") ?? "", ["isActive"] = true },
+                    ["contactDtos"] = J.Arr(new[] { (Value("mobile"), 1, 2), (Value("email"), 2, 3) }.Where(x => x.Item1 is not null)
+                        .Select(x => (JsonNode?)new JsonObject { ["id"] = c.Store.NewId(), ["entityId"] = id, ["contactTypeId"] = x.Item2, ["contactMediumId"] = x.Item3, ["contact"] = x.Item1 })),
+                };
+                Entities.Normalize(doc);
+                c.Store.Coll(Entities.Coll).Put(id.ToString(), doc);
+                row["targetRecordId"] = id;
+            }
             b["status"] = 3;
             b["createdCount"] = b.A("rows").Objs().Count(r => r.I("outcome") == 0);
             return Reply.Ok(b.DeepClone());
