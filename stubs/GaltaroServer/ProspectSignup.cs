@@ -2,8 +2,8 @@
 // prospectSignup.forms) with each form's shared link, which the maintenance screen edits and can
 // regenerate; the pickers' options (entity tags, companies, promotions); and the review queue of signups
 // that matched a contact (prospectSignup.submissions). Applying one to a matched contact adds its answers to
-// that contact's notes, creating one makes a new customer named from it, discarding drops it; each
-// handled signup leaves the queue.
+// that contact's notes and its answered mobile and email to its contacts; creating one makes a new customer
+// named from it; discarding drops it. Each handled signup leaves the queue.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -48,6 +48,16 @@ static class ProspectSignup
                 return Done(false, null, "That contact is no longer a match for this signup.");
             var header = Entities.Header(entity);
             header["notes"] = string.Join(Environment.NewLine, new[] { header.S("notes"), Answers(s) }.Where(t => !string.IsNullOrWhiteSpace(t)));
+            // The answered mobile and email join the contact's contacts unless it already has them.
+            foreach (var (label, typeId, mediumId) in new[] { ("Mobile", 1, 2), ("Email", 2, 3) })
+            {
+                var value = s.A("lines").Objs().FirstOrDefault(l => l.S("label") == label)?.S("value");
+                if (string.IsNullOrWhiteSpace(value) || entity.A("contactDtos").Objs().Any(x => string.Equals(x.S("contact"), value, StringComparison.OrdinalIgnoreCase))) continue;
+                entity.List("contactDtos").Add(new JsonObject
+                {
+                    ["id"] = c.Store.NewId(), ["entityId"] = match.I("entityId"), ["contactTypeId"] = typeId, ["contactMediumId"] = mediumId, ["contact"] = value,
+                });
+            }
             c.Store.Touched.Add(Entities.Coll);
             return Handled(c, s, match.I("entityId"));
         });
