@@ -94,6 +94,9 @@ public sealed partial class EntityPetsControl : UserControl
     private async void PetsList_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
         var item = (sender as ListView)?.SelectedItem as EntityPetsModel.PetRow;
+        // LoadByIdAsync puts the pet in the editor, and its bound fields change before
+        // LoadPetIntoFormAsync runs; they are part of the load, so they mark nothing dirty.
+        _suppressDirty = true;
         // New items have no stored record, so they load as null and the form resets to defaults.
         var dto = item is null || item.IsNew ? null : await Model?.LoadByIdAsync(item.Id)!;
         await LoadPetIntoFormAsync(dto);

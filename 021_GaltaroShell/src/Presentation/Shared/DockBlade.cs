@@ -255,6 +255,15 @@ public sealed partial class DockBlade : UserControl, IClosableControl, IPopOutBu
 
         SizeChanged += (_, e) => ApplyResponsiveZone(e.NewSize.Width);
 
+        // PaneBody moves between PaneItem, its flyout and FullMasterHost, and Host takes its
+        // document out and back in on each rebuild; both keep the blade's DataContext while they
+        // have no parent, so the master list keeps its selection and two-way detail fields are
+        // not written back empty.
+        foreach (var body in new FrameworkElement[] { PaneBody, DocumentBody })
+        {
+            body.SetBinding(DataContextProperty, new Microsoft.UI.Xaml.Data.Binding { Source = this, Path = new PropertyPath(nameof(DataContext)) });
+        }
+
         Host.FlyoutOpened += OnHostFlyoutOpened;
         Host.FlyoutDismissRequested += OnHostFlyoutDismissRequested;
 
@@ -415,13 +424,13 @@ public sealed partial class DockBlade : UserControl, IClosableControl, IPopOutBu
             return;
         }
 
-        // Reverse of the move above: FullMasterHost releases PaneBody, and PaneItem takes it on the
-        // next pass (taken in the same pass, the moved list came back unloaded: no rows, no button text).
+        // Reverse of the move above: FullMasterHost releases PaneBody before it is handed back to
+        // PaneItem.
         FullMasterHost.Visibility = Visibility.Collapsed;
         FullMasterHost.Content = null;
         if (!ReferenceEquals(PaneItem.Content, PaneBody))
         {
-            DispatcherQueue.TryEnqueue(() => { if (!_fullMasterShown) PaneItem.Content = PaneBody; });
+            PaneItem.Content = PaneBody;
         }
 
         Host.Visibility = Visibility.Visible;
