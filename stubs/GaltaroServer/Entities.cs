@@ -461,11 +461,16 @@ static class Entities
         return Reply.Ok(result);
     });
 
-    /// <summary>A card or section applies when the site has its capability and the record has the part it needs.</summary>
+    /// <summary>
+    /// A card or section applies when the site has its capability, lacks its withoutCapability (the
+    /// client's inverse gate, e.g. event plans give way to the pipeline feature) and the record has the part it needs.
+    /// </summary>
     static bool Applies(Call c, JsonObject doc, JsonObject rule)
     {
         var capability = rule.S("capability");
         if (capability is not null && !c.S.Seed.O("site").A("capabilities").Any(x => J.Str(x) == capability)) return false;
+        var withoutCapability = rule.S("withoutCapability");
+        if (withoutCapability is not null && c.S.Seed.O("site").A("capabilities").Any(x => J.Str(x) == withoutCapability)) return false;
         if (rule.P("entityTypeIds") is JsonArray types && !J.Ints(types).Contains(Header(doc).I("entityTypeId"))) return false;
         var requires = rule.S("requires");
         if (requires is null) return true;
