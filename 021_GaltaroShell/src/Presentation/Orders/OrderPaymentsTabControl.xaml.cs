@@ -61,6 +61,8 @@ public sealed partial class OrderPaymentsTabControl : UserControl
 
         foreach (var payment in order.Payments)
         {
+            // The saved flag is not serialized: the server's value is the baseline the toggle compares with.
+            payment.PersistedSendToAccounting = payment.SendToAccounting;
             _payments.Add(payment);
         }
 
