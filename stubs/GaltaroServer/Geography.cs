@@ -2,6 +2,9 @@
 // The key is kept here and answered only masked. The key test stands in for the server's calls to
 // Google, which this machine does not make: a key of Google's form (39 characters from "AIza") is
 // answered as working for the three APIs the product uses, any other as rejected.
+// The usage report stands in for the server's count of its Google requests this month: each request
+// it would have sent Google (a passing key test's three probes, address suggestions and place
+// details, directions) is counted against that API's free monthly allowance.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -17,11 +20,70 @@ static class Geography
         ("Routes API", "Directions and drive times"),
     ];
 
+    const string Counts = "geography/usage-counts";
+    const int FreeAllowance = 10000;
+    static readonly string[] Features = ["places", "geocoding", "routes"];
+
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
         h["GET geography/key-settings"] = c => Reply.Ok(Answer(Saved(c)));
         h["PUT geography/key-settings"] = Save;
         h["POST geography/key-test"] = Test;
+        h["GET geography/usage"] = Usage;
+        h["GET geography/suggestions"] = c => { Count(c, "places"); return Generic.Handle(c); };
+        h["GET geography/place"] = c => { Count(c, "places"); return Generic.Handle(c); };
+        h["GET geography/directions"] = c => { Count(c, "routes"); return Generic.Handle(c); };
+    }
+
+    /// <summary>This month's counts; a new month starts from nothing.</summary>
+    static JsonObject MonthCounts(Call c)
+    {
+        var month = DateTime.UtcNow.ToString("yyyy-MM");
+        var counts = c.Store.Doc(Counts) as JsonObject;
+        if (counts is null || counts.S("month") != month)
+        {
+            counts = new JsonObject { ["month"] = month };
+            c.Store.SetDoc(Counts, counts);
+        }
+        return counts;
+    }
+
+    static void Count(Call c, string feature)
+    {
+        var counts = MonthCounts(c);
+        counts.Set(feature, counts.I(feature) + 1);
+    }
+
+    static Reply Usage(Call c)
+    {
+        var counts = MonthCounts(c);
+        var now = DateTime.UtcNow;
+        var start = new DateTime(now.Year, now.Month, 1, 0, 0, 0, DateTimeKind.Utc);
+        double elapsed = (now - start).TotalSeconds / (start.AddMonths(1) - start).TotalSeconds * 100;
+        var items = new JsonArray();
+        var features = new JsonArray();
+        for (int i = 0; i < Features.Length; i++)
+        {
+            int count = counts.I(Features[i]);
+            double percent = count * 100.0 / FreeAllowance;
+            // On pace to pass the allowance: the share used runs ahead of the share of the month gone by.
+            bool overage = elapsed > 0 && percent / elapsed * 100 > 100;
+            items.Add(new JsonObject
+            {
+                ["sku"] = Features[i], ["name"] = Apis[i].Name, ["feature"] = Features[i],
+                ["unoCount"] = count, ["legacyCount"] = 0, ["freeAllowance"] = FreeAllowance,
+                ["percent"] = percent, ["isOnTrackForOverage"] = overage,
+            });
+            features.Add(new JsonObject
+            {
+                ["key"] = Features[i], ["label"] = Apis[i].UsedFor, ["percent"] = percent, ["isOnTrackForOverage"] = overage,
+            });
+        }
+        return Reply.Ok(new JsonObject
+        {
+            ["monthName"] = now.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture),
+            ["monthElapsedPercent"] = elapsed, ["items"] = items, ["features"] = features,
+        });
     }
 
     static JsonObject Saved(Call c) => c.Store.Doc(Settings) as JsonObject ?? new JsonObject();
@@ -55,6 +117,9 @@ static class Geography
         // A blank key tests the saved one.
         if (key.Length == 0) key = Saved(c).S("apiKey") ?? "";
         bool wellFormed = key.Length == 39 && key.StartsWith("AIza", StringComparison.Ordinal);
+        // A working key's probes are requests Google counts, one to each API.
+        if (wellFormed)
+            foreach (var feature in Features) Count(c, feature);
         return Reply.Ok(new JsonObject
         {
             ["apis"] = J.Arr(Apis.Select(a => (JsonNode?)new JsonObject

@@ -93,6 +93,8 @@ public static class ShellCoreServiceCollectionExtensions
         services.TryAddTransient<Galtaro.Shell.Presentation.Editors.EntityIntakeViewModel>();
         services.TryAddTransient<Galtaro.Shell.Presentation.Entity.GeneralInfo.AddressEditorViewModel>();
         services.TryAddSingleton<Galtaro.Shell.Services.IGooglePlacesService, Galtaro.Shell.Services.GeographyPlacesService>();
+        // Maintenance > Google Maps and GoogleUsageLine: this month's Google usage figures
+        services.TryAddSingleton<Galtaro.Shell.Services.Geography.IGoogleUsageService, Galtaro.Shell.Services.Geography.GoogleUsageService>();
         return services;
     }
 
