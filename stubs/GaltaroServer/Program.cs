@@ -152,6 +152,8 @@ namespace GaltaroServer
             ProspectSignup.Seed(this);
             Import.Register(_handlers);
             Import.Seed(this);
+            Equipment.Register(_handlers);
+            Equipment.Seed(this);
             Ai.Register(_streams);
         }
 
