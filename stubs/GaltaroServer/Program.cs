@@ -125,6 +125,7 @@ namespace GaltaroServer
             Events.Register(_handlers);
             Messaging.Register(_handlers);
             Support.Register(_handlers);
+            KnowledgeBase.Register(_handlers);
             Documents.Register(_handlers);
             Search.Register(_handlers);
             PetContainment.Register(_handlers, this);

@@ -103,7 +103,17 @@ namespace Galtaro.Data.Dto.Tenants.Enums
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
         TimeClock = 37,
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
-        BroadcastMessages = 38
+        BroadcastMessages = 38,
+        // 39-42 were written for the knowledge-base editor and feed, which call them; the first commit
+        // records these members' numbers nowhere, so they take the next free ones.
+        [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
+        SelfManagedGaltaro = 39,
+        [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
+        SelfManageTrader = 40,
+        [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
+        Dealer = 41,
+        [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
+        KnowledgeBaseManager = 42
     }
 
     /// <summary>

@@ -345,10 +345,11 @@ public sealed partial class KnowledgeBaseEditorDialog : ContentDialog
         try
         {
             ErrorText.Visibility = Visibility.Collapsed;
-            _images = await Client.GaltaroTenant.KnowledgeBase.AddImageAsync(
+            _images = await Client.GaltaroTenant.KnowledgeBase.PutImageAsync(
                 target,
                 SafeImageName(file.Name),
-                await File.ReadAllBytesAsync(file.Path));
+                await File.ReadAllBytesAsync(file.Path),
+                file.ContentType) ?? [];
             ShowImages();
             // The saved image joins what the dialog last read.
             _baseline = Signature();
