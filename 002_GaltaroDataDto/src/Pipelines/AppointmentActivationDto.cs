@@ -26,6 +26,21 @@ public class AppointmentActivationDto
     /// hold. Being get-only, it is serialized but never read back from a payload.
     /// </summary>
     public bool IsHeld => NotifyAfter is null && NotifiedTime is null;
+
+    /// <summary>
+    /// How the on-the-way notice stands, derived like <see cref="IsHeld"/>: not started reads as
+    /// Schedule with no <see cref="ScheduledTime"/> (nothing told yet), a NotifyAfter value as
+    /// Schedule, a notification with no NotifyAfter as Now, and a started hold as Manual.
+    /// </summary>
+    public AppointmentNotifyModeEnum Mode => !IsStarted || NotifyAfter is not null ? AppointmentNotifyModeEnum.Schedule
+        : NotifiedTime is not null ? AppointmentNotifyModeEnum.Now
+        : AppointmentNotifyModeEnum.Manual;
+
+    /// <summary>The notify-after lead time chosen at activation, in whole minutes; 0 when none.</summary>
+    public int NotifyMinutes => NotifyAfter is { } after ? (int)Math.Round((after - ActivatedTime).TotalMinutes) : 0;
+
+    /// <summary>When the scheduled notice goes out: <see cref="NotifyAfter"/>.</summary>
+    public DateTime? ScheduledTime => NotifyAfter;
     public int? ShareMinutes { get; set; }
     public DateTime? ArrivedTime { get; set; }
 

@@ -103,7 +103,13 @@ namespace Galtaro.Data.Dto.Tenants.Enums
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
         TimeClock = 37,
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
-        BroadcastMessages = 38
+        BroadcastMessages = 38,
+        /// <summary>
+        /// A pipeline whose appointment stage tells the customer the technician is on the way. Its
+        /// number is recorded nowhere in the first commit; 39 is the next free one.
+        /// </summary>
+        [CapabilityGroupAttribute(CapabilityGroup.Features)]
+        PipelineAppointmentTell = 39
     }
 
     /// <summary>

@@ -89,7 +89,7 @@ public static class OnTheWayDialog
         // A failed read ends the dialog with the error; it never offers a form built on an unknown
         // state.
         AppointmentActivationDto state;
-        try { state = await api.GetAppointmentNotificationAsync(eventId); }
+        try { state = await api.GetActivationAsync(eventId) ?? new AppointmentActivationDto { EventId = eventId }; }
         catch (Exception ex) { await ShowMessageAsync(xamlRoot, "On the way", ex.Message); return; }
 
         // Anything already told stands. Asking again would send a second message -- which is what
@@ -150,11 +150,10 @@ public static class OnTheWayDialog
 
         try
         {
-            await api.ActivateAppointmentAsync(new ActivationStartRequestDto
+            await api.ActivateAppointmentAsync(eventId, new AppointmentActivateRequestDto
             {
-                EventId = eventId,
                 Mode = mode,
-                Minutes = minutes,
+                DelayMinutes = minutes,
                 ShareMinutes = shareMinutes,
             });
             // Asking to share a location and having the OS withhold it would be a lie about what
