@@ -113,7 +113,13 @@ namespace Galtaro.Data.Dto.Tenants.Enums
         [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
         Dealer = 41,
         [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
-        KnowledgeBaseManager = 42
+        KnowledgeBaseManager = 42,
+        /// <summary>
+        /// A pipeline whose appointment stage tells the customer the technician is on the way. Its
+        /// number is recorded nowhere in the first commit; 43 is the next free one.
+        /// </summary>
+        [CapabilityGroupAttribute(CapabilityGroup.Features)]
+        PipelineAppointmentTell = 43
     }
 
     /// <summary>
