@@ -98,8 +98,8 @@ public sealed class SupportChatWindowModel : ISupportConversationHost, INotifyPr
 	/// <summary>Topic areas an agent can promote the ticket into.</summary>
 	public async Task<ImmutableList<SupportTargetCandidateDto>> GetTopicAreasAsync()
 	{
-		var candidates = await _support.GetTargetCandidatesAsync();
-		return candidates.Where(c => c.Kind == SupportTargetKindEnum.TopicArea).ToImmutableList();
+		var candidates = await _support.GetTargetCandidatesAsync(null);
+		return candidates.Where(c => c.Kind == SupportTargetKindEnum.Group).ToImmutableList();
 	}
 
 	/// <summary>

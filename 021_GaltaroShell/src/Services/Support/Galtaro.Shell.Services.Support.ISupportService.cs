@@ -43,6 +43,12 @@ namespace Galtaro.Shell.Services.Support
         public  global::System.Threading.Tasks.Task ReloadSelectedMessagesAsync();
     
         /// <summary>
+        /// Re-queries <paramref name="ticketId"/>'s thread into its <see cref="SupportConversation"/>, whether
+        /// or not it is the selected ticket, and returns that conversation.
+        /// </summary>
+        public  global::System.Threading.Tasks.Task<global::Galtaro.Shell.Services.Support.SupportConversation> ReloadConversationAsync(int ticketId);
+    
+        /// <summary>
         /// Appends a message to the selected ticket.
         /// </summary>
         public  global::System.Threading.Tasks.Task<global::Galtaro.Data.Dto.Support.SupportTicketMessageDto> SendMessageAsync(string body);

@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Collections.Immutable;
 using Microsoft.Extensions.Logging;
 using Uno.Extensions.Reactive;
@@ -19,6 +20,9 @@ public class SupportService : ISupportService, ISessionScoped
     private readonly IState<ImmutableList<SupportTicketMessageDto>> _selectedTicketMessages;
     private readonly IState<bool> _isBusy;
     private readonly IState<ImmutableList<BroadcastDto>> _broadcasts;
+
+    /// <summary>Per-ticket threads of the chat windows, by ticket id.</summary>
+    private readonly ConcurrentDictionary<int, SupportConversation> _conversations = new();
 
     private readonly IPermissionService _permissions;
 
@@ -65,6 +69,7 @@ public class SupportService : ISupportService, ISessionScoped
         // Clears the queue filter along with all state, so a new session starts with inactive
         // tickets hidden.
         _includeInactive = false;
+        _conversations.Clear();
         await _myTickets.UpdateAsync(_ => ImmutableList<SupportTicketDto>.Empty, ct);
         await _queueTickets.UpdateAsync(_ => ImmutableList<SupportTicketDto>.Empty, ct);
         await _selectedTicketId.UpdateAsync(_ => (int?)null, ct);
@@ -136,6 +141,26 @@ public class SupportService : ISupportService, ISessionScoped
         {
             _logger.LogError(ex, "Failed to reload messages for ticket {Id}", current);
         }
+    }
+
+    /// <summary>
+    /// Like <see cref="ReloadSelectedMessagesAsync"/>, a failed load is logged and leaves the
+    /// conversation's messages as they were.
+    /// </summary>
+    public async Task<SupportConversation> ReloadConversationAsync(int ticketId)
+    {
+        var conversation = _conversations.GetOrAdd(ticketId, id => new SupportConversation(id));
+        try
+        {
+            var messages = await _client.GaltaroTenant.Support.GetTicketMessagesAsync(ticketId);
+            conversation.SetMessages(messages);
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Failed to reload the conversation for ticket {Id}", ticketId);
+        }
+
+        return conversation;
     }
 
     public async Task SelectTicketAsync(int? ticketId)
