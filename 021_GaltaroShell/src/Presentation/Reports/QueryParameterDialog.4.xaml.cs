@@ -9,13 +9,13 @@ public sealed partial class QueryParameterDialog : ContentDialog
 	/// <summary>
 	/// Root container for the dialog's content.
 	/// </summary>
-	private readonly StackPanel RootPanel = new();
+	private StackPanel RootPanel = new();
 
 	/// <summary>
 	/// Uses the platform's critical fill brush so errors show in red and follow the active theme
 	/// resources.
 	/// </summary>
-	private readonly TextBlock ErrorText = new()
+	private TextBlock ErrorText = new()
 	{
 		Foreground = (Brush)Application.Current.Resources["SystemFillColorCriticalBrush"],
 	};

@@ -17,7 +17,6 @@ namespace Galtaro.Shell.Presentation.Reports;
 /// </summary>
 public sealed partial class QueryParameterDialog : ContentDialog
 {
-	private StackPanel RootPanel;
 	private TextBox NameBox;
 	private TextBox LabelBox;
 	private ComboBox TypeBox;
@@ -41,7 +40,6 @@ public sealed partial class QueryParameterDialog : ContentDialog
 	private AutoSuggestBox TargetPathBox;
 	private ComboBox OperatorBox;
 	private TextBlock FilterNote;
-	private TextBlock ErrorText;
 
 	public QueryParameterDialog() => InitializeComponent();
 
@@ -85,7 +83,7 @@ public sealed partial class QueryParameterDialog : ContentDialog
 
 		var addChoice = new Button { Content = "Add choice" };
 		AutomationProperties.SetAutomationId(addChoice, "QueryParameterAddChoiceButton");
-		addChoice.Click += OnAddChoiceClick;
+		addChoice.Click += AddValue_Click;
 
 		ValueListRows = new StackPanel { Spacing = 6 };
 		ValueListPanel = new StackPanel { Spacing = 6, Visibility = Visibility.Collapsed, Children = { ValueListRows, addChoice } };
@@ -95,7 +93,7 @@ public sealed partial class QueryParameterDialog : ContentDialog
 
 		var addFilterChoice = new Button { Content = "Add choice" };
 		AutomationProperties.SetAutomationId(addFilterChoice, "QueryParameterAddFilterChoiceButton");
-		addFilterChoice.Click += OnAddFilterChoiceClick;
+		addFilterChoice.Click += AddChoiceFilter_Click;
 
 		var otherAnswerLabel = FieldLabel("Any other answer");
 		otherAnswerLabel.Margin = new Thickness(0, 6, 0, 0);
@@ -170,13 +168,13 @@ public sealed partial class QueryParameterDialog : ContentDialog
 		RequiredBox.Unchecked += (_, _) => Refresh();
 		MultipleBox.Checked += (_, _) => Refresh();
 		MultipleBox.Unchecked += (_, _) => Refresh();
-		ChoicesModeBox.SelectionChanged += (_, _) => Refresh();
+		ChoicesModeBox.SelectionChanged += Mode_SelectionChanged;
 		FixedChoicesBox.TextChanged += (_, _) => Refresh();
 		ChoiceEntityBox.SelectionChanged += (_, _) => Refresh();
 		ValuePathBox.TextChanged += (_, _) => Refresh();
 		LabelPathBox.TextChanged += (_, _) => Refresh();
-		FilterModeBox.SelectionChanged += (_, _) => Refresh();
-		TargetPathBox.TextChanged += (_, _) => Refresh();
+		FilterModeBox.SelectionChanged += Mode_SelectionChanged;
+		TargetPathBox.TextChanged += TargetPath_TextChanged;
 		OperatorBox.SelectionChanged += (_, _) => Refresh();
 	}
 
@@ -239,13 +237,13 @@ public sealed partial class QueryParameterDialog : ContentDialog
 			second: filter?.TargetPath, secondError: null));
 
 		// Setting the fields above fires their change handlers against half-loaded state; this
-		// final Refresh settles visibility, errors and the OK button on the complete values.
-		Refresh();
+		// final RefreshForKind settles visibility, errors and the OK button on the complete values.
+		RefreshForKind();
 
 		return this;
 	}
 
-	private void Refresh()
+	private void RefreshForKind()
 	{
 		// With nothing selected the dialog behaves as a Text parameter with table choices
 		// filtering a field of the set, so Refresh is safe to run before Load has set any
