@@ -196,6 +196,10 @@ public static class ControlRegistryExtensions
             _ => new Galtaro.Shell.Presentation.Maintenance.Scheduling.AdornmentsControl(),
             parentKey: "maintenance.workflow",
             description: "Define scheduler adornment badges (text or image, position, colors) that can be toggled onto appointments."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.meetingScheduler", "Meeting Scheduler", Symbol.Calendar,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Scheduling.MeetingSchedulerSettingsControl(),
+            parentKey: "maintenance.workflow",
+            description: "Who people can book a meeting with, the meeting types, the booking link and the Teams, Zoom and Google Meet connections."));
         registry.Register(ControlDefinition.FromSymbol("maintenance.eventStatuses", "Event Statuses", Symbol.Flag,
             _ => new Galtaro.Shell.Presentation.Maintenance.Lookups.LookupEditorControl(
                 Galtaro.Shell.Presentation.Maintenance.Lookups.MaintenanceLookupDescriptors.EventStatuses()),

@@ -66,7 +66,7 @@ public sealed partial class MeetingSchedulerSettingsControl : UserControl, IClos
         {
             var saved = await _client.GaltaroTenant.MeetingScheduler.SaveSettingsAsync(payload);
             if (saved == null) { ShowError("Save did not return the settings."); return; }
-            Apply(saved, resetSections: true);
+            Apply(saved, keepSelection: true);
             ShowStatus("Saved.");
         }
         catch (Exception ex) { ShowError(ex.Message); }
@@ -78,7 +78,7 @@ public sealed partial class MeetingSchedulerSettingsControl : UserControl, IClos
         // Cancel rebuilds from the JSON kept at the last load or save instead of undoing edits one
         // by one.
         var saved = JsonSerializer.Deserialize(_savedJson, MeetingSchedulerJsonContext.Default.MeetingSchedulerAdminSettingsDto);
-        if (saved != null) Apply(saved, resetSections: true);
+        if (saved != null) Apply(saved, keepSelection: true);
         ErrorBar.IsOpen = false;
     }
 

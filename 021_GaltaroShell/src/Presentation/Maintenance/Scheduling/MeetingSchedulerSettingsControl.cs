@@ -23,9 +23,7 @@ public sealed partial class MeetingSchedulerSettingsControl : UserControl, IClos
 {
     // ---- Load ------------------------------------------------------------------
 
-#pragma warning disable VSTHRD100 // Event handler - nothing can observe its task
-    private async void OnLoaded(object sender, RoutedEventArgs e) => await Load();
-#pragma warning restore VSTHRD100
+    // OnLoaded (options and settings fetched together, then BindLookups and Apply) is in .2.xaml.cs.
 
     private void BindLookups()
     {

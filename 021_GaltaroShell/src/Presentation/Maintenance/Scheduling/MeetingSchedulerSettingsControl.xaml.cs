@@ -1,4 +1,5 @@
 using Microsoft.UI.Xaml.Controls;
+using Galtaro.Data.Dto.MeetingScheduler;
 using Galtaro.Shell.Services.CustomControl;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Scheduling;
@@ -6,18 +7,16 @@ namespace Galtaro.Shell.Presentation.Maintenance.Scheduling;
 public sealed partial class MeetingSchedulerSettingsControl : UserControl, IClosableControl
 {
     /// <summary>
-    /// The first entry pairs "(Default)" with a null key, so a selected null key means no provider
-    /// is chosen. "foundry" and "foundry-cloud" are separate keys.
+    /// Every meeting type names its provider, so the type list has an entry for each kind.
     /// </summary>
     private static readonly ProviderOption[] TypeProviderOptions =
-        [new("(Default)", null), new("Local Database", "local"), new("Foundry Local", "foundry"), new("Microsoft Foundry", "foundry-cloud"), new("OpenAI", "openai")];
+        [new("No online meeting", MeetingProviderKind.None), new("Microsoft Teams", MeetingProviderKind.Teams), new("Zoom", MeetingProviderKind.Zoom), new("Google Meet", MeetingProviderKind.GoogleMeet)];
 
     /// <summary>
-    /// Host keys differ from type keys for the same label, so "Microsoft Foundry" maps to
-    /// "hostedagentservice" here.
+    /// The first entry pairs "(Default)" with a null kind, so a host without an override keeps its meeting type's provider.
     /// </summary>
     private static readonly ProviderOption[] HostProviderOptions =
-        [new("(Default)", null), new("Microsoft Foundry", "hostedagentservice"), new("OpenAI", "openai"), new("Foundry Local", "foundry")];
+        [new("(Default)", null), new("No online meeting", MeetingProviderKind.None), new("Microsoft Teams", MeetingProviderKind.Teams), new("Zoom", MeetingProviderKind.Zoom), new("Google Meet", MeetingProviderKind.GoogleMeet)];
     private readonly Galtaro.Api.Client.Infrastructure.IGaltaroClient _client;
     private SectionNode? _current;
     private bool _loading;
