@@ -144,6 +144,7 @@ namespace GaltaroServer
             Processing.Seed(this);
             Payments.Register(_handlers);
             MaintenanceMerge.Register(_handlers);
+            MeetingScheduler.Register(_handlers);
             Geography.Register(_handlers);
             Opportunities.Register(_handlers);
             Opportunities.Seed(this);
