@@ -94,10 +94,7 @@ public sealed partial class SupportConversationView : UserControl
 
     public async void ShowTicket(SupportTicketDto ticket)
     {
-        this._currentTicket = ticket;
-        this.TicketSubjectText.Text = ticket.Subject;
-        this.TicketStatusText.Text = $"({ticket.Status})";
-        this.UpdateAgentActions(ticket);
+        this.RefreshHeader(ticket);
 
         if (this.Model is { } model)
         {
