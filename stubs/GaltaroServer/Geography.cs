@@ -67,7 +67,7 @@ static class Geography
             int count = counts.I(Features[i]);
             double percent = count * 100.0 / FreeAllowance;
             // On pace to pass the allowance: the share used runs ahead of the share of the month gone by.
-            bool overage = elapsed > 0 && percent / elapsed * 100 > 100;
+            bool overage = elapsed > 0 && percent > elapsed;
             items.Add(new JsonObject
             {
                 ["sku"] = Features[i], ["name"] = Apis[i].Name, ["feature"] = Features[i],
