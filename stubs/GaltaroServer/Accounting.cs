@@ -731,7 +731,7 @@ static class Accounting
             // The stand-in's tax codes carry one rate each: one authority per code.
             ["authorities"] = new JsonArray(new JsonObject
             {
-                ["taxAuthorityId"] = taxCodeId, ["name"] = t?.S("name") ?? "", ["rate"] = (t?.D("taxRate") ?? 0m) * 100m,
+                ["taxAuthorityId"] = taxCodeId, ["name"] = t?.S("name") ?? "", ["rate"] = t?.D("taxRate") ?? 0m,
                 ["hasAgency"] = agency is not null, ["rateAccountingId"] = q?.S("id"), ["taxAuthorityCompanyId"] = taxCodeId,
                 ["agencyId"] = int.TryParse(agency, out var a) ? a : null,
             }),
