@@ -553,7 +553,7 @@ static class Accounting
 
     /// <summary>
     /// The invoice candidates of a company: posted orders. Ready = not yet in QuickBooks, Send on and not
-    /// pending (AccountingPredicates.ReadyToSend); Draft = not yet in QuickBooks whatever the Send flag;
+    /// pending (AccountingPredicates.ReadyToSend); Draft = not yet in QuickBooks with Send on (a held one drops off);
     /// OnlyNonSent = never tried; Qbo = the QuickBooks queue, newest first. Oldest first otherwise, at most take.
     /// </summary>
     static IEnumerable<JsonObject> InvoiceOrders(Call c, JsonObject? r, int companyId, string? filter, int? take) =>
@@ -562,7 +562,7 @@ static class Accounting
 
     internal static IEnumerable<JsonObject> Filter(IEnumerable<JsonObject> docs, string? filter) => (filter ?? "Ready").ToLowerInvariant() switch
     {
-        "draft" or "1" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId"))),
+        "draft" or "1" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId")) && d.B("sendToAccounting")),
         "onlynonsent" or "2" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId")) && d.I("accountingStatusId") == StatusNone),
         // The QuickBooks queue: everything not yet in QuickBooks, newest first (the bill screen's list).
         "qbo" or "3" => docs.Where(d => string.IsNullOrEmpty(d.S("accountingId"))).Reverse(),

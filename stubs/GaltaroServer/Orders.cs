@@ -144,7 +144,7 @@ static class Orders
             ["orderEntities"] = new JsonArray(),
             ["orderItems"] = new JsonArray(),
             ["payments"] = new JsonArray(),
-            ["accountingStatusId"] = -1,
+            ["accountingStatusId"] = -1, ["sendToAccounting"] = true,
         };
         c.Store.Upsert(Coll, o);
         o.List("orderEntities").Add(Party(c, o, b.I("entityId"), FirstId(c, "order-roles")));
