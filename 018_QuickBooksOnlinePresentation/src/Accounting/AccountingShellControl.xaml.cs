@@ -147,6 +147,10 @@ public sealed partial class AccountingShellControl : UserControl
                     else
                     {
                         await model.RefreshAsync();
+                        if (DetailHost.Content is BillSendControl bills)
+                        {
+                            await bills.ReloadItemsFromModelAsync();
+                        }
                     }
 
                     break;

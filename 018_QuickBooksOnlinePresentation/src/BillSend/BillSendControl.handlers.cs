@@ -4,15 +4,23 @@ using Microsoft.UI.Xaml.Controls;
 namespace QuickBooksOnline.Presentation.BillSend;
 
 // Handlers of the Bill Send view's header buttons (Refresh, Send to QuickBooks), which its code-behind
-// pieces wire (BillSendControl.3.xaml.cs) but no piece defines.
+// pieces wire (BillSendControl.3.xaml.cs) but no piece defines, and the items step's reload after a load.
 public sealed partial class BillSendControl : UserControl
 {
     private async void Refresh_Click(object sender, RoutedEventArgs e)
     {
         await Invoke(m => m.RefreshAsync());
+        await ReloadItemsFromModelAsync();
+    }
+
+    /// <summary>
+    /// The items step keeps a snapshot of the rows, so it is reloaded from the refreshed model (after this
+    /// Refresh, and after the accounting shell's load, as BillSendControl.3.cs's OnLoaded does).
+    /// </summary>
+    internal async Task ReloadItemsFromModelAsync()
+    {
         if (DataContext is BillSendViewModel vm)
         {
-            // The items step keeps a snapshot of the rows, so it is reloaded from the refreshed model.
             ItemsSection.ReloadItems(await vm.Model.ItemRows);
         }
     }
