@@ -285,6 +285,49 @@ public static class ControlRegistryExtensions
             _ => new Galtaro.Shell.Presentation.Sandbox.SandboxManagementControl(),
             parentKey: "nav.settings",
             description: "Create and manage a disposable, time-limited copy of your site's data."));
+        // Maintenance screens under the keys CoreGates gates and MaintenanceLayout lists as tiles,
+        // each in the folder of its tile neighbours.
+        registry.Register(ControlDefinition.FromSymbol("maintenance.postalCodes", "Postal Codes", Symbol.MapPin,
+            _ => new Galtaro.Shell.Presentation.Maintenance.PostalCodes.PostalCodesControl(),
+            parentKey: "maintenance.financial",
+            description: "Each zip code's company, state, territory, cities and counties."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.scheduleGroups", "Schedule Groups", Symbol.People,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Scheduling.ScheduleGroupsControl(),
+            parentKey: "maintenance.workflow",
+            description: "Which employees online booking offers for each zip code, and on which days."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.eventPlans", "Event Plans", Symbol.Mail,
+            _ => new Galtaro.Shell.Presentation.Maintenance.EventPlans.EventPlansControl(),
+            parentKey: "maintenance.messaging",
+            description: "Follow-up plans: what happens how many days after a plan starts."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.eventItems", "Event Items", Symbol.List,
+            _ => new Galtaro.Shell.Presentation.Maintenance.EventPlans.EventItemsControl(),
+            parentKey: "maintenance.messaging",
+            description: "The calls, emails, letters and texts a plan schedules."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.reportPermissions", "Report Permissions", Symbol.Permissions,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Security.ReportPermissions.ReportPermissionsControl(),
+            parentKey: "maintenance.security",
+            description: "Which roles can run each report."));
+        // The four lookup-list groups share LookupListsControl; ForTile picks the group by key.
+        registry.Register(ControlDefinition.FromSymbol("maintenance.contactLists", "Contact Lists", Symbol.List,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListsControl(
+                Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListGroups.ForTile("maintenance.contactLists")!),
+            parentKey: "maintenance.contact",
+            description: "Prefixes, person and relationship types, groups, tags, sources, counties and subdivisions."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.schedulingLists", "Scheduling Lists", Symbol.List,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListsControl(
+                Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListGroups.ForTile("maintenance.schedulingLists")!),
+            parentKey: "maintenance.workflow",
+            description: "Event roles, which order role an appointment role becomes, status groups, flexibility and priority."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.orderLists", "Order Lists", Symbol.List,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListsControl(
+                Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListGroups.ForTile("maintenance.orderLists")!),
+            parentKey: "maintenance.workflow",
+            description: "Payment terms, order and payment categories, and battery shipping charges."));
+        registry.Register(ControlDefinition.FromSymbol("maintenance.productLists", "Product Lists", Symbol.List,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListsControl(
+                Galtaro.Shell.Presentation.Maintenance.Lookups.LookupListGroups.ForTile("maintenance.productLists")!),
+            parentKey: "maintenance.catalog",
+            description: "Price plans, price levels and multipliers, and saved product filters."));
         // Entity controls
         registry.Register(ControlDefinition.FromSymbol("entity.generalInfo", "General Info", Symbol.ContactInfo, _ => new GeneralInfoControl(), parentKey: "nav.entity"));
         // FromPath entries take an icon path name ("timeline") as the third argument. Here the
