@@ -133,6 +133,7 @@ namespace GaltaroServer
             Accounting.Register(_handlers);
             Accounting.Seed(this);
             Maintenance.Register(_handlers);
+            MaintenanceLists.Register(_handlers);
             CalendarMaintenance.Register(_handlers);
             ESignTemplates.Register(_handlers);
             CustomFieldFilters.Register(_handlers);
