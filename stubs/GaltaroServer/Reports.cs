@@ -2,6 +2,8 @@
 // "reports" list (filtered by the search text); runs are counted. The web page the program's WebView2 viewer
 // loads (ReportViewerHostUrl, /report-viewer) is served plainly: it takes the host's context and report
 // messages and shows the report's rows, which /report-viewer/data computes from the stored entities or orders.
+// Report permissions: the roles each report is granted (kept on the report), and subscribing to or leaving a
+// report the site has (its isActive).
 using System.Text;
 using System.Text.Json.Nodes;
 
@@ -15,7 +17,24 @@ static class Reports
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
         h["GET reports/catalog"] = Catalog;
-        h["GET reports/subscriptions/available"] = Catalog;
+        // Report Permissions: the roles granted each report (none: everyone), and the reports the site has
+        // not switched on (isActive false), which a subscription switches on and an unsubscribe off.
+        h["GET reports/subscriptions/available"] = c => Reply.Ok(J.Arr(c.Store.Coll(Coll).Items.Where(r => r.Has("isActive") && !r.B("isActive"))
+            .OrderBy(r => r.S("group")).ThenBy(r => r.S("name")).Select(r => (JsonNode?)CatalogItem(r))));
+        h["PUT reports/subscriptions"] = c =>
+        {
+            foreach (var (code, on) in c.BodyObj)
+                if (c.Store.Coll(Coll).Get(code) is { } r) r["isActive"] = on?.GetValue<bool>() == true;
+            c.Store.Touched.Add(Coll);
+            return Reply.Ok(c.BodyObj.DeepClone());
+        };
+        h["GET reports/roles"] = RoleMatrix;
+        h["PUT reports/roles"] = c =>
+        {
+            foreach (var r in c.Store.Coll(Coll).Items) r["roles"] = c.BodyObj.P(r.S("reportCode")!)?.DeepClone() ?? new JsonArray();
+            c.Store.Touched.Add(Coll);
+            return RoleMatrix(c);
+        };
         h["GET reports/{reportCode}/metadata"] = c => Find(c) is { } r ? Reply.Ok(Metadata(r)) : NotFound(c);
         h["GET reports/resolve"] = c => c.Store.Coll(Coll).Items.FirstOrDefault(r => string.Equals(r.S("reportKey"), c.Q("key"), StringComparison.OrdinalIgnoreCase)) is { } r
             ? Reply.Ok(Metadata(r)) : Reply.Error(404, $"No report for key {c.Q("key")}.");
@@ -45,13 +64,22 @@ static class Reports
             .Where(r => r.B("isActive") || !r.Has("isActive"))
             .Where(r => string.IsNullOrEmpty(term) || J.ContainsText(r, term))
             .OrderBy(r => r.S("group")).ThenBy(r => r.S("name"))
-            .Select(r =>
-            {
-                var item = new JsonObject();
-                foreach (var f in CatalogFields) item[f] = r.P(f)?.DeepClone();
-                return (JsonNode?)item;
-            });
+            .Select(r => (JsonNode?)CatalogItem(r));
         return Reply.Ok(J.Arr(rows));
+    }
+
+    static JsonObject CatalogItem(JsonObject r)
+    {
+        var item = new JsonObject();
+        foreach (var f in CatalogFields) item[f] = r.P(f)?.DeepClone();
+        return item;
+    }
+
+    static Reply RoleMatrix(Call c)
+    {
+        var map = new JsonObject();
+        foreach (var r in c.Store.Coll(Coll).Items.Where(r => r.A("roles").Count > 0)) map[r.S("reportCode")!] = r.A("roles").DeepClone();
+        return Reply.Ok(map);
     }
 
     static JsonObject Metadata(JsonObject r)
