@@ -480,6 +480,11 @@ public sealed class TimelineDecision
     }
 
     /// <summary>
+    /// The stage of the node the decision belongs to (the pipelines editor finds a stage's decision by it).
+    /// </summary>
+    public PipelineStageDto? Stage => Node.Stage;
+
+    /// <summary>
     /// The rules the decision stands for.
     /// </summary>
     public List<PipelineTransitionDto> Rules

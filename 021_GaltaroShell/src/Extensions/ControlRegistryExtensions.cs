@@ -200,6 +200,11 @@ public static class ControlRegistryExtensions
             _ => new Galtaro.Shell.Presentation.Maintenance.Scheduling.MeetingSchedulerSettingsControl(),
             parentKey: "maintenance.workflow",
             description: "Who people can book a meeting with, the meeting types, the booking link and the Teams, Zoom and Google Meet connections."));
+        // The key CoreGates gates on the OpportunityPipeline capability, for administrators.
+        registry.Register(ControlDefinition.FromSymbol("maintenance.pipelines", "Pipelines", Symbol.Shuffle,
+            _ => new Galtaro.Shell.Presentation.Maintenance.Pipelines.PipelinesAdminControl(),
+            parentKey: "maintenance.workflow",
+            description: "The stages an opportunity moves through, and what moves it."));
         registry.Register(ControlDefinition.FromSymbol("maintenance.eventStatuses", "Event Statuses", Symbol.Flag,
             _ => new Galtaro.Shell.Presentation.Maintenance.Lookups.LookupEditorControl(
                 Galtaro.Shell.Presentation.Maintenance.Lookups.MaintenanceLookupDescriptors.EventStatuses()),

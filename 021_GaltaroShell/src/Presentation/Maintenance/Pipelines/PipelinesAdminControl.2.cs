@@ -285,7 +285,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
 
                 void UpdateDateApproachingWarning()
                 {
-                    var problem = DateApproachingProblem(cfg);
+                    var problem = ScheduleProblem(cfg);
                     warning.Text = problem ?? string.Empty;
                     warning.Visibility = problem is null ? Visibility.Collapsed : Visibility.Visible;
                 }

@@ -32,7 +32,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Pipelines
         private List<Choice> _messageTemplates = new List<Choice>();
         private List<Choice> _queues = new List<Choice>();
         private Dictionary<int, string> _outcomeQueues = new Dictionary<int, string>();
-        private List<(Choice, List<Choice>)> _queueOutcomes = new List<(Choice, List<Choice>)>();
+        private List<(Choice Queue, List<Choice> Outcomes)> _queueOutcomes = new List<(Choice Queue, List<Choice> Outcomes)>();
         private readonly Dictionary<int, string> _templateText = new Dictionary<int, string>();
         private string _baseline = string.Empty;
 

@@ -16,7 +16,6 @@ using Windows.System;
 using WinUI.TableView;
 using Galtaro.Data.Dto.Pipelines;
 using Galtaro.Shell.Services.CustomControl;
-using MessageType = Galtaro.Shell.Presentation.Components.Cards.MessageType;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Pipelines;
 

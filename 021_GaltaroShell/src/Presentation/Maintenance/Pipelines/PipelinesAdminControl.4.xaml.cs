@@ -93,7 +93,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
         // Pane header: new / from template / count / list error.
         NewButton = new Button { Name = "NewButton", Content = "New pipeline", HorizontalAlignment = HorizontalAlignment.Stretch };
         AutomationProperties.SetAutomationId(NewButton, "PipeNew");
-        NewButton.Click += NewButton_Click;
+        NewButton.Click += New_Click;
 
         TemplatePanel = new StackPanel { Name = "TemplatePanel", Spacing = 6, Width = 320 };
         TemplateFlyout = new Flyout { Placement = FlyoutPlacementMode.BottomEdgeAlignedLeft, Content = TemplatePanel };
@@ -149,7 +149,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
         SubjectCombo.Items.Add(new ComboBoxItem { Content = "Appointments" });
         Grid.SetRow(SubjectCombo, 1);
         AutomationProperties.SetAutomationId(SubjectCombo, "PipeSubject");
-        SubjectCombo.SelectionChanged += SubjectCombo_SelectionChanged;
+        SubjectCombo.SelectionChanged += OnSubjectChanged;
         headerGrid.Children.Add(SubjectCombo);
 
         EntryQueryBox = new TextBox
@@ -163,23 +163,23 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
         Grid.SetRow(EntryQueryBox, 1);
         Grid.SetColumn(EntryQueryBox, 1);
         AutomationProperties.SetAutomationId(EntryQueryBox, "PipeEntryQuery");
-        EntryQueryBox.TextChanged += EntryQueryBox_TextChanged;
+        EntryQueryBox.TextChanged += OnHeaderChanged;
         headerGrid.Children.Add(EntryQueryBox);
 
         NameBox = new TextBox { Name = "NameBox", Header = "Name", MaxLength = 100, Style = Resource<Style>("GaltaroFieldTextBoxStyle") };
         AutomationProperties.SetAutomationId(NameBox, "PipeName");
-        NameBox.TextChanged += NameBox_TextChanged;
+        NameBox.TextChanged += OnHeaderChanged;
         headerGrid.Children.Add(NameBox);
 
         DescriptionBox = new TextBox { Name = "DescriptionBox", Header = "Description", MaxLength = 500, Style = Resource<Style>("GaltaroFieldTextBoxStyle") };
         Grid.SetColumn(DescriptionBox, 1);
-        DescriptionBox.TextChanged += DescriptionBox_TextChanged;
+        DescriptionBox.TextChanged += OnHeaderChanged;
         headerGrid.Children.Add(DescriptionBox);
 
         ActiveCheck = new CheckBox { Name = "ActiveCheck", Content = "Active", VerticalAlignment = VerticalAlignment.Bottom };
         Grid.SetColumn(ActiveCheck, 2);
         AutomationProperties.SetAutomationId(ActiveCheck, "PipeActive");
-        ActiveCheck.Click += ActiveCheck_Click;
+        ActiveCheck.Click += OnHeaderChanged;
         headerGrid.Children.Add(ActiveCheck);
 
         // Publish to the shared catalog.
@@ -227,7 +227,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
             Style = Resource<Style>("AccentButtonStyle")
         };
         AutomationProperties.SetAutomationId(PublishConfirmButton, "PipePublishConfirm");
-        PublishConfirmButton.Click += PublishConfirmButton_Click;
+        PublishConfirmButton.Click += PublishConfirm_Click;
         publishPanel.Children.Add(PublishConfirmButton);
 
         PublishFlyout = new Flyout { Placement = FlyoutPlacementMode.BottomEdgeAlignedRight, Content = publishPanel };
@@ -277,7 +277,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
 
         AddStageButton = new Button { Name = "AddStageButton", Content = "Add stage" };
         AutomationProperties.SetAutomationId(AddStageButton, "PipeAddStage");
-        AddStageButton.Click += AddStageButton_Click;
+        AddStageButton.Click += AddStage_Click;
         formPanel.Children.Add(AddStageButton);
 
         formPanel.Children.Add(new TextBlock { Text = "Rules", Margin = new Thickness(0, 12, 0, 0), Style = Resource<Style>("GaltaroSectionHeaderTextStyle") });
@@ -293,7 +293,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
 
         AddRuleButton = new Button { Name = "AddRuleButton", Content = "Add rule" };
         AutomationProperties.SetAutomationId(AddRuleButton, "PipeAddRule");
-        AddRuleButton.Click += AddRuleButton_Click;
+        AddRuleButton.Click += AddRule_Click;
         formPanel.Children.Add(AddRuleButton);
 
         FormView = new ScrollViewer { Name = "FormView", Padding = new Thickness(4, 0, 16, 8), Content = formPanel };
@@ -318,7 +318,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
 
         var diagramAddStageButton = new Button { Content = "Add stage" };
         AutomationProperties.SetAutomationId(diagramAddStageButton, "PipeDiagramAddStage");
-        diagramAddStageButton.Click += AddStageButton_Click;
+        diagramAddStageButton.Click += AddStage_Click;
 
         DiagramHint = new TextBlock
         {
@@ -343,7 +343,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
             HorizontalAlignment = HorizontalAlignment.Left,
             VerticalAlignment = VerticalAlignment.Top
         };
-        DiagramCanvas.PointerPressed += DiagramCanvas_PointerPressed;
+        DiagramCanvas.PointerPressed += Canvas_PointerPressed;
 
         DiagramScroll = new ScrollViewer { Name = "DiagramScroll", IsTabStop = true, Content = DiagramCanvas };
         AutomationProperties.SetAutomationId(DiagramScroll, "PipeCanvas");
@@ -351,7 +351,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
         ScrollViewer.SetVerticalScrollBarVisibility(DiagramScroll, ScrollBarVisibility.Auto);
         ScrollViewer.SetHorizontalScrollMode(DiagramScroll, ScrollMode.Enabled);
         ScrollViewer.SetVerticalScrollMode(DiagramScroll, ScrollMode.Enabled);
-        DiagramScroll.KeyDown += DiagramScroll_KeyDown;
+        DiagramScroll.KeyDown += Diagram_KeyDown;
 
         var canvasBorder = new Border
         {
@@ -389,9 +389,9 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
             DeleteConfirmMessage = "Its stages and rules go with it. A pipeline that still holds opportunities cannot be deleted."
         };
         Grid.SetRow(ActionBar, 5);
-        ActionBar.SaveRequested += ActionBar_SaveRequested;
-        ActionBar.CancelRequested += ActionBar_CancelRequested;
-        ActionBar.DeleteRequested += ActionBar_DeleteRequested;
+        ActionBar.SaveRequested += OnSaveRequested;
+        ActionBar.CancelRequested += OnCancelRequested;
+        ActionBar.DeleteRequested += OnDeleteRequested;
 
         var detailGrid = new Grid { RowSpacing = 8 };
         detailGrid.RowDefinitions.Add(AutoRow());

@@ -64,7 +64,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Pipelines
                                 "Opens this message template for editing. This pipeline stays open in its own tab.");
                             // The id captured here is the one present when the card was built, not
                             // one picked later.
-                            openTemplate.Click += (_, _) => templatesHost.Open("msgtemplates", "Message templates", chosenTemplate.ToString());
+                            openTemplate.Click += (_, _) => templatesHost.Open("maintenance.templates", "Message templates", chosenTemplate.ToString());
                             card.Children.Add(openTemplate);
                         }
                     }

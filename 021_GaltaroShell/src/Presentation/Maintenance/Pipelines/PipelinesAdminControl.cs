@@ -24,7 +24,6 @@ using Microsoft.Extensions.Logging;
 using Uno.Extensions;
 using Uno.Extensions.Navigation;
 using Uno.Extensions.Navigation.Regions;
-using Uno.Extensions.Navigation.Toolkit;
 
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Components.Primitives;
@@ -32,7 +31,6 @@ using Galtaro.Data.Dto;
 using Galtaro.Data.Dto.Pipelines;
 using Galtaro.Shell.Presentation.Opportunities;
 using Galtaro.Shell.Services.CustomControl;
-using Builder = Galtaro.Shell.Presentation.CampaignBuilder.CampaignBuilderControl;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Pipelines;
 
@@ -403,33 +401,8 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
         ToolTipService.SetToolTip(button, "What happens when an opportunity enters this stage.");
         void Refresh()
         {
-            var parts = new List<string>();
-            // Actions, text and email are each optional and null when unset. Each one adds a
-            // phrase only when it is present.
-            if (stage.Actions != null)
-            {
-                parts.AddRange(stage.Actions.Actions.Select(OpportunityActionsUi.Summary));
-            }
-
-            if (stage.Sms != null)
-            {
-                parts.Add(stage.Sms.Mode switch
-                {
-                    PipelineStageSmsModeEnum.SendTemplate => "send the Message",
-                    PipelineStageSmsModeEnum.ReplyWithList => "send the List",
-                    _ => "send a text",
-                });
-            }
-
-            if (stage.Email != null)
-            {
-                parts.Add(stage.Email.Mode switch
-                {
-                    PipelineStageSmsModeEnum.SendTemplate => "send the Email",
-                    PipelineStageSmsModeEnum.ReplyWithList => "send the List email",
-                    _ => "send an email",
-                });
-            }
+            // One phrase per action the stage runs, in the order they run.
+            var parts = stage.Actions.OrderBy(a => a.SortOrder).Select(ActionSummary).ToList();
 
             var text = parts.Count == 0 ? "Actions: none" : $"Actions: {string.Join(", ", parts)}";
             // The "describe" form is used only in the full-width row, where the summary reads as a
@@ -491,9 +464,7 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
             // stack rows.
             host.Children.Clear();
             var actions = stage.Actions;
-            // An enrolment id of 0 is treated the same as no enrolment, so a stage with only that
-            // set still shows the "Nothing yet" text.
-            if (actions == null || (actions.Actions.Count == 0 && (actions.EnrollInCampaignId == null || actions.EnrollInCampaignId == 0)))
+            if (actions.Count == 0)
             {
                 host.Children.Add(new TextBlock
                 {
@@ -504,24 +475,13 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
                 return;
             }
 
-            var visible = OpportunityActionsUi.VisibleDefinitions(actions);
-            foreach (var (_, row) in OpportunityActionsUi.ActionSummaryRows(actions))
-            {
-                host.Children.Add(row);
-            }
-
-            // The missing-fields note appears only when the policy is something other than failing
-            // the action and at least one merge field used by a visible action has no value.
-            if (actions.MissingDataPolicy != OpportunityActionsMissingDataPolicyEnum.FailAction
-                && OpportunityActionsUi.MissingMergeFields(actions, visible).Count > 0)
+            // One line per action, in the order they run, read the same way as the stage's badge.
+            foreach (var action in actions.OrderBy(a => a.SortOrder))
             {
                 host.Children.Add(new TextBlock
                 {
-                    Text = actions.MissingDataPolicy == OpportunityActionsMissingDataPolicyEnum.RequestMissingData
-                        ? "Missing merge fields: add the request template below."
-                        : "Missing merge fields skip the action. Set On missing data in this card to fail or add fallback values.",
+                    Text = ActionSummary(action),
                     Style = Res<Style>("GaltaroTableCellTextStyle"),
-                    Foreground = Res<Brush>("GaltaroMutedBrush"),
                     TextWrapping = TextWrapping.Wrap
                 });
             }

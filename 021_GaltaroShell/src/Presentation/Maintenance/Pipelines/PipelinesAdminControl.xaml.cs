@@ -267,9 +267,9 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
         });
         foreach (var rule in decision.Rules)
         {
-            // A rule's target is found by the stage's sort order. When no stage matches,
+            // A rule's target is found by its stage id. When no stage of this pipeline matches,
             // TargetLabel supplies the text.
-            var target = _current?.Stages.FirstOrDefault(s => s.SortOrder == rule.TargetSortOrder)?.Name
+            var target = _current?.Stages.FirstOrDefault(s => s.Id == rule.ToStageId)?.Name
                          ?? TargetLabel(rule);
             var name = RuleName(rule);
             // The caller hears one phrase for both: saying "Booked from
