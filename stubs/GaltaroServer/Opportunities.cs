@@ -151,10 +151,18 @@ static class Opportunities
         doc.Remove("openCount");
         if (string.IsNullOrWhiteSpace(doc.S("name"))) return Reply.Error(400, "A pipeline needs a name.");
         var id = int.Parse(c.Store.Upsert(Pipelines, doc));
+        var added = new Dictionary<int, int>();
         foreach (var stage in doc.A("stages").Objs())
         {
-            if (stage.I("id") <= 0) stage.Set("id", c.Store.NewId());
+            if (stage.I("id") <= 0) stage.Set("id", added[stage.I("id")] = c.Store.NewId());
             stage.Set("pipelineId", id);
+        }
+        // A rule that points at a stage added in the same save (the editor's temporary id below zero) takes its new id.
+        foreach (var rule in doc.A("transitions").Objs())
+        {
+            if (rule.I("id") <= 0) rule.Set("id", c.Store.NewId());
+            if (added.TryGetValue(rule.I("toStageId"), out var to)) rule.Set("toStageId", to);
+            if (rule.Int("fromStageId") is { } f && added.TryGetValue(f, out var from)) rule.Set("fromStageId", from);
         }
         return Reply.Ok(Pipeline(c, doc));
     }
