@@ -406,8 +406,16 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
 
             var text = parts.Count == 0 ? "Actions: none" : $"Actions: {string.Join(", ", parts)}";
             // The "describe" form is used only in the full-width row, where the summary reads as a
-            // sentence under the stage.
-            button.Content = describe ? StageDescribedContent(text) : text;
+            // sentence under the stage. The expandable form shows it as the section's header.
+            object content = describe ? StageDescribedContent(text) : text;
+            if (expandable)
+            {
+                section.Header = content;
+            }
+            else
+            {
+                button.Content = content;
+            }
         }
 
         Refresh();
