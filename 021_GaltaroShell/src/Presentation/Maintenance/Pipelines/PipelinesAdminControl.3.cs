@@ -63,6 +63,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Pipelines
             // fills the editor.
             await LoadLookupsAsync();
             await LoadListAsync(null);
+            await LoadCatalogAccessAsync();
         }
 
         private async Task LoadListAsync(int? selectId)
