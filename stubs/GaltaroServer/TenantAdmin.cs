@@ -1,7 +1,7 @@
 // Stands in for the product's server: tenant administration (the tenant-admin/* routes). The tenants that
 // entities stand for (seed "tenantAdmin.tenants", keyed by entity id) are kept as one document each, holding
 // the tenant's link details, capabilities with their payloads, sandbox, subscription quote, companies,
-// roles and users. Capability editors are described from seed "tenantAdmin.capabilityEditors" and a saved
+// lookup lists, roles and users. Capability editors are described from seed "tenantAdmin.capabilityEditors" and a saved
 // payload is checked against the variant's required fields; a subscription quote is priced from the
 // catalog's tiers (seed "tenantAdmin.subscriptionCatalog"); sandbox jobs report progress on the hub. A record's
 // Tenant Admin section (entity.tenantadmin) is offered only for an entity that stands for a tenant.
@@ -192,7 +192,7 @@ static class TenantAdmin
             ["rawPayload"] = stored,
             ["discriminatorKey"] = spec.S("discriminatorKey"),
             ["discriminatorLabel"] = spec.S("discriminatorLabel"),
-            ["lookups"] = spec.O("lookups").DeepClone(),
+            ["lookups"] = Lookups(t, spec),
             ["variants"] = new JsonArray(),
         };
         if (spec.Count == 0) return Reply.Ok(result);
@@ -219,6 +219,18 @@ static class TenantAdmin
             result.A("variants").Add(new JsonObject { ["key"] = variant.S("key"), ["label"] = variant.S("label"), ["fields"] = fields });
         }
         return Reply.Ok(result);
+    }
+
+    /// <summary>
+    /// The lookup lists an editor reads: the spec's own, then the tenant's (its seed "lookups" and its
+    /// companies), each option as a text id and a name.
+    /// </summary>
+    static JsonObject Lookups(JsonObject t, JsonObject spec)
+    {
+        var lookups = spec.O("lookups").Clone()!;
+        foreach (var (name, list) in t.O("lookups")) lookups[name] = list.Clone();
+        lookups["companies"] = J.Arr(t.A("companies").Objs().Select(x => (JsonNode?)new JsonObject { ["id"] = x.I("id").ToString(), ["name"] = x.S("name") }));
+        return lookups;
     }
 
     static JsonObject? ParseObject(string? text)
