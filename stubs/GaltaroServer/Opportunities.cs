@@ -1,10 +1,9 @@
 // Stands in for the product's server: deal pipelines and the opportunities that move through their stages.
-// A "Deals" pipeline (Lead, Qualified, Proposal, Won, Lost) of the Opportunity subject, which the board lists,
-// with one open opportunity, and a "Sales" pipeline of the Sales subject, which the create dialog offers, are
-// seeded. An
+// A "Deals" pipeline (Lead, Qualified, Proposal, Won, Lost), with one open opportunity, and a "Sales" pipeline
+// are seeded, both of the deal subject, which the board and the create dialog both list. An
 // opportunity is answered with its pipeline, stage, entity and owner names; a new one starts in the first
-// stage of its pipeline; a move records a history row and closes it in a Won/Lost stage; pause/resume keep
-// the pause. Every write goes out on the hub as OpportunityChanged. Routes not handled here (links, the
+// stage of its pipeline (its history row a Manual trigger); a move records a MovedByHand history row and
+// closes it in a Won/Lost stage; pause/resume keep the pause. Every write goes out on the hub as OpportunityChanged. Routes not handled here (links, the
 // appointment subject routes, templates) take the generic answer (Generic.cs).
 using System.Text.Json.Nodes;
 
@@ -16,19 +15,21 @@ static class Opportunities
     const string Coll = "opportunities";
     const string History = "opportunities/history";
 
-    // PipelineSubjectEnum.Sales/Opportunity; PipelineStageKindEnum Open/Won/Lost (the client sends enums as numbers).
-    const int SubjectSales = 5, SubjectOpportunity = 6;
+    // PipelineSubjectEnum.Sales (= Opportunity = Opportunities); PipelineStageKindEnum Open/Won/Lost;
+    // PipelineTriggerTypeEnum Manual/MovedByHand (the client sends enums as numbers).
+    const int SubjectDeals = 5;
     const int KindOpen = 0, KindWon = 3, KindLost = 4;
+    const int TriggerManual = 0, TriggerMovedByHand = 1;
 
     public static void Seed(Server s)
     {
         var store = s.Store;
-        AddPipeline(store, 900, "Deals", SubjectOpportunity, 0);
-        AddPipeline(store, 920, "Sales", SubjectSales, 1);
+        AddPipeline(store, 900, "Deals", SubjectDeals, 0);
+        AddPipeline(store, 920, "Sales", SubjectDeals, 1);
         var now = DateTime.UtcNow;
         store.Upsert(Coll, new JsonObject
         {
-            ["id"] = 911, ["name"] = "Yard containment install", ["entityId"] = 3, ["subject"] = SubjectOpportunity, ["pipelineId"] = 900,
+            ["id"] = 911, ["name"] = "Yard containment install", ["entityId"] = 3, ["subject"] = SubjectDeals, ["pipelineId"] = 900,
             ["pipelineStageId"] = 902, ["value"] = 2400, ["ownerUserId"] = 1, ["source"] = "Referral",
             ["stageEnteredTime"] = J.IsoUtc(now.AddDays(-3)), ["createTime"] = J.IsoUtc(now.AddDays(-10)),
         });
@@ -196,7 +197,8 @@ static class Opportunities
         {
             ["opportunityId"] = o.I("id"), ["fromStageId"] = fromStageId, ["fromStageName"] = from?.Stage.S("name"),
             ["fromPipelineName"] = from?.Pipeline.S("name"), ["toStageId"] = o.I("pipelineStageId"),
-            ["toStageName"] = to?.Stage.S("name"), ["toPipelineName"] = to?.Pipeline.S("name"), ["triggerType"] = 0,
+            ["toStageName"] = to?.Stage.S("name"), ["toPipelineName"] = to?.Pipeline.S("name"),
+            ["triggerType"] = fromStageId is null ? TriggerManual : TriggerMovedByHand,
             ["note"] = note, ["createTime"] = J.IsoUtc(DateTime.UtcNow), ["userName"] = c.User?.Email,
         });
     }

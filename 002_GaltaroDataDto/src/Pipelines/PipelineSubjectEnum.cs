@@ -11,6 +11,7 @@ public enum PipelineSubjectEnum
     Order,
     Orders,
     Sales,
-    Opportunity,
-    Opportunities,
+    // The board's and the admin editor's names for the deal subject that the create dialog calls Sales.
+    Opportunity = Sales,
+    Opportunities = Sales,
 }
