@@ -1,6 +1,7 @@
 // Stands in for the product's server: the tenant's e-sign templates. The catalog the tenant may clone
 // from is the tenant-admin e-sign catalog's active entries (seed "esignCatalog"); cloning one adds a
-// tenant template (its provider key and name, and the catalog id it came from) to the tenant's list.
+// tenant template (its provider key and name, and the catalog id it came from) to the tenant's list. The
+// tenant admin's Add New posts a new catalog entry, which is added to the catalog.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -18,6 +19,12 @@ static class ESignTemplates
                 ["id"] = e.I("id"), ["name"] = e.S("name"), ["providerKey"] = e.S("providerKey"),
                 ["description"] = e.S("description"), ["requiredCapability"] = e.S("requiredCapability"),
             })));
+        h["POST tenant-admin/esign-catalog"] = c =>
+        {
+            var doc = c.BodyObj.Clone()!;
+            c.Store.Upsert(Catalog, doc);
+            return Reply.Ok(doc.DeepClone());
+        };
         h["POST esignature/templates/catalog/{catalogId}/clone"] = c =>
         {
             var entry = c.Store.Coll(Catalog).Get(c.ArgI("catalogId"));
