@@ -307,7 +307,7 @@ static class Entities
         return Reply.Ok(b.DeepClone());
     }
 
-    static JsonArray CompanyList(Call c, IEnumerable<int> ids) => J.Arr(ids.Select(id => (JsonNode?)new JsonObject
+    public static JsonArray CompanyList(Call c, IEnumerable<int> ids) => J.Arr(ids.Select(id => (JsonNode?)new JsonObject
     {
         ["id"] = id, ["companyId"] = id,
         ["companyName"] = c.Store.Coll(Meta.Coll("companies")).Get(id)?.S("name") ?? "",

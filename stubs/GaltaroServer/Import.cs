@@ -6,7 +6,8 @@
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
 // row and reports the required fields left unmapped (a clean one leaves the batch Ready). The run marks the
 // batch Completed, each row's outcome its decided or planned action; into customers, each created row
-// becomes a customer named from its mapped name, with its mobile and email as contacts. Cancel marks the
+// becomes a customer named from its mapped name, with its mobile and email as contacts and the company
+// chosen in the options. Cancel marks the
 // batch Cancelled.
 using System.Text.Json.Nodes;
 
@@ -121,6 +122,8 @@ static class Import
                     ["contactDtos"] = J.Arr(new[] { (Value("mobile"), 1, 2), (Value("email"), 2, 3) }.Where(x => x.Item1 is not null)
                         .Select(x => (JsonNode?)new JsonObject { ["id"] = c.Store.NewId(), ["entityId"] = id, ["contactTypeId"] = x.Item2, ["contactMediumId"] = x.Item3, ["contact"] = x.Item1 })),
                 };
+                if (J.Int(b.O("settings").O("targetOptions").P("companyId")) is int company)
+                    doc["companyDtos"] = Entities.CompanyList(c, [company]);
                 Entities.Normalize(doc);
                 c.Store.Coll(Entities.Coll).Put(id.ToString(), doc);
                 row["targetRecordId"] = id;
