@@ -231,7 +231,8 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
                 Name = "PromotionList",
                 SelectionMode = ListViewSelectionMode.Multiple,
                 MaxHeight = 220,
-                ItemContainerStyle = FindStyle("GaltaroListViewItemStyle")
+                ItemContainerStyle = FindStyle("GaltaroListViewItemStyle"),
+                ItemTemplate = CreateNameItemTemplate()
             };
             FormPanel.Children.Add(PromotionList);
 
@@ -264,7 +265,8 @@ namespace Galtaro.Shell.Presentation.Maintenance.ProspectSignup
                 Name = "TagList",
                 SelectionMode = ListViewSelectionMode.Multiple,
                 MaxHeight = 220,
-                ItemContainerStyle = FindStyle("GaltaroListViewItemStyle")
+                ItemContainerStyle = FindStyle("GaltaroListViewItemStyle"),
+                ItemTemplate = CreateNameItemTemplate()
             };
             FormPanel.Children.Add(TagList);
 
