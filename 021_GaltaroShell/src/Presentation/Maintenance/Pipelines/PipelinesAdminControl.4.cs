@@ -129,10 +129,10 @@ public sealed partial class PipelinesAdminControl : Microsoft.UI.Xaml.Controls.U
         _current.Description = string.IsNullOrWhiteSpace(DescriptionBox.Text) ? null : DescriptionBox.Text.Trim();
         _current.IsActive = ActiveCheck.IsChecked == true;
         // Any index other than 1 or 2, including -1 for no selection, is read back as
-        // Opportunity, the subject the Opportunities board lists.
+        // Opportunities.
         _current.Subject = SubjectCombo.SelectedIndex == 1 ? PipelineSubjectEnum.Activity
             : SubjectCombo.SelectedIndex == 2 ? PipelineSubjectEnum.Orders
-            : PipelineSubjectEnum.Opportunity;
+            : PipelineSubjectEnum.Opportunities;
         // The query key is kept only for Activity pipelines; switching track discards it on the
         // next Collect.
         _current.EntryQueryKey = _current.Subject == PipelineSubjectEnum.Activity
