@@ -122,6 +122,10 @@ namespace Galtaro.Data.Dto.Corkboard {
         public string StageName { get; set; }
         /// <summary>Days the opportunity has been in its current stage; null for non-opportunity cards.</summary>
         public int? DaysInStage { get; set; }
+        /// <summary>
+        /// A card with a done time sits on the Done tab.
+        /// </summary>
+        public bool IsDone => DoneTime.HasValue;
     }
 
     /// <summary>
@@ -248,6 +252,17 @@ namespace Galtaro.Data.Dto.Corkboard {
         /// No default, so it may be null, unlike a card's Title.
         /// </summary>
         public string Label { get; set; }
+    }
+
+    public class CorkboardSettingDto {
+        public bool? ShowJokes { get; set; }
+    }
+
+    /// <summary>
+    /// Asks for a string from one card's pin to the other card's.
+    /// </summary>
+    public class CorkboardStringRequestDto {
+        public int OtherCardId { get; set; }
     }
 
     public class CorkboardLinkSaveDto {

@@ -20,7 +20,12 @@ namespace Galtaro.Data.Dto.Corkboard
         Conversation = 12,
         News = 13,
         PhotoStack = 14,
-        Lined = 15
+        Lined = 15,
+        Opportunity = 16,
+        Person = 17,
+        Company = 18,
+        Chat = 19,
+        SupportTicket = 20
     }
 
     public enum CorkboardAuthorKindEnum : byte

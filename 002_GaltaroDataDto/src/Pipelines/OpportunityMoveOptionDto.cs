@@ -38,4 +38,9 @@ public class OpportunityMoveOptionDto
     /// The cancel provider the move reports with, when any.
     /// </summary>
     public string? CancelProvider { get; set; }
+
+    /// <summary>
+    /// True when the move goes back to an earlier stage of the pipeline.
+    /// </summary>
+    public bool BackwardsMove { get; set; }
 }

@@ -129,6 +129,8 @@ namespace Galtaro.Data.Dto.Security
         [PermissionNameAttributeDto("View other users' Corkboards", "Corkboard")]
         ViewOthersCorkboards = 331,
         [PermissionNameAttributeDto("Pin records to the Corkboard", "Corkboard")]
-        CorkboardAdd = 332
+        CorkboardAdd = 332,
+        [PermissionNameAttributeDto("Schedule Corkboard cards", "Corkboard")]
+        CorkboardSchedule = 333
     }
 }

@@ -36,6 +36,7 @@ namespace Galtaro.Api.Client.Serialization;
 [JsonSerializable(typeof(CorkboardLinkDto))]
 [JsonSerializable(typeof(List<CorkboardLinkDto>))]
 [JsonSerializable(typeof(CorkboardLinkSaveDto))]
+[JsonSerializable(typeof(CorkboardStringRequestDto))]
 [JsonSerializable(typeof(CorkboardMorningSummaryDto))]
 [JsonSerializable(typeof(CorkboardMorningSenderDto))]
 [JsonSerializable(typeof(CorkboardMorningCardDto))]

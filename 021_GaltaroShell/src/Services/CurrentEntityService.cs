@@ -71,6 +71,23 @@ public class CurrentEntityService : ICurrentEntityService, ISessionScoped
         GoToEntityRequested?.Invoke(this, entityId);
     }
 
+    public int? PendingGoToPetId { get; set; }
+
+    /// <summary>Like an order, the pet is stored before the entity is asked for.</summary>
+    public void RequestGoToPet(int entityId, int petId)
+    {
+        PendingGoToPetId = petId;
+        GoToEntityRequested?.Invoke(this, entityId);
+    }
+
+    public event EventHandler<int>? OpenEventRequested;
+
+    public void RequestOpenEvent(int eventId) => OpenEventRequested?.Invoke(this, eventId);
+
+    public event EventHandler<int>? OpenConversationRequested;
+
+    public void RequestOpenConversation(int conversationId) => OpenConversationRequested?.Invoke(this, conversationId);
+
     public async ValueTask SetCurrentEntityAsync(int entityId, CancellationToken ct = default)
     {
         await IsBusy.SetAsync(true);

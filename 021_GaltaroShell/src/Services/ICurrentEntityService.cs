@@ -31,6 +31,12 @@ public interface ICurrentEntityService
 
     void RequestGoToOrder(int entityId, int orderId);
 
+    void RequestGoToPet(int entityId, int petId);
+
+    void RequestOpenEvent(int eventId);
+
+    void RequestOpenConversation(int conversationId);
+
     ValueTask SetCurrentEntityAsync(int entityId, CancellationToken ct = default);
 
     EntityGeneralInfoDto? CurrentGeneralInfo { get; }

@@ -129,6 +129,11 @@ public class CorkboardArea(IAuthenticatedWebClient client) : GaltaroTenantAreaBa
         return DeleteAsync($"links/{linkId}");
     }
 
+    public Task<CorkboardLinkDto> JoinStringAsync(int cardId, CorkboardStringRequestDto request)
+    {
+        return PostAsync<CorkboardLinkDto>($"cards/{cardId}/string", request);
+    }
+
     public async Task<CorkboardMorningSummaryDto> TakeMorningSummaryAsync()
     {
         // This is a POST, not a GET, because the summary is taken rather than just read.

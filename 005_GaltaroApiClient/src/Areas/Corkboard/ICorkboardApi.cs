@@ -27,6 +27,10 @@ public interface ICorkboardApi
     Task<CorkboardLinkDto> TieAsync(CorkboardLinkSaveDto link);
     Task<CorkboardLinkDto> RelabelLinkAsync(int linkId, string label);
     Task CutLinkAsync(int linkId);
+    // A string from the card's pin to the other card's; the answer is the string.
+    Task<CorkboardLinkDto> JoinStringAsync(int cardId, CorkboardStringRequestDto request);
+    // The board's settings are its preferences: only the values given change.
+    Task<CorkboardPreferencesDto> UpdateSettingsAsync(CorkboardSettingDto settings) => SetPreferencesAsync(new CorkboardPreferencesDto { ShowJokes = settings.ShowJokes });
 
     // Another user's board. The defaults return no arrivals and refuse the board
     // itself; the real client overrides them.

@@ -2,7 +2,7 @@ namespace Galtaro.Shell.Presentation.Corkboard
 {
 	public sealed partial class CorkboardCardDetail : global::Microsoft.UI.Xaml.Controls.UserControl
 	{
-		private async global::System.Threading.Tasks.Task<bool> ConfirmCloseAsync()
+		public async global::System.Threading.Tasks.Task<bool> TryCloseAsync()
 		{
 			if (_closed)
 			{

@@ -382,7 +382,7 @@ public sealed partial class CorkboardControl : UserControl
             bool current = stage.Id == data.Opportunity.PipelineStageId;
             // The current stage is shown with no option, and a stage with no matching forward
             // option gets null.
-            sub.Items.Add(StageItem(stage.Name, $"CorkMenuStage{stage.Id}",
+            sub.Items.Add(CreateStageMoveItem(card, data, stage.Name, $"CorkMenuStage{stage.Id}",
                 current ? null : forward.GetValueOrDefault(stage.Id), current));
         }
 
@@ -392,7 +392,7 @@ public sealed partial class CorkboardControl : UserControl
             sub.Items.Add(new MenuFlyoutSeparator());
             foreach (OpportunityMoveOptionDto option in backward)
             {
-                sub.Items.Add(StageItem(OpportunityUi.MoveLabel(option, data.Opportunity.PipelineName),
+                sub.Items.Add(CreateStageMoveItem(card, data, OpportunityUi.MoveLabel(option, data.Opportunity.PipelineName),
                     $"CorkMenuStage{option.ToStageId}", option, false));
             }
         }

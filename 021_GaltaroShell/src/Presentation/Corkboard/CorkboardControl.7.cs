@@ -89,7 +89,7 @@ public sealed partial class CorkboardControl : UserControl
     /// Jumps to whatever record the card is about: an event, a conversation, an order or an entity. A card about
     /// none of these opens its web address in the browser, or else its knowledge-base article.
     /// </summary>
-    private static void JumpToRecord(CorkboardCardDto card)
+    internal static void JumpToRecord(CorkboardCardDto card)
     {
         // The checks run in order and the first one that handles the card wins. A support ticket
         // goes first, then the demo's article and jump, and then the records below.

@@ -5,7 +5,7 @@ namespace Galtaro.Shell.Presentation.Corkboard;
 
 public sealed partial class CorkboardControl : UserControl
 {
-    private async System.Threading.Tasks.Task SnoozeAsync(Galtaro.Data.Dto.Corkboard.CorkboardCardDto card)
+    private async System.Threading.Tasks.Task PickSnoozeAsync(Galtaro.Data.Dto.Corkboard.CorkboardCardDto card)
     {
         // Without a XamlRoot the dialog cannot be shown, so the snooze is dropped.
         if (!((this).XamlRoot is {} xamlRoot))

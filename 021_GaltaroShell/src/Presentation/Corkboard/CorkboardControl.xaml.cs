@@ -312,7 +312,7 @@ public sealed partial class CorkboardControl : UserControl
     /// <summary>True when the board being looked at is somebody else's.</summary>
     private bool IsViewingOther => _viewing is not null;
 
-    private static bool CanViewOthers => Galtaro.Shell.Services.ServiceLocator.GetService<IPermissionService>()?.HasPermission(Galtaro.Data.Dto.Security.PermissionEnum.Corkboard_ViewOthers) == true;
+    private static bool CanViewOthers => Galtaro.Shell.Services.ServiceLocator.GetService<IPermissionService>()?.HasPermission(Galtaro.Data.Dto.Security.PermissionEnum.ViewOthersCorkboards) == true;
 
     private Task<CorkboardDto> LoadBoardAsync()
     {

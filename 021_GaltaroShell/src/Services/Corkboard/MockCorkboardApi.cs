@@ -654,6 +654,10 @@ public sealed partial class MockCorkboardApi : ICorkboardApi
 		}
 	}
 
+	// A string between two pins is a tie between their cards.
+	public Task<CorkboardLinkDto> JoinStringAsync(int cardId, CorkboardStringRequestDto request)
+		=> TieAsync(new CorkboardLinkSaveDto { FromCardId = cardId, ToCardId = request.OtherCardId });
+
 	public async Task CutLinkAsync(int linkId)
 	{
 		await Latency();
