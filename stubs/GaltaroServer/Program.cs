@@ -156,6 +156,8 @@ namespace GaltaroServer
             Import.Seed(this);
             Equipment.Register(_handlers);
             Equipment.Seed(this);
+            Corkboard.Register(_handlers);
+            Corkboard.Seed(this);
             Ai.Register(_streams);
         }
 

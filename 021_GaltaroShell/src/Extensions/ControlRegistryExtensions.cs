@@ -61,6 +61,9 @@ public static class ControlRegistryExtensions
         // The key CoreGates gates on the OpportunityPipeline capability.
         registry.Register(ControlDefinition.FromSymbol("opportunities", "Opportunities", Symbol.Shuffle,
             _ => new Galtaro.Shell.Presentation.Opportunities.OpportunityBoardControl(), parentKey: "nav.main"));
+        // The key CoreGates gates on the UseCorkboard permission.
+        registry.Register(ControlDefinition.FromSymbol("corkboard", "Corkboard", Symbol.Pin,
+            _ => new Galtaro.Shell.Presentation.Corkboard.CorkboardControl(), parentKey: "nav.main"));
         // The static lambda captures nothing and builds an inline view instead of a dedicated
         // control. The third argument is the icon path name used by FromPath.
         registry.Register(ControlDefinition.FromPath("dashboard", "Dashboard", "dashboard", isOpenable: true,
