@@ -237,7 +237,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		var index = set.Fields.IndexOf(row);
 		if (index < 0)
 			return;
-		var edited = await EditValueAsync(set, row, isVariable: false);
+		var edited = await EditComputedValueAsync(set, row, isNew: false, isVariable: false);
 		if (edited == null)
 			return;
 		set.Fields[index] = edited;
@@ -251,7 +251,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		// A new computed column starts as a literal expression; cancelling the dialog adds
 		// nothing.
 		var row = new FieldEdit { Source = new QueryDefinitionField { Expression = new QueryExpression { Kind = QueryExpressionKind.Literal } } };
-		var edited = await EditValueAsync(set, row, isVariable: false, isNew: true);
+		var edited = await EditComputedValueAsync(set, row, isNew: true, isVariable: false);
 		if (edited == null)
 			return;
 		set.Fields.Add(edited);
@@ -263,7 +263,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		if (Current is not { } set)
 			return;
 		var row = new FieldEdit { Source = new QueryDefinitionField { Expression = new QueryExpression { Kind = QueryExpressionKind.Literal } } };
-		var edited = await EditValueAsync(set, row, isVariable: true, isNew: true);
+		var edited = await EditComputedValueAsync(set, row, isNew: true, isVariable: true);
 		if (edited == null)
 			return;
 		set.Variables.Add(edited);
@@ -277,7 +277,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		var index = set.Variables.IndexOf(row);
 		if (index < 0)
 			return;
-		var edited = await EditValueAsync(set, row, isVariable: true);
+		var edited = await EditComputedValueAsync(set, row, isNew: false, isVariable: true);
 		if (edited == null)
 			return;
 		set.Variables[index] = edited;
@@ -366,7 +366,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		RowFilterSection.Visibility = set.RowFilter != null || columns.Any() || variables.Any() ? Visibility.Visible : Visibility.Collapsed;
 
 		var sourcePaths = set.Fields.Where(f => !string.IsNullOrWhiteSpace(f.SourcePath)).Select(f => f.SourcePath!).ToList();
-		var parameters = set.Parameters.Select(p => "@" + p.Name).ToList();
+		var parameters = set.Parameters.Select(p => "@" + p.Parameter.Name).ToList();
 		List<ModelFieldInfo>? rootFields = null;
 		// Paths are only offered once the root entity's fields are cached; until then the lists
 		// are empty and the fetch below fills the cache and calls this method again.

@@ -145,7 +145,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 	/// <summary>
 	/// A parameter with its binding and its source of choices, as shown on its own row.
 	/// </summary>
-	private sealed record ParameterEdit(
+	private sealed partial record ParameterEdit(
 		QueryParameter Parameter, QueryParameterBinding Binding,
 		QueryParameterOptionSource OptionSource, bool UsedAsToken)
 	{

@@ -11,7 +11,6 @@ using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Media;
 using Windows.UI;
 using Galtaro.Data.Dto.Querying;
-using Operators = Galtaro.Data.Dto.Querying.QueryOperators;
 
 namespace Galtaro.Shell.Presentation.Reports;
 

@@ -6,6 +6,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Input;
+using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Media;
 using Windows.UI;
 using TV = WinUI.TableView;
@@ -25,6 +26,12 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
         public QueryDefinitionField? Source { get; set; }
         public string SourcePath { get; set; } = string.Empty;
         public string ColumnName { get; set; } = string.Empty;
+
+        /// <summary>True when the field totals its value, which makes the set grouped.</summary>
+        public bool IsAggregate => Source?.Aggregate is not null;
+
+        /// <summary>The field's calculation; null for a value read straight from its source path.</summary>
+        public QueryExpression? Computed => Source?.Expression;
 
         public string SourceDisplay
         {
@@ -53,61 +60,30 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
     }
 
     /// <summary>
-    /// Builds each condition row in code: connector word on the left, name and short description on
+    /// Each row: connector word on the left, name and short description on
     /// the right.
     /// </summary>
     private static DataTemplate CreateConditionItemTemplate()
-        => new DataTemplate(() =>
-        {
-            var connector = new TextBlock
-            {
-                VerticalAlignment = VerticalAlignment.Center,
-                Opacity = 0.45,
-                FontFamily = new FontFamily("Consolas"),
-            };
-            Grid.SetColumn(connector, 0);
-            connector.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("Connector") });
-
-            var name = new TextBlock
-            {
-                TextTrimming = TextTrimming.CharacterEllipsis,
-            };
-            name.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("Name") });
-
-            var subtitle = new TextBlock
-            {
-                FontSize = 11,
-                Opacity = 0.6,
-                TextTrimming = TextTrimming.CharacterEllipsis,
-            };
-            subtitle.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("Subtitle") });
-
-            var details = new StackPanel();
-            details.Children.Add(name);
-            details.Children.Add(subtitle);
-
-            var row = new Border { Child = details };
-            // The row style is optional; without the resource the border keeps default styling
-            // instead of failing.
-            if (Application.Current.Resources.TryGetValue("GaltaroListRowBorderStyle", out var rowStyle))
-            {
-                row.Style = rowStyle as Style;
-            }
-            Grid.SetColumn(row, 1);
-
-            var grid = new Grid
-            {
-                Padding = new Thickness(0, 3, 0, 3),
-                ColumnSpacing = 4,
-            };
-            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-            // The connector column sizes to its text and the details take the rest, so long names
-            // are ellipsized rather than pushing the connector out.
-            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-            // Margin is bound to Indent so nested conditions shift right with their nesting level.
-            grid.SetBinding(FrameworkElement.MarginProperty, new Binding { Path = new PropertyPath("Indent") });
-            grid.Children.Add(connector);
-            grid.Children.Add(row);
-            return grid;
-        });
+        // The connector column sizes to its text and the details take the rest, so long names
+        // are ellipsized rather than pushing the connector out; Margin is bound to Indent so nested
+        // sets shift right with their depth. (Read from XAML text: the DataTemplate(Func)
+        // constructor is internal in Uno 7.)
+        => (DataTemplate)XamlReader.Load(
+            """
+            <DataTemplate xmlns="http://schemas.microsoft.com/winfx/2006/xaml/presentation">
+                <Grid Padding="0,3,0,3" ColumnSpacing="4" Margin="{Binding Indent}">
+                    <Grid.ColumnDefinitions>
+                        <ColumnDefinition Width="Auto" />
+                        <ColumnDefinition Width="*" />
+                    </Grid.ColumnDefinitions>
+                    <TextBlock Text="{Binding Connector}" VerticalAlignment="Center" Opacity="0.45" FontFamily="Consolas" />
+                    <Border Grid.Column="1" Style="{StaticResource GaltaroListRowBorderStyle}">
+                        <StackPanel>
+                            <TextBlock Text="{Binding Name}" TextTrimming="CharacterEllipsis" />
+                            <TextBlock Text="{Binding Subtitle}" FontSize="11" Opacity="0.6" TextTrimming="CharacterEllipsis" />
+                        </StackPanel>
+                    </Border>
+                </Grid>
+            </DataTemplate>
+            """);
 }

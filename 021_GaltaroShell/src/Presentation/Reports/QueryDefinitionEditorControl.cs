@@ -51,6 +51,7 @@ namespace Galtaro.Shell.Presentation.Reports {
         public QueryDefinitionEditorControl()
         {
             InitializeComponent();
+            JoinRowTemplates();
             _client = (Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider).GetRequiredService<IGaltaroClient>();
             SetsList.ItemsSource = _sets;
             SetSectionBar.SelectedItem = FieldsSection;

@@ -132,7 +132,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
                 var impact = await Api.GetImpactAsync(definition);
                 if (impact.Breaking.Count > 0)
                 {
-                    if (!await ConfirmBreakingAsync(impact)) return;   // editing — stay open, no error
+                    if (!await ConfirmImpact(impact)) return;   // editing — stay open, no error
                     breakingChangesConfirmed = true;
                 }
             }

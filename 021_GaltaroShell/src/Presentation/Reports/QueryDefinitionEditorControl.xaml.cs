@@ -49,11 +49,6 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 	private InfoBar ErrorBar;
 	private EditorActionBar ActionBar;
 
-	public QueryDefinitionEditorControl()
-	{
-		this.InitializeComponent();
-	}
-
 	/// <summary>
 	/// Builds the whole visual tree in code: row 0 header, row 1 used-by strip, row 2 star-sized
 	/// body that takes the leftover height, row 3 footer. Every named field is assigned here, so
@@ -123,17 +118,17 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		KeyBox = FieldTextBox("KeyBox", "Key");
 		KeyBox.PlaceholderText = "sales.order.document";
 		Grid.SetColumn(KeyBox, 0);
-		KeyBox.TextChanged += KeyBox_TextChanged;
+		KeyBox.TextChanged += Dirty_TextChanged;
 		row.Children.Add(KeyBox);
 
 		NameBox = FieldTextBox("NameBox", "Display name");
 		Grid.SetColumn(NameBox, 1);
-		NameBox.TextChanged += NameBox_TextChanged;
+		NameBox.TextChanged += Dirty_TextChanged;
 		row.Children.Add(NameBox);
 
 		DescriptionBox = FieldTextBox("DescriptionBox", "Description");
 		Grid.SetColumn(DescriptionBox, 2);
-		DescriptionBox.TextChanged += DescriptionBox_TextChanged;
+		DescriptionBox.TextChanged += Dirty_TextChanged;
 		row.Children.Add(DescriptionBox);
 
 		return row;
@@ -212,13 +207,13 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		// what bound reports resolve against.
 		SetNameBox = FieldTextBox("SetNameBox", "Set name (the DataMember a report binds)");
 		Grid.SetColumn(SetNameBox, 0);
-		SetNameBox.TextChanged += SetNameBox_TextChanged;
+		SetNameBox.TextChanged += SetName_TextChanged;
 		identity.Children.Add(SetNameBox);
 
 		RootEntityBox = FieldComboBox("RootEntityBox", "Root entity");
 		RootEntityBox.DisplayMemberPath = "Label";
 		Grid.SetColumn(RootEntityBox, 1);
-		RootEntityBox.SelectionChanged += RootEntityBox_SelectionChanged;
+		RootEntityBox.SelectionChanged += RootEntity_SelectionChanged;
 		identity.Children.Add(RootEntityBox);
 
 		SetPanel.Children.Add(identity);
@@ -344,7 +339,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		stack.Children.Add(FilterHint);
 
 		BaseFilterEditor = new FilterGroupEditor { Name = "BaseFilterEditor" };
-		BaseFilterEditor.Changed += BaseFilterEditor_Changed;
+		BaseFilterEditor.Changed += FilterEditor_Changed;
 		stack.Children.Add(BaseFilterEditor);
 
 		// RowFilterSection is a separate named panel around the computed-value filter so it can be
@@ -355,7 +350,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		rowFilterHint.Text = "Tests this set's computed columns and variables by name, row by row, before any grouping. An empty value still passes 'does not equal' — add 'is not empty' to drop it.";
 		RowFilterSection.Children.Add(rowFilterHint);
 		RowFilterEditor = new FilterGroupEditor { Name = "RowFilterEditor" };
-		RowFilterEditor.Changed += RowFilterEditor_Changed;
+		RowFilterEditor.Changed += FilterEditor_Changed;
 		RowFilterSection.Children.Add(RowFilterEditor);
 		stack.Children.Add(RowFilterSection);
 
@@ -368,7 +363,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		stack.Children.Add(SortHint);
 
 		SortEditor = new SortListEditor { Name = "SortEditor" };
-		SortEditor.Changed += SortEditor_Changed;
+		SortEditor.Changed += FilterEditor_Changed;
 		stack.Children.Add(SortEditor);
 
 		// Unlike the other section panels this one is a ScrollViewer, so it still takes row 2 of
@@ -398,7 +393,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 		Grid.SetRow(RelationPanel, 0);
 
 		ParentSetBox = FieldComboBox("ParentSetBox", "Parent set");
-		ParentSetBox.SelectionChanged += ParentSetBox_SelectionChanged;
+		ParentSetBox.SelectionChanged += ParentSet_SelectionChanged;
 		RelationPanel.Children.Add(ParentSetBox);
 
 		var relationColumns = new Grid { ColumnSpacing = 8 };
@@ -407,12 +402,12 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
 
 		ParentColumnBox = FieldTextBox("ParentColumnBox", "Parent column");
 		Grid.SetColumn(ParentColumnBox, 0);
-		ParentColumnBox.TextChanged += ParentColumnBox_TextChanged;
+		ParentColumnBox.TextChanged += Relation_TextChanged;
 		relationColumns.Children.Add(ParentColumnBox);
 
 		ChildPathBox = FieldTextBox("ChildPathBox", "Child path");
 		Grid.SetColumn(ChildPathBox, 1);
-		ChildPathBox.TextChanged += ChildPathBox_TextChanged;
+		ChildPathBox.TextChanged += Relation_TextChanged;
 		relationColumns.Children.Add(ChildPathBox);
 
 		RelationPanel.Children.Add(relationColumns);
