@@ -214,6 +214,15 @@ static class Entities
         if (b.P("companyId") is not null && J.Int(b.P("companyId")) is int company)
             doc.Set("companyDtos", CompanyList(c, [company]));
         doc.Set("tagDtos", TagList(c, id, J.Ints(b.P("tags"))));
+        if (c.Store.Coll(Meta.Coll("entity-types")).Get(b.I("entityTypeId"))?.S("key") == "customer")
+        {
+            var tax = c.Store.Coll(Meta.Coll("tax-codes")).Items.FirstOrDefault();
+            doc.Set("customerCardDto", new JsonObject
+            {
+                ["id"] = id, ["name"] = name ?? "", ["since"] = J.Date(DateTime.Today),
+                ["taxCodeId"] = tax?.I("id") ?? 0, ["taxCodeName"] = tax?.S("name"),
+            });
+        }
         Save(c, doc);
         return Reply.Ok(new JsonObject { ["entityId"] = id, ["fileAs"] = fileAs, ["name"] = name ?? "" });
     }
