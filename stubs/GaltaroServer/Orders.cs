@@ -223,6 +223,7 @@ static class Orders
         p.Set("paymentTotal", b.D("amount"));
         p.Set("paymentMethod", method);
         p.Set("paymentCategoryId", b.I("paymentCategoryId"));
+        p.Set("categoryName", c.S.Seed.O("paymentCategories").S(b.I("paymentCategoryId").ToString()));
         p.Set("paymentDate", b.S("paymentDate") ?? J.Date(DateTime.Today));
         p.Set("checkNumber", b.S("checkNumber"));
         p.Set("canVoid", true);
