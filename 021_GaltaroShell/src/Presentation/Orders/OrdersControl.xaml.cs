@@ -142,14 +142,10 @@ public sealed partial class OrdersControl : UserControl, IDisposable
 
         OrderEditor.OrderLoaded += OnEditorOrderLoaded;
 
-        OrderEditor.ItemAdded += async (_, name) =>
+        OrderEditor.ItemAdded += (_, name) =>
         {
             if (!_suppressAddToast)
                 AddToast.Show($"Added {name}");
-            // An added line is a write: the list re-fetches so the order's card and the grand totals
-            // follow it (OrdersModel.RefreshAsync), as they do after a post.
-            if (DataContext is OrdersViewModel viewModel)
-                await viewModel.Model.RefreshAsync();
         };
 
         OrderEditor.OrderPostStateChanged += async (_, _) =>
@@ -288,7 +284,7 @@ public sealed partial class OrdersControl : UserControl, IDisposable
         return dialog;
     }
 
-    private void OnEditorOrderLoaded(object? sender, OrderInformationDto? order)
+    private async void OnEditorOrderLoaded(object? sender, OrderInformationDto? order)
     {
         // Orders with status id 2 are treated as not accepting products, the same as having no
         // order loaded.
@@ -336,6 +332,11 @@ public sealed partial class OrdersControl : UserControl, IDisposable
         {
             OutgoingDirectionCheck.IsChecked = true;
         }
+
+        // The editor raises this for every change of its order (a line, a payment, the header): the list
+        // re-fetches so the order's card and the grand totals follow it (OrdersModel.RefreshAsync).
+        if (order is not null && DataContext is OrdersViewModel viewModel)
+            await viewModel.Model.RefreshAsync();
     }
 
     private IReadOnlyList<OrderAddDirection?> ResolveAddDirections()
@@ -363,6 +364,10 @@ public sealed partial class OrdersControl : UserControl, IDisposable
         if (DataContext is not OrdersViewModel viewModel) return;
 
         OrderListRow? selected = (sender as ListView)?.SelectedItem as OrderListRow;
+        // The list drops its selection when the re-fetch replaces the open order's row: the order stays open
+        // and ApplyHighlight selects the new row.
+        if (selected is null && e.RemovedItems.OfType<OrderListRow>().Any(r => r.Id == _selectedOrderId))
+            return;
         await viewModel.Model.SelectAsync(selected);
     }
 
