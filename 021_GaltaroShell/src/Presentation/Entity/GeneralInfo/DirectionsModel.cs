@@ -77,6 +77,7 @@ public partial record DirectionsModel
 
             // The entity the server returns is stored, not the local edited copy.
             await _entity.UpdateAsync(_ => result.Entity, CancellationToken.None);
+            await _entityContext.RefreshGeneralInfoAsync(result.Entity.Id);
         }
         finally
         {
@@ -92,6 +93,7 @@ public partial record DirectionsModel
             .Entity.UpdateEntityAsync(entity);
 
         await _entity.UpdateAsync(_ => result.Entity, CancellationToken.None);
+        await _entityContext.RefreshGeneralInfoAsync(result.Entity.Id);
 
         await IsBusy.SetAsync(false);
     }

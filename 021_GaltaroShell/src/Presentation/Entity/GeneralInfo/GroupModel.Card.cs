@@ -80,6 +80,7 @@ public partial record GroupModel
                 if (idx >= 0) rows[idx] = saved; else rows.Add(saved);
                 return rows.AsReadOnly();
             }, ct);
+            await EntityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
         }
         finally
         {
@@ -94,5 +95,6 @@ public partial record GroupModel
         await Client.GaltaroTenant.Entity.DeletetGroupAsync(id);
         await _groups.UpdateAsync(list =>
             (list ?? Array.Empty<EntityGroupEntityDto>()).Where(r => r.Id != id).ToList().AsReadOnly(), ct);
+        await EntityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
     }
 }

@@ -56,6 +56,7 @@ public partial record NotesModel
         // The record returned by the server replaces the shown one, so Entity shows what was
         // saved, not the edit sent.
         await _entity.UpdateAsync(_ => result.Entity);
+        await _entityContext.RefreshGeneralInfoAsync(result.Entity.Id);
 
         await IsBusy.SetAsync(false);
     }

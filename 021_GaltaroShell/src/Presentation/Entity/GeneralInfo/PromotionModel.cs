@@ -114,6 +114,7 @@ public partial record PromotionModel
             else mutable.Add(updated);
             await _customerPromotions.UpdateAsync(_ => mutable.AsReadOnly());
             await CustomerPromotions;
+            await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
         }
 
         await IsBusy.SetAsync(false);
@@ -130,5 +131,6 @@ public partial record PromotionModel
         var idx = mutable.FindIndex(p => p.Id == id);
         if (idx >= 0) mutable.RemoveAt(idx);
         await _customerPromotions.UpdateAsync(_ => mutable.AsReadOnly());
+        await _entityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
     }
 }

@@ -101,6 +101,7 @@ public partial record RelationshipModel : IModel<RelationshipViewModel>
         // The server call runs first. If it throws, the row stays visible.
         await _client.GaltaroTenant.Entity.DeleteRelationshipAsync(id);
         await _removedIds.UpdateAsync(set => (set ?? ImmutableHashSet<int>.Empty).Add(id), ct);
+        await _entityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
     }
 
     public async ValueTask AddAsync(
@@ -134,6 +135,7 @@ public partial record RelationshipModel : IModel<RelationshipViewModel>
             ViewerIsParent = currentIsParent
         };
         await _added.UpdateAsync(list => (list ?? ImmutableList<EntityRelationshipDto>.Empty).Add(row), ct);
+        await _entityContext.RefreshGeneralInfoAsync(currentId, ct);
     }
 
     public async ValueTask EditAsync(
@@ -169,5 +171,6 @@ public partial record RelationshipModel : IModel<RelationshipViewModel>
         // SetItem replaces any earlier edit for the same id, so the last edit wins.
         await _edits.UpdateAsync(d =>
             (d ?? ImmutableDictionary<int, EntityRelationshipDto>.Empty).SetItem(relationshipId, row), ct);
+        await _entityContext.RefreshGeneralInfoAsync(currentId, ct);
     }
 }
