@@ -5,6 +5,9 @@
 // The usage report stands in for the server's count of its Google requests this month: each request
 // it would have sent Google (a passing key test's three probes, address suggestions and place
 // details, directions) is counted against that API's free monthly allowance.
+// Directions stand in for the server's route from the company location (the companyEntityId's record,
+// else the caller's own) to the entity: with no routing service here, the answer names the two addresses
+// in the provider's numbered-step form; distance and travel time stay unknown.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -32,7 +35,7 @@ static class Geography
         h["GET geography/usage"] = Usage;
         h["GET geography/suggestions"] = c => { Count(c, "places"); return Generic.Handle(c); };
         h["GET geography/place"] = c => { Count(c, "places"); return Generic.Handle(c); };
-        h["GET geography/directions"] = c => { Count(c, "routes"); return Generic.Handle(c); };
+        h["GET geography/directions"] = Directions;
     }
 
     /// <summary>This month's counts; a new month starts from nothing.</summary>
@@ -129,6 +132,24 @@ static class Geography
                 ["googleDetail"] = wellFormed ? "" : "API key not valid. Please pass a valid API key.",
             })),
             ["projectNumber"] = "", ["allWorking"] = wellFormed, ["message"] = "",
+        });
+    }
+
+    static Reply Directions(Call c)
+    {
+        var entity = Entities.Find(c.Store, c.QI("entityId") ?? 0);
+        if (entity is null) return Reply.Error(404, $"No entity {c.QI("entityId")}.");
+        var to = entity.A("addressDtos").Objs().FirstOrDefault();
+        if (to is null) return Reply.Error(400, $"{Entities.Header(entity).S("name")} has no address to route to.");
+        Count(c, "routes");
+        var from = Entities.Find(c.Store, c.QI("companyEntityId") ?? c.User!.EntityId)?.A("addressDtos").Objs().FirstOrDefault();
+        var steps = new List<string>();
+        if (from is not null) steps.Add("Start at " + Entities.AddressLine(from));
+        steps.Add("Drive to " + Entities.AddressLine(to));
+        return Reply.Ok(new JsonObject
+        {
+            ["directions"] = string.Join("\n", steps.Select((s, i) => $"{i + 1} - {s}")),
+            ["distanceMiles"] = 0, ["travelTime"] = "",
         });
     }
 }
