@@ -121,3 +121,15 @@ public sealed class ShortDateConverter : IValueConverter
     public object ConvertBack(object value, Type targetType, object parameter, string language)
         => throw new NotSupportedException();
 }
+
+/// <summary>
+/// A DateTime model value for a DatePicker's DateTimeOffset Date, and back (the picked day as a DateTime).
+/// </summary>
+public sealed class DateTimeToOffsetConverter : IValueConverter
+{
+    public object? Convert(object value, Type targetType, object parameter, string language)
+        => value is DateTime dt ? new DateTimeOffset(DateTime.SpecifyKind(dt, DateTimeKind.Unspecified), TimeSpan.Zero) : value;
+
+    public object? ConvertBack(object value, Type targetType, object parameter, string language)
+        => value is DateTimeOffset dto ? dto.DateTime : value;
+}
