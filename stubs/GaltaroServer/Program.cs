@@ -156,6 +156,8 @@ namespace GaltaroServer
             Import.Seed(this);
             Equipment.Register(_handlers);
             Equipment.Seed(this);
+            PurchaseOrders.Register(_handlers);
+            PurchaseOrders.Seed(this);
             Ai.Register(_streams);
         }
 
