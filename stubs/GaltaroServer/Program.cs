@@ -159,6 +159,8 @@ namespace GaltaroServer
             Equipment.Seed(this);
             Corkboard.Register(_handlers);
             Corkboard.Seed(this);
+            PurchaseOrders.Register(_handlers);
+            PurchaseOrders.Seed(this);
             Ai.Register(_streams);
         }
 
