@@ -149,6 +149,12 @@ public class ActionQueueActionDto
 	/// The button's defined outcomes.
 	/// </summary>
 	public List<ActionQueueOutcomeDto> Outcomes { get; set; } = [];
+
+
+	/// <summary>
+	/// The action's own settings, by name (a send-text action: the templates that count as each outcome).
+	/// </summary>
+	public Dictionary<string, string> Parameters { get; set; } = new();
 }
 
 

@@ -27,7 +27,12 @@ namespace Galtaro.Data.Dto.ActionQueues
         Order = 2,
         Event = 3,
         Payment = 4,
-        Opportunity = 5
+        Opportunity = 5,
+
+        /// <summary>
+        /// An item type this client does not know; never offered for a queue.
+        /// </summary>
+        Unknown = byte.MaxValue
     }
 
     /// <summary>

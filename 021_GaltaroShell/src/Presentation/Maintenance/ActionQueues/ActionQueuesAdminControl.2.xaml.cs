@@ -74,7 +74,7 @@ public sealed partial class ActionQueuesAdminControl
             DisplayMemberPath = nameof(ActionQueueActionDescriptorDto.Label),
             HorizontalAlignment = HorizontalAlignment.Stretch,
             Style = Res<Style>("GaltaroFieldComboBoxStyle"),
-            SelectedItem = _library.FirstOrDefault(a => a.Kind == action.Kind),
+            SelectedItem = _library.FirstOrDefault(a => a.Key == action.ActionKey),
         };
 
         var label = new TextBox
@@ -244,7 +244,7 @@ public sealed partial class ActionQueuesAdminControl
             var descriptor = library.SelectedItem as ActionQueueActionDescriptorDto;
             description.Text = descriptor?.Description ?? string.Empty;
 
-            var sms = descriptor is not null && SmsOutcomes.IsSmsKind(descriptor.Kind);
+            var sms = descriptor is not null && SmsOutcomes.IsSmsKind(descriptor.ClientBehavior);
             template.Visibility = sms ? Visibility.Visible : Visibility.Collapsed;
             outcomesHost.Visibility = sms ? Visibility.Visible : Visibility.Collapsed;
 
@@ -273,7 +273,7 @@ public sealed partial class ActionQueuesAdminControl
         {
             if (_loading || library.SelectedItem is not ActionQueueActionDescriptorDto picked) return;
 
-            action.Kind = picked.Kind;
+            action.ActionKey = picked.Key;
             // Parameters are cleared before ApplyActionType re-renders, so the outcome combos open
             // on "(send window default)" for the new kind.
             action.Parameters.Clear();

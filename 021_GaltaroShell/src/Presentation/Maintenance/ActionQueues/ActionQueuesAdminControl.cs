@@ -27,7 +27,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
                 HorizontalAlignment = HorizontalAlignment.Stretch
             };
             AutomationProperties.SetAutomationId(addQueueButton, "ActionQueuesAdminAddQueueButton");
-            addQueueButton.Click += AddQueueButton_Click;
+            addQueueButton.Click += Add_Click;
 
             CountText = new TextBlock
             {
@@ -86,7 +86,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
                 MaxLength = 100,
                 Style = FindStyle("GaltaroFieldTextBoxStyle")
             };
-            NameBox.TextChanged += NameBox_TextChanged;
+            NameBox.TextChanged += OnFieldChanged;
 
             DescriptionBox = new TextBox
             {
@@ -95,7 +95,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
                 MaxLength = 500,
                 Style = FindStyle("GaltaroFieldTextBoxStyle")
             };
-            DescriptionBox.TextChanged += DescriptionBox_TextChanged;
+            DescriptionBox.TextChanged += OnFieldChanged;
 
             QueryCombo = new ComboBox
             {
@@ -128,34 +128,34 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
             settingsGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Auto) });
 
             ItemTypeCombo = CreateFieldCombo("ItemTypeCombo", "Item type (record screen)");
-            ItemTypeCombo.SelectionChanged += ItemTypeCombo_SelectionChanged;
+            ItemTypeCombo.SelectionChanged += OnFieldChanged;
             settingsGrid.Children.Add(ItemTypeCombo);
 
             KeyColumnCombo = CreateFieldCombo("KeyColumnCombo", "Key column");
             Grid.SetColumn(KeyColumnCombo, 1);
-            KeyColumnCombo.SelectionChanged += KeyColumnCombo_SelectionChanged;
+            KeyColumnCombo.SelectionChanged += OnFieldChanged;
             settingsGrid.Children.Add(KeyColumnCombo);
 
             TitleColumnCombo = CreateFieldCombo("TitleColumnCombo", "Title column");
             Grid.SetRow(TitleColumnCombo, 1);
-            TitleColumnCombo.SelectionChanged += TitleColumnCombo_SelectionChanged;
+            TitleColumnCombo.SelectionChanged += OnFieldChanged;
             settingsGrid.Children.Add(TitleColumnCombo);
 
             SubtitleColumnCombo = CreateFieldCombo("SubtitleColumnCombo", "Subtitle column");
             Grid.SetRow(SubtitleColumnCombo, 1);
             Grid.SetColumn(SubtitleColumnCombo, 1);
-            SubtitleColumnCombo.SelectionChanged += SubtitleColumnCombo_SelectionChanged;
+            SubtitleColumnCombo.SelectionChanged += OnFieldChanged;
             settingsGrid.Children.Add(SubtitleColumnCombo);
 
             ModeCombo = CreateFieldCombo("ModeCombo", "Distribution");
             Grid.SetRow(ModeCombo, 2);
-            ModeCombo.SelectionChanged += ModeCombo_SelectionChanged;
+            ModeCombo.SelectionChanged += OnFieldChanged;
             settingsGrid.Children.Add(ModeCombo);
 
             CapabilityCombo = CreateFieldCombo("CapabilityCombo", "Capability gate");
             Grid.SetRow(CapabilityCombo, 2);
             Grid.SetColumn(CapabilityCombo, 1);
-            CapabilityCombo.SelectionChanged += CapabilityCombo_SelectionChanged;
+            CapabilityCombo.SelectionChanged += OnFieldChanged;
             settingsGrid.Children.Add(CapabilityCombo);
 
             ModeHint = new TextBlock
@@ -167,13 +167,13 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
 
             // Flags and sort order.
             ActiveCheck = new CheckBox { Name = "ActiveCheck", Content = "Active" };
-            ActiveCheck.Click += ActiveCheck_Click;
+            ActiveCheck.Click += OnFieldChanged;
 
             ToastCheck = new CheckBox { Name = "ToastCheck", Content = "Toast on new items" };
-            ToastCheck.Click += ToastCheck_Click;
+            ToastCheck.Click += OnFieldChanged;
 
             PushCheck = new CheckBox { Name = "PushCheck", Content = "Mobile push on new items" };
-            PushCheck.Click += PushCheck_Click;
+            PushCheck.Click += OnFieldChanged;
             ToolTipService.SetToolTip(PushCheck, "Stored now; delivery lands when push notifications ship.");
 
             SortBox = new NumberBox
@@ -185,7 +185,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
                 SmallChange = 1,
                 Width = 110
             };
-            SortBox.ValueChanged += SortBox_ValueChanged;
+            SortBox.ValueChanged += OnFieldChanged;
 
             var optionsPanel = new StackPanel
             {
@@ -214,7 +214,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
 
             AddActionButton = new Button { Name = "AddActionButton", Content = "Add action" };
             Grid.SetColumn(AddActionButton, 1);
-            AddActionButton.Click += AddActionButton_Click;
+            AddActionButton.Click += AddAction_Click;
             actionsHeaderGrid.Children.Add(AddActionButton);
 
             var actionsHint = new TextBlock
@@ -245,13 +245,13 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
             var addUserButton = new Button { Content = "Add user" };
             AutomationProperties.SetAutomationId(addUserButton, "ActionQueuesAdminAddUserButton");
             Grid.SetColumn(addUserButton, 1);
-            addUserButton.Click += AddUserButton_Click;
+            addUserButton.Click += AddUserSubscription_Click;
             subscriptionsHeaderGrid.Children.Add(addUserButton);
 
             var addRoleButton = new Button { Content = "Add role" };
             AutomationProperties.SetAutomationId(addRoleButton, "ActionQueuesAdminAddRoleButton");
             Grid.SetColumn(addRoleButton, 2);
-            addRoleButton.Click += AddRoleButton_Click;
+            addRoleButton.Click += AddRoleSubscription_Click;
             subscriptionsHeaderGrid.Children.Add(addRoleButton);
 
             var subscriptionsHint = new TextBlock
@@ -301,9 +301,9 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
                 DeleteConfirmMessage = "Its subscriptions and item history go with it."
             };
             Grid.SetRow(ActionBar, 1);
-            ActionBar.SaveRequested += ActionBar_SaveRequested;
-            ActionBar.CancelRequested += ActionBar_CancelRequested;
-            ActionBar.DeleteRequested += ActionBar_DeleteRequested;
+            ActionBar.SaveRequested += OnSaveRequested;
+            ActionBar.CancelRequested += OnCancelRequested;
+            ActionBar.DeleteRequested += OnDeleteRequested;
 
             var detailGrid = new Grid();
             detailGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
@@ -342,33 +342,24 @@ namespace Galtaro.Shell.Presentation.Maintenance.ActionQueues
             };
         }
 
-        private static DataTemplate CreateQueueItemTemplate()
-        {
-            // The factory runs once per item container, so every row gets its own controls.
-            return new DataTemplate(() =>
-            {
-                var nameText = new TextBlock();
-                nameText.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("Name") });
-
-                var countRun = new Run();
-                // Run is not a FrameworkElement, so it is bound through BindingOperations. The
-                // suffix is fixed: a count of 1 shows "1 items".
-                BindingOperations.SetBinding(countRun, Run.TextProperty, new Binding { Path = new PropertyPath("ItemCount") });
-
-                var countText = new TextBlock
-                {
-                    Opacity = 0.55,
-                    FontSize = 12
-                };
-                countText.Inlines.Add(countRun);
-                countText.Inlines.Add(new Run { Text = " items" });
-
-                var panel = new StackPanel();
-                panel.Children.Add(nameText);
-                panel.Children.Add(countText);
-                return panel;
-            });
-        }
+        // Loaded from XAML text: the DataTemplate(Func) constructor is internal in Uno 7. The row is the one
+        // BuildQueueListItem (.g.cs) lays out, over what the list holds (ActionQueueDto: name, query, mode).
+        private static DataTemplate CreateQueueItemTemplate() => (DataTemplate)Microsoft.UI.Xaml.Markup.XamlReader.Load(
+            """
+            <DataTemplate xmlns="http://schemas.microsoft.com/winfx/2006/xaml/presentation">
+                <Grid ColumnSpacing="8" Padding="4,6,4,6">
+                    <Grid.ColumnDefinitions>
+                        <ColumnDefinition Width="*" />
+                        <ColumnDefinition Width="Auto" />
+                    </Grid.ColumnDefinitions>
+                    <StackPanel>
+                        <TextBlock Text="{Binding Name}" FontWeight="SemiBold" TextTrimming="CharacterEllipsis" />
+                        <TextBlock Text="{Binding QueryKey}" Style="{StaticResource GaltaroCaptionTextStyle}" TextTrimming="CharacterEllipsis" />
+                    </StackPanel>
+                    <TextBlock Grid.Column="1" Text="{Binding DistributionMode}" Style="{StaticResource GaltaroCaptionTextStyle}" VerticalAlignment="Center" />
+                </Grid>
+            </DataTemplate>
+            """);
 
         private static Style FindStyle(string key)
         {

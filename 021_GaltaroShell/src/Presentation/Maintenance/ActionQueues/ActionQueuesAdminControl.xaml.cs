@@ -74,7 +74,7 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
             .ToList();
         ModeCombo.ItemsSource = new List<Choice>
         {
-            new("Assigned list — each user sees their whole list", ActionQueueDistributionModeEnum.Assigned),
+            new("Assigned list — each user sees their whole list", ActionQueueDistributionModeEnum.AssignedList),
             new("Round-robin — one item at a time, shared pool", ActionQueueDistributionModeEnum.RoundRobin)
         };
         // The first entry carries a null value, so choosing "(no gate)" stores a null
@@ -149,7 +149,7 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
 
         // A new queue starts with Id 0, which Populate treats as not yet saved: Delete is off and
         // Cancel stays enabled.
-        _current = new ActionQueueDto { Name = string.Empty, IsActive = true, DistributionMode = ActionQueueDistributionModeEnum.Assigned };
+        _current = new ActionQueueDto { Name = string.Empty, IsActive = true, DistributionMode = ActionQueueDistributionModeEnum.AssignedList };
         Populate();
         NameBox.Focus(FocusState.Programmatic);
     }
@@ -217,7 +217,7 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
         _current.KeyColumn = (KeyColumnCombo.SelectedItem as Choice)?.Value as string;
         _current.TitleColumn = (TitleColumnCombo.SelectedItem as Choice)?.Value as string;
         _current.SubtitleColumn = (SubtitleColumnCombo.SelectedItem as Choice)?.Value as string;
-        _current.DistributionMode = (ModeCombo.SelectedItem as Choice)?.Value as ActionQueueDistributionModeEnum? ?? ActionQueueDistributionModeEnum.Assigned;
+        _current.DistributionMode = (ModeCombo.SelectedItem as Choice)?.Value as ActionQueueDistributionModeEnum? ?? ActionQueueDistributionModeEnum.AssignedList;
         _current.CapabilityId = (CapabilityCombo.SelectedItem as Choice)?.Value as int?;
         _current.IsActive = ActiveCheck.IsChecked ?? false;
         _current.NotifyToast = ToastCheck.IsChecked ?? false;
@@ -290,7 +290,7 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
 
     private void UpdateModeHint()
     {
-        var mode = (ModeCombo.SelectedItem as Choice)?.Value as ActionQueueDistributionModeEnum? ?? ActionQueueDistributionModeEnum.Assigned;
+        var mode = (ModeCombo.SelectedItem as Choice)?.Value as ActionQueueDistributionModeEnum? ?? ActionQueueDistributionModeEnum.AssignedList;
         ModeHint.Text = mode == ActionQueueDistributionModeEnum.RoundRobin
             ? "Round-robin: a user sees only their current item and is served the next one when they finish or release it. Items are served in the query's sort order."
             : "Assigned list: each subscriber sees everything the query returns for their parameters (e.g. their own territory or pipeline).";
