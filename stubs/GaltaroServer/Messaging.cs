@@ -41,6 +41,17 @@ static class Messaging
     {
         h["GET messaging/channels/foruser"] = c => Reply.Ok(J.Arr(ChannelsFor(c, c.User!.UserId).Select(ch => (JsonNode?)Channel(c, ch))));
         h["GET messaging/channels"] = c => Reply.Ok(J.Arr(c.Store.Coll(Channels).Items.Select(ch => (JsonNode?)Channel(c, ch))));
+        h["POST messaging/channels/{channelId}/messagetypes"] = c =>
+        {
+            if (c.Store.Coll(Channels).Get(c.ArgI("channelId")) is not { } ch) return Reply.Error(404, $"No channel {c.ArgI("channelId")}.");
+            // MessageTypeFlags, as a number or as names ("Transactional, Marketing"); a line carries at least one type.
+            var sent = c.BodyObj.P("messageTypes");
+            int types = J.Int(sent) ?? (J.Str(sent) ?? "").Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries)
+                .Sum(n => n switch { "Transactional" => 1, "Marketing" => 2, "Both" => 3, _ => 0 });
+            if ((types & 3) == 0) return Reply.Error(400, "A line must carry at least one type.");
+            ch.Set("messageTypes", types & 3);
+            return Reply.NoContent;
+        };
         h["GET messaging/conversations/{channelId}"] = Conversations;
         h["GET messaging/conversation/{conversationId}"] = c => c.Store.Coll(Threads).Get(c.ArgI("conversationId")) is { } t
             ? Reply.Ok(Thread(c, t)) : Reply.Error(404, $"No conversation {c.ArgI("conversationId")}.");
@@ -71,6 +82,7 @@ static class Messaging
         {
             ["id"] = ch.I("id"), ["name"] = ch.S("name") ?? "", ["code"] = ch.S("code") ?? "", ["description"] = ch.S("description") ?? "",
             ["kind"] = ch.I("kind"), ["numMessages"] = messages.Count, ["numUnread"] = messages.Count(Unread),
+            ["messageTypes"] = ch.Has("messageTypes") ? ch.I("messageTypes") : 3, // MessageTypeFlags.Both unless set
         };
     }
 

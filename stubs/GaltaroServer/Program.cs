@@ -157,6 +157,7 @@ namespace GaltaroServer
             Import.Seed(this);
             Equipment.Register(_handlers);
             Equipment.Seed(this);
+            EmailChannels.Register(_handlers);
             Ai.Register(_streams);
         }
 

@@ -94,7 +94,7 @@ public static class ControlRegistryExtensions
             parentKey: "maintenance.messaging",
             description: "Tags that control which contacts receive which message campaigns."));
         registry.Register(ControlDefinition.FromSymbol("maintenance.channels", "Channels", Symbol.Phone,
-            _ => new Galtaro.Shell.Presentation.Maintenance.Messaging.Channels.ChannelListControl(),
+            _ => new Galtaro.Shell.Presentation.Maintenance.Messaging.Channels.ChannelsControl(),
             parentKey: "maintenance.messaging",
             description: "Configure SMS lines and other outbound communication channels."));
 

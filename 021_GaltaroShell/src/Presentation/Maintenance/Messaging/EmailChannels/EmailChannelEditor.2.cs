@@ -3,7 +3,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Windows.System;
 using Galtaro.Shell.Helpers;
-using Galtaro.Shell.Services.Api;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Messaging.EmailChannels;
 

@@ -2,7 +2,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Messaging.Email;
-using Galtaro.Shell.Infrastructure.Client;
 using Galtaro.Shell.Presentation.Maintenance.Messaging.Channels;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Messaging.EmailChannels;

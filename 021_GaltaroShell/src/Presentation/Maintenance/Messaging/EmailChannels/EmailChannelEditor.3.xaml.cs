@@ -5,7 +5,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Galtaro.Components.Primitives;
 using Galtaro.Data.Dto;
-using Galtaro.Shell.Presentation.Common;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Messaging.EmailChannels;
 
@@ -17,15 +16,15 @@ public sealed partial class EmailChannelEditor : UserControl
     private sealed record Option(string Label, int Value);
 
     /// <summary>
-    /// Key is a short stable identifier kept separate from Label, so the display text can change
+    /// Value is a short stable identifier kept separate from Label, so the display text can change
     /// without changing the identifier.
     /// </summary>
     private sealed record PresetOption(
         string Label,
-        string Key,
-        string Smtp,
+        string Value,
+        string SmtpHost,
         int SmtpPort,
-        string Imap,
+        string ImapHost,
         int ImapPort);
 
     /// <summary>
@@ -47,53 +46,4 @@ public sealed partial class EmailChannelEditor : UserControl
     /// An owner picker item that carries the numeric owner id beside its display label.
     /// </summary>
     private sealed record OwnerOption(string Label, int OwnerId);
-
-    private EditorActionBar ActionBar;
-    private TextBox AddressBox;
-    private CheckBox AllowAutomatedBox;
-    private PasswordBox ApiKeyBox;
-    private TextBlock ApiKeyLabel;
-    private StackPanel ApiKeyPanel;
-    private TextBlock AutomatedNotice;
-    private TextBox BccBox;
-    private TextBox DailyCapBox;
-    private TextBlock DailyCapLabel;
-    private TextBox DisplayNameBox;
-    private TextBlock HeaderText;
-    private TextBlock HealthText;
-    private Grid ImapGrid;
-    private TextBox ImapHostBox;
-    private TextBox ImapPortBox;
-    private StackPanel ImapSmtpPanel;
-    private CheckBox MarketingSenderBox;
-    private ItemsControl MonitorUsersItems;
-    private TextBlock MonitorsCaption;
-    private StackPanel MonitorsPanel;
-    private TextBox NameBox;
-    private ComboBox OwnerBox;
-    private TextBox PacingBox;
-    private PasswordBox PasswordBox;
-    private TextBlock PasswordLabel;
-    private TextBox PostalAddressBox;
-    private ComboBox PresetBox;
-    private ComboBox ProviderBox;
-    private TextBlock ProviderHint;
-    private CheckBox SendOnlyBox;
-    private StackPanel SendOnlyPanel;
-    private Button SignInButton;
-    private TextBox SmtpHostBox;
-    private TextBox SmtpPortBox;
-    private CheckBox SystemDefaultBox;
-    private Button TestButton;
-    private InfoBar TestResultBar;
-    private StackPanel ToolsPanel;
-    private CheckBox UseSslBox;
-    private CheckBox UserDefaultBox;
-    private TextBox UsernameBox;
-
-    public EmailChannelEditor()
-    {
-        // Must run before any of the named controls below are used.
-        this.InitializeComponent();
-    }
 }

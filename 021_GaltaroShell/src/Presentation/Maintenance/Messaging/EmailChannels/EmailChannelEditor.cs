@@ -39,19 +39,19 @@ namespace Galtaro.Shell.Presentation.Maintenance.Messaging.EmailChannels
             limits.ColumnDefinitions.Add(new ColumnDefinition());
             DailyCapBox = new TextBox { Style = boxStyle };
             Grid.SetColumn(DailyCapBox, 0);
-            DailyCapBox.TextChanged += OnFieldTextChanged;
+            DailyCapBox.TextChanged += OnFieldChanged;
             limits.Children.Add(DailyCapBox);
             PacingBox = new TextBox { Style = boxStyle };
             Grid.SetColumn(PacingBox, 1);
-            PacingBox.TextChanged += OnFieldTextChanged;
+            PacingBox.TextChanged += OnFieldChanged;
             limits.Children.Add(PacingBox);
             form.Children.Add(limits);
 
             SystemDefaultBox = new CheckBox();
-            SystemDefaultBox.Click += OnSystemDefaultClick;
+            SystemDefaultBox.Click += OnFieldChanged;
             form.Children.Add(SystemDefaultBox);
             UserDefaultBox = new CheckBox();
-            UserDefaultBox.Click += OnUserDefaultClick;
+            UserDefaultBox.Click += OnFieldChanged;
             form.Children.Add(UserDefaultBox);
 
             var bccCaption = new TextBlock
@@ -61,7 +61,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Messaging.EmailChannels
             };
             form.Children.Add(bccCaption);
             BccBox = new TextBox { Style = boxStyle };
-            BccBox.TextChanged += OnFieldTextChanged;
+            BccBox.TextChanged += OnFieldChanged;
             form.Children.Add(BccBox);
 
             MonitorsCaption = new TextBlock
@@ -76,9 +76,9 @@ namespace Galtaro.Shell.Presentation.Maintenance.Messaging.EmailChannels
             form.Children.Add(MonitorsPanel);
 
             TestButton = new Button();
-            TestButton.Click += OnTestClick;
+            TestButton.Click += OnTestClicked;
             SignInButton = new Button();
-            SignInButton.Click += OnSignInClick;
+            SignInButton.Click += OnSignInClicked;
             ToolsPanel = new StackPanel();
             ToolsPanel.Children.Add(TestButton);
             ToolsPanel.Children.Add(SignInButton);

@@ -66,7 +66,7 @@ public sealed partial class EmailChannelEditor : UserControl
         // render falls back to when a key is missing.
         return new EmailChannelDto
         {
-            ProviderType = EmailProviderEnum.Smtp,
+            ProviderType = EmailProviderEnum.ImapSmtp,
             Settings = new Dictionary<string, string>
             {
                 ["preset"] = "rackspace",
@@ -157,7 +157,7 @@ public sealed partial class EmailChannelEditor : UserControl
                 ? "API key (leave blank to keep the stored one)"
                 : "API key";
 
-            MarketingSenderBox.IsChecked = dto.Stream == EmailStreamEnum.MessageStream;
+            MarketingSenderBox.IsChecked = dto.Stream == EmailStreamEnum.Marketing;
             PostalAddressBox.Text = settings.GetValueOrDefault("postalAddress", string.Empty);
 
             AllowAutomatedBox.IsChecked = dto.AllowAutomatedMail;
@@ -212,8 +212,8 @@ public sealed partial class EmailChannelEditor : UserControl
     private void ApplyProviderVisibility()
     {
         var provider = SelectedProvider;
-        var isHost = provider == EmailProviderEnum.Smtp;
-        var isApi = provider == EmailProviderEnum.MailgunApi;
+        var isHost = provider == EmailProviderEnum.ImapSmtp;
+        var isApi = provider == EmailProviderEnum.SendGrid;
 
         ImapSmtpPanel.Visibility = isHost ? Visibility.Visible : Visibility.Collapsed;
         ApiKeyPanel.Visibility = isApi ? Visibility.Visible : Visibility.Collapsed;
@@ -229,13 +229,13 @@ public sealed partial class EmailChannelEditor : UserControl
         // differ on purpose in the shown code. Keep them in step with the provider rules when
         // adding a provider.
         var automatedSupported = provider is EmailProviderEnum.Gmail or
-            EmailProviderEnum.Microsoft365 or EmailProviderEnum.Smtp or EmailProviderEnum.Relay;
+            EmailProviderEnum.Microsoft365 or EmailProviderEnum.ImapSmtp or EmailProviderEnum.Relay;
         AllowAutomatedBox.Visibility = automatedSupported ? Visibility.Visible : Visibility.Collapsed;
         AutomatedNotice.Visibility = automatedSupported ? Visibility.Visible : Visibility.Collapsed;
 
         // Send-only is offered for the sign-in and host transports.
         SendOnlyPanel.Visibility = provider is EmailProviderEnum.Gmail or EmailProviderEnum.Microsoft365
-            or EmailProviderEnum.Smtp
+            or EmailProviderEnum.ImapSmtp
             ? Visibility.Visible
             : Visibility.Collapsed;
         ApplySendOnlyVisibility();
