@@ -124,6 +124,7 @@ namespace GaltaroServer
             Orders.Register(_handlers);
             Events.Register(_handlers);
             Messaging.Register(_handlers);
+            EmailChannels.Register(_handlers);
             Support.Register(_handlers);
             KnowledgeBase.Register(_handlers);
             Documents.Register(_handlers);
@@ -157,7 +158,6 @@ namespace GaltaroServer
             Import.Seed(this);
             Equipment.Register(_handlers);
             Equipment.Seed(this);
-            EmailChannels.Register(_handlers);
             Ai.Register(_streams);
         }
 
