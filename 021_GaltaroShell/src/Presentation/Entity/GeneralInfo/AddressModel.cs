@@ -131,6 +131,7 @@ public partial record AddressModel
                 mutable.Add(updated);
 
             await _addresses.UpdateAsync(_ => mutable.AsReadOnly());
+            await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
 
         }
 
@@ -151,5 +152,6 @@ public partial record AddressModel
             mutable.RemoveAt(idx);
 
         await _addresses.UpdateAsync(_ => mutable.AsReadOnly());
+        await _entityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
     }
 }

@@ -139,6 +139,7 @@ public partial record ContactModel
             }
 
             await _contacts.UpdateAsync(_ => mutable.AsReadOnly());
+            await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
         }
 
         await IsBusy.SetAsync(false);
@@ -160,6 +161,7 @@ public partial record ContactModel
         }
 
         await _contacts.UpdateAsync(_ => mutable.AsReadOnly());
+        await _entityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
     }
 
 

@@ -98,6 +98,7 @@ public partial record PersonModel
         if (index >= 0) mutable[index] = updated; else mutable.Add(updated);
 
         await _persons.UpdateAsync(_ => mutable.AsReadOnly());
+        await _entityContext.RefreshGeneralInfoAsync(upsertResult.CurrentEntity.Id, ct);
         await Persons;
 
         Console.WriteLine($"Number of People: {(await Persons)?.Count}");
@@ -123,5 +124,6 @@ public partial record PersonModel
             mutable.RemoveAt(idx);
 
         await _persons.UpdateAsync(_ => mutable.AsReadOnly());
+        await _entityContext.RefreshGeneralInfoAsync(result.CurrentEntity.Id, ct);
     }
 }
