@@ -41,6 +41,10 @@ namespace Galtaro.Shell.Presentation.Entity.Equipment
             }
 
             var selected = (sender as ListView)?.SelectedItem as EntityEquipmentDto;
+            // The list drops its selection when the re-fetch after Apply replaces the open piece's row
+            // (the removed row is no longer in the list): the piece stays open.
+            if (selected is null && e.RemovedItems.OfType<EntityEquipmentDto>().Any(r => !EquipmentList.Items.Contains(r)))
+                return;
             await viewModel.Model.SelectEquipmentAsync(selected, CancellationToken.None);
         }
 
