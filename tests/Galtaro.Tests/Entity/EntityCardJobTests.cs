@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.Entities;
 using Galtaro.Data.Dto.PurchaseOrders;
 using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Presentation.Entity.GeneralInfo;
@@ -14,7 +15,7 @@ using Uno.Extensions.Reactive;
 
 namespace Galtaro.Tests.Entity;
 
-// The record's Directions and Sources cards and a vendor's purchase orders, through the shell's models
+// The record's Directions, Contacts and Sources cards and a vendor's purchase orders, through the shell's models
 // and the real API client against a loopback server that answers as the server does.
 public class EntityCardJobTests
 {
@@ -61,6 +62,40 @@ public class EntityCardJobTests
 
         Assert.Equal("1 - Drive to 418 Maple Ave, Springfield, IL 62704", Field(entity, "directions"));
         Assert.Equal("Gate code 4411", Field(entity, "notes"));
+    }
+
+    [Fact]
+    public async Task A_contact_added_to_the_record_stays_on_its_card_after_a_customer_card_save()
+    {
+        var contacts = new JsonArray { new JsonObject { ["id"] = 1, ["entityId"] = 3, ["contact"] = "555-0187" } };
+        using var server = new GaltaroClientTests.LoopbackServer((request, body) => (request.HttpMethod, request.Url!.AbsolutePath) switch
+        {
+            ("GET", "/entity/current/3") => (200, """{"id":3,"fileAs":"Rivera, Jordan"}"""),
+            ("GET", "/entity/current/3/generalinfo") => (200, new JsonObject { ["entityDto"] = new JsonObject { ["id"] = 3 }, ["contactDtos"] = contacts.DeepClone() }.ToJsonString()),
+            ("POST", "/entity/contact") => Add(body),
+            ("POST", "/entity/customer-card") => (200, body),
+            _ => (404, string.Empty),
+        });
+        (int, string) Add(string body)
+        {
+            var added = JsonNode.Parse(body)!.AsObject();
+            added["id"] = 2;
+            contacts.Add(added.DeepClone());
+            return (200, added.ToJsonString());
+        }
+        var client = await ClientAsync(server);
+        var record = new CurrentEntityService(client);
+        await record.SetCurrentEntityAsync(3);
+        var card = new ContactModel(client, record, null!);
+        // The card's view model keeps its seeder subscribed, so the card follows the shared record.
+        card.ContactsSeeder.ForEach((_, _) => ValueTask.CompletedTask);
+        await card.ContactsSeeder;
+
+        await card.UpsertContactAsync(new EntityContactDto { EntityId = 3, Contact = "555-9911" });
+        await new CustomerModel(client, record).SaveAsync(new CustomerCardDto { Id = 3, AccountingId = "ACC1" });
+        await card.ContactsSeeder;
+
+        Assert.Equal(["555-0187", "555-9911"], (await card.Contacts)!.Select(c => c.Contact));
     }
 
     [Fact]
