@@ -121,6 +121,7 @@ public partial record PaymentAccountModel : IAsyncDisposable
         }
 
         await _customerPaymentAccounts.UpdateAsync(_ => refreshedDtos);
+        await _entityContext.RefreshGeneralInfoAsync(paymentAccount.EntityId, ct);
         await IsBusy.SetAsync(false);
     }
 
@@ -137,6 +138,7 @@ public partial record PaymentAccountModel : IAsyncDisposable
             if (refreshedDtos is not null)
             {
                 await _customerPaymentAccounts.UpdateAsync(_ => refreshedDtos);
+                await _entityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
             }
         }
         finally
@@ -164,5 +166,6 @@ public partial record PaymentAccountModel : IAsyncDisposable
         }
 
         await _customerPaymentAccounts.UpdateAsync(_ => mutable.AsReadOnly());
+        await _entityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);
     }
 }
