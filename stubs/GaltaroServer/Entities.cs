@@ -260,6 +260,13 @@ static class Entities
             // A contact takes its medium (mobile, e-mail …) from its type, as the client reads it from ContactMediumId.
             if (kind == "contact")
                 b.Set("contactMediumId", c.Store.Coll(Meta.Coll("contact-types")).Get(b.I("contactTypeId"))?.I("contactMediumId") ?? 0);
+            // An edit of a payment account sends no account number: the stored one (and its mask) stays.
+            if (kind == "payment-account" && doc.List(list).Objs().FirstOrDefault(x => x.I("id") == b.I("id")) is { } stored)
+            {
+                var edited = stored.Clone()!;
+                J.Merge(edited, b, skipNulls: true);
+                b = edited;
+            }
             if (kind == "payment-account" && b.B("isDefault"))
                 foreach (var other in doc.List(list).Objs()) other.Set("isDefault", false);
             Replace(doc.List(list), b);
