@@ -8,7 +8,8 @@ namespace Galtaro.Tests.Maintenance;
 // against a loopback server that keeps what it is sent: Postal Codes (a code added, edited, a location
 // added and deleted), Schedule Groups, Event Items and Event Plans (added, edited, deleted), Report
 // Permissions (the role matrix and a subscription saved and read back) and the four lookup-list groups
-// (one list of each, through the descriptor its tile's group builds).
+// (one list of each, through the descriptor its tile's group builds; a source's dates kept and its end
+// date cleared).
 [Collection("ServiceLocator")]
 public class MaintenanceListScreensTests
 {
@@ -131,5 +132,28 @@ public class MaintenanceListScreensTests
         await list.DeleteAsync(list.GetId(edited));
         Assert.Empty(await list.LoadAsync());
         Assert.Contains($"DELETE lookup-admin/{route}/{list.GetId(edited)}", records.Calls);
+    }
+
+    [Fact]
+    public async Task A_sources_start_and_end_dates_are_kept_and_its_end_date_cleared()
+    {
+        var records = new MaintenanceJobTests.Records();
+        using var server = new GaltaroClientTests.LoopbackServer(records.Respond);
+        await MaintenanceJobTests.ClientAsync(server);
+        var list = LookupListGroups.ForTile("maintenance.contactLists")!.Lists.Single(l => l.Key == "sources").Create();
+        var (start, end) = (list.Fields.Single(f => f.Label == "Start Date"), list.Fields.Single(f => f.Label == "End Date"));
+
+        var item = list.CreateNew();
+        start.SetValue(item, new DateOnly(2026, 12, 1));
+        end.SetValue(item, new DateOnly(2027, 3, 31));
+        await list.UpsertAsync(item);
+        var saved = Assert.Single(await list.LoadAsync());
+        Assert.Equal((new DateOnly(2026, 12, 1), new DateOnly(2027, 3, 31)), ((DateOnly)start.GetValue(saved)!, (DateOnly)end.GetValue(saved)!));
+
+        var copy = list.Clone(saved);
+        end.SetValue(copy, null);
+        await list.UpsertAsync(copy);
+        var cleared = Assert.Single(await list.LoadAsync());
+        Assert.Equal((new DateOnly(2026, 12, 1), (DateOnly?)null), ((DateOnly)start.GetValue(cleared)!, (DateOnly?)end.GetValue(cleared)));
     }
 }

@@ -120,6 +120,10 @@ public sealed class LookupEditorDialog : ContentDialog
                 numberBox.ValueChanged += (_, _) => RecomputeDirty();
                 break;
 
+            case CalendarDatePicker datePicker:
+                datePicker.DateChanged += (_, _) => RecomputeDirty();
+                break;
+
             case TextBox textBox:
                 textBox.TextChanged += OnEditorChanged;
                 break;
@@ -166,6 +170,7 @@ public sealed class LookupEditorDialog : ContentDialog
                 NumberBox numberBox => double.IsNaN(numberBox.Value) ? "0" : numberBox.Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
                 ComboBox combo => (combo.SelectedItem as LookupPickerItem)?.Id?.ToString(System.Globalization.CultureInfo.InvariantCulture) ?? "~",
                 TextBox textBox => textBox.Text ?? string.Empty,
+                CalendarDatePicker datePicker => datePicker.Date?.Date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) ?? string.Empty,
                 StackPanel panel when panel.Children.OfType<ColorPicker>().FirstOrDefault() is { } picker => ColorToInt(picker.Color).ToString(System.Globalization.CultureInfo.InvariantCulture),
                 _ => string.Empty,
             }).Append('|');
@@ -225,6 +230,15 @@ public sealed class LookupEditorDialog : ContentDialog
                     }
                 }),
             },
+        },
+
+        // A date is picked as a calendar date (local midnight); an empty picker stands for no date.
+        LookupFieldKind.Date => new CalendarDatePicker
+        {
+            Header = field.Label,
+            Date = field.GetValue(_item) is DateOnly date ? new DateTimeOffset(date.ToDateTime(TimeOnly.MinValue)) : null,
+            PlaceholderText = field.Placeholder ?? string.Empty,
+            HorizontalAlignment = HorizontalAlignment.Stretch,
         },
 
         LookupFieldKind.Picker => new ComboBox
@@ -310,6 +324,7 @@ public sealed class LookupEditorDialog : ContentDialog
                 NumberBox numberBox => double.IsNaN(numberBox.Value) ? 0 : (int)numberBox.Value,
                 ComboBox combo => (combo.SelectedItem as LookupPickerItem)?.Id,
                 TextBox textBox => textBox.Text,
+                CalendarDatePicker datePicker => datePicker.Date is { } date ? DateOnly.FromDateTime(date.Date) : null,
                 StackPanel panel when panel.Children.OfType<ColorPicker>().FirstOrDefault() is { } picker => ColorToInt(picker.Color),
                 _ => null,
             };
