@@ -9,7 +9,9 @@ using Microsoft.UI.Xaml.Controls;
 using Uno.Extensions.Navigation.UI;
 using Uno.Extensions.Reactive;
 using Galtaro.Api.Client.Infrastructure;
+using Galtaro.Data.Dto.PurchaseOrders;
 using Galtaro.Shell.Controls;
+using Galtaro.Shell.Helpers;
 using Galtaro.Shell.Presentation.Shared;
 using Galtaro.Shell.Services;
 
@@ -194,6 +196,82 @@ public sealed partial class PurchaseOrdersControl : UserControl
 		else
 		{
 			await EnsureExpandedAsync(node);
+		}
+	}
+
+	private async void OnAddPackingSlipClick(object sender, RoutedEventArgs e)
+	{
+		var node = (sender as FrameworkElement)?.DataContext as AddPackingSlipNode;
+		if (node is null || _client is null)
+		{
+			return;
+		}
+
+		// Disabling the button keeps a second click from creating a duplicate slip while the call
+		// is pending; finally always re-enables it, on success, early return or failure.
+		if (sender is Button button)
+		{
+			button.IsEnabled = false;
+		}
+
+		try
+		{
+			var packingSlip = await _client.GaltaroTenant.PurchaseOrder.CreatePackingSlipAsync(node.PurchaseOrderId);
+			// A null result ends the handler quietly, with no node added and no dialog shown.
+			if (packingSlip is null)
+			{
+				return;
+			}
+
+			var packingSlipNode = new PackingSlipNode(new PurchaseOrderPackingSlipListItemDto
+			{
+				Id = packingSlip.Id,
+				PurchaseOrderId = packingSlip.PurchaseOrderId,
+				StatusId = packingSlip.StatusId,
+				StatusName = packingSlip.StatusName,
+				DateShipped = packingSlip.DateShipped,
+				DateReceived = packingSlip.DateReceived,
+				ItemCount = packingSlip.Items.Count,
+				Total = packingSlip.Total
+			});
+
+			// The new slip goes in just before the add node, so the add node stays last among its
+			// order's rows; if the add node is no longer in the list, nothing is inserted here.
+			var index = _nodes.IndexOf(node);
+			if (index >= 0)
+			{
+				_nodes.Insert(index, packingSlipNode);
+			}
+
+			// The order node is looked up by id, not position, and is updated only when one is
+			// found; the slip is then a child of the order, and AddSlip runs on it.
+			var purchaseOrderNode = _nodes.OfType<PurchaseOrderNode>().FirstOrDefault(n => n.Id == node.PurchaseOrderId);
+			purchaseOrderNode?.Children.Add(packingSlipNode);
+			purchaseOrderNode?.AddSlip();
+
+			PurchaseOrdersList.SelectedItem = packingSlipNode;
+		}
+		catch (Exception exception)
+		{
+			// Any failure from the create call or the list updates lands here; the dialog needs
+			// this control's XamlRoot to show in the right window.
+			var dialog = new ContentDialog
+			{
+				Title = "Couldn't add packing slip",
+				Content = exception.Message,
+				CloseButtonText = "OK",
+				XamlRoot = XamlRoot
+			};
+
+			ContentDialogStyleHelper.ApplyDefaultStyle(dialog);
+			await dialog.ShowAsync();
+		}
+		finally
+		{
+			if (sender is Button resetButton)
+			{
+				resetButton.IsEnabled = true;
+			}
 		}
 	}
 
