@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
@@ -149,6 +150,34 @@ public class EntityCardJobTests
         Assert.Equal(2, row.PackingSlipCount);
         Assert.Equal([12m, 1m], loaded.Items.Select(i => i.ReceivedQuantity));
         Assert.Equal("Call before delivery", loaded.Notes);
+        Assert.Null(await editor.LastError);
+    }
+
+    [Fact]
+    public async Task The_add_packing_slip_rows_button_makes_a_slip_under_its_order_that_the_slip_editor_opens()
+    {
+        static string ShellFile(string relative, [CallerFilePath] string here = "")
+            => File.ReadAllText(Path.Combine(Path.GetDirectoryName(here)!, "..", "..", "..", "021_GaltaroShell", relative));
+        var handler = Regex.Match(ShellFile("src/Presentation/PurchaseOrders/PurchaseOrdersControl.xaml"),
+            @"x:Key=""AddPackingSlipNodeTemplate"">(?:(?!</DataTemplate>).)*?<Button[^>]*?Click=""(\w+)""", RegexOptions.Singleline).Groups[1].Value;
+        Assert.NotNull(typeof(PurchaseOrdersControl).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance));
+
+        var slip = JsonNode.Parse("""{"id":9106,"purchaseOrderId":9002,"statusId":1,"statusName":"Open","total":112.00,"items":[{"id":91061,"quantity":1}]}""")!;
+        using var server = new GaltaroClientTests.LoopbackServer((request, body) => (request.HttpMethod, request.Url!.AbsolutePath) switch
+        {
+            ("POST", "/purchaseorder/9002/packingslips") => (200, slip.ToJsonString()),
+            ("GET", "/purchaseorder/packingslips/9106") => (200, slip.ToJsonString()),
+            _ => (404, string.Empty),
+        });
+        var client = await ClientAsync(server);
+        var editor = new PurchaseOrderPackingSlipEditorModel(client);
+
+        var created = await client.GaltaroTenant.PurchaseOrder.CreatePackingSlipAsync(9002);
+        await editor.LoadPackingSlipAsync(created.Id);
+
+        var opened = (await editor.PackingSlip)!;
+        Assert.Equal((9106, 9002), (opened.Id, opened.PurchaseOrderId));
+        Assert.Single(opened.Items);
         Assert.Null(await editor.LastError);
     }
 }
