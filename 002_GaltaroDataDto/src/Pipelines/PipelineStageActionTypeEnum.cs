@@ -6,17 +6,18 @@ namespace Galtaro.Data.Dto.Pipelines;
 public enum PipelineStageActionTypeEnum
 {
     AssignOwner,
-    SetTag,
-    Message,
-    SendMessageTemplate,
-    RequestReview,
-    PinToCorkboard,
     StartEventPlan,
-    RunEventPlan,
-    DraftOrder,
-    CreateDraftOrder,
+    Message,
     ReturnToQueue,
-    Requeue,
+    SetTag,
+    DraftOrder,
+    RequestReview,
     ReportToLeadProvider,
-    ReportToProvider,
+    PinToCorkboard,
+    // The action words' names for the kinds that the admin pane's settings and summary call by the names above.
+    RunEventPlan = StartEventPlan,
+    SendMessageTemplate = Message,
+    Requeue = ReturnToQueue,
+    CreateDraftOrder = DraftOrder,
+    ReportToProvider = ReportToLeadProvider,
 }

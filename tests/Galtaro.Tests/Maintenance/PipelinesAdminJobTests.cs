@@ -6,8 +6,8 @@ using Galtaro.Shell.Presentation.Maintenance.Pipelines;
 namespace Galtaro.Tests.Maintenance;
 
 // The Pipelines admin screen's job through the client calls it makes and its own save check, against a loopback server
-// that keeps the pipeline it is sent: a stage added, renamed and moved, a rule to it, saved and listed back; a stage
-// with no name is refused before saving.
+// that keeps the pipeline it is sent: a stage added, renamed and moved, a rule to it and an event plan action on the
+// first stage, saved and listed back (the action under the picker's name); a stage with no name is refused before saving.
 [Collection("ServiceLocator")]
 public class PipelinesAdminJobTests
 {
@@ -25,16 +25,20 @@ public class PipelinesAdminJobTests
         });
         var pipelines = (await MaintenanceJobTests.ClientAsync(server)).GaltaroTenant.Pipelines;
         var validate = typeof(PipelinesAdminControl).GetMethod("Validate", BindingFlags.NonPublic | BindingFlags.Static)!;
+        var actionWords = typeof(PipelinesAdminControl).Assembly.GetType("Galtaro.Shell.Presentation.Opportunities.OpportunityUi")!.GetMethod("ActionWords")!;
 
         var deals = Assert.Single(await pipelines.ListAsync(true));
         deals.Stages.Insert(1, new PipelineStageDto { Id = -1, Name = "Site visit" });
         deals.Transitions.Add(new PipelineTransitionDto { FromStageId = 901, ToStageId = -1, TriggerType = PipelineTriggerTypeEnum.User, AllowManual = true });
+        deals.Stages[0].Actions.Add(new PipelineStageActionDto { ActionType = PipelineStageActionTypeEnum.StartEventPlan, Config = { ["eventPlanId"] = "3" } });
         Assert.Null(validate.Invoke(null, [deals]));
         await pipelines.SaveAsync(deals);
 
         var back = Assert.Single(await pipelines.ListAsync(true));
         Assert.Equal(["Lead", "Site visit", "Won"], back.Stages.Select(s => s.Name));
         Assert.Equal((901, PipelineTriggerTypeEnum.User), (Assert.Single(back.Transitions).FromStageId, back.Transitions[0].TriggerType));
+        var action = Assert.Single(back.Stages[0].Actions);
+        Assert.Equal(("Run event plan", "3"), (actionWords.Invoke(null, [action.ActionType]), action.Config["eventPlanId"]));
         back.Stages[1].Name = " ";
         Assert.Equal("Every stage needs a name.", validate.Invoke(null, [back]));
     }

@@ -211,7 +211,7 @@ public sealed partial class PipelinesAdminControl
         }
 
         var add = ChoiceCombo(
-            Enum.GetValues<PipelineStageActionTypeEnum>().Select(t => new Choice(OpportunityUi.ActionWords(t), t)).ToList(),
+            Enum.GetValues<PipelineStageActionTypeEnum>().Distinct().Select(t => new Choice(OpportunityUi.ActionWords(t), t)).ToList(),
             null,
             t =>
             {
