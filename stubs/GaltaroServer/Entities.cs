@@ -260,9 +260,12 @@ static class Entities
             // A contact takes its medium (mobile, e-mail …) from its type, as the client reads it from ContactMediumId.
             if (kind == "contact")
                 b.Set("contactMediumId", c.Store.Coll(Meta.Coll("contact-types")).Get(b.I("contactTypeId"))?.I("contactMediumId") ?? 0);
-            // An edit of a payment account sends no account number: the stored one (and its mask) stays.
+            // An edit of a payment account sends no account number: the stored one (and its mask) stays. Nor
+            // does it send an expiration when its method is not of type Card (the date is then the DTO's
+            // unassigned 0001-01-01): the stored one stays.
             if (kind == "payment-account" && doc.List(list).Objs().FirstOrDefault(x => x.I("id") == b.I("id")) is { } stored)
             {
+                if (b.S("expirationDate") == "0001-01-01") b.Remove("expirationDate");
                 var edited = stored.Clone()!;
                 J.Merge(edited, b, skipNulls: true);
                 b = edited;
