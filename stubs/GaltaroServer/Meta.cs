@@ -74,7 +74,7 @@ static class Meta
         long.TryParse(since, out var sinceVersion);
         return Reply.Ok(new JsonObject
         {
-            ["items"] = J.Arr(coll.Items.Select(i => (JsonNode?)i.DeepClone())),
+            ["items"] = J.Arr(coll.Items.Select(i => (JsonNode?)(seg == "payment-methods" ? Payments.Method(i) : i.DeepClone()))),
             ["deletedIds"] = J.Arr(coll.Deleted.Where(d => d.Version > sinceVersion)
                 .Select(d => int.TryParse(d.Id, out var n) ? n : 0).Where(n => n != 0)),
             ["version"] = version,

@@ -13,7 +13,7 @@ static class Payments
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
         h["GET payment/getpaymentmethods"] = c => Reply.Ok(J.Arr(c.Store.Coll(Meta.Coll("payment-methods")).Items
-            .Where(m => !m.B("isDeleted")).Select(m => (JsonNode?)m.DeepClone())));
+            .Where(m => !m.B("isDeleted")).Select(m => (JsonNode?)Method(m))));
         h["GET payment/getpaymentcategories"] = c => Reply.Ok(c.S.Seed.O("paymentCategories").DeepClone());
         h["GET payment/payable-invoices"] = PayableInvoices;
         h["GET lookup-admin/payment-types"] = c => Reply.Ok(J.Arr(PaymentTypes.Select((name, id) => (JsonNode?)new JsonObject { ["id"] = id, ["name"] = name })));
@@ -21,6 +21,14 @@ static class Payments
     }
 
     static readonly string[] PaymentTypes = ["Cash", "Check", "Credit Card", "Card", "Card Process", "ACH"];
+
+    /// <summary>A stored method as PaymentMethodDto: its PaymentType is its paymentTypeId's PaymentTypeEnum value.</summary>
+    public static JsonObject Method(JsonObject m)
+    {
+        var dto = m.Clone()!;
+        dto.Set("paymentType", m.I("paymentTypeId"));
+        return dto;
+    }
 
     static Reply PaymentMethods(Call c)
     {
