@@ -6,9 +6,10 @@
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
 // row and reports the required fields left unmapped (a clean one leaves the batch Ready). The run marks the
 // batch Completed, each row's outcome its decided or planned action; into customers, each created row
-// becomes a customer named from its mapped name, with its mobile and email as contacts and the company
-// chosen in the options. Cancel marks the
-// batch Cancelled.
+// becomes a customer named from its mapped name, with its mobile and email as contacts, its street, city
+// and zip as its address, its source (a column's value by the value table or option name, else the fixed
+// pick) as a promotion and the company chosen in the options; into products, each created row becomes a
+// catalog product with its SKU, name and price. Cancel marks the batch Cancelled.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -109,12 +110,32 @@ static class Import
         {
             var columns = b.O("settings").A("mappings").Objs().Where(m => m.I("source") == 1 && m.A("columnIndexes").Count > 0)
                 .ToDictionary(m => m.S("fieldKey") ?? "", m => J.Int(m.A("columnIndexes")[0]) ?? -1);
+            var mappings = b.O("settings").A("mappings").Objs().ToDictionary(m => m.S("fieldKey") ?? "", m => m);
+            var fields = Target(c, b.S("targetKey")).A("fields").Objs().ToList();
             foreach (var row in b.A("rows").Objs())
             {
                 row["outcome"] = row.P("decidedAction")?.DeepClone() ?? row.P("plannedAction")?.DeepClone();
-                if (b.S("targetKey") != "customers" || row.I("outcome") != 0) continue;
+                if (row.I("outcome") != 0) continue;
                 var values = row.A("values").Select(J.Str).ToList();
                 string? Value(string key) => columns.TryGetValue(key, out var i) && i >= 0 && i < values.Count && !string.IsNullOrWhiteSpace(values[i]) ? values[i] : null;
+                // A lookup field: the column's value through the value table or by an option's name, else the fixed pick.
+                int? Lookup(string key) => !mappings.TryGetValue(key, out var m) ? null
+                    : Value(key) is { } v ? m.A("valueMap").Objs().FirstOrDefault(x => string.Equals(x.S("from"), v, StringComparison.OrdinalIgnoreCase))?.I("toId")
+                        ?? fields.FirstOrDefault(f => f.S("key") == key).A("lookupOptions").Objs().FirstOrDefault(o => string.Equals(o.S("name"), v, StringComparison.OrdinalIgnoreCase))?.I("id")
+                    : J.Ints(m.P("fixedLookupIds")).Cast<int?>().FirstOrDefault();
+                if (b.S("targetKey") == "products")
+                {
+                    // As the product's own route (product/maintenance) stores it: into the catalog the product picker searches.
+                    var product = new JsonObject
+                    {
+                        ["sku"] = Value("sku"), ["name"] = Value("name") ?? "",
+                        ["suggestedRetailPrice"] = decimal.TryParse(Value("price"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var price) ? price : 0m,
+                        ["tagIds"] = new JsonArray(), ["vendorIds"] = new JsonArray(), ["companies"] = new JsonArray(),
+                    };
+                    row["targetRecordId"] = int.Parse(c.Store.Upsert(Meta.Coll("product-catalog"), product));
+                    continue;
+                }
+                if (b.S("targetKey") != "customers") continue;
                 int id = c.Store.NewId();
                 var doc = new JsonObject
                 {
@@ -122,6 +143,17 @@ static class Import
                     ["contactDtos"] = J.Arr(new[] { (Value("mobile"), 1, 2), (Value("email"), 2, 3) }.Where(x => x.Item1 is not null)
                         .Select(x => (JsonNode?)new JsonObject { ["id"] = c.Store.NewId(), ["entityId"] = id, ["contactTypeId"] = x.Item2, ["contactMediumId"] = x.Item3, ["contact"] = x.Item1 })),
                 };
+                if (new[] { "street", "city", "postalCode" }.Any(k => Value(k) is not null))
+                    doc["addressDtos"] = new JsonArray(new JsonObject
+                    {
+                        ["id"] = c.Store.NewId(), ["entityId"] = id, ["addressTypeId"] = c.Store.Coll(Meta.Coll("address-types")).Items.FirstOrDefault()?.I("id") ?? 0,
+                        ["street"] = Value("street") ?? "", ["city"] = Value("city") ?? "", ["state"] = "", ["postalCode"] = Value("postalCode") ?? "",
+                    });
+                if (Lookup("promotionId") is int promotion)
+                    doc["promotionDtos"] = new JsonArray(new JsonObject
+                    {
+                        ["id"] = c.Store.NewId(), ["entityId"] = id, ["promotionId"] = promotion, ["promotionCode"] = "", ["promotionDate"] = J.Iso(DateTime.Today),
+                    });
                 if (J.Int(b.O("settings").O("targetOptions").P("companyId")) is int company)
                     doc["companyDtos"] = Entities.CompanyList(c, [company]);
                 Entities.Normalize(doc);
