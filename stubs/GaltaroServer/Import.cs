@@ -9,7 +9,8 @@
 // becomes a customer named from its mapped name, with its mobile and email as contacts, its street, city
 // and zip as its address, its source (a column's value by the value table or option name, else the fixed
 // pick) as a promotion and the company chosen in the options; into products, each created row becomes a
-// catalog product with its SKU, name and price. Cancel marks the batch Cancelled.
+// catalog product with its SKU, name and price in the company chosen in the options. Cancel marks the batch
+// Cancelled.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -125,12 +126,16 @@ static class Import
                     : J.Ints(m.P("fixedLookupIds")).Cast<int?>().FirstOrDefault();
                 if (b.S("targetKey") == "products")
                 {
-                    // As the product's own route (product/maintenance) stores it: into the catalog the product picker searches.
+                    // As the product's own route (product/maintenance) stores it, into the catalog the product picker searches,
+                    // with the first type, category and status as a new product in Maintenance > Products takes them.
+                    int First(string lookup) => c.Store.Coll(Meta.Coll(lookup)).Items.FirstOrDefault()?.I("id") ?? 0;
                     var product = new JsonObject
                     {
                         ["sku"] = Value("sku"), ["name"] = Value("name") ?? "",
+                        ["productTypeId"] = First("product-types"), ["productCategoryId"] = First("product-categories"), ["productStatusId"] = First("product-statuses"),
                         ["suggestedRetailPrice"] = decimal.TryParse(Value("price"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var price) ? price : 0m,
-                        ["tagIds"] = new JsonArray(), ["vendorIds"] = new JsonArray(), ["companies"] = new JsonArray(),
+                        ["tagIds"] = new JsonArray(), ["vendorIds"] = new JsonArray(),
+                        ["companies"] = J.Int(b.O("settings").O("targetOptions").P("companyId")) is int co ? new JsonArray(new JsonObject { ["companyId"] = co, ["cost"] = 0 }) : new JsonArray(),
                     };
                     row["targetRecordId"] = int.Parse(c.Store.Upsert(Meta.Coll("product-catalog"), product));
                     continue;
