@@ -97,119 +97,119 @@ public sealed partial class CacheService : ICacheService, ISessionScoped
         switch (resourceKey)
         {
             case "AccountingClassDto":
-                await RefreshAsync(_accountingClasses, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_accountingClasses, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "AddressTypeDto":
-                await RefreshAsync(_addressTypes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_addressTypes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "CompanyDto":
-                await RefreshAsync(_companies, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_companies, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "ContactTypeDto":
-                await RefreshAsync(_contactTypes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_contactTypes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "EntityGroupDto":
-                await RefreshAsync(_entityGroups, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_entityGroups, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "EntityTagDto":
-                await RefreshAsync(_entityTags, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_entityTags, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "EntityTypeDto":
-                await RefreshAsync(_entityTypes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_entityTypes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "EventPlanDto":
-                await RefreshAsync(_eventPlans, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_eventPlans, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "EventStatusDto":
-                await RefreshAsync(_eventStatuses, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_eventStatuses, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "EventTypeDto":
-                await RefreshAsync(_eventTypes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_eventTypes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "InventoryLocationDto":
-                await RefreshAsync(_inventoryLocations, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_inventoryLocations, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "OrderCategoryDto":
-                await RefreshAsync(_orderCategories, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_orderCategories, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "OrderRoleDto":
-                await RefreshAsync(_orderRoles, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_orderRoles, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "OrderStatusDto":
-                await RefreshAsync(_orderStatuses, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_orderStatuses, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "OrderTermDto":
-                await RefreshAsync(_orderTerms, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_orderTerms, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "OrderTypeDto":
-                await RefreshAsync(_orderTypes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_orderTypes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "PaymentMethodDto":
-                await RefreshAsync(_paymentMethods, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_paymentMethods, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "PersonPrefixDto":
-                await RefreshAsync(_personPrefixes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_personPrefixes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "PersonSuffixDto":
-                await RefreshAsync(_personSuffixes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_personSuffixes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "ProductDto":
                 // Products display their Description and fall back to SKU only when Description is
                 // null. An empty Description is kept as it is.
-                await RefreshAsync(_products, resourceKey, i => i.Description ?? i.SKU, scope, ct);
+                await RefreshAsync(_products, resourceKey, i => i.Description ?? i.SKU, scope, ct, forceRevalidate: true);
                 break;
             case "ProductStatusDto":
-                await RefreshAsync(_productStatuses, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_productStatuses, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "ProductTypeDto":
-                await RefreshAsync(_productTypes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_productTypes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "ProductCategoryDto":
-                await RefreshAsync(_productCategories, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_productCategories, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "ProductTagDto":
-                await RefreshAsync(_productTags, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_productTags, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "PromotionDto":
-                await RefreshAsync(_promotions, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_promotions, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "SubdivisionDto":
-                await RefreshAsync(_subdivisions, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_subdivisions, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "ClientSettingDto":
                 // Settings use Value rather than Name as their display text, the same selector
                 // RefreshAllAsync uses for this resource.
-                await RefreshAsync(_settings, resourceKey, i => i.Value, scope, ct);
+                await RefreshAsync(_settings, resourceKey, i => i.Value, scope, ct, forceRevalidate: true);
                 break;
             case "TaxCodeDto":
-                await RefreshAsync(_taxCodes, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_taxCodes, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "BreedDto":
-                await RefreshAsync(_breeds, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_breeds, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "GenderDto":
-                await RefreshAsync(_genders, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_genders, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "SpecieDto":
-                await RefreshAsync(_species, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_species, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "RenewMethodDto":
-                await RefreshAsync(_renewMethods, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_renewMethods, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "DeliveryMethodDto":
-                await RefreshAsync(_deliveryMethods, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_deliveryMethods, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "SendMethodDto":
-                await RefreshAsync(_sendMethods, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_sendMethods, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             case "ProductBatteryDto":
                 // Batteries are labelled by Symbol here and in RefreshAllAsync. The two selectors
                 // must stay in step, or the label will depend on which path refreshed the cache
                 // last.
-                await RefreshAsync(_productBatteries, resourceKey, i => i.Symbol, scope, ct);
+                await RefreshAsync(_productBatteries, resourceKey, i => i.Symbol, scope, ct, forceRevalidate: true);
                 break;
             case "ProductBatteryPlanDto":
-                await RefreshAsync(_productBatteryPlans, resourceKey, i => i.Name, scope, ct);
+                await RefreshAsync(_productBatteryPlans, resourceKey, i => i.Name, scope, ct, forceRevalidate: true);
                 break;
             default:
                 // This only logs, so the caller never sees an exception for an unrecognised key
