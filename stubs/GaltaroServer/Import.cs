@@ -5,10 +5,11 @@
 // line its header) becomes a Parsed batch with its rows; the mapping is suggested by matching column names to
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
 // row and reports the required fields left unmapped (a clean one leaves the batch Ready). The run marks the
-// batch Completed, each row's outcome its decided or planned action; into customers, each created row
-// becomes a customer named from its mapped name, with its mobile and email as contacts, its street, city
-// and zip as its address, its source (a column's value by the value table or option name, else the fixed
-// pick) as a promotion and the company chosen in the options; into products, each created row becomes a
+// batch Completed, each row's outcome its decided or planned action; a field takes its column's value, its
+// fixed value, or the column's else the fixed one, as its mapping's source says; into customers, each
+// created row becomes a customer named from its mapped name, with its mobile and email as contacts, its
+// street, city and zip as its address, its source (a column's value by the value table or option name, else
+// the fixed pick) as a promotion and the company chosen in the options; into products, each created row becomes a
 // catalog product with its SKU, name and price in the company chosen in the options. Cancel marks the batch
 // Cancelled.
 using System.Text.Json.Nodes;
@@ -109,7 +110,7 @@ static class Import
         });
         h["POST import/batches/{batchId}/run"] = c => WithBatch(c, b =>
         {
-            var columns = b.O("settings").A("mappings").Objs().Where(m => m.I("source") == 1 && m.A("columnIndexes").Count > 0)
+            var columns = b.O("settings").A("mappings").Objs().Where(m => m.I("source") is 1 or 3 && m.A("columnIndexes").Count > 0)
                 .ToDictionary(m => m.S("fieldKey") ?? "", m => J.Int(m.A("columnIndexes")[0]) ?? -1);
             var mappings = b.O("settings").A("mappings").Objs().ToDictionary(m => m.S("fieldKey") ?? "", m => m);
             var fields = Target(c, b.S("targetKey")).A("fields").Objs().ToList();
@@ -118,7 +119,9 @@ static class Import
                 row["outcome"] = row.P("decidedAction")?.DeepClone() ?? row.P("plannedAction")?.DeepClone();
                 if (row.I("outcome") != 0) continue;
                 var values = row.A("values").Select(J.Str).ToList();
-                string? Value(string key) => columns.TryGetValue(key, out var i) && i >= 0 && i < values.Count && !string.IsNullOrWhiteSpace(values[i]) ? values[i] : null;
+                // A field's value: its column's (From column), its fixed value (Fixed value), or the column's, else the fixed one (Column, else fixed).
+                string? Value(string key) => columns.TryGetValue(key, out var i) && i >= 0 && i < values.Count && !string.IsNullOrWhiteSpace(values[i]) ? values[i]
+                    : mappings.TryGetValue(key, out var m) && m.I("source") is 2 or 3 ? m.S("fixedValue") : null;
                 // A lookup field: the column's value through the value table or by an option's name, else the fixed pick.
                 int? Lookup(string key) => !mappings.TryGetValue(key, out var m) ? null
                     : Value(key) is { } v ? m.A("valueMap").Objs().FirstOrDefault(x => string.Equals(x.S("from"), v, StringComparison.OrdinalIgnoreCase))?.I("toId")
