@@ -270,6 +270,12 @@ static class Entities
                 J.Merge(edited, b, skipNulls: true);
                 b = edited;
             }
+            // A new one is stored as the seeded one is: its number masked but for the last four, the number itself not kept.
+            else if (kind == "payment-account" && b.S("accountNumber") is { } number)
+            {
+                b.Set("accountNumberMasked", new string('*', Math.Max(0, number.Length - 4)) + number[^Math.Min(4, number.Length)..]);
+                b.Remove("accountNumber");
+            }
             if (kind == "payment-account" && b.B("isDefault"))
                 foreach (var other in doc.List(list).Objs()) other.Set("isDefault", false);
             Replace(doc.List(list), b);
