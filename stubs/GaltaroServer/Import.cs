@@ -6,7 +6,7 @@
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
 // row and reports the required fields left unmapped (a clean one leaves the batch Ready). The run marks the
 // batch Completed, each row's outcome its decided or planned action; a field takes its column's value, its
-// fixed value, or the column's else the fixed one, as its mapping's source says; into customers, each
+// fixed value, or the column's else the fixed one, as its mapping's source says, then its mapping's cleanups; into customers, each
 // created row becomes a customer named from its mapped name, with its mobile and email as contacts, its
 // street, city and zip as its address, its source (a column's value by the value table or option name, else
 // the fixed pick) as a promotion and the company chosen in the options; into products, each created row becomes a
@@ -119,9 +119,10 @@ static class Import
                 row["outcome"] = row.P("decidedAction")?.DeepClone() ?? row.P("plannedAction")?.DeepClone();
                 if (row.I("outcome") != 0) continue;
                 var values = row.A("values").Select(J.Str).ToList();
-                // A field's value: its column's (From column), its fixed value (Fixed value), or the column's, else the fixed one (Column, else fixed).
-                string? Value(string key) => columns.TryGetValue(key, out var i) && i >= 0 && i < values.Count && !string.IsNullOrWhiteSpace(values[i]) ? values[i]
-                    : mappings.TryGetValue(key, out var m) && m.I("source") is 2 or 3 ? m.S("fixedValue") : null;
+                // A field's value: its column's (From column), its fixed value (Fixed value), or the column's, else the fixed one (Column, else fixed),
+                // then its mapping's cleanups in order.
+                string? Value(string key) => Clean(mappings.GetValueOrDefault(key), columns.TryGetValue(key, out var i) && i >= 0 && i < values.Count && !string.IsNullOrWhiteSpace(values[i]) ? values[i]
+                    : mappings.TryGetValue(key, out var m) && m.I("source") is 2 or 3 ? m.S("fixedValue") : null);
                 // A lookup field: the column's value through the value table or by an option's name, else the fixed pick.
                 int? Lookup(string key) => !mappings.TryGetValue(key, out var m) ? null
                     : Value(key) is { } v ? m.A("valueMap").Objs().FirstOrDefault(x => string.Equals(x.S("from"), v, StringComparison.OrdinalIgnoreCase))?.I("toId")
@@ -187,6 +188,22 @@ static class Import
             ["isAvailable"] = false, ["hide"] = false, ["message"] = "AI mapping is not available on this server.",
         });
     }
+
+    // A mapping's cleanups (ImportTransformEnum: Trim, Upper, Lower, TitleCase, PhoneDigits, Round2), by number or name, applied in order.
+    static string? Clean(JsonObject? mapping, string? value) => value is null || mapping is null ? value
+        : mapping.A("transforms").Select(J.Str).Aggregate(value, (v, t) => (int.TryParse(t, out var n) ? n : Array.IndexOf(Cleanups, t)) switch
+        {
+            0 => v.Trim(),
+            1 => v.ToUpperInvariant(),
+            2 => v.ToLowerInvariant(),
+            3 => System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToTitleCase(v.ToLowerInvariant()),
+            4 => new string(v.Where(char.IsDigit).ToArray()),
+            5 => decimal.TryParse(v, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var d)
+                ? Math.Round(d, 2).ToString(System.Globalization.CultureInfo.InvariantCulture) : v,
+            _ => v,
+        });
+
+    static readonly string[] Cleanups = ["Trim", "Upper", "Lower", "TitleCase", "PhoneDigits", "Round2"];
 
     static JsonObject? Target(Call c, string? key) => c.S.Seed.O("import").A("targets").Objs().FirstOrDefault(t => t.S("key") == key);
 
