@@ -49,6 +49,10 @@ static class Equipment
         return Reply.Error(404, $"No equipment maintenance {id}.");
     }
 
+    /// <summary>Every customer's equipment: the stored piece (its product id) with its EntityEquipmentDto.</summary>
+    public static IEnumerable<(JsonObject Piece, JsonObject Dto)> All(Call c) =>
+        c.Store.Coll(Coll).Items.Select(e => (e, Dto(c, e)));
+
     /// <summary>The entity's equipment as EntityEquipmentDto: active first, newest order first.</summary>
     static JsonArray List(Call c, int entityId) => J.Arr(c.Store.Coll(Coll).Items
         .Where(e => e.I("entityId") == entityId)

@@ -1,7 +1,7 @@
 // Stands in for the product's server: searches. Advanced search (search/{areaKey}) computes its result
 // over the stored entities, orders (product sales are order lines), events, serial numbers (the pet-containment
-// receivers and serialized order/move lines) or custom field values (pet and order-item fields, by the entity
-// they belong to), answers a token and then pushes "search-ready" on the
+// receivers and serialized order/move lines), custom field values (pet and order-item fields, by the entity
+// they belong to) or maintenance schedules (the customers' equipment), answers a token and then pushes "search-ready" on the
 // hub; search/result/{token} hands the result out. Product search filters the product catalog.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
@@ -58,6 +58,7 @@ static class Search
         "event" => EventResult(c, r),
         "serial" => SerialResult(c, r),
         "customfield" => CustomFieldResult(c, r),
+        "maintenance" => MaintenanceResult(c, r),
         _ => new JsonObject { ["totalCount"] = 0, ["rows"] = new JsonArray() },
     };
 
@@ -142,6 +143,7 @@ static class Search
                 ["customerEntityId"] = o.O("entity").I("id"), ["customerFullName"] = o.O("entity").S("name"),
                 ["customerFileAs"] = o.O("entity").S("fileAs") ?? "",
                 ["customerTerritory"] = customer is null ? null : Entities.Header(customer).S("territory"),
+                ["customerCounty"] = customer?.A("addressDtos").Objs().FirstOrDefault()?.S("county"),
                 ["customerTagIds"] = J.Arr(customer?.A("tagDtos").Objs().Select(x => x.I("entityTagId")) ?? []),
                 ["roleEntities"] = J.Arr(o.A("orderEntities").Objs().Select(x => (JsonNode?)new JsonObject
                 {
@@ -233,6 +235,7 @@ static class Search
                     ["serialNumber"] = item.S("serialNumber"), ["quantity"] = item.D("quantity"), ["price"] = item.D("price"),
                     ["customerEntityId"] = o.O("entity").I("id"), ["customerFileAs"] = o.O("entity").S("fileAs") ?? "",
                     ["customerTerritory"] = customer is null ? null : Entities.Header(customer).S("territory"),
+                    ["customerCounty"] = customer?.A("addressDtos").Objs().FirstOrDefault()?.S("county"),
                     ["customerTagIds"] = J.Arr(customer?.A("tagDtos").Objs().Select(x => x.I("entityTagId")) ?? []),
                 });
         }
@@ -241,6 +244,55 @@ static class Search
         {
             ["totalCount"] = rows.Count,
             ["rows"] = J.Arr(rows.OrderByDescending(x => x.S("orderDate")).ThenBy(x => x.I("orderId")).Skip(skip).Take(take)),
+            ["addressTypeIdsPresent"] = new JsonArray(),
+        };
+    }
+
+    /// <summary>
+    /// Maintenance (service) sales: one row per maintenance schedule on a customer's equipment (Equipment.cs), with
+    /// its service product, months and next service (company, order and next-service date ranges; a service or
+    /// piece taken out of service only when asked for); newest order first, soonest next service for a schedule search.
+    /// </summary>
+    static JsonObject MaintenanceResult(Call c, JsonObject r)
+    {
+        var rows = new List<JsonObject>();
+        foreach (var (piece, dto) in Equipment.All(c))
+        {
+            var customer = Entities.Find(c.Store, piece.I("entityId"));
+            var date = J.Time(piece.S("orderDate"));
+            if (!InCompany(customer, r.I("companyId"))) continue;
+            if (J.Time(r.S("orderDateFrom")) is DateTime from && date < from) continue;
+            if (J.Time(r.S("orderDateTo")) is DateTime to && date > to) continue;
+            foreach (var m in dto.A("maintenances").Objs())
+            {
+                var next = J.Time(m.S("nextServiceDate"));
+                bool inactive = piece.B("isInactive") || m.B("isInactive");
+                if (inactive && !r.B("includeInactive")) continue;
+                if (J.Time(r.S("nextServiceDateFrom")) is DateTime nFrom && (next is null || next < nFrom)) continue;
+                if (J.Time(r.S("nextServiceDateTo")) is DateTime nTo && (next is null || next > nTo)) continue;
+                rows.Add(new JsonObject
+                {
+                    ["orderId"] = piece.I("orderId"), ["orderDate"] = piece.S("orderDate"), ["installedDate"] = piece.S("installDate"),
+                    ["productId"] = piece.I("productId"), ["sku"] = dto.S("sku"), ["productDescription"] = dto.S("description"),
+                    ["serialNumber"] = piece.S("serialNumber"),
+                    ["customerEntityId"] = piece.I("entityId"), ["customerFileAs"] = customer is null ? "" : Entities.Header(customer).S("fileAs") ?? "",
+                    ["customerTerritory"] = customer is null ? null : Entities.Header(customer).S("territory"),
+                    ["customerCounty"] = customer?.A("addressDtos").Objs().FirstOrDefault()?.S("county"),
+                    ["maintenanceId"] = m.I("customerEquipmentMaintenanceId"), ["serviceSku"] = m.S("sku"),
+                    ["serviceDescription"] = m.S("description"), ["scheduleMonths"] = m.I("schedule"),
+                    ["nextServiceDate"] = m.S("nextServiceDate"), ["isInactive"] = inactive,
+                    ["customerAddresses"] = AddressesOf(customer),
+                    ["customerTagIds"] = J.Arr(customer?.A("tagDtos").Objs().Select(x => x.I("entityTagId")) ?? []),
+                });
+            }
+        }
+        bool schedule = r.S("nextServiceDateFrom") is not null || r.S("nextServiceDateTo") is not null;
+        var (skip, take) = Paging(r);
+        return new JsonObject
+        {
+            ["totalCount"] = rows.Count,
+            ["rows"] = J.Arr((schedule ? rows.OrderBy(x => x.S("nextServiceDate")) : rows.OrderByDescending(x => x.S("orderDate")))
+                .Skip(skip).Take(take)),
             ["addressTypeIdsPresent"] = new JsonArray(),
         };
     }
