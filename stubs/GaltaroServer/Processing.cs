@@ -5,7 +5,8 @@
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
 // to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
 // schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
-// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists and opens its schedules (as RecurringDto).
+// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists and opens its schedules (as RecurringDto), its payment picker
+// offering the entity's payment accounts (recurring/payment-accounts, also Add payment's cards on file).
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -83,6 +84,12 @@ static class Processing
             .OrderBy(r => r.S("nextDate")).Select(Recurring));
         h["GET recurring/{recurringId}"] = c => c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == c.ArgI("recurringId")) is { } r
             ? Reply.Ok(Recurring(r)) : Reply.Error(404, $"No recurring schedule {c.ArgI("recurringId")}.");
+        h["GET recurring/payment-accounts/{entityId}"] = c => Reply.Ok(J.Arr((Entities.Find(c.Store, c.ArgI("entityId"))?.A("paymentAccountDtos").Objs() ?? [])
+            .Select(a => (JsonNode?)new JsonObject
+            {
+                ["id"] = a.I("id"), ["name"] = a.S("name"), ["accountNumberMasked"] = a.S("accountNumberMasked"),
+                ["expirationDate"] = a.S("expirationDate") ?? "0001-01-01", ["isDefault"] = a.B("isDefault"),
+            })));
         h["POST recurring/process/run"] = c => RecurringRun(c, h);
         h["POST recurring/process/charge"] = c => ChargeQueue(c, h);
 
@@ -173,6 +180,7 @@ static class Processing
         } : null;
         dto["paymentConfig"] = r.B("hasPayment") ? new JsonObject
         {
+            ["customerPaymentAccountId"] = r.I("paymentAccountId"),
             ["paymentAccountName"] = r.S("paymentAccountName"), ["accountNumberMasked"] = r.S("paymentAccountMasked"),
         } : null;
         return dto;
