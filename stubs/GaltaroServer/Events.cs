@@ -1,7 +1,8 @@
 // Stands in for the product's server: events (appointments). Each event is kept as one document; the
 // scheduler routes see it as a SchedulerAppointmentDto and the event routes as an EventInformationDto.
 // The scheduler gets the events overlapping the asked range and, from its change poll, the events
-// changed or deleted since its last poll; every change also goes out on the hub as EventChanged.
+// changed or deleted since its last poll; every change also goes out on the hub as EventChanged. An event's
+// priority is one of the Priorities list (Maintenance > Scheduling Lists), which event/priorities offers.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -169,6 +170,7 @@ static class Events
         if (end is not null) e.Set("endTime", J.Time(end) is DateTime en ? J.Iso(en) : end);
         if (b.O("eventType").I("id") > 0) e.Set("eventTypeId", b.O("eventType").I("id"));
         if (b.O("eventStatus").I("id") > 0) e.Set("eventStatusId", b.O("eventStatus").I("id"));
+        if (b.P("priority") is not null) e.Set("priorityId", b.O("priority").I("id"));
         if (b.P("notes") is not null) e.Set("description", b.S("notes"));
         if (b.P("memo") is not null) e.Set("internalMemo", b.S("memo"));
         if (b.P("entityAddressId") is not null) e.Set("entityAddressId", b.I("entityAddressId"));
@@ -244,6 +246,7 @@ static class Events
             ["startDateSet"] = e.S("startTime") is not null, ["endDateSet"] = e.S("endTime") is not null,
             ["eventType"] = c.Store.Coll(Meta.Coll("event-types")).Get(e.I("eventTypeId"))?.DeepClone() ?? new JsonObject { ["id"] = e.I("eventTypeId") },
             ["eventName"] = e.S("subject") ?? "",
+            ["priority"] = c.Store.Coll(Meta.Alias("event/priorities")).Get(e.I("priorityId"))?.DeepClone(),
             ["eventStatus"] = c.Store.Coll(Meta.Coll("event-statuses")).Get(e.I("eventStatusId"))?.DeepClone() ?? new JsonObject { ["id"] = e.I("eventStatusId") },
             ["eventEntities"] = J.Arr(parties.Select(p => (JsonNode?)new JsonObject
             {

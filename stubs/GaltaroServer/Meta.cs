@@ -33,6 +33,7 @@ static class Meta
         ["product/statuses"] = "product-statuses", ["product/tags"] = "product-tags", ["product/vendors"] = "vendors",
         ["product/maintenance"] = "product-catalog", ["lookup-admin/products"] = "product-catalog",
         ["scheduler/companies"] = "companies",
+        ["event/priorities"] = "priorities", ["lookup-admin/priorities"] = "priorities",
     };
 
     public static string Coll(string segment) => "meta:" + segment;
