@@ -30,9 +30,9 @@ public partial record EntityTimelineModel
     private readonly ICurrentEntityService _entityContext;
     private readonly IUiPreferenceService _uiPrefs;
     private readonly ImmutableList<ITimelineCategoryProvider> _providers;
-    private readonly ImmutableHashSet<string> _initialActiveCategoryKeys;
+    private ImmutableHashSet<string> _initialActiveCategoryKeys;
     private readonly uint _initialPageSize;
-    private readonly bool _initialSortDescending;
+    private bool _initialSortDescending;
 
     public EntityTimelineModel(
         IGaltaroClient client,
@@ -85,6 +85,9 @@ public partial record EntityTimelineModel
             await SelectedEvent.UpdateAsync(_ => null, ct);
             await SelectedMessage.UpdateAsync(_ => null, ct);
             // A null set is stored as empty, so the user's choice of no categories is remembered.
+            // The filter toggles are set from it again when the open event's pane takes the list
+            // out of the tree and puts it back (their Loaded).
+            _initialActiveCategoryKeys = set ?? ImmutableHashSet<string>.Empty;
             await _uiPrefs.SetTimelineActiveCategoriesAsync(
                 TimelinePreferenceLocationKey,
                 set ?? ImmutableHashSet<string>.Empty,
@@ -96,6 +99,8 @@ public partial record EntityTimelineModel
             // A sort change returns to page 1 but keeps the current selection, unlike entity and
             // filter changes.
             await CurrentPage.SetAsync(1u, ct);
+            // So is the sort (an older sort would re-sort the list and close the event just opened).
+            _initialSortDescending = sortDesc;
             await _uiPrefs.SetTimelineSortDescendingAsync(TimelinePreferenceLocationKey, sortDesc, ct);
         });
 
