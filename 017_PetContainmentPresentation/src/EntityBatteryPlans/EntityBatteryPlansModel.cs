@@ -138,9 +138,10 @@ public partial record EntityBatteryPlansModel
             {
                 row.RenewCandidates = BuildRenewCandidates(row, rows);
             }
-            await Plans.SetAsync(rows, ct);
+            // The pets are in place before the rows, whose pet pickers select the row's pet from them.
             var pets = await _client.GaltaroTenant.PetContainment.GetPetsAsync(entityId);
             await Pets.SetAsync(pets, ct);
+            await Plans.SetAsync(rows, ct);
         }
         catch (Exception ex)
         {
