@@ -114,6 +114,24 @@ public class EntityJobTests
     }
 
     [Fact]
+    public async Task The_timeline_sets_its_sort_and_filters_again_from_the_users_choice_not_the_saved_start()
+    {
+        using var server = new GaltaroClientTests.LoopbackServer((_, _) => (404, string.Empty));
+        var client = await ClientAsync(server);
+        var timeline = new EntityTimelineModel(client, new CurrentEntityService(client),
+            [new EventTimelineProvider(), new OrderTimelineProvider(), new MessageTimelineProvider()], NoPreferences.Create());
+
+        await timeline.SortDescending.SetAsync(false);
+        await timeline.SetActiveCategoriesAsync(["events", "orders"]);
+        for (int i = 0; i < 100 && (timeline.InitialSortDescending || timeline.InitialActiveCategoryKeys.Count != 2); i++)
+            await Task.Delay(20);
+
+        // The sort and filter controls read these on each Loaded, which the event pane's opening raises again.
+        Assert.False(timeline.InitialSortDescending);
+        Assert.Equal(["events", "orders"], timeline.InitialActiveCategoryKeys.Order());
+    }
+
+    [Fact]
     public async Task An_order_with_two_items_and_a_payment_comes_back_with_its_totals_in_the_entitys_orders()
     {
         var calls = new List<string>();

@@ -1,14 +1,16 @@
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using Galtaro.Data.Dto.Events;
+using Galtaro.Data.Dto.Orders;
+using Galtaro.Data.Dto.Recurring;
 using Galtaro.Shell.Presentation.Entity.GeneralInfo;
 using Galtaro.Shell.Presentation.Events;
 using Uno.Extensions.Reactive;
 
 namespace Galtaro.Tests.Entity;
 
-// Faults seen running the entity record's jobs: a contact's note kept on Save, and the event editor
-// taking the timeline's empty selection.
+// Faults seen running the entity record's jobs: a contact's note kept on Save, the event editor
+// taking the timeline's empty selection, the order editor's header links and Add payment's cards on file.
 public class EntityRecordFaultTests
 {
     private static string ShellFile(string relative, [CallerFilePath] string here = "")
@@ -22,6 +24,29 @@ public class EntityRecordFaultTests
 
         // The dialog's DataContext is the view model; a path it lacks binds nothing and the note is lost.
         Assert.Equal(typeof(string), typeof(ContactEditorViewModel).GetProperty(path)?.PropertyType);
+    }
+
+    [Fact]
+    public void The_order_editors_header_links_bind_names_the_order_has()
+    {
+        var xaml = ShellFile("src/Presentation/Orders/OrderEditorControl.xaml");
+        var paths = Regex.Matches(xaml, @"\{Binding Order\.(Order(?:Type|Term|Category)|AccountingClass|InventoryLocation|TaxCode)\.(\w+)\}")
+            .Select(m => (Part: m.Groups[1].Value, Name: m.Groups[2].Value)).ToList();
+
+        // Type, term, class, location, tax code and category, in the wide and the narrow header: each shows its lookup's name.
+        Assert.Equal(12, paths.Count);
+        Assert.All(paths, p => Assert.Equal(typeof(string),
+            typeof(OrderInformationDto).GetProperty(p.Part)!.PropertyType.GetProperty(p.Name)?.PropertyType));
+    }
+
+    [Fact]
+    public void The_card_on_file_picker_shows_a_property_of_the_cards_it_lists()
+    {
+        var xaml = ShellFile("src/Presentation/Shared/CardEntryControl.xaml");
+        var path = Regex.Match(xaml, @"x:Name=""AccountCombo""[^>]*?DisplayMemberPath=""(\w+)""").Groups[1].Value;
+
+        // Add payment's "Card on file" lists PaymentAccountOptionDto rows; a path they lack shows an empty picker.
+        Assert.Equal(typeof(string), typeof(PaymentAccountOptionDto).GetProperty(path)?.PropertyType);
     }
 
     [Fact]
