@@ -1,6 +1,6 @@
 // Stands in for the product's server: the processing screens' work lists. E-signature requests (paged, newest
 // first), inventory moves (dated filter, posted ones only on request, paged; create, add and delete lines,
-// post), the recurring-process preview (the seed's schedules due by the process date for the company, and the
+// post; the pick list: the parts an entity's orders need, against the stock at a location), the recurring-process preview (the seed's schedules due by the process date for the company, and the
 // queued payments) and physical-inventory count sessions (scans matched to the catalog by SKU, reconciled
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
 // to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
@@ -33,6 +33,7 @@ static class Processing
 
         h["GET inventorymove"] = MoveList;
         h["GET inventorymove/{inventoryMoveId}"] = c => WithMove(c, m => Reply.Ok(MoveInfo(c, m)));
+        h["GET inventorymove/picklist"] = PickList;
         h["POST inventorymove"] = c =>
         {
             int from = c.BodyObj.I("inventoryLocationIdFrom"), to = c.BodyObj.I("inventoryLocationIdTo");
@@ -249,6 +250,30 @@ static class Processing
             });
         else line["quantity"] = line.D("quantity") + qty;
         return Reply.Ok(MoveInfo(c, m));
+    }
+
+    /// <summary>The parts (not services) on the orders where the entity takes the role, dated in the window and
+    /// posted ones only on request, each against the stock at the location.</summary>
+    static Reply PickList(Call c)
+    {
+        int entity = c.QI("entityId") ?? 0, role = c.QI("orderRoleId") ?? 0, location = c.QI("inventoryLocationId") ?? 0;
+        string? from = c.Q("from") is { Length: >= 10 } f ? f[..10] : null, to = c.Q("to") is { Length: >= 10 } t ? t[..10] : null;
+        var lines = c.Store.Coll(Orders.Coll).Items
+            .Where(o => o.A("orderEntities").Objs().Any(x => x.I("entityId") == entity && x.I("orderRoleId") == role))
+            .Where(o => c.QB("includePosted") == true || o.S("postedDate") is null)
+            .Where(o => (o.S("orderDate") ?? "") is var d && (from is null || string.CompareOrdinal(d, from) >= 0) && (to is null || string.CompareOrdinal(d[..Math.Min(10, d.Length)], to) <= 0))
+            .SelectMany(o => o.A("orderItems").Objs())
+            .Where(i => !i.B("isDeleted") && Product(c, i.I("productId")) is { } p && p.I("productTypeId") != 2);
+        return Reply.Ok(J.Arr(lines.GroupBy(i => i.I("productId")).Select(g =>
+        {
+            var p = Product(c, g.Key)!;
+            decimal need = g.Sum(i => i.D("quantity")), have = OnHand(c, location, g.Key);
+            return (JsonNode?)new JsonObject
+            {
+                ["productId"] = g.Key, ["sku"] = p.S("sku"), ["productName"] = p.S("name"), ["productTypeId"] = p.I("productTypeId"),
+                ["requiredQuantity"] = need, ["onHandQuantity"] = have, ["shortQuantity"] = Math.Max(0m, need - have),
+            };
+        })));
     }
 
     static decimal OnHand(Call c, int location, int product) =>
