@@ -137,6 +137,28 @@ public class ProcessingTests
         Assert.Equal(3m, Assert.Single(scans).Quantity);
     }
 
+    [Fact]
+    public async Task A_move_s_pick_list_is_asked_for_the_person_in_the_role_and_takes_off_what_the_move_holds()
+    {
+        string? query = null;
+        using var server = new LoopbackServer((request, _) =>
+        {
+            query = request.Url!.Query;
+            return request.Url.AbsolutePath == "/inventorymove/picklist"
+                ? (200, """[{"productId":101,"sku":"FLT-16","requiredQuantity":6,"onHandQuantity":4,"shortQuantity":2}]""")
+                : (404, string.Empty);
+        });
+        var client = await Search.AdvancedSearchTests.Client(server);
+
+        var list = await client.GaltaroTenant!.InventoryMove.GetPickListAsync(3, 1, 2, includePosted: true);
+        var row = new PickListRow(Assert.Single(list!), inMoveQuantity: 1);
+
+        Assert.Contains("entityId=3", query);
+        Assert.Contains("orderRoleId=1", query);
+        Assert.Contains("inventoryLocationId=2", query);
+        Assert.Equal("1", row.RemainingDisplay);
+    }
+
     // The recurring process's company picker (and the inventory-move locations) read the cached lookups,
     // which the sign-in warm-up loads fresh (SeedReferencesAsync(fetchFresh: true)): nothing is stored yet.
     [Fact]
