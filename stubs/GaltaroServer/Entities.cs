@@ -215,14 +215,7 @@ static class Entities
             doc.Set("companyDtos", CompanyList(c, [company]));
         doc.Set("tagDtos", TagList(c, id, J.Ints(b.P("tags"))));
         if (c.Store.Coll(Meta.Coll("entity-types")).Get(b.I("entityTypeId"))?.S("key") == "customer")
-        {
-            var tax = c.Store.Coll(Meta.Coll("tax-codes")).Items.FirstOrDefault();
-            doc.Set("customerCardDto", new JsonObject
-            {
-                ["id"] = id, ["name"] = name ?? "", ["since"] = J.Date(DateTime.Today),
-                ["taxCodeId"] = tax?.I("id") ?? 0, ["taxCodeName"] = tax?.S("name"),
-            });
-        }
+            doc.Set("customerCardDto", CustomerCard(c, id, name));
         Save(c, doc);
         return Reply.Ok(new JsonObject { ["entityId"] = id, ["fileAs"] = fileAs, ["name"] = name ?? "" });
     }
@@ -330,6 +323,17 @@ static class Entities
         doc.Set(Cards[card], b);
         Save(c, doc);
         return Reply.Ok(b.DeepClone());
+    }
+
+    // A new customer's card: its name, customer since today, the first tax code.
+    internal static JsonObject CustomerCard(Call c, int id, string? name)
+    {
+        var tax = c.Store.Coll(Meta.Coll("tax-codes")).Items.FirstOrDefault();
+        return new JsonObject
+        {
+            ["id"] = id, ["name"] = name ?? "", ["since"] = J.Date(DateTime.Today),
+            ["taxCodeId"] = tax?.I("id") ?? 0, ["taxCodeName"] = tax?.S("name"),
+        };
     }
 
     public static JsonArray CompanyList(Call c, IEnumerable<int> ids) => J.Arr(ids.Select(id => (JsonNode?)new JsonObject

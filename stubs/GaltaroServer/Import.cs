@@ -7,7 +7,7 @@
 // row and reports the required fields left unmapped (a clean one leaves the batch Ready). The run marks the
 // batch Completed, each row's outcome its decided or planned action; a field takes its column's value, its
 // fixed value, or the column's else the fixed one, as its mapping's source says, then its mapping's cleanups; into customers, each
-// created row becomes a customer named from its mapped name, with its mobile and email as contacts, its
+// created row becomes a customer named from its mapped name (with its customer card), its mobile and email as contacts, its
 // street, city and zip as its address, its source (a column's value by the value table or option name, else
 // the fixed pick) as a promotion and the company chosen in the options; into products, each created row becomes a
 // catalog product with its SKU, name and price in the company chosen in the options. Cancel marks the batch
@@ -151,6 +151,7 @@ static class Import
                     ["entityDto"] = new JsonObject { ["id"] = id, ["entityTypeId"] = 1, ["name"] = Value("name") ?? "", ["fileAs"] = Value("name") ?? "", ["isActive"] = true },
                     ["contactDtos"] = J.Arr(new[] { (Value("mobile"), 1, 2), (Value("email"), 2, 3) }.Where(x => x.Item1 is not null)
                         .Select(x => (JsonNode?)new JsonObject { ["id"] = c.Store.NewId(), ["entityId"] = id, ["contactTypeId"] = x.Item2, ["contactMediumId"] = x.Item3, ["contact"] = x.Item1 })),
+                    ["customerCardDto"] = Entities.CustomerCard(c, id, Value("name")),
                 };
                 if (new[] { "street", "city", "postalCode" }.Any(k => Value(k) is not null))
                     doc["addressDtos"] = new JsonArray(new JsonObject
