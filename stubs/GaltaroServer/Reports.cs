@@ -2,8 +2,8 @@
 // "reports" list (filtered by the search text); runs are counted. The web page the program's WebView2 viewer
 // loads (ReportViewerHostUrl, /report-viewer) is served plainly: it takes the host's context and report
 // messages and shows the report's rows, which /report-viewer/data computes from the stored entities or orders.
-// Report permissions: the roles each report is granted (kept on the report), and subscribing to or leaving a
-// report the site has (its isActive).
+// Report permissions: the roles each report is granted (kept on the report; the catalog lists a report to those
+// roles and to administrators), and subscribing to or leaving a report the site has (its isActive).
 using System.Text;
 using System.Text.Json.Nodes;
 
@@ -60,8 +60,11 @@ static class Reports
     static Reply Catalog(Call c)
     {
         var term = c.Q("search")?.Trim();
+        // A report with roles ticked is listed only to those roles; an administrator sees every report.
+        var mine = J.Ints(c.Store.Coll("users").Get(c.User?.UserId ?? 0)?.P("roleIds")).Select(r => c.Store.Coll("roles").Get(r)?.S("name")).ToList();
         var rows = c.Store.Coll(Coll).Items
             .Where(r => r.B("isActive") || !r.Has("isActive"))
+            .Where(r => r.A("roles").Count == 0 || mine.Contains("Admin") || r.A("roles").Any(n => mine.Contains(J.Str(n))))
             .Where(r => string.IsNullOrEmpty(term) || J.ContainsText(r, term))
             .OrderBy(r => r.S("group")).ThenBy(r => r.S("name"))
             .Select(r => (JsonNode?)CatalogItem(r));
