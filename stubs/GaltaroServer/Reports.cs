@@ -29,9 +29,11 @@ static class Reports
             return Reply.Ok(c.BodyObj.DeepClone());
         };
         h["GET reports/roles"] = RoleMatrix;
+        // The program sends only the reports whose roles changed (an empty list: everyone again).
         h["PUT reports/roles"] = c =>
         {
-            foreach (var r in c.Store.Coll(Coll).Items) r["roles"] = c.BodyObj.P(r.S("reportCode")!)?.DeepClone() ?? new JsonArray();
+            foreach (var (code, roles) in c.BodyObj)
+                if (c.Store.Coll(Coll).Get(code) is { } r) r["roles"] = roles?.DeepClone() ?? new JsonArray();
             c.Store.Touched.Add(Coll);
             return RoleMatrix(c);
         };
