@@ -151,6 +151,79 @@ public sealed partial class OrderEditorControl
         await _vm.Model.PatchAsync(patch);
     }
 
+    /// <summary>A header link (its Tag names the field) opens the header dialog at that field.</summary>
+    private async void OnHeaderLinkClick(object sender, RoutedEventArgs e) => await EditHeaderFieldAsync(sender);
+
+    /// <summary>
+    /// Opens the dialog for the header field named by the sender's Tag and sends only changed
+    /// values. Does nothing when there is no view model or order, or when the Tag does not
+    /// parse as an OrderHeaderField.
+    /// </summary>
+    private async ValueTask EditHeaderFieldAsync(object sender)
+    {
+        if (_vm is not null && _currentOrder is not null)
+        {
+            var col = sender as FrameworkElement;
+            if (col?.Tag is string tag && Enum.TryParse<OrderHeaderField>(tag, out var field))
+            {
+                var dlg = new OrderHeaderEditDialog(
+                    _currentOrder!, _orderTypes, _orderTerms, _accountingClasses,
+                    _orderCategories, _inventoryLocations, _taxCodes, field)
+                {
+                    // The dialog must share this control's XamlRoot or ShowAsync has no tree
+                    // to attach to.
+                    XamlRoot = XamlRoot
+                };
+                if (await dlg.ShowAsync() == ContentDialogResult.Primary)
+                {
+                    var patch = new OrderPatchRequestDto
+                    {
+                        OrderTypeId = dlg.OrderTypeId,
+                        OrderTermId = dlg.OrderTermId,
+                        AccountingClassId = dlg.AccountingClassId,
+                        OrderCategoryId = dlg.OrderCategoryId,
+                        InventoryLocationId = dlg.InventoryLocationId,
+                        TaxCodeId = dlg.TaxCodeId,
+                        OrderDate = dlg.OrderDate,
+                        InstalledDate = dlg.InstalledDate,
+                        Notes = dlg.Notes,
+                        Memo = dlg.Memo,
+                    };
+                    // Each value equal to the current order is cleared to null, so the patch
+                    // carries only real edits; a null field is left out of the request.
+                    if (patch.OrderTypeId == _currentOrder.OrderTypeId) { patch.OrderTypeId = null; }
+                    if (patch.OrderTermId == _currentOrder.OrderTermId) { patch.OrderTermId = null; }
+                    if (patch.AccountingClassId == _currentOrder.AccountingClassId) { patch.AccountingClassId = null; }
+                    if (patch.OrderCategoryId == _currentOrder.OrderCategoryId) { patch.OrderCategoryId = null; }
+                    if (patch.InventoryLocationId == _currentOrder.InventoryLocationId) { patch.InventoryLocationId = null; }
+                    if (patch.TaxCodeId == _currentOrder.TaxCodeId) { patch.TaxCodeId = null; }
+                    if (patch.OrderDate == _currentOrder.OrderDate) { patch.OrderDate = null; }
+                    if (patch.InstalledDate == _currentOrder.InstalledDate) { patch.InstalledDate = null; }
+                    // A missing note on the order counts as empty text, so an empty dialog
+                    // value against a null note is not sent as a change. The comparison is
+                    // ordinal, so a change of case alone still counts.
+                    if (string.Equals(patch.Notes, _currentOrder.Notes ?? string.Empty, StringComparison.Ordinal)) { patch.Notes = null; }
+                    if (string.Equals(patch.Memo, _currentOrder.Memo ?? string.Empty, StringComparison.Ordinal)) { patch.Memo = null; }
+                    // If every field matched, nothing changed and no request is made, even
+                    // though the dialog was confirmed.
+                    if (!HasAnyValue(patch))
+                    {
+                        return;
+                    }
+                    // ConfigureAwait(true) resumes on the UI thread after the patch, since
+                    // this method runs from a control event.
+                    await _vm.Model.PatchAsync(patch).ConfigureAwait(true);
+                }
+            }
+        }
+    }
+
+    /// <summary>True when the patch carries any of the header dialog's fields.</summary>
+    private static bool HasAnyValue(OrderPatchRequestDto patch) =>
+        patch.OrderTypeId is not null || patch.OrderTermId is not null || patch.AccountingClassId is not null
+        || patch.OrderCategoryId is not null || patch.InventoryLocationId is not null || patch.TaxCodeId is not null
+        || patch.OrderDate is not null || patch.InstalledDate is not null || patch.Notes is not null || patch.Memo is not null;
+
     private async Task SaveMemoAsync()
     {
         if (_currentOrder is null || _currentOrder.OrderStatusId == 2) return;
