@@ -139,7 +139,7 @@ static class Import
                         ["productTypeId"] = First("product-types"), ["productCategoryId"] = First("product-categories"), ["productStatusId"] = First("product-statuses"),
                         ["suggestedRetailPrice"] = decimal.TryParse(Value("price"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var price) ? price : 0m,
                         ["tagIds"] = new JsonArray(), ["vendorIds"] = new JsonArray(),
-                        ["companies"] = J.Int(b.O("settings").O("targetOptions").P("companyId")) is int co ? new JsonArray(new JsonObject { ["companyId"] = co, ["cost"] = 0 }) : new JsonArray(),
+                        ["companies"] = J.Int(b.O("settings").O("targetOptions").P("companyId")) is int co ? new JsonArray(new JsonObject { ["companyId"] = co, ["companyName"] = c.Store.Coll(Meta.Coll("companies")).Get(co)?.S("name"), ["cost"] = 0 }) : new JsonArray(),
                     };
                     row["targetRecordId"] = int.Parse(c.Store.Upsert(Meta.Coll("product-catalog"), product));
                     continue;
