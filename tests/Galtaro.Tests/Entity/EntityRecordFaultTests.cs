@@ -10,7 +10,7 @@ using Uno.Extensions.Reactive;
 namespace Galtaro.Tests.Entity;
 
 // Faults seen running the entity record's jobs: a contact's note kept on Save, the event editor
-// taking the timeline's empty selection, the order editor's header links and Add payment's cards on file.
+// taking the timeline's empty selection, the order editor's header links (their names and the dialog they open) and Add payment's cards on file.
 public class EntityRecordFaultTests
 {
     private static string ShellFile(string relative, [CallerFilePath] string here = "")
@@ -37,6 +37,20 @@ public class EntityRecordFaultTests
         Assert.Equal(12, paths.Count);
         Assert.All(paths, p => Assert.Equal(typeof(string),
             typeof(OrderInformationDto).GetProperty(p.Part)!.PropertyType.GetProperty(p.Name)?.PropertyType));
+    }
+
+    [Fact]
+    public void The_order_editors_header_links_open_the_header_dialog_at_their_field()
+    {
+        var xaml = ShellFile("src/Presentation/Orders/OrderEditorControl.xaml");
+        var links = Regex.Matches(xaml, @"x:Name=""\w+Link""\s+Tag=""(\w+)""\s+Click=""(\w+)""")
+            .Select(m => (Tag: m.Groups[1].Value, Click: m.Groups[2].Value)).ToList();
+
+        // Type, term, class, location, tax code and category: each names its field for the dialog, so a new
+        // order type made in Maintenance can be picked for an order.
+        Assert.Equal(6, links.Count);
+        Assert.All(links, l => Assert.True(Enum.TryParse<Galtaro.Shell.Presentation.Orders.OrderHeaderField>(l.Tag, out _)));
+        Assert.All(links, l => Assert.Equal("OnHeaderLinkClick", l.Click));
     }
 
     [Fact]
