@@ -3,7 +3,9 @@
 // POST entity/filter/{owner} (a filter needs a name, as the client's Save asks) and removed by
 // DELETE entity/filter/{owner}/{id}. Field templates: the custom fields (from the custom-field admin
 // list, those available on the owner type) each filter shows, in their sort order; a template needs
-// an existing filter and field.
+// an existing filter and field. An entity's or event's custom fields are the fields of its owner
+// type's templates under the filters not marked inactive (their match rules are not applied), each
+// with the record's value, kept per record and field and cleared by the delete.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -45,6 +47,51 @@ static class CustomFieldFilters
         };
         h["DELETE entity/template/{owner}/{id}"] = c =>
             c.Store.Remove(Templates(c), c.ArgI("id").ToString()) is null ? Reply.Error(404, $"No template {c.ArgI("id")}.") : Reply.NoContent;
+        foreach (var owner in new[] { "entity", "event" })
+        {
+            h[$"GET {owner}/{{{owner}Id}}/custom-fields"] = c => Reply.Ok(Links(c, owner, c.ArgI(owner + "Id")));
+            h[$"PUT {owner}/custom-field"] = c => SaveValue(c, owner, c.BodyObj.I("id"), c.BodyObj.S("value"));
+            h[$"DELETE {owner}/custom-field/{{id}}"] = c => SaveValue(c, owner, c.ArgI("id"), null);
+        }
+    }
+
+    const string Values = "custom-field-values";
+
+    /// <summary>The record's fields by filter and sort order, each with its value row (made when first asked for).</summary>
+    static JsonArray Links(Call c, string owner, int linkId)
+    {
+        var links = new JsonArray();
+        var defs = c.Store.Coll(Meta.Alias("entity/custom-field-admin")).Items.ToDictionary(f => f.I("id"));
+        foreach (var filter in c.Store.Coll("custom-field-filters:" + owner).Items.Where(f => !f.B("inactive")))
+            foreach (var t in c.Store.Coll("custom-field-templates:" + owner).Items.Where(t => t.I("filterId") == filter.I("id")).OrderBy(t => t.I("sortOrder")))
+            {
+                if (!defs.TryGetValue(t.I("customFieldId"), out var def)) continue;
+                var value = c.Store.Coll(Values).Items.FirstOrDefault(v => v.S("owner") == owner && v.I("linkId") == linkId && v.I("customFieldId") == def.I("id"));
+                if (value is null)
+                {
+                    value = new JsonObject { ["id"] = 0, ["owner"] = owner, ["linkId"] = linkId, ["customFieldId"] = def.I("id"), ["value"] = null };
+                    c.Store.Upsert(Values, value);
+                }
+                var options = def.A("values").Objs().OrderBy(o => o.I("sortOrder")).Select(o => o.S("value")).ToList();
+                links.Add(new JsonObject
+                {
+                    ["id"] = value.I("id"), ["linkId"] = linkId, ["value"] = value.S("value"), ["sortOrder"] = t.I("sortOrder"),
+                    ["templateFilterId"] = filter.I("id"), ["templateFilterName"] = filter.S("name"),
+                    ["customField"] = new JsonObject { ["name"] = def.S("name"), ["editorTypeId"] = def.I("editorTypeId"), ["customFieldId"] = def.I("id") },
+                    ["lookupValues"] = options.Count == 0 ? null : new JsonObject(options.Select((o, i) => KeyValuePair.Create((i + 1).ToString(), (JsonNode?)o))),
+                });
+            }
+        return links;
+    }
+
+    static Reply SaveValue(Call c, string owner, int id, string? value)
+    {
+        var row = c.Store.Coll(Values).Get(id);
+        if (row is null || row.S("owner") != owner) return Reply.Error(404, $"No custom field value {id}.");
+        var copy = row.Clone()!;
+        copy.Set("value", value);
+        c.Store.Upsert(Values, copy);
+        return Reply.NoContent;
     }
 
     static string Templates(Call c) => "custom-field-templates:" + c.Arg("owner").ToLowerInvariant();
