@@ -63,6 +63,8 @@ public sealed partial class CalendarsControl : UserControl, IClosableControl
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
+        // Loaded comes again each time the tab is shown; the options and list load once.
+        Loaded -= OnLoaded;
         // The dropdowns' choices come first, so a calendar opened from the list shows its picks.
         try { _options = await _client.GaltaroTenant.Scheduler.GetCalendarMaintenanceOptionsAsync() ?? new(); ApplyOptions(); }
         catch (Exception ex) { ShowError(ex.Message); }
