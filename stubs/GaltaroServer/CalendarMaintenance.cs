@@ -1,8 +1,8 @@
 // Stands in for the product's server: the calendar maintenance answers. The form's choices (event and
 // entity filters, flexibilities, event roles, entity value sources and tiles from seed
 // "calendarMaintenance"; event types and statuses from the lookups), a calendar's editable form read
-// from the stored calendar, saving it (a name and both filters are required, as the client checks)
-// and deleting it.
+// from the stored calendar, saving it (a name and both filters are required, as the client checks;
+// its resources become its entity filter's members) and deleting it.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -44,6 +44,9 @@ static class CalendarMaintenance
             foreach (var key in new[] { "name", "sortOrder", "quickAdd", "eventFilterId", "entityFilterId", "defaultEventStatusId",
                          "defaultEventFlexibilityId", "defaultEventTypeId", "tileKeys", "roles", "defaultEventTypeIds" })
                 doc[key] = b.P(key)?.DeepClone();
+            // The calendar's resources are the members of its entity filter.
+            if (c.S.Seed.O("calendarMaintenance").A("entityFilters").Objs().FirstOrDefault(f => f.I("id") == b.I("entityFilterId")) is { } filter)
+                doc["resourceEntityIds"] = filter.A("resourceEntityIds").DeepClone();
             c.Store.Upsert(Calendars, doc);
             return Reply.Ok(Form(doc));
         };

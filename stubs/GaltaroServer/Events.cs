@@ -279,6 +279,7 @@ static class Events
             ["resources"] = J.Arr(resources),
             ["defaultEventRoles"] = new JsonArray(),
             ["defaultEventTypes"] = J.Arr(c.Store.Coll(Meta.Coll("event-types")).Items
+                .Where(t => J.Ints(cal.P("defaultEventTypeIds")) is not { Count: > 0 } ids || ids.Contains(t.I("id")))
                 .Select(t => (JsonNode?)new JsonObject { ["id"] = t.I("id"), ["name"] = t.S("name") })),
             ["filter"] = new JsonObject(),
         });
