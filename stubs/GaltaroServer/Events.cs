@@ -3,6 +3,7 @@
 // The scheduler gets the events overlapping the asked range and, from its change poll, the events
 // changed or deleted since its last poll; every change also goes out on the hub as EventChanged. An event's
 // priority is one of the Priorities list (Maintenance > Scheduling Lists), which event/priorities offers.
+// An adornment (Maintenance > Adornments) toggled onto an event is kept on it and drawn from its template.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -23,6 +24,13 @@ static class Events
         h["POST scheduler/appointments/quick-create"] = QuickCreate;
         h["DELETE scheduler/appointments/{id}"] = c => Delete(c, c.ArgI("id"));
         h["GET scheduler/calendars/{calendarId}"] = CalendarDetail;
+        h["GET scheduler/appointments/adornments"] = c =>
+        {
+            var from = J.Time(c.Q("from")) ?? DateTime.MinValue;
+            var to = J.Time(c.Q("to")) ?? DateTime.MaxValue;
+            return Reply.Ok(J.Arr(c.Store.Coll(Coll).Items.Where(e => Overlaps(e, from, to)).SelectMany(e => Adornments(c, e))));
+        };
+        h["POST scheduler/adornments/toggle"] = ToggleAdornment;
 
         h["GET event/{eventId}"] = c => With(c, c.ArgI("eventId"), e => Reply.Ok(Information(c, e)));
         h["GET event/entity/{entityId}"] = c => Generic.Page(c, c.Store.Coll(Coll).Items
@@ -214,7 +222,7 @@ static class Events
             ["roles"] = J.Arr(roles), ["location"] = e.S("location"), ["resourceIds"] = J.Arr(J.Ints(e.P("resourceIds"))),
             ["eventTypeName"] = type?.S("name"), ["eventTypeId"] = e.I("eventTypeId"),
             ["barColor"] = type?.S("barColor"), ["backColor"] = type?.S("backColor"),
-            ["adornments"] = new JsonArray(), ["tiles"] = new JsonArray(),
+            ["adornments"] = J.Arr(Adornments(c, e)), ["tiles"] = new JsonArray(),
             ["isComplete"] = e.B("isComplete"), ["isCancelled"] = e.B("isCancelled"), ["isConfirmed"] = e.B("isConfirmed"),
             ["isTentative"] = e.B("isTentative"), ["isLocked"] = e.B("isLocked"),
             ["latitude"] = address?.P("latitude")?.DeepClone(), ["longitude"] = address?.P("longitude")?.DeepClone(),
@@ -261,7 +269,39 @@ static class Events
         };
     }
 
-    /// <summary>The calendar with its resources (the seed calendar's resourceEntityIds) and the event types to offer.</summary>
+    /// <summary>Puts the template on each event that lacks it and takes it off each that has it; answers the events' adornments.</summary>
+    static Reply ToggleAdornment(Call c)
+    {
+        int template = c.BodyObj.I("templateId");
+        if (c.Store.Coll(AdornmentTemplates).Get(template) is null) return Reply.Error(404, $"No adornment {template}.");
+        var rows = new List<JsonNode?>();
+        foreach (var id in J.Ints(c.BodyObj.P("eventIds")))
+        {
+            if (c.Store.Coll(Coll).Get(id)?.Clone() is not { } e) continue;
+            var on = J.Ints(e.P("adornmentTemplateIds"));
+            if (!on.Remove(template)) on.Add(template);
+            e.Set("adornmentTemplateIds", J.Arr(on.Select(t => (JsonNode?)t)));
+            Save(c, e);
+            rows.AddRange(Adornments(c, e));
+        }
+        return Reply.Ok(J.Arr(rows));
+    }
+
+    const string AdornmentTemplates = "scheduler/adornments/templates";
+
+    /// <summary>An event's adornments, each drawn as its template says.</summary>
+    static IEnumerable<JsonNode?> Adornments(Call c, JsonObject e) =>
+        J.Ints(e.P("adornmentTemplateIds")).Select(id => c.Store.Coll(AdornmentTemplates).Get(id)).Where(t => t is not null)
+            .Select(t => (JsonNode?)new JsonObject
+            {
+                ["eventId"] = e.I("id"), ["eventAdornmentTemplateId"] = t!.I("id"), ["xoffset"] = t.I("xoffset"), ["yoffset"] = t.I("yoffset"),
+                ["location"] = t.S("location"), ["alignment"] = t.S("alignment"), ["text"] = t.S("text"),
+                ["backColor"] = t.I("backColor"), ["foreColor"] = t.I("foreColor"),
+                ["imageData"] = (t.P("imageData") ?? c.Store.Coll("scheduler/adornments/images").Get(t.I("imageId"))?.P("imageData"))?.DeepClone(),
+            }).ToList();
+
+    /// <summary>The calendar with its resources (its resourceEntityIds) and the event types to offer (its default event
+    /// types when it names some, else all).</summary>
     static Reply CalendarDetail(Call c)
     {
         var cal = Calendar(c, c.ArgI("calendarId"));
