@@ -1,5 +1,5 @@
 // Stands in for the product's server: the lookup-admin answers behind Maintenance > Postal Codes,
-// Schedule Groups, Event Items, Event Plans and the four lookup-list groups. A row carries the names
+// Schedule Groups, Event Items, Event Plans, Contact Types and the four lookup-list groups. A row carries the names
 // of the rows its ids point at (company, tax code, event type, filter, role, plan…), joined when it is
 // read or saved. Postal codes carry their locations (cities); a search matches code, state or
 // territory, a blank one gives the 25 newest. Schedule groups count their postal codes and members
@@ -42,12 +42,14 @@ static class MaintenanceLists
         ("eventItemId", "eventItemName", Items),
         ("companyId", "companyName", Meta.Coll("companies")),
         ("taxCodeId", "taxCodeName", Meta.Coll("tax-codes")),
+        ("contactMediumId", "contactMediumName", "lookup-admin/contact-mediums"),
     ];
 
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
         Crud(h, "relationship-types", "relationship-types", "entity/relationship-types");
         Crud(h, "entity-tags", "entity-tags", Meta.Coll("entity-tags"));
+        Crud(h, "contact-types", "contact-types", Meta.Coll("contact-types"));
         Crud(h, "sources", "sources", Meta.Coll("promotions"));
         Crud(h, "event-roles", "event-roles", EventRoles);
         Crud(h, "event-role-order-roles", "event-role-order-roles", "lookup-admin/event-role-order-roles");
