@@ -5,7 +5,8 @@
 // list, those available on the owner type) each filter shows, in their sort order; a template needs
 // an existing filter and field. An entity's or event's custom fields are the fields of its owner
 // type's templates under the filters not marked inactive (their match rules are not applied), each
-// with the record's value, kept per record and field and cleared by the delete.
+// with the record's value, kept per record and field and cleared by the delete. A filter's match
+// rules are kept with their value's name, offered from the lookup list of the rule's kind.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -47,6 +48,21 @@ static class CustomFieldFilters
         };
         h["DELETE entity/template/{owner}/{id}"] = c =>
             c.Store.Remove(Templates(c), c.ArgI("id").ToString()) is null ? Reply.Error(404, $"No template {c.ArgI("id")}.") : Reply.NoContent;
+        h["GET entity/entity-filter-rule-options/{kind}"] = c => Reply.Ok(Lookup(RuleOptions(c, c.Arg("kind"))));
+        h["GET entity/entity-filter-rules/{filterId}"] = c => Reply.Ok(J.Arr(c.Store.Coll(Rules).Items
+            .Where(r => r.I("filterId") == c.ArgI("filterId")).Select(r => (JsonNode?)r.DeepClone())));
+        h["POST entity/entity-filter-rule/{filterId}"] = c =>
+        {
+            var doc = c.BodyObj.Clone()!;
+            var option = RuleOptions(c, J.Str(doc.P("kind")) ?? "").FirstOrDefault(o => o.I("id") == doc.I("refId"));
+            if (option is null) return Reply.Error(400, "Choose a value for the rule.");
+            doc.Set("filterId", c.ArgI("filterId"));
+            doc.Set("refName", option.S("name"));
+            c.Store.Upsert(Rules, doc);
+            return Reply.Ok(doc.DeepClone());
+        };
+        h["DELETE entity/entity-filter-rule/{kind}/{id}"] = c =>
+            c.Store.Remove(Rules, c.ArgI("id").ToString()) is null ? Reply.Error(404, $"No rule {c.ArgI("id")}.") : Reply.NoContent;
         foreach (var owner in new[] { "entity", "event" })
         {
             h[$"GET {owner}/{{{owner}Id}}/custom-fields"] = c => Reply.Ok(Links(c, owner, c.ArgI(owner + "Id")));
@@ -55,7 +71,17 @@ static class CustomFieldFilters
         }
     }
 
-    const string Values = "custom-field-values";
+    const string Values = "custom-field-values", Rules = "custom-field-filter-rules";
+
+    /// <summary>The rows a match rule of the kind (its name or number) can name.</summary>
+    static IEnumerable<JsonObject> RuleOptions(Call c, string kind) => c.Store.Coll(kind switch
+    {
+        "EntityType" or "0" => Meta.Coll("entity-types"), "EntityTag" or "1" => Meta.Coll("entity-tags"),
+        "EntityGroup" or "2" => Meta.Coll("entity-groups"), "EventCategory" or "10" => "lookup-admin/event-categories",
+        "EventType" or "11" => Meta.Coll("event-types"), "Product" or "20" => Meta.Coll("product-catalog"),
+        "ProductCategory" or "21" => Meta.Coll("product-categories"), "ProductTag" or "22" => Meta.Coll("product-tags"),
+        _ => "",
+    }).Items;
 
     /// <summary>The record's fields by filter and sort order, each with its value row (made when first asked for).</summary>
     static JsonArray Links(Call c, string owner, int linkId)
