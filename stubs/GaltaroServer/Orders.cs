@@ -214,18 +214,21 @@ static class Orders
         item.Set("isSerialized", p.B("isSerialized"));
     }
 
-    static JsonObject Payment(Call c, JsonObject o, JsonObject p)
+    static JsonObject Payment(Call c, JsonObject o, JsonObject p) => Payment(c, o, p, c.BodyObj.D("amount"), c.BodyObj.S("checkNumber"));
+
+    /// <summary>A payment of the request's method, category and date on the order, for the amount and check number given.</summary>
+    internal static JsonObject Payment(Call c, JsonObject o, JsonObject p, decimal amount, string? checkNumber)
     {
         var b = c.BodyObj;
         var method = Lookup(c, "payment-methods", b.I("paymentMethodId")) ?? new JsonObject { ["id"] = b.I("paymentMethodId") };
         p.Set("orderId", o.I("id"));
-        p.Set("amount", b.D("amount"));
-        p.Set("paymentTotal", b.D("amount"));
+        p.Set("amount", amount);
+        p.Set("paymentTotal", amount);
         p.Set("paymentMethod", method);
         p.Set("paymentCategoryId", b.I("paymentCategoryId"));
         p.Set("categoryName", c.S.Seed.O("paymentCategories").S(b.I("paymentCategoryId").ToString()));
         p.Set("paymentDate", b.S("paymentDate") ?? J.Date(DateTime.Today));
-        p.Set("checkNumber", b.S("checkNumber"));
+        p.Set("checkNumber", checkNumber);
         p.Set("canVoid", true);
         if (!p.Has("isVoided")) p.Set("isVoided", false);
         return p;

@@ -72,21 +72,13 @@ static class Payments
         return Reply.Ok(new JsonObject { ["paymentId"] = paymentId, ["approved"] = true, ["processorResult"] = "Approved", ["ccFee"] = 0m });
     }
 
-    /// <summary>Adds a payment of the request's method, category and date to the order and recomputes its totals.
-    /// There is no card processor here: a card payload is taken as approved.</summary>
+    /// <summary>Adds a payment of the request's method, category and date to the order (as an order's own payment route
+    /// does) and recomputes its totals. There is no card processor here: a card payload is taken as approved.</summary>
     static int AddPayment(Call c, JsonObject b, int orderId, decimal amount)
     {
         var order = c.Store.Coll(Orders.Coll).Get(orderId)!.Clone()!;
         int id = c.Store.NewId();
-        order.List("payments").Add(new JsonObject
-        {
-            ["paymentId"] = id, ["orderId"] = orderId, ["amount"] = amount, ["paymentTotal"] = amount,
-            ["paymentMethod"] = c.Store.Coll(Meta.Coll("payment-methods")).Get(b.I("paymentMethodId"))?.Clone(),
-            ["paymentCategoryId"] = b.I("paymentCategoryId"),
-            ["categoryName"] = c.S.Seed.O("paymentCategories").S(b.I("paymentCategoryId").ToString()),
-            ["paymentDate"] = b.S("paymentDate") ?? J.Date(DateTime.Today), ["checkNumber"] = b.O("paymentPayload").S("checkNumber"),
-            ["canVoid"] = true, ["isVoided"] = false,
-        });
+        order.List("payments").Add(Orders.Payment(c, order, new JsonObject { ["paymentId"] = id }, amount, b.O("paymentPayload").S("checkNumber")));
         Orders.Recompute(order);
         c.Store.Upsert(Orders.Coll, order);
         return id;
