@@ -117,6 +117,7 @@ namespace GaltaroServer
             SeedData.Load(this);
             Scheduling.Seed(this, DateTime.Today);
             Messaging.Seed(this, DateTime.UtcNow);
+            Location.Seed(this, DateTime.UtcNow);
 
             Auth.Register(_handlers);
             Meta.Register(_handlers);
@@ -148,6 +149,7 @@ namespace GaltaroServer
             MaintenanceMerge.Register(_handlers);
             MeetingScheduler.Register(_handlers);
             Geography.Register(_handlers);
+            Location.Register(_handlers);
             Opportunities.Register(_handlers);
             Opportunities.Seed(this);
             Commission.Register(_handlers);
