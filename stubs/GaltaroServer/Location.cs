@@ -1,5 +1,5 @@
 // Stands in for the product's server: the team map's locations. Pings posted to location/ping and
-// location/ping/batch are kept per user (the seed's "locationPings" give each a time "minutesAgo" the
+// location/ping/batch are kept per user (the seed's "locationPings" are dated "minutesAgo" before the
 // server's start, so the map has someone to show); the hub push of each is in XtremeHub.cs. The map reads
 // each team member's latest ping, their trails over a window (consecutive pings at one spot make one
 // point, with its sample count and departure time) and today's appointments from the stored events
