@@ -1,10 +1,10 @@
 // Stands in for the product's server: data import (the Import screen). The areas a file can be imported
-// into with their fields (seed key import.targets), each area's saved definitions (import.profiles, by
+// into with their fields (seed key import.targets; the source and company choices the tenant's own), each area's saved definitions (import.profiles, by
 // targetKey) and its past imports (import.batches, newest first), a batch read back with its rows, and the
 // AI mapping status (not available here). A staged file (delimited text: comma, tab or semicolon, the first
 // line its header) becomes a Parsed batch with its rows; the mapping is suggested by matching column names to
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
-// row and reports the required fields left unmapped (a clean one leaves the batch Ready). The run marks the
+// row and reports the required fields left with no column or fixed value (a clean one leaves the batch Ready). The run marks the
 // batch Completed, each row's outcome its decided or planned action; a field takes its column's value, its
 // fixed value, or the column's else the fixed one, as its mapping's source says, then its mapping's cleanups; into customers, each
 // created row becomes a customer named from its mapped name (with its customer card), its mobile and email as contacts, its
@@ -22,7 +22,7 @@ static class Import
 
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
-        h["GET import/targets"] = c => Reply.Ok(c.S.Seed.O("import").A("targets").DeepClone());
+        h["GET import/targets"] = c => Reply.Ok(J.Arr(c.S.Seed.O("import").A("targets").Objs().Select(t => (JsonNode?)Live(c, t))));
         h["GET import/{targetKey}/profiles"] = c => Reply.Ok(J.Arr(c.Store.Coll(Profiles).Items
             .Where(p => p.S("targetKey") == c.Arg("targetKey")).OrderBy(p => p.S("name")).Select(p => (JsonNode?)p.DeepClone())));
         h["DELETE import/profiles/{profileId}"] = c => c.Store.Remove(Profiles, c.Arg("profileId")) is null
@@ -96,7 +96,10 @@ static class Import
         });
         h["POST import/batches/{batchId}/preview"] = c => WithBatch(c, b =>
         {
-            var mapped = b.O("settings").A("mappings").Objs().Select(m => m.S("fieldKey")).ToHashSet(StringComparer.OrdinalIgnoreCase);
+            // A field is mapped when its mapping has a column or a fixed value to give, as the run takes them.
+            var mapped = b.O("settings").A("mappings").Objs().Where(m => m.I("source") is 1 or 3 && m.A("columnIndexes").Count > 0
+                    || m.I("source") is 2 or 3 && (!string.IsNullOrWhiteSpace(m.S("fixedValue")) || m.A("fixedLookupIds").Count > 0))
+                .Select(m => m.S("fieldKey")).ToHashSet(StringComparer.OrdinalIgnoreCase);
             var missing = Target(c, b.S("targetKey")).A("fields").Objs().Where(f => f.B("isRequired") && !mapped.Contains(f.S("key") ?? ""))
                 .Select(f => (JsonNode?)$"{f.S("label")} is required but no column is mapped to it.").ToList();
             foreach (var row in b.A("rows").Objs()) row["plannedAction"] = 0;
@@ -206,7 +209,18 @@ static class Import
 
     static readonly string[] Cleanups = ["Trim", "Upper", "Lower", "TitleCase", "PhoneDigits", "Round2"];
 
-    static JsonObject? Target(Call c, string? key) => c.S.Seed.O("import").A("targets").Objs().FirstOrDefault(t => t.S("key") == key);
+    static JsonObject? Target(Call c, string? key) => c.S.Seed.O("import").A("targets").Objs().FirstOrDefault(t => t.S("key") == key) is { } t ? Live(c, t) : null;
+
+    // A target as the seed has it, its source and company lookups the tenant's own sources and companies (as Maintenance keeps them).
+    static JsonObject Live(Call c, JsonObject target)
+    {
+        var live = target.Clone()!;
+        foreach (var f in live.A("fields").Objs().Concat(live.A("options").Objs()))
+            if (f.S("key") is "promotionId" or "companyId")
+                f["lookupOptions"] = J.Arr(c.Store.Coll(Meta.Coll(f.S("key") == "promotionId" ? "promotions" : "companies")).Items
+                    .Select(i => (JsonNode?)new JsonObject { ["id"] = i.I("id"), ["name"] = i.S("name") }));
+        return live;
+    }
 
     static Reply WithBatch(Call c, Func<JsonObject, Reply> then) =>
         c.Store.Coll(Batches).Get(c.ArgI("batchId")) is { } b ? then(b) : Reply.Error(404, $"No import {c.ArgI("batchId")}.");
