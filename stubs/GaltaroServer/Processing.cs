@@ -324,7 +324,7 @@ static class Processing
     }
 
     /// <summary>Calls another stand-in handler (the order ones) for the current user with the given route arguments and body.</summary>
-    static Reply Invoke(Call c, Dictionary<string, Func<Call, Reply>> h, string key, Dictionary<string, string> args, JsonObject body) =>
+    internal static Reply Invoke(Call c, Dictionary<string, Func<Call, Reply>> h, string key, Dictionary<string, string> args, JsonObject body) =>
         h[key](new Call
         {
             S = c.S, Http = c.Http, Method = key.Split(' ')[0], Segs = key.Split(' ')[1].Split('/').Select(x => x.StartsWith('{') ? args[x.Trim('{', '}')] : x).ToArray(), Route = c.Route, Args = args,

@@ -1,6 +1,7 @@
 // Stands in for the product's server: users, roles and permissions for the Users and Roles screens.
 // Users: the list (with entity and role names), the record, edits of e-mail/activity, role and
-// monitored-channel sets, delete. Roles: the list, a role with its permission ids, create (a unique,
+// monitored-channel sets, delete, an invitation (the user made at once; no mail goes out) and the
+// tenant's companies. Roles: the list, a role with its permission ids, create (a unique,
 // non-blank name), rename, permission sets (known permission ids only), delete (refused while a user
 // holds the role). Permissions: the seed's list. Channel monitors are the users monitoring a channel.
 using System.Text.Json.Nodes;
@@ -51,6 +52,10 @@ static class Security
             c.Store.Remove("users", u.I("id").ToString());
             return Reply.NoContent;
         });
+
+        h["POST users/invitations"] = c => Invite(c, h);
+        h["GET users/companies"] = c => Reply.Ok(J.Arr(c.Store.Coll(Meta.Coll("companies")).Items
+            .Select(co => (JsonNode?)new JsonObject { ["id"] = co.I("id"), ["name"] = co.S("name") })));
 
         h["GET roles"] = c => Reply.Ok(J.Arr(Roles(c).Items.OrderBy(r => r.S("name"), StringComparer.OrdinalIgnoreCase)
             .Select(r => (JsonNode?)new JsonObject { ["id"] = r.I("id"), ["name"] = r.S("name"), ["isSystem"] = r.B("isSystem") })));
@@ -113,6 +118,52 @@ static class Security
 
     static Reply WithRole(Call c, int id, Func<JsonObject, Reply> f) =>
         Roles(c).Get(id) is { } r ? f(r) : Reply.Error(404, $"No role {id}.");
+
+    /// <summary>
+    /// An invitation makes the user at once with the ticked known roles and the picked company (the only one when none is
+    /// picked), linked to the picked person or to a new employee made from the name; no mail goes out from the stand-in.
+    /// </summary>
+    static Reply Invite(Call c, Dictionary<string, Func<Call, Reply>> h)
+    {
+        var b = c.BodyObj;
+        var email = b.S("email")?.Trim();
+        if (string.IsNullOrEmpty(email)) return Reply.Error(400, "A user needs an e-mail address.");
+        if (Users(c).Items.Any(u => string.Equals(u.S("email"), email, StringComparison.OrdinalIgnoreCase)))
+            return Reply.Error(409, $"{email} is already a user here.");
+        var companies = c.Store.Coll(Meta.Coll("companies")).Items.ToList();
+        int? company = J.Int(b.P("companyId")) ?? (companies.Count == 1 ? companies[0].I("id") : null);
+        int entityId = b.I("entityId");
+        if (entityId > 0 && Entities.Find(c.Store, entityId) is null) return Reply.Error(404, $"No person {entityId}.");
+        if (entityId <= 0)
+        {
+            var named = !string.IsNullOrWhiteSpace(b.S("firstName")) || !string.IsNullOrWhiteSpace(b.S("lastName"));
+            var person = new JsonObject
+            {
+                ["entityTypeId"] = c.Store.Coll(Meta.Coll("entity-types")).Items.FirstOrDefault(t => t.S("key") == "employee")?.I("id") ?? 0,
+                ["name"] = named ? null : email, ["companyId"] = company,
+                ["persons"] = new JsonArray(new JsonObject { ["firstName"] = b.S("firstName"), ["lastName"] = b.S("lastName") }),
+            };
+            entityId = Processing.Invoke(c, h, "POST entity/create", new(), person).Body!.AsObject().I("entityId");
+        }
+        var user = new JsonObject
+        {
+            ["email"] = email, ["entityId"] = entityId, ["companyId"] = company,
+            ["roleIds"] = J.Arr(J.Ints(b.P("roleIds")).Where(r => Roles(c).Get(r) is not null).Distinct()),
+            ["isActive"] = true, ["isEmailVerified"] = false, ["isSupportAgent"] = false, ["createTime"] = J.IsoUtc(DateTime.UtcNow),
+        };
+        c.Store.Upsert("users", user);
+        var inviter = Users(c).Get(c.User!.UserId)?.S("email");
+        return Reply.Ok(new JsonObject
+        {
+            ["success"] = true, ["emailSent"] = false,
+            ["message"] = $"{email} was added as a user. No invitation e-mail was sent, as this server sends no mail.",
+            ["invitation"] = new JsonObject
+            {
+                ["id"] = user.I("id"), ["email"] = email, ["firstName"] = b.S("firstName"), ["lastName"] = b.S("lastName"),
+                ["createTime"] = user.S("createTime"), ["expiryTime"] = J.IsoUtc(DateTime.UtcNow.AddDays(7)), ["invitedBy"] = inviter,
+            },
+        });
+    }
 
     static Reply? NameProblem(Call c, string? name, int selfId)
     {
