@@ -16,7 +16,7 @@ namespace Galtaro.Tests.Maintenance;
 
 // The Maintenance jobs through the screens' own models and descriptors against a loopback server that
 // keeps what it is sent: a lookup list edited through its descriptor, a role added / given permissions /
-// deleted, a user's e-mail and roles saved, a system setting saved and read back.
+// deleted, a user's e-mail and roles saved, a user invited, a system setting saved and read back.
 [Collection("ServiceLocator")] // the descriptors read the client from ServiceLocator when they are made
 public class MaintenanceJobTests
 {
@@ -127,6 +127,24 @@ public class MaintenanceJobTests
 
         Assert.Equal("samuel@demo.test", (string?)records.List("users").Single()["email"]);
         Assert.Equal(new[] { 1, 2 }, records.List("users/7/roles").Single()["roleIds"]!.AsArray().Select(n => (int)n!));
+    }
+
+    [Fact]
+    public async Task An_invitation_is_sent_with_its_roles_and_the_servers_answer_comes_back()
+    {
+        var records = new Records();
+        using var server = new GaltaroClientTests.LoopbackServer((request, body) =>
+        {
+            var kept = records.Respond(request, body);
+            return request.HttpMethod == "POST" ? (200, """{"success":true,"emailSent":false,"message":"Added; no e-mail was sent."}""") : kept;
+        });
+        var model = new UsersModel(await ClientAsync(server));
+
+        var result = await model.InviteUser(new InviteUserRequestDto { FirstName = "Nora", LastName = "Quill", Email = "nora@demo.test", RoleIds = [4] });
+
+        Assert.True(result.Success);
+        Assert.Equal("Added; no e-mail was sent.", result.Message);
+        Assert.Equal(4, (int)records.List("users/invitations").Single()["roleIds"]![0]!);
     }
 
     [Fact]
