@@ -60,7 +60,7 @@ public class EntityJobTests
     }
 
     [Fact]
-    public async Task Adding_an_entity_shows_the_servers_duplicate_and_the_save_returns_the_new_record()
+    public async Task Adding_an_entity_shows_the_servers_duplicate_and_saves_it_under_the_only_company()
     {
         var sent = new List<string>();
         using var server = new GaltaroClientTests.LoopbackServer((request, body) =>
@@ -70,12 +70,16 @@ public class EntityJobTests
             {
                 "/entity/potential-duplicates" => (200, """[{"id":1,"entityTypeId":2,"name":"Avery Admin","fileAs":"Admin, Avery","matchReason":"Same name"}]"""),
                 "/entity/create" => (200, """{"entityId":1001,"fileAs":"Admin, Avery","name":"Avery Admin"}"""),
+                "/meta/CompanyDto" => (200, """{"items":[{"id":1,"name":"Demo Field Services"}],"deletedIds":[],"version":"v1"}"""),
+                var p when p.StartsWith("/meta/") => (200, """{"items":[],"deletedIds":[],"version":"v1"}"""),
                 _ => (404, string.Empty),
             };
         });
         var client = await ClientAsync(server);
         var folder = Path.Combine(Path.GetTempPath(), "galtaro-intake-" + Guid.NewGuid().ToString("N"));
-        var intake = new EntityIntakeModel(client, new CacheService(new CacheStorageService(folder), client, new CacheLookup(), new CapabilityService(), NullLogger<CacheService>.Instance));
+        var cache = new CacheService(new CacheStorageService(folder), client, new CacheLookup(), new CapabilityService(), NullLogger<CacheService>.Instance);
+        await cache.SeedReferencesAsync(fetchFresh: true, default);
+        var intake = new EntityIntakeModel(client, cache);
         await intake.SelectedEntityTypeId.SetAsync(EntityIntakeModel.PersonTypeId);
         var persons = new[] { new EntityPersonRow { FirstName = "Avery", LastName = "Admin" }.ToDto() };
 
@@ -84,7 +88,7 @@ public class EntityJobTests
 
         Assert.Equal("Same name", Assert.Single((await intake.Duplicates)!).MatchReason);
         Assert.Equal(1001, created!.EntityId);
-        Assert.Contains(sent, s => s.StartsWith("/entity/create ") && s.Contains("\"firstName\":\"Avery\"") && s.Contains("\"entityTypeId\":2"));
+        Assert.Contains(sent, s => s.StartsWith("/entity/create ") && s.Contains("\"firstName\":\"Avery\"") && s.Contains("\"entityTypeId\":2") && s.Contains("\"companyId\":1"));
     }
 
     [Fact]

@@ -242,7 +242,8 @@ public partial record EntityIntakeModel
         CancellationToken ct)
     {
         var typeId = await SelectedEntityTypeId.Value(ct);
-        var companyId = await SelectedCompanyId.Value(ct);
+        // With one company the picker is hidden (ShowCompanies), so that company is the one meant.
+        var companyId = await SelectedCompanyId.Value(ct) ?? (await Companies.Value(ct) is [var only] ? only.Id : (int?)null);
         var name = await Name.Value(ct);
         // A person-type record is named by its people; a stray company name is not sent.
         return new EntityIntakeDto
