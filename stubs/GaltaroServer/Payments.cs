@@ -56,7 +56,7 @@ static class Payments
         {
             ["companyId"] = company.Key, ["companyName"] = c.Store.Coll(Meta.Coll("companies")).Get(company.Key)?.S("name"),
             ["amount"] = company.Sum(a => a.D("amount")), ["ccFee"] = 0m, ["approved"] = true, ["processorResult"] = "Approved",
-            ["paymentId"] = company.Select(a => AddPayment(c, b, a.I("orderId"), a.D("amount"))).Last(),
+            ["paymentId"] = company.Select(a => AddPayment(c, b, a.I("orderId"), a.D("amount"))).ToList().Last(),
         });
         return Reply.Ok(new JsonObject { ["companyResults"] = J.Arr(results) });
     }
