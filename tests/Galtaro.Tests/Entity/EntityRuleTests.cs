@@ -1,6 +1,7 @@
 using Galtaro.Data.Dto.Orders;
 using Galtaro.Shell.Presentation.Entity.GeneralInfo;
 using Galtaro.Shell.Presentation.Orders;
+using Uno.Extensions.Reactive;
 
 namespace Galtaro.Tests.Entity;
 
@@ -35,5 +36,17 @@ public class EntityRuleTests
         var today = new DateOnly(2026, 6, 15);
 
         Assert.Equal(expected is null ? null : DateOnly.Parse(expected), PaymentAccountEditorModel.TryParseExpiration(month, year, today));
+    }
+
+    [Fact]
+    public async Task A_stored_card_opens_at_its_expiration_and_a_new_one_at_this_month()
+    {
+        var stored = new PaymentAccountEditorModel(null!);
+        await stored.ExpirationMonth.SetAsync("09");   // as the row control sets it before Edit opens
+        await stored.ExpirationYear.SetAsync("2030");
+        var added = new PaymentAccountEditorModel(null!);
+
+        Assert.Equal((9, 2030), (await stored.MinExpMonth, await stored.MinExpYear));
+        Assert.Equal((DateTime.Today.Month, DateTime.Today.Year), (await added.MinExpMonth, await added.MinExpYear));
     }
 }

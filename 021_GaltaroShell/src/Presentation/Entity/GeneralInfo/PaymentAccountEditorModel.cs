@@ -40,10 +40,14 @@ public partial record PaymentAccountEditorModel
 
     public IFeed<bool> IsNew => CustomerPaymentAccountId.Select(id => id <= 0);
 
-    /// <summary>The earliest expiration a card may have: the current month.</summary>
-    public IState<int> MinExpYear => State<int>.Value(this, () => DateTime.Today.Year);
+    /// <summary>The expiration the dialog opens with and the earliest it accepts: the account's stored one (set before
+    /// the dialog opens), or the current month for a new account or one whose stored expiration is past or none.</summary>
+    public IFeed<int> MinExpYear => MinExpiration.Select(d => d.Year);
 
-    public IState<int> MinExpMonth => State<int>.Value(this, () => DateTime.Today.Month);
+    public IFeed<int> MinExpMonth => MinExpiration.Select(d => d.Month);
+
+    private IFeed<DateOnly> MinExpiration => Feed.Combine(ExpirationMonth, ExpirationYear, (m, y)
+        => TryParseExpiration(m, y, DateOnly.FromDateTime(DateTime.Today)) ?? DateOnly.FromDateTime(DateTime.Today));
 
     public ValueTask<int> GetCurrentYear() => ValueTask.FromResult(DateTime.Today.Year);
 
