@@ -48,8 +48,8 @@ namespace Galtaro.Shell.Presentation.Scheduler;
 public sealed class SchedulerMapControl : UserControl
 {
     // Embedded SVG resource URIs.
-    private const string AppointmentPinSvg = "embedded://Galtaro.Shell.Presentation.TeamMap.appointment-pin.svg";
-    private const string HomePinSvg = "embedded://Galtaro.Shell.Presentation.Scheduler.home-pin.svg";
+    private const string AppointmentPinSvg = Maps.MapMarkers.AppointmentPin;
+    private const string HomePinSvg = Maps.MapMarkers.HomePin;
 
     // Sentinel calloutKey for the home pin (appointment pins use "a{id}"); also its active-callout
     // match value, so tapping home toggles and a re-feed doesn't close it.

@@ -24,7 +24,7 @@ namespace Galtaro.Shell.Presentation.TeamMap;
 /// </summary>
 public sealed class TeamMapControl : UserControl
 {
-    private const string AppointmentPinSvg = "embedded://Galtaro.Shell.Presentation.TeamMap.appointment-pin.svg";
+    private const string AppointmentPinSvg = Maps.MapMarkers.AppointmentPin;
 
     private readonly IGaltaroClient? _client;
     private readonly IHubService? _hubService;
