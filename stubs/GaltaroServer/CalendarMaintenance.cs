@@ -1,6 +1,6 @@
 // Stands in for the product's server: the calendar maintenance answers. The form's choices (event and
-// entity filters, flexibilities, event roles, entity value sources and tiles from seed
-// "calendarMaintenance"; event types and statuses from the lookups), a calendar's editable form read
+// entity filters, flexibilities, entity value sources and tiles from seed "calendarMaintenance"; event
+// types and statuses from the lookups, event roles from Maintenance's event roles), a calendar's editable form read
 // from the stored calendar, saving it (a name and both filters are required, as the client checks;
 // its resources become its entity filter's members) and deleting it.
 using System.Text.Json.Nodes;
@@ -25,7 +25,7 @@ static class CalendarMaintenance
                 ["eventTypes"] = Named(c.Store.Coll(Meta.Coll("event-types")).Items),
                 ["eventStatuses"] = Named(c.Store.Coll(Meta.Coll("event-statuses")).Items),
                 ["eventFlexibilities"] = Named(seed.A("eventFlexibilities").Objs()),
-                ["eventRoles"] = Named(seed.A("eventRoles").Objs()),
+                ["eventRoles"] = Named(c.Store.Coll("event/roles").Items),
                 ["entityValueSources"] = Named(seed.A("entityValueSources").Objs()),
                 ["tiles"] = seed.A("tiles").DeepClone(),
             });

@@ -159,6 +159,20 @@ static class Events
             ["resourceIds"] = b.I("selectedResourceEntityId") > 0 ? new JsonArray(b.I("selectedResourceEntityId")) : new JsonArray(),
             ["createTime"] = J.IsoUtc(DateTime.UtcNow), ["createUserId"] = c.User!.UserId,
         };
+        // With default roles on the calendar, the included ones (all when none are named) fill the event's parties, each
+        // from its source: 1 the signed-in user, 2 the current entity, 3 the selected resource.
+        if (CalendarRoles(c, Calendar(c, b.I("calendarId"))) is { Count: > 0 } roles)
+        {
+            var included = b.P("includedRoleIds") is JsonArray named ? J.Ints(named) : null;
+            var resourceRoles = J.Ints(c.S.Seed.P("resourceEventRoleIds"));
+            var parties = roles.Where(r => included is null || included.Contains(r.I("id")))
+                .Select(r => (Role: r.I("eventRoleId"), Id: r.I("entityValueSourceId") switch
+                {
+                    1 => c.User!.EntityId, 2 => entity is null ? 0 : b.I("currentEntityId"), 3 => b.I("selectedResourceEntityId"), _ => 0,
+                })).Where(p => p.Id > 0).ToList();
+            e["resourceIds"] = J.Arr(parties.Where(p => resourceRoles.Contains(p.Role)).Select(p => p.Id).Distinct());
+            e["entityIds"] = J.Arr(parties.Where(p => !resourceRoles.Contains(p.Role)).Select(p => p.Id).Distinct());
+        }
         if (entity?.A("addressDtos").Objs().FirstOrDefault() is { } address)
         {
             e["location"] = Entities.AddressLine(address);
@@ -300,8 +314,19 @@ static class Events
                 ["imageData"] = (t.P("imageData") ?? c.Store.Coll("scheduler/adornments/images").Get(t.I("imageId"))?.P("imageData"))?.DeepClone(),
             }).ToList();
 
-    /// <summary>The calendar with its resources (its resourceEntityIds) and the event types to offer (its default event
-    /// types when it names some, else all).</summary>
+    /// <summary>A calendar's default event roles as saved in Maintenance > Calendars, numbered by their place.</summary>
+    static List<JsonObject> CalendarRoles(Call c, JsonObject? cal) => cal.A("roles").Objs().Select((r, i) => new JsonObject
+    {
+        ["id"] = i + 1, ["eventRoleId"] = r.I("eventRoleId"),
+        ["eventRoleName"] = c.Store.Coll("event/roles").Get(r.I("eventRoleId"))?.S("name") ?? "",
+        ["entityValueSourceId"] = r.I("entityValueSourceId"),
+        ["entityValueSourceName"] = c.S.Seed.O("calendarMaintenance").A("entityValueSources").Objs()
+            .FirstOrDefault(s => s.I("id") == r.I("entityValueSourceId"))?.S("name") ?? "",
+        ["entityFilterId"] = 0,
+    }).ToList();
+
+    /// <summary>The calendar with its resources (its resourceEntityIds), its default event roles and the event types to
+    /// offer (its default event types when it names some, else all).</summary>
     static Reply CalendarDetail(Call c)
     {
         var cal = Calendar(c, c.ArgI("calendarId"));
@@ -317,7 +342,7 @@ static class Events
         {
             ["calendar"] = cal.DeepClone(),
             ["resources"] = J.Arr(resources),
-            ["defaultEventRoles"] = new JsonArray(),
+            ["defaultEventRoles"] = J.Arr(CalendarRoles(c, cal)),
             ["defaultEventTypes"] = J.Arr(c.Store.Coll(Meta.Coll("event-types")).Items
                 .Where(t => J.Ints(cal.P("defaultEventTypeIds")) is not { Count: > 0 } ids || ids.Contains(t.I("id")))
                 .Select(t => (JsonNode?)new JsonObject { ["id"] = t.I("id"), ["name"] = t.S("name") })),

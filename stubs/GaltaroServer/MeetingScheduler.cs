@@ -31,7 +31,7 @@ static class MeetingScheduler
             {
                 ["eventTypes"] = Named(c.Store.Coll(Meta.Coll("event-types")).Items),
                 ["eventStatuses"] = Named(c.Store.Coll(Meta.Coll("event-statuses")).Items),
-                ["eventRoles"] = Named(c.S.Seed.O("calendarMaintenance").A("eventRoles").Objs()),
+                ["eventRoles"] = Named(c.Store.Coll("event/roles").Items),
                 ["eventCustomFields"] = Named(c.Store.Coll(Meta.Alias("entity/custom-field-admin")).Items.Where(f => f.B("isEvent"))),
             });
         };
