@@ -1,7 +1,7 @@
 // Stands in for the product's server: in-app support. Agent groups (the seed's "support.groups", offered as
 // topic areas) and agents (users marked isSupportAgent); tickets a user opens (with their first message) and the
 // messages on them. A user's message leaves the ticket awaiting an agent, an agent's awaiting the user;
-// claim, resolve and close change the ticket and go out on the hub as support-ticket-changed (a new message
+// that, claim, resolve and close change the ticket and go out on the hub as support-ticket-changed (a new message
 // goes out as receive-support-message, XtremeHub.cs). Unread counts are per side: what the other side wrote
 // after this side last read the ticket.
 using System.Text.Json.Nodes;
@@ -118,9 +118,11 @@ static class Support
         };
         c.Store.Upsert(Messages, m);
         var doc = c.Store.Coll(Tickets).Get(t.I("id"))!.Clone()!;
+        int before = doc.I("status");
         if (doc.I("status") is not Closed) doc.Set("status", side == UserSender ? AwaitingAgent : AwaitingUser);
         doc.Set(side == UserSender ? "userReadTime" : "agentReadTime", J.IsoUtc(DateTime.UtcNow));
         c.Store.Upsert(Tickets, doc);
+        if (doc.I("status") != before) Changed(c, doc);
         return m;
     }
 
@@ -139,6 +141,12 @@ static class Support
         var doc = t.Clone()!;
         if (change(doc) is { } refused) return refused;
         c.Store.Upsert(Tickets, doc);
+        return Reply.Ok(Changed(c, doc));
+    }
+
+    /// <summary>Tells both sides on the hub of the ticket's new status and agent; answers the agent's view of it.</summary>
+    static JsonObject Changed(Call c, JsonObject doc)
+    {
         var dto = Ticket(c, doc, agentSide: true);
         c.Push("support-ticket-changed", new JsonObject
         {
@@ -146,6 +154,6 @@ static class Support
             ["assignedAgentUserDirectoryId"] = dto.P("assignedAgentUserDirectoryId")?.DeepClone(),
             ["assignedAgentDisplayName"] = dto.S("assignedAgentDisplayName"), ["changedTime"] = J.IsoUtc(DateTime.UtcNow),
         });
-        return Reply.Ok(dto);
+        return dto;
     }
 }
