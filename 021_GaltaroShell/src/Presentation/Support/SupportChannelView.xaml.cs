@@ -95,9 +95,26 @@ public sealed partial class SupportChannelView : UserControl, IClosableControl
     {
         if (Model is not null)
         {
+            FollowSelectedTicket();
             await Model.Refresh();
             UpdateBroadcastsExpanderVisibility();
         }
+    }
+
+    private SupportChannelModel _followed;
+
+    /// <summary>
+    /// A pushed status change patches the ticket list; the open ticket's header is shown again from
+    /// it, as the support queue does. Once per model.
+    /// </summary>
+    private void FollowSelectedTicket()
+    {
+        if (ReferenceEquals(_followed, Model)) return;
+        _followed = Model;
+        _followed.Tickets.ForEach(async (list, ct) => DispatcherQueue.TryEnqueue(() =>
+        {
+            if (list?.FirstOrDefault(t => t.Id == _selectedTicketId) is { } ticket) Conversation.RefreshHeader(ticket);
+        }));
     }
 
     public async void SelectTicketById(int ticketId)

@@ -2,7 +2,7 @@ using Galtaro.Data.Dto.Support;
 
 namespace Galtaro.Shell.Presentation.Support;
 
-// The header refresh SupportChatWindowView calls when its ticket changes while it is shown.
+// The header refresh SupportChatWindowView and SupportChannelView call when their ticket changes while it is shown.
 public sealed partial class SupportConversationView
 {
     /// <summary>
