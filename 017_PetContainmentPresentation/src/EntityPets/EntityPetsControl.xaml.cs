@@ -17,7 +17,7 @@ using Galtaro.Data.Dto.PetContainment;
 
 namespace PetContainment.Presentation.EntityPets;
 
-public sealed partial class EntityPetsControl : UserControl
+public sealed partial class EntityPetsControl : UserControl, Galtaro.Shell.Controls.IPetSelectable
 {
     private const double SideBySideThreshold = 700;
 
@@ -26,6 +26,7 @@ public sealed partial class EntityPetsControl : UserControl
     private EntityPetsViewModel? _vm;
     private bool _suppressDirty;
     private bool _syncingActive;
+    private int? _pendingPetId;
 
     private readonly DispatcherQueue _dispatcher = DispatcherQueue.GetForCurrentThread();
 
@@ -57,6 +58,14 @@ public sealed partial class EntityPetsControl : UserControl
 
         MasterDetail.ShowDetail(false);
         await _vm.Model.LoadPetsAsync(entity?.Id ?? 0);
+        if (_pendingPetId is int pendingPet) await SelectPetAsync(pendingPet);
+    }
+
+    /// <summary>A pet asked for before the view model exists waits for the first load.</summary>
+    public async Task SelectPetAsync(int petId)
+    {
+        _pendingPetId = Model is null ? petId : null;
+        if (Model is not null) await Model.SelectPetAsync(petId);
     }
 
     private async Task LoadPetIntoFormAsync(PetDetailDto? dto)

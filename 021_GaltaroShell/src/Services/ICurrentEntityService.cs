@@ -31,6 +31,8 @@ public interface ICurrentEntityService
 
     void RequestGoToOrder(int entityId, int orderId);
 
+    int? PendingGoToPetId { get; set; }
+
     void RequestGoToPet(int entityId, int petId);
 
     void RequestOpenEvent(int eventId);

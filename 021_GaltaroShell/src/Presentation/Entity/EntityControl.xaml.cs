@@ -22,6 +22,8 @@ namespace Galtaro.Shell.Presentation.Entity;
 public sealed partial class EntityControl : UserControl
 {
     private static readonly ControlKeyId DefaultSectionKey = (ControlKeyId)"entity.generalInfo";
+    private static readonly ControlKeyId OrdersSectionKey = (ControlKeyId)"entity.orders";
+    private static readonly ControlKeyId PetsSectionKey = (ControlKeyId)"entity.entityPets";
 
     private readonly DispatcherQueue _dispatcher = DispatcherQueue.GetForCurrentThread();
     private readonly Dictionary<ControlKeyId, UserControl> _openSections = new();
@@ -140,8 +142,16 @@ public sealed partial class EntityControl : UserControl
         var target = _currentKey is { } current && keys.Contains(current)
             ? current
             : keys.Contains(DefaultSectionKey) ? DefaultSectionKey : keys[0];
+        // A go-to-order or go-to-pet link (RequestGoToOrder / RequestGoToPet) left its id with the
+        // service: it is taken once, and its section opens with that order or pet.
+        int? orderId = _entityService?.PendingGoToOrderId, petId = _entityService?.PendingGoToPetId;
+        if (_entityService is not null) { _entityService.PendingGoToOrderId = null; _entityService.PendingGoToPetId = null; }
+        if (orderId is not null && keys.Contains(OrdersSectionKey)) target = OrdersSectionKey;
+        else if (petId is not null && keys.Contains(PetsSectionKey)) target = PetsSectionKey;
         _currentKey = null;
         await OpenSectionAsync(target);
+        if (orderId is { } order && SectionHost.Content is Orders.OrdersControl orders) await orders.SelectOrderAsync(order);
+        else if (petId is { } pet && SectionHost.Content is Galtaro.Shell.Controls.IPetSelectable pets) await pets.SelectPetAsync(pet);
     }
 
     private async void SectionNav_SelectionChanged(NavigationView sender, NavigationViewSelectionChangedEventArgs args)
