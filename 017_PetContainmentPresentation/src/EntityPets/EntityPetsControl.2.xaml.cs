@@ -69,7 +69,7 @@ public sealed partial class EntityPetsControl : UserControl
     private void OnCurrentEntityChanged(object sender, Galtaro.Data.Dto.Entities.CurrentEntityDto entity)
     {
         // A null entity reloads with id 0.
-        void ReloadPets() => _ = Model.LoadPetsAsync(entity?.Id ?? 0).AsTask();
+        void ReloadPets() => _reload = Model.LoadPetsAsync(entity?.Id ?? 0).AsTask();
         _dispatcher.TryEnqueue(new Microsoft.UI.Dispatching.DispatcherQueueHandler(ReloadPets));
     }
 }

@@ -27,6 +27,7 @@ public sealed partial class EntityPetsControl : UserControl, Galtaro.Shell.Contr
     private bool _suppressDirty;
     private bool _syncingActive;
     private int? _pendingPetId;
+    private Task? _reload;
 
     private readonly DispatcherQueue _dispatcher = DispatcherQueue.GetForCurrentThread();
 
@@ -61,11 +62,18 @@ public sealed partial class EntityPetsControl : UserControl, Galtaro.Shell.Contr
         if (_pendingPetId is int pendingPet) await SelectPetAsync(pendingPet);
     }
 
-    /// <summary>A pet asked for before the view model exists waits for the first load.</summary>
+    /// <summary>
+    /// Loads the pet as a list click does (PetsList_SelectionChanged); one asked for before the view
+    /// model exists waits for the first load.
+    /// </summary>
     public async Task SelectPetAsync(int petId)
     {
         _pendingPetId = Model is null ? petId : null;
-        if (Model is not null) await Model.SelectPetAsync(petId);
+        if (Model is null) return;
+        // A reload for a new current entity clears the editor, so it is let finish first.
+        if (_reload is not null) await _reload;
+        _suppressDirty = true;
+        await LoadPetIntoFormAsync(await Model.LoadByIdAsync(petId));
     }
 
     private async Task LoadPetIntoFormAsync(PetDetailDto? dto)
