@@ -70,10 +70,14 @@ public sealed partial class EntityPetsControl : UserControl, Galtaro.Shell.Contr
     {
         _pendingPetId = Model is null ? petId : null;
         if (Model is null) return;
-        // A reload for a new current entity clears the editor, so it is let finish first.
+        // A reload for a new current entity clears the editor, so it is let finish first; the load
+        // is queued behind the low-priority end of that clear's suppress flag (LoadPetIntoFormAsync).
         if (_reload is not null) await _reload;
-        _suppressDirty = true;
-        await LoadPetIntoFormAsync(await Model.LoadByIdAsync(petId));
+        _dispatcher.TryEnqueue(DispatcherQueuePriority.Low, async () =>
+        {
+            _suppressDirty = true;
+            await LoadPetIntoFormAsync(await Model!.LoadByIdAsync(petId));
+        });
     }
 
     private async Task LoadPetIntoFormAsync(PetDetailDto? dto)
