@@ -17,7 +17,7 @@ using Galtaro.Data.Dto.PetContainment;
 
 namespace PetContainment.Presentation.EntityPets;
 
-public sealed partial class EntityPetsControl : UserControl
+public sealed partial class EntityPetsControl : UserControl, Galtaro.Shell.Controls.IPetSelectable
 {
     private const double SideBySideThreshold = 700;
 
@@ -26,6 +26,8 @@ public sealed partial class EntityPetsControl : UserControl
     private EntityPetsViewModel? _vm;
     private bool _suppressDirty;
     private bool _syncingActive;
+    private int? _pendingPetId;
+    private Task? _reload;
 
     private readonly DispatcherQueue _dispatcher = DispatcherQueue.GetForCurrentThread();
 
@@ -57,6 +59,25 @@ public sealed partial class EntityPetsControl : UserControl
 
         MasterDetail.ShowDetail(false);
         await _vm.Model.LoadPetsAsync(entity?.Id ?? 0);
+        if (_pendingPetId is int pendingPet) await SelectPetAsync(pendingPet);
+    }
+
+    /// <summary>
+    /// Loads the pet as a list click does (PetsList_SelectionChanged); one asked for before the view
+    /// model exists waits for the first load.
+    /// </summary>
+    public async Task SelectPetAsync(int petId)
+    {
+        _pendingPetId = Model is null ? petId : null;
+        if (Model is null) return;
+        // A reload for a new current entity clears the editor, so it is let finish first; the load
+        // is queued behind the low-priority end of that clear's suppress flag (LoadPetIntoFormAsync).
+        if (_reload is not null) await _reload;
+        _dispatcher.TryEnqueue(DispatcherQueuePriority.Low, async () =>
+        {
+            _suppressDirty = true;
+            await LoadPetIntoFormAsync(await Model!.LoadByIdAsync(petId));
+        });
     }
 
     private async Task LoadPetIntoFormAsync(PetDetailDto? dto)
