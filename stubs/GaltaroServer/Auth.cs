@@ -122,7 +122,7 @@ static class Auth
 
     static JsonObject Site(Call c) => c.S.Seed.O("site");
 
-    static JsonObject? Credential(Call c, int userId) =>
+    internal static JsonObject? Credential(Call c, int userId) =>
         c.S.Seed.A("users").Objs().FirstOrDefault(u => u.I("id") == userId);
 
     /// <summary>The stored user (no password) with its role names and entity name.</summary>
@@ -135,6 +135,7 @@ static class Auth
         var entity = Entities.Find(c.Store, u.I("entityId"));
         u.Set("entityName", entity?.O("entityDto").S("name") ?? "");
         u.Set("entityFileAs", entity?.O("entityDto").S("fileAs") ?? "");
+        u.Set("hasPassword", !string.IsNullOrEmpty(Credential(c, userId)?.S("password")));
         return u;
     }
 

@@ -1,6 +1,6 @@
 // Stands in for the product's server: users, roles and permissions for the Users and Roles screens.
 // Users: the list (with entity and role names), the record, edits of e-mail/activity, role and
-// monitored-channel sets, delete, an invitation (the user made at once; no mail goes out) and the
+// monitored-channel sets, delete, a password link and an invitation (the user made at once; no mail goes out) and the
 // tenant's companies. Roles: the list, a role with its permission ids, create (a unique,
 // non-blank name), rename, permission sets (known permission ids only), delete (refused while a user
 // holds the role). Permissions: the seed's list. Channel monitors are the users monitoring a channel.
@@ -52,6 +52,12 @@ static class Security
             c.Store.Remove("users", u.I("id").ToString());
             return Reply.NoContent;
         });
+
+        h["POST users/{userId}/password-link"] = c => WithUser(c, c.ArgI("userId"), u => Reply.Ok(new JsonObject
+        {
+            ["result"] = 2, ["sent"] = false, ["email"] = u.S("email"), ["isSetup"] = string.IsNullOrEmpty(Auth.Credential(c, u.I("id"))?.S("password")),
+            ["message"] = $"No link was e-mailed to {u.S("email")}, as this server sends no mail.",
+        }));
 
         h["POST users/invitations"] = c => Invite(c, h);
         h["GET users/companies"] = c => Reply.Ok(J.Arr(c.Store.Coll(Meta.Coll("companies")).Items
