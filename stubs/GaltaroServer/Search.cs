@@ -93,6 +93,8 @@ static class Search
             {
                 ["id"] = e.I("id"), ["entityTypeId"] = e.I("entityTypeId"), ["name"] = e.S("name") ?? "", ["fileAs"] = e.S("fileAs") ?? "",
                 ["territory"] = e.S("territory"), ["county"] = addresses.FirstOrDefault()?.S("county"),
+                ["source"] = c.Store.Coll(Meta.Coll("promotions")).Get(d.A("promotionDtos").Objs().FirstOrDefault()?.I("promotionId") ?? 0)?.S("name"),
+                ["sourceCode"] = d.A("promotionDtos").Objs().FirstOrDefault()?.S("promotionCode"),
                 ["companyShortName"] = d.A("companyDtos").Objs().FirstOrDefault()?.S("companyName"),
                 ["tagIds"] = J.Arr(d.A("tagDtos").Objs().Select(x => x.I("entityTagId"))),
                 ["contacts"] = J.Arr(contacts.Select(x => (JsonNode?)new JsonObject { ["contactTypeId"] = x.I("contactTypeId"), ["value"] = x.S("contact") })),
