@@ -1,7 +1,8 @@
 // Stands in for the product's server: the SignalR hub at /xtremehub and the pushes the desktop client
 // listens for, sent when the store changes: CacheInvalidated (lookup edits), EventChanged (from the
 // event handlers), DocumentsChanged, SignatureRequestsChanged, LocationChanged, receive-message,
-// receive-support-message, receive-support-attachment, receive-support-broadcast; search-ready comes
+// support-ticket-activity (a ticket opened), receive-support-message, receive-support-attachment,
+// receive-support-broadcast; search-ready comes
 // from the advanced search.
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.SignalR;
@@ -57,6 +58,8 @@ static class Notify
             }
         }
         else if (route == "messaging/sendmessage" && body is not null) c.Push("receive-message", body.DeepClone());
+        else if (route == "support/tickets" && body is not null)
+            c.Push("support-ticket-activity", new JsonObject { ["kind"] = "New ticket", ["subject"] = body.B("isDirect") ? null : body.S("subject") });
         else if (route == "support/tickets/{ticketId}/messages" && body is not null) c.Push("receive-support-message", body.DeepClone());
         else if (route == "support/messages/{messageId}/attachments" && body is not null) c.Push("receive-support-attachment", body.DeepClone());
         else if (route == "support/agent/broadcasts" && body is not null) c.Push("receive-support-broadcast", body.DeepClone());
