@@ -4,7 +4,7 @@
 // AI mapping status (not available here). A staged file (delimited text: comma, tab or semicolon, the first
 // line its header) becomes a Parsed batch with its rows; the mapping is suggested by matching column names to
 // the area's field labels or keys, and the settings are kept on the batch. A preview plans Create for each
-// row and reports the required fields left with no column or fixed value (a clean one leaves the batch Ready). The run marks the
+// row and reports the required fields left with no column or fixed value (a clean one leaves the batch Ready; one already run stays Completed, so it is not run twice). The run marks the
 // batch Completed, each row's outcome its decided or planned action; a field takes its column's value, its
 // fixed value, or the column's else the fixed one, as its mapping's source says, then its mapping's cleanups; into customers, each
 // created row becomes a customer named from its mapped name (with its customer card), its mobile and email as contacts, its
@@ -103,7 +103,7 @@ static class Import
             var missing = Target(c, b.S("targetKey")).A("fields").Objs().Where(f => f.B("isRequired") && !mapped.Contains(f.S("key") ?? ""))
                 .Select(f => (JsonNode?)$"{f.S("label")} is required but no column is mapped to it.").ToList();
             foreach (var row in b.A("rows").Objs()) row["plannedAction"] = 0;
-            b["status"] = missing.Count == 0 ? 6 : 1;
+            b["status"] = b.I("status") == 3 ? 3 : missing.Count == 0 ? 6 : 1;
             return Reply.Ok(new JsonObject
             {
                 ["batch"] = b.DeepClone(), ["counts"] = new JsonObject { ["Create"] = b.A("rows").Count },
