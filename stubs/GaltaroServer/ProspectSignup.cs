@@ -3,7 +3,7 @@
 // regenerate; the pickers' options (entity tags, companies, promotions); and the review queue of signups
 // that matched a contact (prospectSignup.submissions). Applying one to a matched contact adds its answers to
 // that contact's notes and its answered mobile and email to its contacts; creating one makes a new customer
-// named from it; discarding drops it. Each handled signup leaves the queue.
+// named from it, with its customer card and the answered mobile and email as its contacts; discarding drops it. Each handled signup leaves the queue.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -48,16 +48,7 @@ static class ProspectSignup
                 return Done(false, null, "That contact is no longer a match for this signup.");
             var header = Entities.Header(entity);
             header["notes"] = string.Join(Environment.NewLine, new[] { header.S("notes"), Answers(s) }.Where(t => !string.IsNullOrWhiteSpace(t)));
-            // The answered mobile and email join the contact's contacts unless it already has them.
-            foreach (var (label, typeId, mediumId) in new[] { ("Mobile", 1, 2), ("Email", 2, 3) })
-            {
-                var value = s.A("lines").Objs().FirstOrDefault(l => l.S("label") == label)?.S("value");
-                if (string.IsNullOrWhiteSpace(value) || entity.A("contactDtos").Objs().Any(x => string.Equals(x.S("contact"), value, StringComparison.OrdinalIgnoreCase))) continue;
-                entity.List("contactDtos").Add(new JsonObject
-                {
-                    ["id"] = c.Store.NewId(), ["entityId"] = match.I("entityId"), ["contactTypeId"] = typeId, ["contactMediumId"] = mediumId, ["contact"] = value,
-                });
-            }
+            AddAnswered(c, s, entity, match.I("entityId"));
             c.Store.Touched.Add(Entities.Coll);
             return Handled(c, s, match.I("entityId"));
         });
@@ -69,8 +60,10 @@ static class ProspectSignup
             {
                 ["entityDto"] = new JsonObject { ["id"] = id, ["entityTypeId"] = 1, ["name"] = name, ["fileAs"] = name, ["isActive"] = true, ["notes"] = Answers(s) },
                 ["companyDtos"] = new JsonArray(new JsonObject { ["id"] = 1, ["companyId"] = 1, ["companyName"] = c.Store.Coll(Meta.Coll("companies")).Get(1)?.S("name") ?? "" }),
+                ["customerCardDto"] = Entities.CustomerCard(c, id, name),
             };
             Entities.Normalize(doc);
+            AddAnswered(c, s, doc, id);
             c.Store.Coll(Entities.Coll).Put(id.ToString(), doc);
             return Handled(c, s, id);
         });
@@ -103,6 +96,20 @@ static class ProspectSignup
 
     static JsonArray Options(Call c, string lookup) => J.Arr(c.Store.Coll(Meta.Coll(lookup)).Items
         .Select(x => (JsonNode?)new JsonObject { ["id"] = x.I("id"), ["name"] = x.S("name") ?? "" }));
+
+    /// <summary>The answered mobile and email join the contact's contacts unless it already has them.</summary>
+    static void AddAnswered(Call c, JsonObject s, JsonObject entity, int entityId)
+    {
+        foreach (var (label, typeId, mediumId) in new[] { ("Mobile", 1, 2), ("Email", 2, 3) })
+        {
+            var value = s.A("lines").Objs().FirstOrDefault(l => l.S("label") == label)?.S("value");
+            if (string.IsNullOrWhiteSpace(value) || entity.A("contactDtos").Objs().Any(x => string.Equals(x.S("contact"), value, StringComparison.OrdinalIgnoreCase))) continue;
+            entity.List("contactDtos").Add(new JsonObject
+            {
+                ["id"] = c.Store.NewId(), ["entityId"] = entityId, ["contactTypeId"] = typeId, ["contactMediumId"] = mediumId, ["contact"] = value,
+            });
+        }
+    }
 
     static string Answers(JsonObject s) => $"Signup ({s.S("formName")}): " +
         string.Join("; ", s.A("lines").Objs().Select(l => $"{l.S("label")}: {l.S("value")}"));
