@@ -243,9 +243,10 @@ static class Entities
         {
             var child = Find(c.Store, b.I("childEntityId"));
             if (child is null) return Reply.Error(404, $"No entity {b.I("childEntityId")}.");
-            var roleName = c.Store.Coll("entity/relationship-types").Get(b.I("relationshipTypeId"))?.S("name") ?? "";
-            Replace(doc.List(list), Relationship(b, child, roleName, viewerIsParent: true));
-            Replace(child.List(list), Relationship(b, doc, roleName, viewerIsParent: false));
+            // Each side's row names the other record's role (the client's RelationshipDialog does the same).
+            var type = c.Store.Coll("entity/relationship-types").Get(b.I("relationshipTypeId"));
+            Replace(doc.List(list), Relationship(b, child, type?.S("childRoleName") ?? "", viewerIsParent: true));
+            Replace(child.List(list), Relationship(b, doc, type?.S("parentRoleName") ?? "", viewerIsParent: false));
             Save(c, child);
         }
         else
