@@ -13,6 +13,7 @@ internal sealed class CombineFeed<TResult> : FeedSource<TResult>
 	private readonly ICombineInput[] _inputs;
 	private readonly Func<object?[], TResult> _combine;
 	private readonly object _gate = new();
+	private readonly object _publishGate = new();
 	private readonly (bool HasValue, object? Value, bool IsLoading, Exception? Error)[] _slots;
 	private IDisposable[]? _subscriptions;
 	private bool _activating;
@@ -77,7 +78,17 @@ internal sealed class CombineFeed<TResult> : FeedSource<TResult>
 		Recompute();
 	}
 
+	// One recompute at a time, publish included: two inputs changing on two threads could otherwise publish their
+	// snapshots in the reverse order, leaving the older combination as the feed's value.
 	private void Recompute()
+	{
+		lock (_publishGate)
+		{
+			RecomputeCore();
+		}
+	}
+
+	private void RecomputeCore()
 	{
 		(bool HasValue, object? Value, bool IsLoading, Exception? Error)[] slots;
 		lock (_gate)
