@@ -177,7 +177,9 @@ static class Processing
         int line = 0;
         dto["orderConfig"] = r.B("hasOrder") ? new JsonObject
         {
-            ["items"] = J.Arr(r.A("items").Objs().Select(i => { var item = i.Clone()!; item["id"] = ++line; return (JsonNode?)item; })),
+            // The schedule's discount is an amount; the order config's line, like the order's, takes a fraction of quantity × price.
+            ["items"] = J.Arr(r.A("items").Objs().Select(i => { var item = i.Clone()!; item["id"] = ++line;
+                decimal gross = i.D("quantity") * i.D("price"); item["discount"] = gross == 0 ? 0m : i.D("discount") / gross; return (JsonNode?)item; })),
         } : null;
         dto["paymentConfig"] = r.B("hasPayment") ? new JsonObject
         {
