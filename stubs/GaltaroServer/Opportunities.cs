@@ -3,8 +3,10 @@
 // are seeded, both of the deal subject, which the board and the create dialog both list. An
 // opportunity is answered with its pipeline, stage, entity and owner names; a new one starts in the first
 // stage of its pipeline (its history row a Manual trigger); a move records a MovedByHand history row and
-// closes it in a Won/Lost stage; pause/resume keep the pause. Every write goes out on the hub as OpportunityChanged. Routes not handled here (links, the
-// appointment subject routes, templates) take the generic answer (Generic.cs).
+// closes it in a Won/Lost stage; pause/resume keep the pause. Every write goes out on the hub as OpportunityChanged.
+// Pipeline templates are kept by the server (seed "pipelineTemplates", built in; an administrator publishes a pipeline
+// into the shared catalog and removes catalog entries); a copy is saved as the editor's save is. Routes not handled
+// here (links, the appointment subject routes) take the generic answer (Generic.cs).
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -14,6 +16,7 @@ static class Opportunities
     const string Pipelines = "pipelines";
     const string Coll = "opportunities";
     const string History = "opportunities/history";
+    const string Templates = "pipelines/templates";
 
     // PipelineSubjectEnum.Sales (= Opportunity = Opportunities); PipelineStageKindEnum Open/Won/Lost;
     // PipelineTriggerTypeEnum Manual/MovedByHand (the client sends enums as numbers).
@@ -33,6 +36,7 @@ static class Opportunities
             ["pipelineStageId"] = 902, ["value"] = 2400, ["ownerUserId"] = 1, ["source"] = "Referral",
             ["stageEnteredTime"] = J.IsoUtc(now.AddDays(-3)), ["createTime"] = J.IsoUtc(now.AddDays(-10)),
         });
+        foreach (var t in s.Seed.A("pipelineTemplates").Objs()) store.Coll(Templates).Put(t.S("key")!, t.Clone()!);
     }
 
     static void AddPipeline(Store store, int id, string name, int subject, int sortOrder)
@@ -65,6 +69,18 @@ static class Opportunities
         h["GET pipelines/{id}"] = c => c.Store.Coll(Pipelines).Get(c.ArgI("id")) is { } p
             ? Reply.Ok(Pipeline(c, p)) : Reply.Error(404, $"No pipeline {c.ArgI("id")}.");
         h["POST pipelines"] = SavePipeline;
+        h["GET pipelines/templates"] = c => Reply.Ok(J.Arr(c.Store.Coll(Templates).Items.Select(t => (JsonNode?)t.DeepClone())));
+        h["POST pipelines/templates/{key}/copy"] = CopyTemplate;
+        h["GET pipelines/catalog/can-publish"] = c => Reply.Ok(IsAdmin(c));
+        h["POST pipelines/{pipelineId}/publish"] = Publish;
+        h["DELETE pipelines/templates/{key}"] = c =>
+        {
+            if (!IsAdmin(c)) return Reply.Error(403, "Only an administrator may change the catalog.");
+            if (c.Store.Coll(Templates).Get(c.Arg("key")) is not { } t || !t.B("isCatalog"))
+                return Reply.Error(404, $"No catalog entry {c.Arg("key")}.");
+            c.Store.Remove(Templates, c.Arg("key"));
+            return Reply.NoContent;
+        };
 
         h["GET opportunities"] = c => Reply.Ok(J.Arr(c.Store.Coll(Coll).Items
             .Where(o => c.QI("pipelineId") is not { } pid || o.I("pipelineId") == pid)
@@ -146,9 +162,10 @@ static class Opportunities
         return doc;
     }
 
-    static Reply SavePipeline(Call c)
+    static Reply SavePipeline(Call c) => SavePipeline(c, c.BodyObj.DeepClone().AsObject());
+
+    static Reply SavePipeline(Call c, JsonObject doc)
     {
-        var doc = c.BodyObj.DeepClone().AsObject();
         doc.Remove("openCount");
         if (string.IsNullOrWhiteSpace(doc.S("name"))) return Reply.Error(400, "A pipeline needs a name.");
         var id = int.Parse(c.Store.Upsert(Pipelines, doc));
@@ -166,6 +183,136 @@ static class Opportunities
             if (rule.Int("fromStageId") is { } f && added.TryGetValue(f, out var from)) rule.Set("fromStageId", from);
         }
         return Reply.Ok(Pipeline(c, doc));
+    }
+
+    // An administrator is a user holding the Admin or Administrator role (as Reports.cs tells one).
+    static bool IsAdmin(Call c) => J.Ints(c.Store.Coll("users").Get(c.User?.UserId ?? 0)?.P("roleIds"))
+        .Any(r => c.Store.Coll("roles").Get(r)?.S("name") is "Admin" or "Administrator");
+
+    /// <summary>
+    /// Makes a tenant pipeline of each of the template's pipelines, saved as the editor's save is: stages take
+    /// temporary ids below zero and rules point at them by the stage names the template uses. Answers the full list.
+    /// </summary>
+    static Reply CopyTemplate(Call c)
+    {
+        if (c.Store.Coll(Templates).Get(c.Arg("key")) is not { } t) return Reply.Error(404, $"No template {c.Arg("key")}.");
+        var sort = c.Store.Coll(Pipelines).Items.Select(p => p.I("sortOrder")).DefaultIfEmpty(-1).Max();
+        var notes = new Dictionary<int, JsonArray>();
+        foreach (var tp in t.A("pipelines").Objs())
+        {
+            var ids = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+            var stages = new JsonArray();
+            foreach (var st in tp.A("stages").Objs())
+            {
+                ids[st.S("name") ?? ""] = -(ids.Count + 1);
+                stages.Add(new JsonObject
+                {
+                    ["id"] = -ids.Count, ["name"] = st.S("name"), ["description"] = st.S("description"), ["kind"] = st.I("kind"),
+                    // The template holds a 0-1 fraction; the stage holds a percentage.
+                    ["probability"] = st.P("probability") is null ? null : st.D("probability") * 100, ["color"] = st.I("color"),
+                    ["sortOrder"] = stages.Count, ["requiredFields"] = st.A("requiredFields").DeepClone(),
+                    ["designerX"] = st.P("designerX")?.DeepClone(), ["designerY"] = st.P("designerY")?.DeepClone(),
+                    ["actions"] = J.Arr(st.A("actions").Objs().Select((a, i) => (JsonNode?)new JsonObject
+                        { ["actionType"] = a.I("actionType"), ["sortOrder"] = i, ["config"] = a.O("config").DeepClone() })),
+                });
+            }
+            var rules = new JsonArray();
+            var copyNotes = new JsonArray();
+            foreach (var r in tp.A("rules").Objs())
+            {
+                int? from = r.S("from") is { } f ? ids.GetValueOrDefault(f) : null;
+                if (!ids.TryGetValue(r.S("to") ?? "", out var to) || from == 0)
+                {
+                    copyNotes.Add($"Rule \"{r.S("name")}\" names a stage the template lacks; add it by hand.");
+                    continue;
+                }
+                rules.Add(new JsonObject
+                {
+                    ["name"] = r.S("name"), ["triggerType"] = r.I("triggerType"), ["triggerConfig"] = r.O("config").DeepClone(),
+                    ["conditions"] = r.A("conditions").DeepClone(), ["allowManual"] = r.B("allowManual"),
+                    ["isActive"] = !r.Has("isActive") || r.B("isActive"), ["sortOrder"] = rules.Count, ["fromStageId"] = from, ["toStageId"] = to,
+                });
+            }
+            if (tp.O("callQueue").S("stage") is { } queue) copyNotes.Add($"Set up the call list for \"{queue}\" by hand.");
+            var doc = new JsonObject
+            {
+                ["name"] = tp.S("name"), ["description"] = tp.S("description"), ["color"] = tp.I("color"), ["isActive"] = true,
+                ["sortOrder"] = ++sort, ["templateKey"] = t.S("key"), ["entryQueryKey"] = tp.S("entryQueryKey"),
+                ["subject"] = tp.I("subject"), ["stages"] = stages, ["transitions"] = rules, ["copyNotes"] = new JsonArray(),
+            };
+            if (SavePipeline(c, doc) is { Status: not 200 } failed) return failed;
+            notes[doc.I("id")] = copyNotes;
+        }
+        foreach (var m in t.A("messageTemplates").Objs())
+            notes.Values.FirstOrDefault()?.Add($"Add the {m.S("providerKey")} message \"{m.S("name")}\" by hand.");
+        return Reply.Ok(J.Arr(c.Store.Coll(Pipelines).Items.Select(p =>
+        {
+            var doc = Pipeline(c, p);
+            if (notes.TryGetValue(p.I("id"), out var n)) doc.Set("copyNotes", n);
+            return (JsonNode?)doc;
+        })));
+    }
+
+    /// <summary>
+    /// Puts one of the tenant's pipelines in the catalog under a key made from the entry's name (so publishing again
+    /// under the same name replaces it), stages and rules by name; a rule that hands off to another pipeline stays out.
+    /// </summary>
+    static Reply Publish(Call c)
+    {
+        if (!IsAdmin(c)) return Reply.Error(403, "Only an administrator may change the catalog.");
+        if (c.Store.Coll(Pipelines).Get(c.ArgI("pipelineId")) is not { } p) return Reply.Error(404, $"No pipeline {c.ArgI("pipelineId")}.");
+        var body = c.BodyObj;
+        var name = body.S("name")?.Trim();
+        if (string.IsNullOrEmpty(name)) return Reply.Error(400, "A catalog entry needs a name.");
+        var key = string.Join("-", name.ToLowerInvariant().Split(name.Where(ch => !char.IsLetterOrDigit(ch)).ToArray(),
+            StringSplitOptions.RemoveEmptyEntries));
+        if (key.Length == 0) key = $"pipeline-{p.I("id")}";
+        var existing = c.Store.Coll(Templates).Get(key);
+        if (existing is not null && !existing.B("isCatalog"))
+            return Reply.Error(400, $"\"{name}\" is the name of a built-in template; pick another.");
+        var stages = p.A("stages").Objs().OrderBy(s => s.I("sortOrder")).ToList();
+        string? StageName(int? id) => stages.FirstOrDefault(s => s.I("id") == id)?.S("name");
+        var notes = new JsonArray();
+        var rules = new JsonArray();
+        foreach (var r in p.A("transitions").Objs())
+        {
+            var fromId = J.Int(r.P("fromStageId")) is int f and > 0 ? f : (int?)null;
+            var from = StageName(fromId);
+            if (StageName(r.I("toStageId")) is not { } to || (fromId is not null && from is null))
+            {
+                notes.Add($"Rule \"{r.S("name")}\" hands off to another pipeline and was left out.");
+                continue;
+            }
+            rules.Add(new JsonObject
+            {
+                ["name"] = r.S("name"), ["triggerType"] = r.I("triggerType"), ["allowManual"] = r.B("allowManual"),
+                ["config"] = r.O("triggerConfig").DeepClone(), ["to"] = to, ["from"] = from,
+                ["isActive"] = !r.Has("isActive") || r.B("isActive"), ["conditions"] = r.A("conditions").DeepClone(),
+            });
+        }
+        var template = new JsonObject
+        {
+            ["isCatalog"] = true, ["key"] = key, ["name"] = name, ["description"] = body.S("description") ?? "",
+            ["capabilities"] = body.A("capabilities").DeepClone(), ["messageTemplates"] = new JsonArray(),
+            ["pipelines"] = new JsonArray(new JsonObject
+            {
+                ["name"] = p.S("name"), ["description"] = p.S("description"), ["color"] = p.I("color"), ["subject"] = p.I("subject"),
+                ["entryQueryKey"] = p.S("entryQueryKey"), ["rules"] = rules,
+                ["stages"] = J.Arr(stages.Select(s => (JsonNode?)new JsonObject
+                {
+                    ["name"] = s.S("name"), ["kind"] = s.I("kind"), ["description"] = s.S("description"),
+                    ["requiredFields"] = s.A("requiredFields").DeepClone(),
+                    ["probability"] = s.P("probability") is null ? null : s.D("probability") / 100, ["color"] = s.I("color"),
+                    ["designerX"] = s.P("designerX")?.DeepClone(), ["designerY"] = s.P("designerY")?.DeepClone(),
+                    ["actions"] = J.Arr(s.A("actions").Objs().OrderBy(a => a.I("sortOrder")).Select(a => (JsonNode?)new JsonObject
+                        { ["actionType"] = a.I("actionType"), ["config"] = a.O("config").DeepClone() })),
+                })),
+            }),
+        };
+        c.Store.Coll(Templates).Put(key, template);
+        // The pipeline remembers its entry, so the publish form opens filled in from it next time.
+        p.Set("templateKey", key);
+        return Reply.Ok(new JsonObject { ["replaced"] = existing is not null, ["template"] = template.DeepClone(), ["notes"] = notes });
     }
 
     static Reply SaveOpportunity(Call c)
