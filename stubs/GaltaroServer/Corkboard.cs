@@ -174,7 +174,9 @@ static class Corkboard
         };
         h["POST corkboard/cards/{cardId}/snooze"] = c =>
         {
-            if (Mine(c) is not { } card) return Missing(c);
+            // A snoozed card is off the board, but its owner can still wake it (or undo the snooze).
+            var card = Mine(c) ?? c.Store.Coll(Cards).Items.FirstOrDefault(x => x.I("id") == c.ArgI("cardId") && x.I("ownerEntityId") == Me(c));
+            if (card is null) return Missing(c);
             card.Set("snoozeUntil", c.BodyObj.S("until"));
             return Reply.Ok(Dto(c, card));
         };
