@@ -37,7 +37,7 @@ static class Corkboard
         var filters = int.Parse(store.Upsert(Cards, Card("Order collar batteries", "Twelve of the small ones for the van.", 420, 60, color: "#F9C5D5", due: today.AddDays(-1))));
         var rivera = Card("Rivera household", "Second dog arriving in May.", 780, 40, kind: KindEntity);
         rivera.Set("entityId", 3);
-        rivera.Set("recordCaption", "Rivera, Maria");
+        rivera.Set("recordCaption", "Rivera, Jordan");
         store.Upsert(Cards, rivera);
         var deal = Card("Yard containment install", null, 40, 330, kind: KindOpportunity);
         deal.Set("entityId", 3);
