@@ -37,7 +37,7 @@ static class Corkboard
         var filters = int.Parse(store.Upsert(Cards, Card("Order collar batteries", "Twelve of the small ones for the van.", 420, 60, color: "#F9C5D5", due: today.AddDays(-1))));
         var rivera = Card("Rivera household", "Second dog arriving in May.", 780, 40, kind: KindEntity);
         rivera.Set("entityId", 3);
-        rivera.Set("recordCaption", "Rivera, Maria");
+        rivera.Set("recordCaption", "Rivera, Jordan");
         store.Upsert(Cards, rivera);
         var deal = Card("Yard containment install", null, 40, 330, kind: KindOpportunity);
         deal.Set("entityId", 3);
@@ -174,7 +174,9 @@ static class Corkboard
         };
         h["POST corkboard/cards/{cardId}/snooze"] = c =>
         {
-            if (Mine(c) is not { } card) return Missing(c);
+            // A snoozed card is off the board, but its owner can still wake it (or undo the snooze).
+            var card = Mine(c) ?? c.Store.Coll(Cards).Items.FirstOrDefault(x => x.I("id") == c.ArgI("cardId") && x.I("ownerEntityId") == Me(c));
+            if (card is null) return Missing(c);
             card.Set("snoozeUntil", c.BodyObj.S("until"));
             return Reply.Ok(Dto(c, card));
         };
