@@ -71,8 +71,8 @@ static class TenantAdmin
         h["POST " + P + "users/{userId}/password"] = c => ChangeUser(c, (t, u) => SetPassword(c, u));
         h["POST " + P + "users/{userId}/password-link"] = c => WithUser(c, (t, u) => Reply.Ok(new JsonObject
         {
-            ["result"] = 0, ["sent"] = true, ["email"] = u.S("email"), ["isSetup"] = !u.B("hasPassword"),
-            ["message"] = $"A set-password link was sent to {u.S("email")}; it works for 24 hours.",
+            ["result"] = 2, ["sent"] = false, ["email"] = u.S("email"), ["isSetup"] = !u.B("hasPassword"),
+            ["message"] = $"No link was e-mailed to {u.S("email")}, as this server sends no mail.",
         }));
         h["POST " + P + "users/{userId}/entity/{userEntityId}"] = c => ChangeUser(c, (t, u) => { u.Set("entityId", c.ArgI("userEntityId")); return Reply.NoContent; });
         h["POST " + P + "users/{userId}/company/{companyId}"] = c => ChangeUser(c, (t, u) =>
