@@ -220,8 +220,9 @@ public sealed partial class SupportChannelView : UserControl, IClosableControl
             if (Model is null) return;
             await Model.CreateTicket();
             // Reached only after CreateTicket completes without throwing. A failed attempt leaves
-            // the form as the user filled it.
+            // the form as the user filled it. The new ticket, which the service selects, opens.
             ResetNewTicketForm();
+            if (await Model.SelectedTicketId is int openedId) SelectTicketById(openedId);
         });
     }
 
