@@ -335,7 +335,7 @@ static class Events
             .Select(d => (JsonNode?)new JsonObject
             {
                 ["id"] = Entities.Header(d!).I("id"), ["name"] = Entities.Header(d!).S("name") ?? "",
-                ["fileAs"] = Entities.Header(d!).S("fileAs") ?? "", ["color"] = d!.O("employeeCardDto").S("color") ?? "",
+                ["fileAs"] = Entities.Header(d!).S("fileAs") ?? "", ["color"] = d!.O("employeeCardDto").S("mapColor") ?? "",
                 ["companyIds"] = J.Arr(d!.A("companyDtos").Objs().Select(x => x.I("companyId"))),
             });
         return Reply.Ok(new JsonObject

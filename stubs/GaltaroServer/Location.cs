@@ -65,7 +65,7 @@ static class Location
             ["latitude"] = x.Ping!.P("latitude")?.DeepClone(), ["longitude"] = x.Ping.P("longitude")?.DeepClone(),
             ["accuracy"] = x.Ping.P("accuracy")?.DeepClone(), ["speed"] = x.Ping.P("speed")?.DeepClone(),
             ["heading"] = x.Ping.P("heading")?.DeepClone(), ["pingTime"] = x.Ping.S("pingTime"), ["isSharing"] = false,
-            ["mapColor"] = Entities.Find(c.Store, x.m.EntityId).O("employeeCardDto").S("color"),
+            ["mapColor"] = Entities.Find(c.Store, x.m.EntityId).O("employeeCardDto").S("mapColor"),
         })));
 
     static Reply Trails(Call c, DateTime fromUtc, DateTime toUtc)
