@@ -245,7 +245,8 @@ static class Opportunities
         }
         foreach (var m in t.A("messageTemplates").Objs())
             notes.Values.FirstOrDefault()?.Add($"Add the {m.S("providerKey")} message \"{m.S("name")}\" by hand.");
-        return Reply.Ok(J.Arr(c.Store.Coll(Pipelines).Items.Select(p =>
+        // The tenant's full list, the pipelines just made first: the screen selects the first one as the copy.
+        return Reply.Ok(J.Arr(c.Store.Coll(Pipelines).Items.OrderBy(p => !notes.ContainsKey(p.I("id"))).Select(p =>
         {
             var doc = Pipeline(c, p);
             if (notes.TryGetValue(p.I("id"), out var n)) doc.Set("copyNotes", n);
