@@ -29,6 +29,21 @@ static class Processing
                     .Concat(c.S.Seed.A("users").Objs().Select(u => u.S("email")))
                     .Where(m => !string.IsNullOrWhiteSpace(m)).Distinct(StringComparer.OrdinalIgnoreCase).Select(m => (JsonNode?)m)),
             });
+        // A send is kept as a request of the entity; with no recipient named, the entity's first e-mail contact and its name.
+        h["POST esignature/entity/{entityId}/send"] = c =>
+        {
+            if (Entities.Find(c.Store, c.ArgI("entityId")) is not { } e) return Reply.Error(404, $"No entity {c.ArgI("entityId")}.");
+            var email = c.BodyObj.S("recipientEmail") ?? e.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 3).Select(x => x.S("contact")).FirstOrDefault();
+            if (string.IsNullOrWhiteSpace(email)) return Reply.Error(400, "The entity has no e-mail address to send to.");
+            var r = new JsonObject
+            {
+                ["parentType"] = 1, ["entityId"] = c.ArgI("entityId"), ["tenantTemplateId"] = c.BodyObj.P("templateId")?.DeepClone(),
+                ["recipientEmail"] = email, ["recipientName"] = c.BodyObj.S("recipientName") ?? e.O("entityDto").S("name"),
+                ["status"] = "Sent", ["createTime"] = J.IsoUtc(DateTime.UtcNow),
+            };
+            r["externalId"] = "env-" + c.Store.Upsert(Sign, r);
+            return Reply.Ok(r.DeepClone());
+        };
         h["GET esignature/entity/{entityId}/requests"] = c => Reply.Ok(J.Arr(c.Store.Coll(Sign).Items
             .Where(r => r.I("entityId") == c.ArgI("entityId")).OrderByDescending(r => r.S("createTime")).Select(r => (JsonNode?)r.DeepClone())));
 
