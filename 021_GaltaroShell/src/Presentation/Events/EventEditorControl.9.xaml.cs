@@ -67,9 +67,9 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
 
         // Ensure roles are loaded before opening dialog
         var roles = await vm.Model.EventRoles;
-        // An empty role list is taken to mean not yet loaded, so roles are fetched once more
+        // No role list (an empty state reads as null) or an empty one is taken to mean not yet loaded, so roles are fetched once more
         // before the dialog opens.
-        if (roles.Count == 0)
+        if (roles is null || roles.Count == 0)
         {
             await vm.Model.LoadEventRolesAsync();
             roles = await vm.Model.EventRoles;
