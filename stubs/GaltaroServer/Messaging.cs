@@ -218,7 +218,7 @@ static class Messaging
         if (entity is null) return Reply.Error(404, $"No entity {c.ArgI("entityId")}.");
         var body = b.S("adHocBody")?.Trim();
         if (string.IsNullOrEmpty(body) && b.I("templateId") > 0)
-            body = c.Store.Coll("messagetemplate").Get(b.I("templateId")).S("body")?.Trim();
+            body = c.Store.Coll("messagetemplate").Get(b.I("templateId")).S("smsBody")?.Trim();
         if (string.IsNullOrEmpty(body)) return Reply.Error(400, "The message has no text.");
         var channel = c.Store.Coll(Channels).Get(b.I("fromSmsNumber")) ?? ChannelsFor(c, c.User!.UserId).FirstOrDefault();
         bool email = c.Store.Coll("messaging/email-channels").Count > 0;
