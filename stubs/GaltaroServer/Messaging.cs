@@ -207,7 +207,7 @@ static class Messaging
     }
 
     /// <summary>
-    /// The send-message flyout of an entity: the body (ad hoc, or the stored template's) to each picked contact
+    /// The send-message flyout of an entity: the body (ad hoc, or the stored template's SMS body with {FirstName} and {FileAs} filled from the entity) to each picked contact
     /// of the entity. Phone contacts go out as SMS on the chosen channel; a contact that is not the entity's, not
     /// opted in to the message's category, or an e-mail contact while no e-mail channel is set up, is skipped with the reason.
     /// </summary>
@@ -218,7 +218,8 @@ static class Messaging
         if (entity is null) return Reply.Error(404, $"No entity {c.ArgI("entityId")}.");
         var body = b.S("adHocBody")?.Trim();
         if (string.IsNullOrEmpty(body) && b.I("templateId") > 0)
-            body = c.Store.Coll("messagetemplate").Get(b.I("templateId")).S("smsBody")?.Trim();
+            body = c.Store.Coll("messagetemplate").Get(b.I("templateId")).S("smsBody")?.Trim()
+                .Replace("{FirstName}", entity.A("personDtos").Objs().FirstOrDefault()?.S("firstName")).Replace("{FileAs}", Entities.Header(entity).S("fileAs"));
         if (string.IsNullOrEmpty(body)) return Reply.Error(400, "The message has no text.");
         var channel = c.Store.Coll(Channels).Get(b.I("fromSmsNumber")) ?? ChannelsFor(c, c.User!.UserId).FirstOrDefault();
         bool email = c.Store.Coll("messaging/email-channels").Count > 0;
