@@ -454,7 +454,7 @@ static class Entities
                 {
                     ["itemType"] = (int)TimelineItemType.MessageInfo, ["title"] = m.S("subject") ?? "Message",
                     ["timestamp"] = J.Iso(at), ["messageId"] = m.I("id"), ["messageBody"] = body,
-                    ["messageDirection"] = m.S("direction")?.StartsWith("inbound") == true ? "Inbound" : "Outbound", ["toNumber"] = m.S("to") ?? m.S("toNumber"),
+                    ["messageDirection"] = m.S("direction")?.StartsWith("inbound") == true ? "Inbound" : "Outbound", ["fromNumber"] = m.S("fromNumber"), ["toNumber"] = m.S("to") ?? m.S("toNumber"),
                     ["userId"] = m.I("userId"),
                 }));
             }
