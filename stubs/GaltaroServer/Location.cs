@@ -49,9 +49,10 @@ static class Location
     }
 
     /// <summary>The tenant's active users, with their entity and its name.</summary>
-    static IEnumerable<(JsonObject User, int EntityId, string Name)> Team(Call c) => c.Store.Coll("users").Items
+    static IEnumerable<(JsonObject User, int EntityId, JsonObject? Entity, string Name)> Team(Call c) => c.Store.Coll("users").Items
         .Where(u => u.B("isActive"))
-        .Select(u => (u, u.I("entityId"), Entities.Find(c.Store, u.I("entityId")) is { } e ? Entities.Header(e).S("fileAs") ?? "" : u.S("email") ?? ""));
+        .Select(u => (u, u.I("entityId"), Entities.Find(c.Store, u.I("entityId"))))
+        .Select(x => (x.Item1, x.Item2, x.Item3, x.Item3 is { } e ? Entities.Header(e).S("fileAs") ?? "" : x.Item1.S("email") ?? ""));
 
     static List<JsonObject> PingsOf(Call c, JsonObject user) => c.Store.Coll(Pings).Items
         .Where(p => p.I("userId") == user.I("id")).OrderBy(p => J.Utc(p.S("pingTime"))).ToList();
@@ -65,7 +66,7 @@ static class Location
             ["latitude"] = x.Ping!.P("latitude")?.DeepClone(), ["longitude"] = x.Ping.P("longitude")?.DeepClone(),
             ["accuracy"] = x.Ping.P("accuracy")?.DeepClone(), ["speed"] = x.Ping.P("speed")?.DeepClone(),
             ["heading"] = x.Ping.P("heading")?.DeepClone(), ["pingTime"] = x.Ping.S("pingTime"), ["isSharing"] = false,
-            ["mapColor"] = Entities.Find(c.Store, x.m.EntityId).O("employeeCardDto").S("mapColor"),
+            ["mapColor"] = x.m.Entity.O("employeeCardDto").S("mapColor"),
         })));
 
     static Reply Trails(Call c, DateTime fromUtc, DateTime toUtc)

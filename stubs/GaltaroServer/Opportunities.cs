@@ -71,11 +71,11 @@ static class Opportunities
         h["POST pipelines"] = SavePipeline;
         h["GET pipelines/templates"] = c => Reply.Ok(J.Arr(c.Store.Coll(Templates).Items.Select(t => (JsonNode?)t.DeepClone())));
         h["POST pipelines/templates/{key}/copy"] = CopyTemplate;
-        h["GET pipelines/catalog/can-publish"] = c => Reply.Ok(IsAdmin(c));
+        h["GET pipelines/catalog/can-publish"] = c => Reply.Ok(Security.IsAdmin(c));
         h["POST pipelines/{pipelineId}/publish"] = Publish;
         h["DELETE pipelines/templates/{key}"] = c =>
         {
-            if (!IsAdmin(c)) return Reply.Error(403, "Only an administrator may change the catalog.");
+            if (!Security.IsAdmin(c)) return Reply.Error(403, "Only an administrator may change the catalog.");
             if (c.Store.Coll(Templates).Get(c.Arg("key")) is not { } t || !t.B("isCatalog"))
                 return Reply.Error(404, $"No catalog entry {c.Arg("key")}.");
             c.Store.Remove(Templates, c.Arg("key"));
@@ -185,10 +185,6 @@ static class Opportunities
         return Reply.Ok(Pipeline(c, doc));
     }
 
-    // An administrator is a user holding the Admin or Administrator role (as Reports.cs tells one).
-    static bool IsAdmin(Call c) => J.Ints(c.Store.Coll("users").Get(c.User?.UserId ?? 0)?.P("roleIds"))
-        .Any(r => c.Store.Coll("roles").Get(r)?.S("name") is "Admin" or "Administrator");
-
     /// <summary>
     /// Makes a tenant pipeline of each of the template's pipelines, saved as the editor's save is: stages take
     /// temporary ids below zero and rules point at them by the stage names the template uses. Answers the full list.
@@ -260,7 +256,7 @@ static class Opportunities
     /// </summary>
     static Reply Publish(Call c)
     {
-        if (!IsAdmin(c)) return Reply.Error(403, "Only an administrator may change the catalog.");
+        if (!Security.IsAdmin(c)) return Reply.Error(403, "Only an administrator may change the catalog.");
         if (c.Store.Coll(Pipelines).Get(c.ArgI("pipelineId")) is not { } p) return Reply.Error(404, $"No pipeline {c.ArgI("pipelineId")}.");
         var body = c.BodyObj;
         var name = body.S("name")?.Trim();

@@ -25,7 +25,7 @@ static class Processing
             : Reply.Ok(new JsonObject
             {
                 ["defaultName"] = e.O("entityDto").S("name") ?? "",
-                ["emails"] = J.Arr(e.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 3).Select(x => x.S("contact"))
+                ["emails"] = J.Arr(Emails(e)
                     .Concat(c.S.Seed.A("users").Objs().Select(u => u.S("email")))
                     .Where(m => !string.IsNullOrWhiteSpace(m)).Distinct(StringComparer.OrdinalIgnoreCase).Select(m => (JsonNode?)m)),
             });
@@ -33,7 +33,7 @@ static class Processing
         h["POST esignature/entity/{entityId}/send"] = c =>
         {
             if (Entities.Find(c.Store, c.ArgI("entityId")) is not { } e) return Reply.Error(404, $"No entity {c.ArgI("entityId")}.");
-            var email = c.BodyObj.S("recipientEmail") ?? e.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 3).Select(x => x.S("contact")).FirstOrDefault();
+            var email = c.BodyObj.S("recipientEmail") ?? Emails(e).FirstOrDefault();
             if (string.IsNullOrWhiteSpace(email)) return Reply.Error(400, "The entity has no e-mail address to send to.");
             var r = new JsonObject
             {
@@ -339,6 +339,9 @@ static class Processing
             ["companyId"] = company, ["processDate"] = J.Date(date), ["pending"] = J.Arr(pending), ["paymentQueue"] = J.Arr(queue),
         });
     }
+
+    /// <summary>An entity's e-mail contacts, in order.</summary>
+    static IEnumerable<string?> Emails(JsonObject e) => e.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 3).Select(x => x.S("contact"));
 
     /// <summary>Calls another stand-in handler (the order ones) for the current user with the given route arguments and body.</summary>
     internal static Reply Invoke(Call c, Dictionary<string, Func<Call, Reply>> h, string key, Dictionary<string, string> args, JsonObject body) =>

@@ -65,9 +65,10 @@ static class Reports
         // A report with roles ticked is listed only to those roles; an administrator (Admin, or the Administrator
         // role that Report Permissions shows ticked and locked) sees every report.
         var mine = J.Ints(c.Store.Coll("users").Get(c.User?.UserId ?? 0)?.P("roleIds")).Select(r => c.Store.Coll("roles").Get(r)?.S("name")).ToList();
+        var admin = Security.IsAdmin(c);
         var rows = c.Store.Coll(Coll).Items
             .Where(r => r.B("isActive") || !r.Has("isActive"))
-            .Where(r => r.A("roles").Count == 0 || mine.Contains("Admin") || mine.Contains("Administrator") || r.A("roles").Any(n => mine.Contains(J.Str(n))))
+            .Where(r => r.A("roles").Count == 0 || admin || r.A("roles").Any(n => mine.Contains(J.Str(n))))
             .Where(r => string.IsNullOrEmpty(term) || J.ContainsText(r, term))
             .OrderBy(r => r.S("group")).ThenBy(r => r.S("name"))
             .Select(r => (JsonNode?)CatalogItem(r));

@@ -117,6 +117,10 @@ static class Security
     }
 
     static Coll Users(Call c) => c.Store.Coll("users");
+
+    /// <summary>An administrator: the signed-in user holds the Admin role or the system Administrator role.</summary>
+    internal static bool IsAdmin(Call c) => J.Ints(Users(c).Get(c.User?.UserId ?? 0)?.P("roleIds"))
+        .Any(r => Roles(c).Get(r)?.S("name") is "Admin" or "Administrator");
     static Coll Roles(Call c) => c.Store.Coll("roles");
 
     static Reply WithUser(Call c, int id, Func<JsonObject, Reply> f) =>
