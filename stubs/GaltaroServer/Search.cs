@@ -50,6 +50,25 @@ static class Search
 
     static bool AnyOf(List<int> wanted, IEnumerable<int> have) => wanted.Count == 0 || have.Any(wanted.Contains);
 
+    /// <summary>The entity has one of the picked tags, one of the picked groups and one of the picked sources (promotions).</summary>
+    static bool TagsGroupsSources(JsonObject r, JsonObject? entity) =>
+        AnyOf(J.Ints(r.P("entityTagIds")), entity.A("tagDtos").Objs().Select(x => x.I("entityTagId")))
+        && AnyOf(J.Ints(r.P("entityGroupIds")), entity.A("groupDtos").Objs().Select(x => x.I("groupId")))
+        && AnyOf(J.Ints(r.P("promotionIds")), entity.A("promotionDtos").Objs().Select(x => x.I("promotionId")));
+
+    /// <summary>
+    /// The value against the request's amount by its operator, a SearchComparisonOperator sent as its number
+    /// (Equal, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual); true when no amount is asked.
+    /// </summary>
+    static bool Compares(decimal value, JsonObject r, string amount) => r.P(amount) is null || r.I(amount + "Comparison") switch
+    {
+        1 => value > r.D(amount),
+        2 => value >= r.D(amount),
+        3 => value < r.D(amount),
+        4 => value <= r.D(amount),
+        _ => value == r.D(amount),
+    };
+
     static JsonObject Compute(Call c, string area, JsonObject r) => area.ToLowerInvariant() switch
     {
         "entity" => EntityResult(c, r),
@@ -75,9 +94,7 @@ static class Search
             if (r.I("entityId") > 0 && e.I("id") != r.I("entityId")) continue;
             if (r.I("companyId") > 0 && d.A("companyDtos").Objs().All(x => x.I("companyId") != r.I("companyId"))) continue;
             if (!AnyOf(J.Ints(r.P("entityTypeIds")), [e.I("entityTypeId")])) continue;
-            if (!AnyOf(J.Ints(r.P("entityTagIds")), d.A("tagDtos").Objs().Select(x => x.I("entityTagId")))) continue;
-            if (!AnyOf(J.Ints(r.P("entityGroupIds")), d.A("groupDtos").Objs().Select(x => x.I("groupId")))) continue;
-            if (!AnyOf(J.Ints(r.P("promotionIds")), d.A("promotionDtos").Objs().Select(x => x.I("promotionId")))) continue;
+            if (!TagsGroupsSources(r, d)) continue;
             if (!string.IsNullOrWhiteSpace(r.S("firstName")) && !persons.Any(p => Like(p.S("firstName"), r.S("firstName")))) continue;
             if (!string.IsNullOrWhiteSpace(r.S("lastName")) && !persons.Any(p => Like(p.S("lastName"), r.S("lastName")))
                 && !Like(e.S("name"), r.S("lastName"))) continue;
@@ -130,10 +147,19 @@ static class Search
             if (r.I("accountingClassId") > 0 && o.I("accountingClassId") != r.I("accountingClassId")) continue;
             if (r.I("inventoryLocationId") > 0 && o.I("inventoryLocationId") != r.I("inventoryLocationId")) continue;
             if (!AnyOf(J.Ints(r.P("orderTypeIds")), [o.I("orderTypeId")])) continue;
-            if (r.I("orderEntityId") > 0 && o.A("orderEntities").Objs().All(x => x.I("entityId") != r.I("orderEntityId"))) continue;
+            if ((r.I("orderRoleId") > 0 || r.I("orderEntityId") > 0) && !o.A("orderEntities").Objs().Any(x =>
+                    (r.I("orderRoleId") <= 0 || x.I("orderRoleId") == r.I("orderRoleId")) && (r.I("orderEntityId") <= 0 || x.I("entityId") == r.I("orderEntityId"))))
+                continue;
             if (J.Time(r.S("orderDateFrom")) is DateTime from && date < from) continue;
             if (J.Time(r.S("orderDateTo")) is DateTime to && date > to) continue;
+            var installed = J.Time(o.S("installedDate"));
+            if (J.Time(r.S("installedDateFrom")) is DateTime installedFrom && !(installed >= installedFrom)) continue;
+            if (J.Time(r.S("installedDateTo")) is DateTime installedTo && !(installed <= installedTo)) continue;
+            if (!Compares(o.D("total"), r, "total") || !Compares(o.D("balance"), r, "balance")) continue;
             var customer = Entities.Find(c.Store, o.O("entity").I("id"));
+            if (!TagsGroupsSources(r, customer)) continue;
+            if (!string.IsNullOrWhiteSpace(r.S("postalCode"))
+                && !(customer?.A("addressDtos").Objs().Any(a => Like(a.S("postalCode"), r.S("postalCode"))) ?? false)) continue;
             rows.Add(new JsonObject
             {
                 ["id"] = o.I("id"), ["orderDate"] = o.S("orderDate"), ["installedDate"] = o.S("installedDate"),
