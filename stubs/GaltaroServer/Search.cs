@@ -159,7 +159,7 @@ static class Search
             var customer = Entities.Find(c.Store, o.O("entity").I("id"));
             if (!TagsGroupsSources(r, customer)) continue;
             if (!string.IsNullOrWhiteSpace(r.S("postalCode"))
-                && !(customer?.A("addressDtos").Objs().Any(a => Like(a.S("postalCode"), r.S("postalCode"))) ?? false)) continue;
+                && !customer.A("addressDtos").Objs().Any(a => Like(a.S("postalCode"), r.S("postalCode")))) continue;
             rows.Add(new JsonObject
             {
                 ["id"] = o.I("id"), ["orderDate"] = o.S("orderDate"), ["installedDate"] = o.S("installedDate"),
