@@ -2,7 +2,8 @@
 // commission lines (seed key commissionLines) and the tenant's pay basis (commissionPayBasis, a
 // CommissionPayBasis number). An unstamped line is Ready when its order owes nothing (Balance 0) and
 // Pending while it still does; stamping sets the payroll date, user and time on the employee's ready lines
-// named, un-stamping clears them again. Processed lines are the stamped ones, by payroll date.
+// named, un-stamping clears them again. Processed lines are the stamped ones, by payroll date. An order's
+// Commissions tab lists the order's lines, stamped or not.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -13,6 +14,12 @@ static class Commission
 
     public static void Register(Dictionary<string, Func<Call, Reply>> h)
     {
+        h["GET order/{orderId}/commissions"] = c =>
+        {
+            var order = c.Store.Coll(Orders.Coll).Get(c.ArgI("orderId"));
+            return Reply.Ok(J.Arr(c.Store.Coll(Lines).Items.Where(l => l.I("orderId") == c.ArgI("orderId"))
+                .Select(l => (JsonNode?)OrderLine(c, order, l))));
+        };
         h["GET order/commission-payroll/basis"] = c => Reply.Ok(Basis(c));
         h["GET order/commission-payroll/employees"] = c => Reply.Ok(J.Arr(Open(c)
             .GroupBy(l => l.I("employeeId"))
@@ -76,6 +83,24 @@ static class Commission
     static IEnumerable<JsonObject> Open(Call c) => c.Store.Coll(Lines).Items.Where(l => l.S("payrollDate") is null);
 
     static bool IsReady(JsonObject line) => line.D("balance") <= 0;
+
+    /// <summary>A line as the order shows it: the employee's name and role on the order, the line's product (by
+    /// name) among the order's items, and its amount, a percent rate times the line amount or else the flat amount.</summary>
+    static JsonObject OrderLine(Call c, JsonObject? order, JsonObject l)
+    {
+        var product = c.Store.Coll(Meta.Coll("product-catalog")).Items.FirstOrDefault(p => p.S("name") == l.S("product"));
+        var item = order.A("orderItems").Objs().FirstOrDefault(i => product is not null && i.I("productId") == product.I("id"));
+        bool percent = l.S("calcMethod")?.StartsWith("Percent", StringComparison.OrdinalIgnoreCase) == true;
+        return new JsonObject
+        {
+            ["id"] = l.I("id"), ["orderId"] = l.I("orderId"), ["orderItemId"] = item?.I("id") ?? 0, ["employeeId"] = l.I("employeeId"),
+            ["employeeName"] = Entities.Lite(Entities.Find(c.Store, l.I("employeeId"))).S("fileAs"),
+            ["productSku"] = product?.S("sku"), ["commissionName"] = l.S("plan"), ["commissionTypeName"] = l.S("calcMethod"),
+            ["orderRoleName"] = order.A("orderEntities").Objs().FirstOrDefault(p => p.I("entityId") == l.I("employeeId"))?.S("role"),
+            ["rate"] = l.D("rate"), ["rateKind"] = percent ? "Percentage" : "Flat",
+            ["amount"] = percent ? Math.Round(l.D("lineAmount") * l.D("rate"), 2, MidpointRounding.AwayFromZero) : l.D("amount"),
+        };
+    }
 
     static Reply Result(bool success, string? error, List<JsonObject> lines) => Reply.Ok(new JsonObject
     {
