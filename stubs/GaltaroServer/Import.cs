@@ -217,8 +217,7 @@ static class Import
         var live = target.Clone()!;
         foreach (var f in live.A("fields").Objs().Concat(live.A("options").Objs()))
             if (f.S("key") is "promotionId" or "companyId")
-                f["lookupOptions"] = J.Arr(c.Store.Coll(Meta.Coll(f.S("key") == "promotionId" ? "promotions" : "companies")).Items
-                    .Select(i => (JsonNode?)new JsonObject { ["id"] = i.I("id"), ["name"] = i.S("name") }));
+                f["lookupOptions"] = Meta.Options(c, f.S("key") == "promotionId" ? "promotions" : "companies");
         return live;
     }
 

@@ -38,6 +38,10 @@ static class Meta
 
     public static string Coll(string segment) => "meta:" + segment;
 
+    /// <summary>A lookup's rows as {id, name} options.</summary>
+    public static JsonArray Options(Call c, string lookup) => J.Arr(c.Store.Coll(Coll(lookup)).Items
+        .Select(x => (JsonNode?)new JsonObject { ["id"] = x.I("id"), ["name"] = x.S("name") ?? "" }));
+
     /// <summary>The store collection behind a route's collection path.</summary>
     public static string Alias(string path)
     {

@@ -17,8 +17,8 @@ static class ProspectSignup
         h["GET prospect-signup/settings"] = c => Reply.Ok(Settings(c));
         h["GET prospect-signup/options"] = c => Reply.Ok(new JsonObject
         {
-            ["tags"] = Options(c, "entity-tags"), ["companies"] = Options(c, "companies"),
-            ["promotions"] = Options(c, "promotions"), ["entityCustomFields"] = new JsonArray(),
+            ["tags"] = Meta.Options(c, "entity-tags"), ["companies"] = Meta.Options(c, "companies"),
+            ["promotions"] = Meta.Options(c, "promotions"), ["entityCustomFields"] = new JsonArray(),
         });
         h["PUT prospect-signup/settings"] = c =>
         {
@@ -93,9 +93,6 @@ static class ProspectSignup
             ["sharedLinkUrls"] = links,
         };
     }
-
-    static JsonArray Options(Call c, string lookup) => J.Arr(c.Store.Coll(Meta.Coll(lookup)).Items
-        .Select(x => (JsonNode?)new JsonObject { ["id"] = x.I("id"), ["name"] = x.S("name") ?? "" }));
 
     /// <summary>The answered mobile and email join the contact's contacts unless it already has them.</summary>
     static void AddAnswered(Call c, JsonObject s, JsonObject entity, int entityId)

@@ -60,8 +60,7 @@ static class Security
         }));
 
         h["POST users/invitations"] = c => Invite(c, h);
-        h["GET users/companies"] = c => Reply.Ok(J.Arr(c.Store.Coll(Meta.Coll("companies")).Items
-            .Select(co => (JsonNode?)new JsonObject { ["id"] = co.I("id"), ["name"] = co.S("name") })));
+        h["GET users/companies"] = c => Reply.Ok(Meta.Options(c, "companies"));
 
         h["GET roles"] = c => Reply.Ok(J.Arr(Roles(c).Items.OrderBy(r => r.S("name"), StringComparer.OrdinalIgnoreCase)
             .Select(r => (JsonNode?)new JsonObject { ["id"] = r.I("id"), ["name"] = r.S("name"), ["isSystem"] = r.B("isSystem") })));
