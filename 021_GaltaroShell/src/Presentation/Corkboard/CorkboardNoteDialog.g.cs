@@ -8,6 +8,7 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
 using Galtaro.Api.Client.Areas.Corkboard;
 using Galtaro.Data.Dto.Corkboard;
+using Galtaro.Shell.Helpers;
 
 namespace Galtaro.Shell.Presentation.Corkboard
 {
@@ -39,6 +40,7 @@ namespace Galtaro.Shell.Presentation.Corkboard
         private CorkboardNoteDialog(ICorkboardApi api)
         {
             InitializeComponent();
+            DialogEnterKey.KeepInTextBox(TextBox);
             _api = api;
         }
 

@@ -3,6 +3,7 @@ using Microsoft.UI.Xaml.Controls;
 using Galtaro.Data.Dto.Orders;
 using Galtaro.Data.Dto.Products;
 using Galtaro.Data.Dto.Taxes;
+using Galtaro.Shell.Helpers;
 
 namespace Galtaro.Shell.Presentation.Orders;
 
@@ -26,6 +27,7 @@ public sealed partial class OrderHeaderEditDialog : ContentDialog
         OrderHeaderField focus)
     {
         InitializeComponent();
+        DialogEnterKey.KeepInTextBox(NotesBox, MemoBox);
         _focus = focus;
 
         OrderTypeCombo.ItemsSource = orderTypes;

@@ -1,4 +1,5 @@
 using Galtaro.Data.Dto.Orders;
+using Galtaro.Shell.Helpers;
 
 namespace Galtaro.Shell.Presentation.Orders;
 
@@ -21,6 +22,7 @@ public sealed partial class OrderItemEditDialog : ContentDialog
         bool focusSerial = false)
     {
         InitializeComponent();
+        DialogEnterKey.KeepInTextBox(DescriptionBox);
 
         _row = row;
         _focusSerial = focusSerial;

@@ -11,6 +11,7 @@ using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
 using Uno.Toolkit.UI;
+using Galtaro.Shell.Helpers;
 
 /// <summary>
 /// Create / edit dialog for a contact tag. Name + description + flavor checkboxes
@@ -51,6 +52,7 @@ public sealed partial class ContactTagEditorDialog : ContentDialog
     public ContactTagEditorDialog()
     {
         InitializeComponent();
+        DialogEnterKey.KeepInTextBox(DescriptionBox);
 
         BackgroundColorPicker.ColorChanged += OnColorChanged;
         BorderColorPicker.ColorChanged += OnColorChanged;
