@@ -364,10 +364,14 @@ public sealed partial class OrdersControl : UserControl, IDisposable
         if (DataContext is not OrdersViewModel viewModel) return;
 
         OrderListRow? selected = (sender as ListView)?.SelectedItem as OrderListRow;
-        // The list drops its selection when the re-fetch replaces the open order's row: the order stays open
-        // and ApplyHighlight selects the new row.
+        // The list drops its selection when the re-fetch replaces the open order's row, after that row's
+        // container was realized (for the last row no later container re-applies it): the order stays open
+        // and ApplyHighlight, queued, selects the new row.
         if (selected is null && e.RemovedItems.OfType<OrderListRow>().Any(r => r.Id == _selectedOrderId))
+        {
+            DispatcherQueue.TryEnqueue(ApplyHighlight);
             return;
+        }
         await viewModel.Model.SelectAsync(selected);
     }
 
