@@ -424,10 +424,12 @@ static class Accounting
     {
         var q = Linked(r, "customers", id);
         if (q is null) return null;
+        // One QuickBooks file per company here, so nothing is re-pointed; a name is stale only when it differs.
+        var name = CustomerName(c, id);
         return new JsonObject
         {
-            ["customerId"] = id, ["qboCustomerId"] = q.S("id"), ["previousAccountingId"] = q.S("id"),
-            ["expectedName"] = CustomerName(c, id), ["currentName"] = q.S("displayName"),
+            ["customerId"] = id, ["qboCustomerId"] = q.S("id"),
+            ["expectedName"] = SameName(name, q.S("displayName")) ? null : name, ["currentName"] = q.S("displayName"),
         };
     }
 
