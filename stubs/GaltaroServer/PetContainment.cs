@@ -543,6 +543,21 @@ static class PetContainment
                 Put(c.Store, Plans, plan, p => p.Set("renewedByPlanId", newId));
                 total += product.D("price");
             }
+            // A new card the user chose to keep is stored on the customer as a payment account (masked, as
+            // entity/payment-account stores one), the default when the recurring is to use it from now on.
+            if (newCard is not null && newCard.B("keepOnFile") && Entities.Find(c.Store, entityId).Clone() is { } doc)
+            {
+                var number = newCard.S("creditCardNumber") ?? "";
+                var accounts = doc.List("paymentAccountDtos");
+                if (item.B("updateDefaultCard")) foreach (var a in accounts.Objs()) a.Set("isDefault", false);
+                accounts.Add(new JsonObject
+                {
+                    ["id"] = c.Store.NewId(), ["entityId"] = entityId, ["paymentMethodId"] = 3, ["name"] = newCard.S("nameOnCard"),
+                    ["accountNumberMasked"] = new string('*', Math.Max(0, number.Length - 4)) + number[^Math.Min(4, number.Length)..],
+                    ["expirationDate"] = x(expires.Value), ["isDefault"] = item.B("updateDefaultCard"),
+                });
+                c.Store.Coll(Entities.Coll).Put(entityId.ToString(CultureInfo.InvariantCulture), doc);
+            }
             Count(result, "charged");
             result["totalCharged"] = result.D("totalCharged") + total;
             lines.Add(Line(orderId, entityId, OutcomeCharged, $"Charged ${total.ToString("0.00", CultureInfo.InvariantCulture)}."));
