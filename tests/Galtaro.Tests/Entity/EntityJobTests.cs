@@ -172,6 +172,28 @@ public class EntityJobTests
         Assert.Equal(71.52m.ToString("C"), await orders.GrandBalanceDisplay);
     }
 
+    [Fact]
+    public async Task The_order_open_in_the_entitys_orders_closes_when_another_entity_opens()
+    {
+        using var server = new GaltaroClientTests.LoopbackServer((request, _) => request.Url!.AbsolutePath switch
+        {
+            "/entity/current/3" => (200, """{"id":3,"fileAs":"Rivera, Jordan"}"""),
+            "/entity/current/4" => (200, """{"id":4,"fileAs":"Harbor View Apartments"}"""),
+            _ => (404, string.Empty),
+        });
+        var client = await ClientAsync(server);
+        var record = new CurrentEntityService(client);
+        await record.SetCurrentEntityAsync(3);
+        using var orders = new OrdersModel(client, record);
+        await orders.SelectedOrderId.SetAsync(501);
+
+        await record.SetCurrentEntityAsync(4);
+        for (int i = 0; i < 50 && await orders.SelectedOrderId is not null; i++)
+            await Task.Delay(20);
+
+        Assert.Null(await orders.SelectedOrderId);
+    }
+
     /// <summary>A preference store with nothing saved (the timeline starts from its defaults).</summary>
     public class NoPreferences : DispatchProxy
     {

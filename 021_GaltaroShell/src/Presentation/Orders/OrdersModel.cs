@@ -24,6 +24,8 @@ public partial record OrdersModel : IDisposable
         _entityContext = entityContext;
         // The service keeps a reference to this model until Dispose removes the handler.
         _entityContext.CurrentEntityChanged += OnCurrentEntityChanged;
+        // The record already open when the model is made is the last seen one, so the first switch away clears too.
+        _ = Task.Run(async () => _lastSeenEntityId = (await _entityContext.CurrentEntity)?.Id ?? 0);
 
         // Any filter change starts again on the first page.
         Filter.ForEach(async (_, ct) =>
@@ -43,7 +45,7 @@ public partial record OrdersModel : IDisposable
         // A null entity maps to 0, the same "no entity" value the Orders feed checks before
         // calling the API.
         var newEventId = entity?.Id ?? 0;
-        // The first notification only records the id, because _lastSeenEntityId starts at -1.
+        // A notification before the open record's id is read only records the id (-1 is none yet).
         // After that, any change counts as a switch, including one to or from no entity (id 0).
         // For example, -1 to 7 is not a switch, 7 to 9 is, and 9 to 9 is not.
         var realSwitch = _lastSeenEntityId >= 0 && _lastSeenEntityId != newEventId;
