@@ -111,3 +111,43 @@ public sealed class StringIsNullOrWhiteSpaceToVisibilityConverter : IValueConver
     public object ConvertBack(object value, Type targetType, object parameter, string language)
         => throw new NotSupportedException();
 }
+
+/// <summary>false → Visible, true → Collapsed (BoolToVisibilityConverter turned round, for a binding with no parameter).</summary>
+public sealed class NonBoolToVisibilityConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, string language)
+        => value is bool b && b ? Visibility.Collapsed : Visibility.Visible;
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}
+
+/// <summary>No value (null) → Visible, otherwise Collapsed.</summary>
+public sealed class NullVisibilityConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, string language)
+        => value is null ? Visibility.Visible : Visibility.Collapsed;
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}
+
+/// <summary>A value (not null) → Visible, otherwise Collapsed.</summary>
+public sealed class NonNullVisibilityConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, string language)
+        => value is null ? Visibility.Collapsed : Visibility.Visible;
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}
+
+/// <summary>The value through the composite format given as ConverterParameter ("{0:C2}"); no format → its text.</summary>
+public sealed class StringFormatConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, string language)
+        => parameter is string format ? string.Format(CultureInfo.CurrentCulture, format, value) : value?.ToString() ?? string.Empty;
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}

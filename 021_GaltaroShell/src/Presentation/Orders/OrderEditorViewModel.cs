@@ -33,6 +33,8 @@ public class OrderEditorViewModel : BindableViewModelBase
         model.__reactiveBindableViewModel = this;
         _order ??= new Bindable<OrderInformationDto>(Property<OrderInformationDto>("Order",
             model.Order ?? throw new NullReferenceException("The feed property 'Order' is null. Public feeds fields must be initialized in the constructor.")));
+        // HasMemo (the header's Add Notes / edit pencil / memo box visibility) follows the order.
+        PropertyChanged += (_, e) => { if (e.PropertyName == "Order") RaisePropertyChanged(nameof(HasMemo)); };
         _lastErrorTitle ??= new Bindable<string>(Property<string>("LastErrorTitle",
             model.LastErrorTitle ?? throw new NullReferenceException("The feed property 'LastErrorTitle' is null. Public feeds fields must be initialized in the constructor.")));
         _lastError ??= new Bindable<string>(Property<string>("LastError",
@@ -359,6 +361,9 @@ public class OrderEditorViewModel : BindableViewModelBase
         get => _order.GetValue();
         set => _order.SetValue(value);
     }
+
+    /// <summary>The order has a memo (the header shows the memo box and its edit pencil instead of Add Notes).</summary>
+    public bool HasMemo => !string.IsNullOrEmpty(Order?.Memo);
 
     public string LastErrorTitle
     {
