@@ -151,3 +151,23 @@ public sealed class StringFormatConverter : IValueConverter
     public object ConvertBack(object value, Type targetType, object parameter, string language)
         => throw new NotSupportedException();
 }
+
+/// <summary>Visible when the value's name is the ConverterParameter (a card's size state "Normal"), otherwise Collapsed.</summary>
+public sealed class CardSizeVisibilityConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, string language)
+        => string.Equals(value?.ToString(), parameter as string, StringComparison.OrdinalIgnoreCase) ? Visibility.Visible : Visibility.Collapsed;
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}
+
+/// <summary>Horizontal when the value's name is the ConverterParameter (a card's size state "Normal"), otherwise Vertical.</summary>
+public sealed class OrientationHorizontalWhenConverter : IValueConverter
+{
+    public object Convert(object value, Type targetType, object parameter, string language)
+        => string.Equals(value?.ToString(), parameter as string, StringComparison.OrdinalIgnoreCase) ? Orientation.Horizontal : Orientation.Vertical;
+
+    public object ConvertBack(object value, Type targetType, object parameter, string language)
+        => throw new NotSupportedException();
+}
