@@ -499,8 +499,7 @@ static class PetContainment
             var newCard = item.P("newCard") as JsonObject;
             if (newCard is not null)
             {
-                int year = newCard.I("year") is > 0 and < 100 ? 2000 + newCard.I("year") : newCard.I("year");
-                expires = newCard.I("month") is >= 1 and <= 12 && year > 0 ? LastOfMonth(new DateOnly(year, newCard.I("month"), 1)) : null;
+                expires = Expires(newCard);
             }
             else
             {
@@ -543,27 +542,37 @@ static class PetContainment
                 Put(c.Store, Plans, plan, p => p.Set("renewedByPlanId", newId));
                 total += product.D("price");
             }
-            // A new card the user chose to keep is stored on the customer as a payment account (masked, as
-            // entity/payment-account stores one), the default when the recurring is to use it from now on.
-            if (newCard is not null && newCard.B("keepOnFile") && Entities.Find(c.Store, entityId).Clone() is { } doc)
-            {
-                var number = newCard.S("creditCardNumber") ?? "";
-                var accounts = doc.List("paymentAccountDtos");
-                if (item.B("updateDefaultCard")) foreach (var a in accounts.Objs()) a.Set("isDefault", false);
-                accounts.Add(new JsonObject
-                {
-                    ["id"] = c.Store.NewId(), ["entityId"] = entityId, ["paymentMethodId"] = 3, ["name"] = newCard.S("nameOnCard"),
-                    ["accountNumberMasked"] = new string('*', Math.Max(0, number.Length - 4)) + number[^Math.Min(4, number.Length)..],
-                    ["expirationDate"] = x(expires.Value), ["isDefault"] = item.B("updateDefaultCard"),
-                });
-                c.Store.Coll(Entities.Coll).Put(entityId.ToString(CultureInfo.InvariantCulture), doc);
-            }
+            if (newCard is not null && newCard.B("keepOnFile")) KeepCard(c.Store, entityId, newCard, item.B("updateDefaultCard"));
             Count(result, "charged");
             result["totalCharged"] = result.D("totalCharged") + total;
             lines.Add(Line(orderId, entityId, OutcomeCharged, $"Charged ${total.ToString("0.00", CultureInfo.InvariantCulture)}."));
         }
         result["lines"] = lines;
         return Reply.Ok(result);
+    }
+
+    /// <summary>Stores a new card the user chose to keep on the customer as a payment account (masked, as
+    /// entity/payment-account stores one), the default when the card is to be used from now on.</summary>
+    internal static void KeepCard(Store store, int entityId, JsonObject newCard, bool isDefault)
+    {
+        if (Entities.Find(store, entityId).Clone() is not { } doc) return;
+        var number = newCard.S("creditCardNumber") ?? "";
+        var accounts = doc.List("paymentAccountDtos");
+        if (isDefault) foreach (var a in accounts.Objs()) a.Set("isDefault", false);
+        accounts.Add(new JsonObject
+        {
+            ["id"] = store.NewId(), ["entityId"] = entityId, ["paymentMethodId"] = 3, ["name"] = newCard.S("nameOnCard"),
+            ["accountNumberMasked"] = new string('*', Math.Max(0, number.Length - 4)) + number[^Math.Min(4, number.Length)..],
+            ["expirationDate"] = Expires(newCard) is { } expires ? x(expires) : null, ["isDefault"] = isDefault,
+        });
+        store.Coll(Entities.Coll).Put(entityId.ToString(CultureInfo.InvariantCulture), doc);
+    }
+
+    /// <summary>The last day of a keyed card's expiration month (a two-digit year in this century); null when not a month.</summary>
+    static DateOnly? Expires(JsonObject newCard)
+    {
+        int year = newCard.I("year") is > 0 and < 100 ? 2000 + newCard.I("year") : newCard.I("year");
+        return newCard.I("month") is >= 1 and <= 12 && year > 0 ? LastOfMonth(new DateOnly(year, newCard.I("month"), 1)) : null;
     }
 
     static void Count(JsonObject result, string name) => result[name] = result.I(name) + 1;

@@ -453,7 +453,7 @@ static class Processing
     }
 
     /// <summary>Charges each chosen queued payment as a card payment on its order (one with no order is
-    /// declined) and takes it off the queue.</summary>
+    /// declined) to the card the request names, keeps a new card on file when asked, and takes it off the queue.</summary>
     static Reply ChargeQueue(Call c, Dictionary<string, Func<Call, Reply>> h)
     {
         int company = c.BodyObj.I("companyId");
@@ -471,6 +471,14 @@ static class Processing
                 q["statusText"] = "Declined";
                 continue;
             }
+            // The card charged: the saved payment account or the new card the request names, else the queued one.
+            var newCard = item.P("newCard") as JsonObject;
+            var account = item.I("paymentAccountId") is > 0 and var id
+                ? Entities.Find(c.Store, q.I("entityId"))?.A("paymentAccountDtos").Objs().FirstOrDefault(a => a.I("id") == id) : null;
+            if (newCard is null && item.I("paymentAccountId") > 0 && account is null) { line["message"] = "Declined: the chosen card is not on file."; continue; }
+            var number = newCard?.S("creditCardNumber") ?? "";
+            var cardName = newCard is not null ? $"{newCard.S("nameOnCard")} ****{number[^Math.Min(4, number.Length)..]}"
+                : account is not null ? $"{account.S("name")} {account.S("accountNumberMasked")}" : $"{q.S("paymentAccountName")} {q.S("accountNumberMasked")}";
             var paid = Invoke(c, h, "POST order/{orderId}/payments", new() { ["orderId"] = q.I("orderId").ToString() }, new JsonObject
             {
                 ["amount"] = q.D("amount"), ["paymentMethodId"] = card, ["paymentCategoryId"] = 1, ["paymentDate"] = J.Date(DateTime.Today),
@@ -479,7 +487,8 @@ static class Processing
             if (paid.Status != 200 || payment is null) { line["message"] = "The charge failed."; continue; }
             line["approved"] = true;
             line["paymentId"] = payment.I("paymentId");
-            line["message"] = $"Charged {q.D("amount"):0.00} to {q.S("paymentAccountName")} {q.S("accountNumberMasked")}".TrimEnd();
+            line["message"] = $"Charged {q.D("amount"):0.00} to {cardName}".TrimEnd();
+            if (newCard is not null && newCard.B("keepOnFile")) PetContainment.KeepCard(c.Store, q.I("entityId"), newCard, item.B("updateRecurring"));
             c.Store.Remove(Queue, q.I("id").ToString());
         }
         return Reply.Ok(new JsonObject { ["lines"] = lines });
