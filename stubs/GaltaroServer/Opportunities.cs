@@ -3,7 +3,8 @@
 // are seeded, both of the deal subject, which the board and the create dialog both list. An
 // opportunity is answered with its pipeline, stage, entity and owner names; a new one starts in the first
 // stage of its pipeline (its history row a Manual trigger); a move records a MovedByHand history row and
-// closes it in a Won/Lost stage; pause/resume keep the pause. Every write goes out on the hub as OpportunityChanged.
+// closes it in a Won/Lost stage, and is refused (as its move option lists the fields) into a stage whose required-to-enter
+// fields the opportunity lacks; pause/resume keep the pause. Every write goes out on the hub as OpportunityChanged.
 // Pipeline templates are kept by the server (seed "pipelineTemplates", built in; an administrator publishes a pipeline
 // into the shared catalog and removes catalog entries); a copy is saved as the editor's save is. Routes not handled
 // here (links, the appointment subject routes) take the generic answer (Generic.cs).
@@ -107,7 +108,7 @@ static class Opportunities
                 .Select(s => (JsonNode?)new JsonObject
                 {
                     ["toStageId"] = s.I("id"), ["stageName"] = s.S("name"), ["pipelineName"] = pipeline.S("name"),
-                    ["missingFields"] = new JsonArray(), ["cancelReasons"] = new JsonArray(),
+                    ["missingFields"] = J.Arr(MissingFields(o, s).Select(f => (JsonNode?)f)), ["cancelReasons"] = new JsonArray(),
                 })));
         };
         h["POST opportunities/{id}/move"] = c =>
@@ -115,6 +116,7 @@ static class Opportunities
             if (Find(c) is not { } o) return Missing(c);
             var to = c.BodyObj.I("toStageId");
             if (StageOf(c, to) is not { } target) return Reply.Error(400, $"No stage {to}.");
+            if (MissingFields(o, target.Stage) is { Count: > 0 } missing) return Reply.Error(400, $"Fill in first: {string.Join(", ", missing)}.");
             var from = o.I("pipelineStageId");
             var fromPipeline = o.I("pipelineId");
             o.Set("pipelineStageId", to);
@@ -147,6 +149,10 @@ static class Opportunities
     static JsonObject? Find(Call c) => c.Store.Coll(Coll).Get(c.ArgI("id"));
 
     static Reply Missing(Call c) => Reply.Error(404, $"No opportunity {c.ArgI("id")}.");
+
+    /// <summary>The stage's required-to-enter fields the opportunity has no value in (none, or a blank one).</summary>
+    static List<string> MissingFields(JsonObject o, JsonObject stage) =>
+        stage.A("requiredFields").Select(J.Str).OfType<string>().Where(f => string.IsNullOrWhiteSpace(o.S(f))).ToList();
 
     static (JsonObject Pipeline, JsonObject Stage)? StageOf(Call c, int stageId)
     {
