@@ -5,7 +5,7 @@
 // The Galtaro side is the stand-in's own data: orders (posted, unsent orders are the invoice
 // candidates), entities (customers, vendors), the product catalog, tax codes, the seeded packing slips
 // (bill candidates) and the orders' payments (payment candidates). Links from a Galtaro record to its
-// QuickBooks record are stored per company. Connecting runs the OAuth hop through the stand-in's own
+// QuickBooks record are stored per company (a customer's QuickBooks id also as its Customer card's Accounting Id). Connecting runs the OAuth hop through the stand-in's own
 // callback route (oauth/quickbooks/callback?state=…&realmId=…), which the authorize link points at.
 // The site's provider is QuickBooks Online; GALTARO_ACCOUNTING_PROVIDER=QuickBooksDesktop sets it to QuickBooks
 // Desktop, whose sends run on the client (QBFC, Windows only).
@@ -460,7 +460,16 @@ static class Accounting
             r.List("customers").Add(q);
         }
         Links(r, "customers").Set(id.ToString(), q.S("id"));
+        ShowCustomerLink(c, id, q.S("id"));
         return q;
+    }
+
+    /// <summary>A customer's QuickBooks id, once linked, is its Customer card's Accounting Id.</summary>
+    internal static void ShowCustomerLink(Call c, int id, string? qboId)
+    {
+        if (Entities.Find(c.Store, id) is not { } doc || doc.P("customerCardDto") is not JsonObject card) return;
+        card.Set("accountingId", qboId);
+        c.Store.Coll(Entities.Coll).Put(id.ToString(), doc);
     }
 
     static JsonObject? EnsureVendor(Call c, JsonObject r, int id)
@@ -1299,6 +1308,7 @@ static class AccountingCleanup
             var qboId = res.S(qboIdName);
             if (qboId is null || Accounting.Qbo(r, Accounting.RealmList(kind), qboId) is null) continue;
             Accounting.Links(r, kind).Set(res.I(idName).ToString(), qboId);
+            if (kind == "customers") Accounting.ShowCustomerLink(c, res.I(idName), qboId);
             n++;
         }
         return Reply.Ok(JsonValue.Create(n));
