@@ -445,7 +445,7 @@ static class Accounting
 
     static JsonObject? EnsureCustomer(Call c, JsonObject r, int id)
     {
-        if (Linked(r, "customers", id) is { } linked) return linked;
+        if (Linked(r, "customers", id) is { } linked) { ShowCustomerLink(c, id, linked.S("id")); return linked; }
         var entity = Entities.Find(c.Store, id);
         if (entity is null) return null;
         var name = entity.O("entityDto").S("name") ?? $"Customer {id}";
