@@ -1317,7 +1317,12 @@ static class AccountingCleanup
     static Reply Clear(Call c, string kind, string idsName) => Accounting.Realm(c, c.BodyObj.I("companyId"), r =>
     {
         var links = Accounting.Links(r, kind);
-        int n = J.Ints(c.BodyObj.P(idsName)).Count(id => links.Remove(id.ToString()));
+        int n = J.Ints(c.BodyObj.P(idsName)).Count(id =>
+        {
+            if (!links.Remove(id.ToString())) return false;
+            if (kind == "customers") Accounting.ShowCustomerLink(c, id, null);
+            return true;
+        });
         return Reply.Ok(JsonValue.Create(n));
     });
 
