@@ -404,16 +404,17 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
     }
 
 
-    private void StartField_ValueChanged(object sender, EventArgs e)
-    {
-        if (!_suppressDirty)
-            MarkDirtyOnVm();
-    }
+    private void StartField_ValueChanged(object sender, EventArgs e) => OnStartFieldChanged(sender, e);
 
-    private void EndField_ValueChanged(object sender, EventArgs e)
+    private async void EndField_ValueChanged(object sender, EventArgs e)
     {
-        if (!_suppressDirty)
-            MarkDirtyOnVm();
+        if (_suppressDirty || DataContext is not EventEditorViewModel vm) return;
+        if (await vm.Model.Event is { } ev)
+        {
+            if (EndField.Date is { } d) { ev.EndDate = d; ev.EndDateSet = true; }
+            if (EndField.Time is { } t) ev.EndTime = t;
+        }
+        MarkDirtyOnVm();
     }
 
     /// <summary>
