@@ -106,6 +106,26 @@ static class Processing
                 ["id"] = a.I("id"), ["name"] = a.S("name"), ["accountNumberMasked"] = a.S("accountNumberMasked"),
                 ["expirationDate"] = a.S("expirationDate") ?? "0001-01-01", ["isDefault"] = a.B("isDefault"),
             })));
+        // A schedule saved from the entity's Recurring editor: its schedule fields, order lines (discount back to an amount) and card.
+        h["PUT recurring"] = c =>
+        {
+            var b = c.BodyObj;
+            if (c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == b.I("recurringId")) is not { } r)
+                return Reply.Error(404, $"No recurring schedule {b.I("recurringId")}.");
+            foreach (var f in new[] { "startDate", "endDate", "frequency", "frequencyTypeId", "note", "hasOrder", "hasPayment" }) r[f] = b.P(f)?.DeepClone();
+            r["frequencyTypeName"] = c.Store.Coll(Meta.Alias("recurring/frequency-types")).Items.FirstOrDefault(t => t.I("id") == r.I("frequencyTypeId"))?.S("name");
+            r["items"] = J.Arr(b.O("orderConfig").A("items").Objs().Select(i => (JsonNode?)new JsonObject
+            {
+                ["description"] = i.S("description"), ["quantity"] = i.D("quantity"), ["price"] = i.D("price"),
+                ["discount"] = i.D("discount") * i.D("quantity") * i.D("price"),
+            }));
+            if (b.O("paymentConfig").I("customerPaymentAccountId") is int acct and > 0)
+            {
+                var p = b.O("paymentConfig");
+                (r["paymentAccountId"], r["paymentAccountName"], r["paymentAccountMasked"]) = (acct, p.S("paymentAccountName"), p.S("accountNumberMasked"));
+            }
+            return Reply.Ok(Recurring(r));
+        };
         h["POST recurring/process/run"] = c => RecurringRun(c, h);
         h["POST recurring/process/charge"] = c => ChargeQueue(c, h);
 
