@@ -5,7 +5,7 @@
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
 // to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
 // schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
-// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists and opens its schedules (as RecurringDto), its payment picker
+// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists, opens and saves its schedules (as RecurringDto), its payment picker
 // offering the entity's payment accounts (recurring/payment-accounts, also Add payment's cards on file).
 using System.Text.Json.Nodes;
 
