@@ -3,7 +3,7 @@
 // post; the pick list: the parts an entity's orders need, against the stock at a location), the recurring-process preview (the seed's schedules due by the process date for the company, and the
 // queued payments) and physical-inventory count sessions (scans matched to the catalog by SKU, reconciled
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
-// to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
+// to the catalog by product or name), posts it when asked, queues its payment when the schedule pays by card and moves the
 // schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
 // recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists, opens and saves its schedules (as RecurringDto), its payment picker
 // offering the entity's payment accounts (recurring/payment-accounts, also Add payment's cards on file).
@@ -114,9 +114,10 @@ static class Processing
                 return Reply.Error(404, $"No recurring schedule {b.I("recurringId")}.");
             foreach (var f in new[] { "startDate", "endDate", "frequency", "frequencyTypeId", "note", "hasOrder", "hasPayment" }) r[f] = b.P(f)?.DeepClone();
             r["frequencyTypeName"] = c.Store.Coll(Meta.Alias("recurring/frequency-types")).Items.FirstOrDefault(t => t.I("id") == r.I("frequencyTypeId"))?.S("name");
+            (r["orderTypeId"], r["inventoryLocationId"]) = (b.O("orderConfig").I("orderTypeId"), b.O("orderConfig").I("inventoryLocationId"));
             r["items"] = J.Arr(b.O("orderConfig").A("items").Objs().Select(i => (JsonNode?)new JsonObject
             {
-                ["description"] = i.S("description"), ["quantity"] = i.D("quantity"), ["price"] = i.D("price"),
+                ["productId"] = i.I("productId"), ["description"] = i.S("description"), ["quantity"] = i.D("quantity"), ["price"] = i.D("price"),
                 ["discount"] = i.D("discount") * i.D("quantity") * i.D("price"),
             }));
             if (b.O("paymentConfig").I("customerPaymentAccountId") is int acct and > 0)
@@ -212,6 +213,7 @@ static class Processing
         int line = 0;
         dto["orderConfig"] = r.B("hasOrder") ? new JsonObject
         {
+            ["orderTypeId"] = r.I("orderTypeId"), ["inventoryLocationId"] = r.I("inventoryLocationId"),
             // The schedule's discount is an amount; the order config's line, like the order's, takes a fraction of quantity × price.
             ["items"] = J.Arr(r.A("items").Objs().Select(i => { var item = i.Clone()!; item["id"] = ++line;
                 decimal gross = i.D("quantity") * i.D("price"); item["discount"] = gross == 0 ? 0m : i.D("discount") / gross; return (JsonNode?)item; })),
@@ -411,7 +413,7 @@ static class Processing
             var order = c.Store.Coll(Orders.Coll).Get(created.I("id"))!;
             foreach (var i in r.A("items").Objs())
             {
-                var p = c.Store.Coll(Meta.Coll("product-catalog")).Items.FirstOrDefault(x => string.Equals(x.S("name"), i.S("description"), StringComparison.OrdinalIgnoreCase));
+                var p = c.Store.Coll(Meta.Coll("product-catalog")).Items.FirstOrDefault(x => (i.I("productId") > 0 && x.I("id") == i.I("productId")) || string.Equals(x.S("name"), i.S("description"), StringComparison.OrdinalIgnoreCase));
                 decimal gross = i.D("quantity") * i.D("price");
                 order.List("orderItems").Add(new JsonObject
                 {
