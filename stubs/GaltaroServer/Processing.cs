@@ -106,13 +106,14 @@ static class Processing
                 ["id"] = a.I("id"), ["name"] = a.S("name"), ["accountNumberMasked"] = a.S("accountNumberMasked"),
                 ["expirationDate"] = a.S("expirationDate") ?? "0001-01-01", ["isDefault"] = a.B("isDefault"),
             })));
-        // A schedule saved from the entity's Recurring editor: its schedule fields, order lines (discount back to an amount) and card.
+        // A schedule saved from the entity's Recurring editor: its schedule fields, event, order lines (discount back to an amount) and card.
         h["PUT recurring"] = c =>
         {
             var b = c.BodyObj;
             if (c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == b.I("recurringId")) is not { } r)
                 return Reply.Error(404, $"No recurring schedule {b.I("recurringId")}.");
-            foreach (var f in new[] { "startDate", "endDate", "frequency", "frequencyTypeId", "note", "hasOrder", "hasPayment" }) r[f] = b.P(f)?.DeepClone();
+            foreach (var f in new[] { "startDate", "endDate", "frequency", "frequencyTypeId", "note", "hasOrder", "hasPayment", "eventConfig" }) r[f] = b.P(f)?.DeepClone();
+            r["hasEvent"] = r.P("eventConfig") is JsonObject;
             r["frequencyTypeName"] = c.Store.Coll(Meta.Alias("recurring/frequency-types")).Items.FirstOrDefault(t => t.I("id") == r.I("frequencyTypeId"))?.S("name");
             (r["orderTypeId"], r["inventoryLocationId"]) = (b.O("orderConfig").I("orderTypeId"), b.O("orderConfig").I("inventoryLocationId"));
             r["items"] = J.Arr(b.O("orderConfig").A("items").Objs().Select(i => (JsonNode?)new JsonObject
