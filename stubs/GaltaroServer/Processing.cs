@@ -3,9 +3,9 @@
 // post; the pick list: the parts an entity's orders need, against the stock at a location), the recurring-process preview (the seed's schedules due by the process date for the company, and the
 // queued payments) and physical-inventory count sessions (scans matched to the catalog by SKU, reconciled
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
-// to the catalog by name), posts it when asked, queues its payment when the schedule pays by card and moves the
+// to the catalog by product or name), posts it when asked, queues its payment when the schedule pays by card and moves the
 // schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
-// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists and opens its schedules (as RecurringDto), its payment picker
+// recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists, opens and saves its schedules (as RecurringDto), its payment picker
 // offering the entity's payment accounts (recurring/payment-accounts, also Add payment's cards on file).
 using System.Text.Json.Nodes;
 
@@ -106,6 +106,28 @@ static class Processing
                 ["id"] = a.I("id"), ["name"] = a.S("name"), ["accountNumberMasked"] = a.S("accountNumberMasked"),
                 ["expirationDate"] = a.S("expirationDate") ?? "0001-01-01", ["isDefault"] = a.B("isDefault"),
             })));
+        // A schedule saved from the entity's Recurring editor: its schedule fields, event, order lines (discount back to an amount) and card.
+        h["PUT recurring"] = c =>
+        {
+            var b = c.BodyObj;
+            if (c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == b.I("recurringId")) is not { } r)
+                return Reply.Error(404, $"No recurring schedule {b.I("recurringId")}.");
+            foreach (var f in new[] { "startDate", "endDate", "frequency", "frequencyTypeId", "note", "hasOrder", "hasPayment", "eventConfig" }) r[f] = b.P(f)?.DeepClone();
+            r["hasEvent"] = r.P("eventConfig") is JsonObject;
+            r["frequencyTypeName"] = c.Store.Coll(Meta.Alias("recurring/frequency-types")).Items.FirstOrDefault(t => t.I("id") == r.I("frequencyTypeId"))?.S("name");
+            (r["orderTypeId"], r["inventoryLocationId"]) = (b.O("orderConfig").I("orderTypeId"), b.O("orderConfig").I("inventoryLocationId"));
+            r["items"] = J.Arr(b.O("orderConfig").A("items").Objs().Select(i => (JsonNode?)new JsonObject
+            {
+                ["productId"] = i.I("productId"), ["description"] = i.S("description"), ["quantity"] = i.D("quantity"), ["price"] = i.D("price"),
+                ["discount"] = i.D("discount") * i.D("quantity") * i.D("price"),
+            }));
+            if (b.O("paymentConfig").I("customerPaymentAccountId") is int acct and > 0)
+            {
+                var p = b.O("paymentConfig");
+                (r["paymentAccountId"], r["paymentAccountName"], r["paymentAccountMasked"]) = (acct, p.S("paymentAccountName"), p.S("accountNumberMasked"));
+            }
+            return Reply.Ok(Recurring(r));
+        };
         h["POST recurring/process/run"] = c => RecurringRun(c, h);
         h["POST recurring/process/charge"] = c => ChargeQueue(c, h);
 
@@ -192,6 +214,7 @@ static class Processing
         int line = 0;
         dto["orderConfig"] = r.B("hasOrder") ? new JsonObject
         {
+            ["orderTypeId"] = r.I("orderTypeId"), ["inventoryLocationId"] = r.I("inventoryLocationId"),
             // The schedule's discount is an amount; the order config's line, like the order's, takes a fraction of quantity × price.
             ["items"] = J.Arr(r.A("items").Objs().Select(i => { var item = i.Clone()!; item["id"] = ++line;
                 decimal gross = i.D("quantity") * i.D("price"); item["discount"] = gross == 0 ? 0m : i.D("discount") / gross; return (JsonNode?)item; })),
@@ -391,7 +414,7 @@ static class Processing
             var order = c.Store.Coll(Orders.Coll).Get(created.I("id"))!;
             foreach (var i in r.A("items").Objs())
             {
-                var p = c.Store.Coll(Meta.Coll("product-catalog")).Items.FirstOrDefault(x => string.Equals(x.S("name"), i.S("description"), StringComparison.OrdinalIgnoreCase));
+                var p = c.Store.Coll(Meta.Coll("product-catalog")).Items.FirstOrDefault(x => (i.I("productId") > 0 && x.I("id") == i.I("productId")) || string.Equals(x.S("name"), i.S("description"), StringComparison.OrdinalIgnoreCase));
                 decimal gross = i.D("quantity") * i.D("price");
                 order.List("orderItems").Add(new JsonObject
                 {
