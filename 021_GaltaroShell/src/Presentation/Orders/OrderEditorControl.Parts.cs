@@ -251,7 +251,8 @@ public sealed partial class OrderEditorControl
     private void OnAddNotesClick(object sender, RoutedEventArgs e)
     {
         // The box's grid is collapsed while the order has no memo (HasMemo).
-        if (NotesBox.Parent is UIElement box) box.Visibility = Visibility.Visible;
+        _vm?.AddMemo();
+        NotesBox.Visibility = Visibility.Visible;
         NotesBox.Focus(FocusState.Programmatic);
     }
 }

@@ -34,7 +34,7 @@ public class OrderEditorViewModel : BindableViewModelBase
         _order ??= new Bindable<OrderInformationDto>(Property<OrderInformationDto>("Order",
             model.Order ?? throw new NullReferenceException("The feed property 'Order' is null. Public feeds fields must be initialized in the constructor.")));
         // HasMemo (the header's Add Notes / edit pencil / memo box visibility) follows the order.
-        PropertyChanged += (_, e) => { if (e.PropertyName == "Order") RaisePropertyChanged(nameof(HasMemo)); };
+        PropertyChanged += (_, e) => { if (e.PropertyName == "Order") { _addingMemo = false; RaisePropertyChanged(nameof(HasMemo)); } };
         _lastErrorTitle ??= new Bindable<string>(Property<string>("LastErrorTitle",
             model.LastErrorTitle ?? throw new NullReferenceException("The feed property 'LastErrorTitle' is null. Public feeds fields must be initialized in the constructor.")));
         _lastError ??= new Bindable<string>(Property<string>("LastError",
@@ -362,8 +362,14 @@ public class OrderEditorViewModel : BindableViewModelBase
         set => _order.SetValue(value);
     }
 
-    /// <summary>The order has a memo (the header shows the memo box and its edit pencil instead of Add Notes).</summary>
-    public bool HasMemo => !string.IsNullOrEmpty(Order?.Memo);
+    /// <summary>The order has a memo, or Add Notes was pressed on it (the header shows the memo box and its edit
+    /// pencil instead of Add Notes).</summary>
+    public bool HasMemo => _addingMemo || !string.IsNullOrEmpty(Order?.Memo);
+
+    private bool _addingMemo;
+
+    /// <summary>Add Notes: the memo box shows before the order has a memo.</summary>
+    public void AddMemo() { _addingMemo = true; RaisePropertyChanged(nameof(HasMemo)); }
 
     public string LastErrorTitle
     {
