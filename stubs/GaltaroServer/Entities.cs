@@ -33,6 +33,9 @@ static class Entities
         foreach (var l in Lists) doc.List(l);
     }
 
+    /// <summary>A card or account number masked but for its last four, as a stored payment account keeps it.</summary>
+    public static string Masked(string number) => new string('*', Math.Max(0, number.Length - 4)) + number[^Math.Min(4, number.Length)..];
+
     public static JsonObject? Find(Store store, int id) => store.Coll(Coll).Get(id);
 
     public static JsonObject Header(JsonObject doc) => doc.O("entityDto");
@@ -267,7 +270,7 @@ static class Entities
             // A new one is stored as the seeded one is: its number masked but for the last four, the number itself not kept.
             else if (kind == "payment-account" && b.S("accountNumber") is { } number)
             {
-                b.Set("accountNumberMasked", new string('*', Math.Max(0, number.Length - 4)) + number[^Math.Min(4, number.Length)..]);
+                b.Set("accountNumberMasked", Masked(number));
                 b.Remove("accountNumber");
             }
             if (kind == "payment-account" && b.B("isDefault"))

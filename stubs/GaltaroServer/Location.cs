@@ -51,8 +51,11 @@ static class Location
     /// <summary>The tenant's active users, with their entity and its name.</summary>
     static IEnumerable<(JsonObject User, int EntityId, JsonObject? Entity, string Name)> Team(Call c) => c.Store.Coll("users").Items
         .Where(u => u.B("isActive"))
-        .Select(u => (u, u.I("entityId"), Entities.Find(c.Store, u.I("entityId"))))
-        .Select(x => (x.Item1, x.Item2, x.Item3, x.Item3 is { } e ? Entities.Header(e).S("fileAs") ?? "" : x.Item1.S("email") ?? ""));
+        .Select(u =>
+        {
+            var e = Entities.Find(c.Store, u.I("entityId"));
+            return (u, u.I("entityId"), e, e is not null ? Entities.Header(e).S("fileAs") ?? "" : u.S("email") ?? "");
+        });
 
     static List<JsonObject> PingsOf(Call c, JsonObject user) => c.Store.Coll(Pings).Items
         .Where(p => p.I("userId") == user.I("id")).OrderBy(p => J.Utc(p.S("pingTime"))).ToList();

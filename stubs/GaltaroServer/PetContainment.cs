@@ -556,13 +556,12 @@ static class PetContainment
     internal static void KeepCard(Store store, int entityId, JsonObject newCard, bool isDefault)
     {
         if (Entities.Find(store, entityId).Clone() is not { } doc) return;
-        var number = newCard.S("creditCardNumber") ?? "";
         var accounts = doc.List("paymentAccountDtos");
         if (isDefault) foreach (var a in accounts.Objs()) a.Set("isDefault", false);
         accounts.Add(new JsonObject
         {
             ["id"] = store.NewId(), ["entityId"] = entityId, ["paymentMethodId"] = 3, ["name"] = newCard.S("nameOnCard"),
-            ["accountNumberMasked"] = new string('*', Math.Max(0, number.Length - 4)) + number[^Math.Min(4, number.Length)..],
+            ["accountNumberMasked"] = Entities.Masked(newCard.S("creditCardNumber") ?? ""),
             ["expirationDate"] = Expires(newCard) is { } expires ? x(expires) : null, ["isDefault"] = isDefault,
         });
         store.Coll(Entities.Coll).Put(entityId.ToString(CultureInfo.InvariantCulture), doc);
