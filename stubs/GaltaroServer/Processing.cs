@@ -113,7 +113,8 @@ static class Processing
             if (c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == b.I("recurringId")) is not { } r)
                 return Reply.Error(404, $"No recurring schedule {b.I("recurringId")}.");
             foreach (var f in new[] { "startDate", "endDate", "frequency", "frequencyTypeId", "note", "hasOrder", "hasPayment", "eventConfig" }) r[f] = b.P(f)?.DeepClone();
-            r["hasEvent"] = r.P("eventConfig") is JsonObject;
+            // The editor's rule: a config with no event type is no event unless hasEvent is set.
+            r["hasEvent"] = r.P("eventConfig") is JsonObject ev && (b.B("hasEvent") || ev.I("eventTypeId") > 0);
             r["frequencyTypeName"] = c.Store.Coll(Meta.Alias("recurring/frequency-types")).Items.FirstOrDefault(t => t.I("id") == r.I("frequencyTypeId"))?.S("name");
             (r["orderTypeId"], r["inventoryLocationId"]) = (b.O("orderConfig").I("orderTypeId"), b.O("orderConfig").I("inventoryLocationId"));
             r["items"] = J.Arr(b.O("orderConfig").A("items").Objs().Select(i => (JsonNode?)new JsonObject

@@ -126,13 +126,15 @@ public partial record AdvancedOrderSearchModel
             Feed.Combine(OrderIdText, PostalCode, OrderEntityName, TotalText, BalanceText),
             Feed.Combine(CompanyId, OrderStatusId, OrderCategoryId, AccountingClassId, InventoryLocationId, OrderRoleId),
             Feed.Combine(OrderDateFrom, OrderDateTo, InstalledDateFrom, InstalledDateTo),
-            Feed.Combine(OrderTypeIds, EntityTagIds, EntityGroupIds, PromotionIds))
+            Feed.Combine(OrderTypeIds, EntityTagIds, EntityGroupIds, PromotionIds),
+            Feed.Combine(TotalOperatorIndex, BalanceOperatorIndex))
         .Select(values =>
         {
             var ((orderId, postal, entityName, total, balance),
                  (companyId, statusId, categoryId, classId, locationId, roleId),
                  (orderFrom, orderTo, installedFrom, installedTo),
-                 (types, tags, groups, sources)) = values;
+                 (types, tags, groups, sources),
+                 (totalOperator, balanceOperator)) = values;
             var parts = new List<string>();
             void Add(string label, string? text)
             {
@@ -141,8 +143,11 @@ public partial record AdvancedOrderSearchModel
             Add("Order", orderId);
             Add("Postal code", postal);
             Add("Entity", entityName);
-            Add("Total", total);
-            Add("Balance", balance);
+            // "=" reads as the amount alone; another operator stands before it.
+            static string? Compared(int index, string? text)
+                => index > 0 && index < Operators.Count && !string.IsNullOrWhiteSpace(text) ? $"{Operators[index]} {text.Trim()}" : text;
+            Add("Total", Compared(totalOperator, total));
+            Add("Balance", Compared(balanceOperator, balance));
             if (companyId > 0) parts.Add("Company");
             if (statusId > 0) parts.Add("Status");
             if (categoryId > 0) parts.Add("Category");

@@ -35,11 +35,19 @@ public sealed partial class OrderCommissionsTabControl : UserControl
             : [];
 
         _list.ItemsSource = commissions
-            .Select(c => $"{c.EmployeeName} · {c.ProductSku} · {c.OrderRoleName} · {FormatRate(c)} · {c.Amount:C}")
+            .Select(c => string.Join(" · ", new[] { c.EmployeeName, c.ProductSku, c.OrderRoleName, FormatRate(c), $"{c.Amount:C}" }
+                .Where(part => !string.IsNullOrWhiteSpace(part))))
             .ToList();
         _empty.Visibility = commissions.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
     }
 
+    // A Percentage rate is a decimal fraction (0.03 = 3 %), a Flat rate dollars per unit.
     private static string FormatRate(OrderCommissionDto c)
-        => c.Rate is { } rate ? $"{rate:0.##} {c.RateKind}".Trim() : c.CommissionName ?? c.CommissionTypeName ?? string.Empty;
+        => c.Rate is not { } rate ? c.CommissionName ?? c.CommissionTypeName ?? string.Empty
+            : c.RateKind switch
+            {
+                "Percentage" => $"{rate * 100:0.##} %",
+                "Flat" => $"{rate:C} per unit",
+                _ => $"{rate:0.##} {c.RateKind}".Trim(),
+            };
 }
