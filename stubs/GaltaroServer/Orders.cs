@@ -47,9 +47,8 @@ static class Orders
         });
         h["DELETE order/{orderId}/entities/{orderEntityId}"] = c => Change(c, o =>
             o.A("orderEntities").Remove(o.A("orderEntities").Objs().First(x => x.I("id") == c.ArgI("orderEntityId"))));
-        h["GET order/{orderId}/roles"] = c => With(c, o => Reply.Ok(J.Arr(o.A("orderEntities").Objs()
-            .Select(x => x.I("orderRoleId")).Distinct()
-            .Select(r => (JsonNode?)(c.Store.Coll(Meta.Coll("order-roles")).Get(r)?.DeepClone())).Where(r => r is not null))));
+        // The roles a party can take on the order (the Add Order Entity dialog's list): every order role.
+        h["GET order/{orderId}/roles"] = c => With(c, o => Reply.Ok(J.Arr(c.Store.Coll(Meta.Coll("order-roles")).Items.Select(r => (JsonNode?)r.DeepClone()))));
         h["DELETE order/{orderId}"] = c => With(c, o =>
         {
             c.Store.Remove(Coll, o.I("id").ToString());
