@@ -1,3 +1,4 @@
+using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Galtaro.Components.Scheduler.Models;
@@ -25,4 +26,9 @@ public sealed partial class NativeSchedulerControl : UserControl
     private void CopyAppointment(AppointmentModel appt) => _ = ContextCopyAsync(appt);
 
     private void DeleteAppointment(AppointmentModel appt) => ContextDelete(appt);
+
+    // "Select all" shows ticked while every listed resource is; each resource box gets a new
+    // DataContext when its resource changes.
+    private void ResourceCheckBox_DataContextChanged(FrameworkElement sender, DataContextChangedEventArgs args)
+        => SelectAllCheckBox.IsChecked = ResourceList.Items.Count > 0 && ResourceList.Items.OfType<SelectableResource>().All(r => r.IsSelected);
 }
