@@ -84,4 +84,15 @@ public class AdvancedSearchTests
         Assert.Equal(250m, request.Balance);
         Assert.Equal(expected, request.BalanceComparison);
     }
+
+    [Fact]
+    public async Task The_criteria_summary_names_an_amount_comparison_other_than_equals()
+    {
+        var model = new AdvancedOrderSearchModel(null!);
+        await model.BalanceText.SetAsync("120", CancellationToken.None);
+        await model.BalanceOperatorIndex.SetAsync(3, CancellationToken.None);
+        await model.TotalText.SetAsync("258", CancellationToken.None);
+
+        Assert.Equal("Total: 258 · Balance: < 120", await model.CriteriaSummary);
+    }
 }
