@@ -404,7 +404,7 @@ static class Processing
             }
             var made = Invoke(c, h, "POST order", new(), new JsonObject
             {
-                ["entityId"] = r!.I("entityId"), ["companyId"] = r.I("companyId"), ["orderDate"] = J.Date(orderDate),
+                ["entityId"] = r!.I("entityId"), ["companyId"] = r.I("companyId"), ["orderDate"] = J.Date(orderDate), ["orderTypeId"] = r.I("orderTypeId"),
             });
             if (made.Body is not JsonObject created || created.I("id") <= 0)
             {
@@ -412,6 +412,8 @@ static class Processing
                 line.A("reasons").Add(line.S("message"));
                 continue;
             }
+            if (r.I("inventoryLocationId") > 0) // the schedule's location, before its lines take the order's
+                Invoke(c, h, "PATCH order/{orderId}", new() { ["orderId"] = created.I("id").ToString() }, new JsonObject { ["inventoryLocationId"] = r.I("inventoryLocationId") });
             var order = c.Store.Coll(Orders.Coll).Get(created.I("id"))!;
             foreach (var i in r.A("items").Objs())
             {
