@@ -217,8 +217,11 @@ static class Entities
         if (b.P("companyId") is not null && J.Int(b.P("companyId")) is int company)
             doc.Set("companyDtos", CompanyList(c, [company]));
         doc.Set("tagDtos", TagList(c, id, J.Ints(b.P("tags"))));
-        if (c.Store.Coll(Meta.Coll("entity-types")).Get(b.I("entityTypeId"))?.S("key") == "customer")
+        var typeKey = c.Store.Coll(Meta.Coll("entity-types")).Get(b.I("entityTypeId"))?.S("key");
+        if (typeKey == "customer")
             doc.Set("customerCardDto", CustomerCard(c, id, name));
+        else if (typeKey is "employee" or "vendor")
+            doc.Set(typeKey + "CardDto", new JsonObject { ["id"] = id, ["name"] = name ?? "" });
         Save(c, doc);
         return Reply.Ok(new JsonObject { ["entityId"] = id, ["fileAs"] = fileAs, ["name"] = name ?? "" });
     }
