@@ -183,6 +183,7 @@ public partial record EntityPetsModel
                 pet.EntityId = await EntityId;
             }
 
+            var isNew = pet.Id <= 0;
             var id = await _client.GaltaroTenant.PetContainment.SavePetAsync(pet);
             if (id > 0)
             {
@@ -190,6 +191,8 @@ public partial record EntityPetsModel
             }
 
             await Original.UpdateAsync(_ => Copy(pet), ct);
+            // A new pet goes back into the editor with its id, so the view loads its custom fields.
+            if (isNew) await Pet.UpdateAsync(_ => Copy(pet), ct);
             await IsDirty.SetAsync(false, ct);
             var pets = await _client.GaltaroTenant.PetContainment.GetPetsAsync(pet.EntityId);
             await Pets.SetAsync(pets, ct);

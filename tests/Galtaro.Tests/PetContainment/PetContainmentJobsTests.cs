@@ -70,9 +70,11 @@ public class PetContainmentJobsTests
         await model.NewPetAsync();
         await model.SaveAsync();
         Assert.Equal("Enter the pet's name.", await model.ErrorMessage); // nothing posted without a name
-        (await model.Pet)!.Name = "Rocket";
+        var unsaved = (await model.Pet)!;
+        unsaved.Name = "Rocket";
         await model.SaveAsync();
         Assert.Equal(205, (await model.Pet)!.Id);
+        Assert.NotSame(unsaved, await model.Pet); // the editor is handed the saved pet, so the view loads its custom fields
 
         var pet = await model.LoadByIdAsync(201);
         Assert.Equal(401, (await model.BatteryPlanSummaries)!.Single().Id);
