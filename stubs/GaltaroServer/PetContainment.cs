@@ -3,7 +3,7 @@
 // from the plan product (number of shipments × months between them); the Process Battery Plan run for a
 // process month: the fulfillment summary of the unsent shipments due by the month's end and its posting
 // (shipments marked sent, one fulfillment order per company, stored), the auto-renew preview and charge
-// (a charged customer's plans are renewed by new plans starting the day after they end), the renewal list
+// (a charged customer's plans are renewed, on one order paid by card, by new plans starting the day after they end), the renewal list
 // (plans ending in the month that renew by notice) and the renewal notices sent (stored per month); and the
 // advanced-search "pet" area. Seeded from seed.json's "petContainment" key.
 using System.Globalization;
@@ -55,7 +55,7 @@ static class PetContainment
         h["POST " + Run + "post-fulfillment"] = PostFulfillment;
         h["GET " + Run + "auto-renew-eligible"] = AutoRenewEligible;
         h["GET " + Run + "auto-renew-backlog"] = AutoRenewBacklog;
-        h["POST " + Run + "auto-renew"] = ProcessAutoRenew;
+        h["POST " + Run + "auto-renew"] = c => ProcessAutoRenew(c, h);
         h["GET " + Run + "renewal-notice-results"] = c => Reply.Ok(J.Arr(c.Store.Coll(Notices).Items
             .Where(n => n.S("processMonth") == Month(ProcessDate(c)) && InCompanies(c, n.I("companyId")))
             .Select(n => (JsonNode?)NoticeResult(c.Store, n))));
@@ -471,10 +471,12 @@ static class PetContainment
 
     /// <summary>
     /// Charges each customer's due auto-renew plans to the chosen card (the default when none is chosen). No card: NoCard;
-    /// a card past its expiration month: Declined; else Charged, and each plan is renewed by a new plan that starts the day
-    /// after it ends (same pet, methods and send method, the renew-with product's schedule).
+    /// a card past its expiration month: Declined; else Charged: an order for the customer (a line per plan, its product at
+    /// its price, no tax, as the preview totals it) paid by card, stored as the order routes store one, and each plan is
+    /// renewed on that order by a new plan that starts the day after it ends (same pet, methods and send method, the
+    /// renew-with product's schedule).
     /// </summary>
-    static Reply ProcessAutoRenew(Call c)
+    static Reply ProcessAutoRenew(Call c, Dictionary<string, Func<Call, Reply>> h)
     {
         var b = c.BodyObj;
         var processDate = D(b.S("processDate"));
@@ -513,13 +515,16 @@ static class PetContainment
                 }
             }
 
-            int orderId = c.Store.NewId();
             if (expires is null || expires < today)
             {
                 Count(result, "declined");
-                lines.Add(Line(orderId, entityId, OutcomeDeclined, "The card has expired."));
+                lines.Add(Line(c.Store.NewId(), entityId, OutcomeDeclined, "The card has expired."));
                 continue;
             }
+
+            var made = Processing.Invoke(c, h, "POST order", new(), new JsonObject { ["entityId"] = entityId, ["companyId"] = due[0].I("companyId") });
+            int orderId = (made.Body as JsonObject)?.I("id") ?? 0;
+            var order = c.Store.Coll(Orders.Coll).Get(orderId)!;
 
             decimal total = 0;
             foreach (var plan in due)
@@ -541,7 +546,19 @@ static class PetContainment
                 var newId = int.Parse(c.Store.Upsert(Plans, renewal), CultureInfo.InvariantCulture);
                 Put(c.Store, Plans, plan, p => p.Set("renewedByPlanId", newId));
                 total += product.D("price");
+                order.List("orderItems").Add(new JsonObject
+                {
+                    ["id"] = c.Store.NewId(), ["orderId"] = orderId, ["product"] = new JsonObject { ["name"] = product.S("name"), ["sku"] = product.S("sku") },
+                    ["description"] = product.S("name"), ["quantity"] = 1, ["price"] = product.D("price"), ["discount"] = 0m, ["isTaxable"] = false,
+                    ["isIncoming"] = false, ["isOutgoing"] = true, ["inventoryLocationId"] = order.I("inventoryLocationId"), ["show"] = true,
+                    ["configurations"] = new JsonArray(),
+                });
             }
+            Orders.Recompute(order);
+            Processing.Invoke(c, h, "POST order/{orderId}/payments", new() { ["orderId"] = orderId.ToString(CultureInfo.InvariantCulture) }, new JsonObject
+            {
+                ["amount"] = total, ["paymentMethodId"] = 3, ["paymentCategoryId"] = 1, ["paymentDate"] = x(today), // the card method KeepCard stores
+            });
             if (newCard is not null && newCard.B("keepOnFile")) KeepCard(c.Store, entityId, newCard, item.B("updateDefaultCard"));
             Count(result, "charged");
             result["totalCharged"] = result.D("totalCharged") + total;
