@@ -326,7 +326,7 @@ static class Events
     }).ToList();
 
     /// <summary>The calendar with its resources (its resourceEntityIds), its default event roles and the event types to
-    /// offer (its default event types when it names some, else all).</summary>
+    /// offer (its default event types; without that list, its one default event type, as its Maintenance form reads it).</summary>
     static Reply CalendarDetail(Call c)
     {
         var cal = Calendar(c, c.ArgI("calendarId"));
@@ -344,7 +344,7 @@ static class Events
             ["resources"] = J.Arr(resources),
             ["defaultEventRoles"] = J.Arr(CalendarRoles(c, cal)),
             ["defaultEventTypes"] = J.Arr(c.Store.Coll(Meta.Coll("event-types")).Items
-                .Where(t => J.Ints(cal.P("defaultEventTypeIds")) is not { Count: > 0 } ids || ids.Contains(t.I("id")))
+                .Where(t => J.Ints(cal.P("defaultEventTypeIds") ?? J.Arr([cal.I("defaultEventTypeId")])).Contains(t.I("id")))
                 .Select(t => (JsonNode?)new JsonObject { ["id"] = t.I("id"), ["name"] = t.S("name") })),
             ["filter"] = new JsonObject(),
         });
