@@ -1,9 +1,10 @@
 // Stands in for the product's server: commission payroll (the Commission Process screen). The seed's
 // commission lines (seed key commissionLines) and the tenant's pay basis (commissionPayBasis, a
-// CommissionPayBasis number). An unstamped line is Ready when its order owes nothing (Balance 0) and
-// Pending while it still does; stamping sets the payroll date, user and time on the employee's ready lines
-// named, un-stamping clears them again. Processed lines are the stamped ones, by payroll date. An order's
-// Commissions tab lists the order's lines, stamped or not.
+// CommissionPayBasis number). A line is sent with its order's status, posted and paid dates and balance; an
+// unstamped line is Ready when its order is posted and, on the paid basis, paid in full (a paid date and no
+// balance), as the client's rule reads them, and Pending until then; stamping sets the payroll date, user and
+// time on the employee's ready lines named, un-stamping clears them again. Processed lines are the stamped ones,
+// by payroll date. An order's Commissions tab lists the order's lines, stamped or not.
 using System.Text.Json.Nodes;
 
 namespace GaltaroServer;
@@ -26,8 +27,8 @@ static class Commission
             .Select(g => (JsonNode?)new JsonObject
             {
                 ["employeeId"] = g.Key, ["name"] = g.First().S("employee"),
-                ["readyCount"] = g.Count(IsReady), ["readyTotal"] = g.Where(IsReady).Sum(l => l.D("amount")),
-                ["pendingCount"] = g.Count(l => !IsReady(l)),
+                ["readyCount"] = g.Count(l => IsReady(c, l)), ["readyTotal"] = g.Where(l => IsReady(c, l)).Sum(l => l.D("amount")),
+                ["pendingCount"] = g.Count(l => !IsReady(c, l)),
             })));
         h["GET order/commission-payroll/{employeeId}"] = c =>
         {
@@ -35,8 +36,8 @@ static class Commission
             return Reply.Ok(new JsonObject
             {
                 ["employeeId"] = c.ArgI("employeeId"), ["basis"] = Basis(c),
-                ["ready"] = J.Arr(mine.Where(IsReady).Select(l => (JsonNode?)l.DeepClone())),
-                ["pending"] = J.Arr(mine.Where(l => !IsReady(l)).Select(l => (JsonNode?)l.DeepClone())),
+                ["ready"] = J.Arr(mine.Where(l => IsReady(c, l)).Select(l => (JsonNode?)Payroll(c, l))),
+                ["pending"] = J.Arr(mine.Where(l => !IsReady(c, l)).Select(l => (JsonNode?)Payroll(c, l))),
             });
         };
         h["GET order/commission-payroll/processed"] = c =>
@@ -45,14 +46,14 @@ static class Commission
             var to = J.Time(c.Q("to")) ?? DateTime.MaxValue;
             return Reply.Ok(J.Arr(c.Store.Coll(Lines).Items
                 .Where(l => l.T("payrollDate") is { } d && d >= from && d <= to)
-                .OrderByDescending(l => l.S("payrollDate")).Select(l => (JsonNode?)l.DeepClone())));
+                .OrderByDescending(l => l.S("payrollDate")).Select(l => (JsonNode?)Payroll(c, l))));
         };
         h["POST order/commission-payroll/stamp"] = c =>
         {
             var ids = J.Ints(c.BodyObj.P("orderCommissionIds"));
             var date = c.BodyObj.S("payrollDate");
             if (J.Time(date) is null) return Result(false, "Pick a payroll date.", []);
-            var lines = Open(c).Where(l => l.I("employeeId") == c.BodyObj.I("employeeId") && ids.Contains(l.I("id")) && IsReady(l)).ToList();
+            var lines = Open(c).Where(l => l.I("employeeId") == c.BodyObj.I("employeeId") && ids.Contains(l.I("id")) && IsReady(c, l)).ToList();
             if (lines.Count == 0) return Result(false, "None of those lines is ready to process.", []);
             foreach (var l in lines)
             {
@@ -82,7 +83,20 @@ static class Commission
 
     static IEnumerable<JsonObject> Open(Call c) => c.Store.Coll(Lines).Items.Where(l => l.S("payrollDate") is null);
 
-    static bool IsReady(JsonObject line) => line.D("balance") <= 0;
+    static bool IsReady(Call c, JsonObject line)
+    {
+        var l = Payroll(c, line); // status 2 is Posted, pay basis 2 is Paid
+        return l.I("orderStatusId") == 2 && (Basis(c) != 2 || l.S("datePaid") is not null && l.D("balance") == 0);
+    }
+
+    /// <summary>A line as the payroll lanes send it: its order's status, posted date, paid date and balance.</summary>
+    static JsonObject Payroll(Call c, JsonObject line)
+    {
+        var l = line.Clone()!;
+        var order = c.Store.Coll(Orders.Coll).Get(line.I("orderId"));
+        foreach (var name in new[] { "orderStatusId", "postedDate", "datePaid", "balance" }) l.Set(name, order.P(name)?.DeepClone());
+        return l;
+    }
 
     /// <summary>A line as the order shows it: the employee's name and role on the order, the line's product (by
     /// name) among the order's items, and its amount, a percent rate times the line amount or else the flat amount.</summary>
