@@ -245,7 +245,7 @@ static class Events
         };
     }
 
-    static JsonObject? Role(Call c, bool resource)
+    internal static JsonObject? Role(Call c, bool resource)
     {
         var resourceRoles = J.Ints(c.S.Seed.P("resourceEventRoleIds"));
         return c.Store.Coll("event/roles").Items.FirstOrDefault(r => resourceRoles.Contains(r.I("id")) == resource);

@@ -3,8 +3,8 @@
 // post; the pick list: the parts an entity's orders need, against the stock at a location), the recurring-process preview (the seed's schedules due by the process date for the company, and the
 // queued payments) and physical-inventory count sessions (scans matched to the catalog by SKU, reconciled
 // against the seed's stock at the location). The recurring run makes each due schedule's order (lines matched
-// to the catalog by product or name), posts it when asked, queues its payment when the schedule pays by card and moves the
-// schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
+// to the catalog by product or name, in the order type's direction) and its event when it has one, posts the order when asked,
+// queues its payment when the schedule pays by card and moves the schedule's next date on by its frequency; charging a queued payment adds a card payment to its order. Seed keys: esignRequests, inventoryMoves, inventoryStock,
 // recurringSchedules, recurringPaymentQueue. An entity's Recurring section lists, opens and saves its schedules (as RecurringDto), its payment picker
 // offering the entity's payment accounts (recurring/payment-accounts, also Add payment's cards on file).
 using System.Text.Json.Nodes;
@@ -351,6 +351,8 @@ static class Processing
                 row.Remove("id");
                 foreach (var i in row.A("items").Objs()) i["extended"] = i.D("quantity") * i.D("price") - i.D("discount");
                 row["pretax"] = row.A("items").Objs().Sum(i => i.D("extended"));
+                if (r.B("hasEvent") && r.P("eventConfig") is JsonObject ev) // the event the run makes
+                    (row["eventTypeName"], row["eventStart"]) = (c.Store.Coll(Meta.Coll("event-types")).Get(ev.I("eventTypeId"))?.S("name"), J.Iso(EventStart(date, ev)));
                 return (JsonNode?)row;
             });
         var queue = c.Store.Coll(Queue).Items
@@ -363,6 +365,9 @@ static class Processing
             ["companyId"] = company, ["processDate"] = J.Date(date), ["pending"] = J.Arr(pending), ["paymentQueue"] = J.Arr(queue),
         });
     }
+
+    /// <summary>A recurring event's start: the process date at the config's start time.</summary>
+    static DateTime EventStart(DateTime date, JsonObject ev) => date + (TimeOnly.TryParse(ev.S("startTime"), out var t) ? t.ToTimeSpan() : TimeSpan.Zero);
 
     /// <summary>An entity's e-mail contacts, in order.</summary>
     static IEnumerable<string?> Emails(JsonObject e) => e.A("contactDtos").Objs().Where(x => x.I("contactMediumId") == 3).Select(x => x.S("contact"));
@@ -432,13 +437,29 @@ static class Processing
                     // The schedule's discount is an amount; the order line's is a fraction of quantity × price.
                     ["discount"] = gross == 0 ? 0m : i.D("discount") / gross,
                     ["isTaxable"] = p is null || !p.Has("isTaxable") || p.B("isTaxable"), ["isSerialized"] = p?.B("isSerialized") ?? false,
-                    ["isIncoming"] = false, ["isOutgoing"] = true, ["inventoryLocationId"] = order.I("inventoryLocationId"), ["show"] = true,
+                    ["isIncoming"] = order.O("orderType").B("hasIncoming"), ["isOutgoing"] = order.O("orderType").B("hasOutgoing"), ["inventoryLocationId"] = order.I("inventoryLocationId"), ["show"] = true,
                     ["configurations"] = new JsonArray(),
                 });
             }
             order["recurringId"] = id;
             Orders.Recompute(order);
             line["orderId"] = order.I("id");
+            if (r.B("hasEvent") && r.P("eventConfig") is JsonObject ev)
+            {
+                // The schedule's event, made as the event routes make one: its type (first status) on the process date at the config's
+                // start time for its length, the schedule's customer and the config's role people its parties.
+                var start = EventStart(date, ev);
+                var parties = new[] { (Role: Events.Role(c, false)?.I("id") ?? 0, Id: r.I("entityId")) }
+                    .Concat(ev.A("roles").Objs().Select(x => (Role: x.I("eventRoleId"), Id: x.O("entity").I("id")))).DistinctBy(p => p.Id);
+                var madeEvent = Invoke(c, h, "POST event", new(), new JsonObject
+                {
+                    ["name"] = r.S("entityName"), ["startTime"] = J.Iso(start), ["endTime"] = J.Iso(start.AddMinutes(ev.I("durationMinutes"))),
+                    ["eventType"] = new JsonObject { ["id"] = ev.I("eventTypeId") },
+                    ["eventStatus"] = new JsonObject { ["id"] = c.Store.Coll(Meta.Coll("event-statuses")).Items.FirstOrDefault()?.I("id") ?? 0 },
+                    ["eventEntities"] = J.Arr(parties.Select(p => (JsonNode?)new JsonObject { ["eventRole"] = new JsonObject { ["id"] = p.Role }, ["entity"] = new JsonObject { ["id"] = p.Id } })),
+                });
+                line["eventId"] = (madeEvent.Body as JsonObject)?.I("eventId");
+            }
             line["success"] = true;
             line["message"] = $"Order {order.I("id")} made.";
             if (post)
