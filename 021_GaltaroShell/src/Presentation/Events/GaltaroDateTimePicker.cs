@@ -6,7 +6,7 @@ using Microsoft.UI.Xaml.Controls;
 namespace Galtaro.Shell.Presentation.Events;
 
 /// <summary>
-/// A date and a time of day picked side by side under one header (the event's start and end).
+/// A date and, under it, a time of day picked under one header (the event's start and end).
 /// <see cref="ValueChanged"/> fires when the user changes either part; setting Date/Time from code
 /// does not raise it.
 /// </summary>
@@ -14,18 +14,12 @@ public sealed partial class GaltaroDateTimePicker : UserControl
 {
     private readonly TextBlock _header = new() { Margin = new Thickness(0, 0, 0, 4) };
     private readonly CalendarDatePicker _datePicker = new() { HorizontalAlignment = HorizontalAlignment.Stretch };
-    private readonly TimePicker _timePicker = new() { HorizontalAlignment = HorizontalAlignment.Stretch, MinuteIncrement = 5 };
+    private readonly TimePicker _timePicker = new FitTimePicker { HorizontalAlignment = HorizontalAlignment.Stretch, Margin = new Thickness(0, 8, 0, 0), MinuteIncrement = 5 };
     private bool _settingFromCode;
 
     public GaltaroDateTimePicker()
     {
-        var row = new Grid { ColumnSpacing = 8 };
-        row.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-        row.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
-        Grid.SetColumn(_timePicker, 1);
-        row.Children.Add(_datePicker);
-        row.Children.Add(_timePicker);
-        Content = new StackPanel { Children = { _header, row } };
+        Content = new StackPanel { Children = { _header, _datePicker, _timePicker } };
 
         _datePicker.DateChanged += (_, _) => RaiseChanged();
         _timePicker.SelectedTimeChanged += (_, _) => RaiseChanged();
@@ -63,5 +57,16 @@ public sealed partial class GaltaroDateTimePicker : UserControl
     private void RaiseChanged()
     {
         if (!_settingFromCode) ValueChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>A TimePicker whose button takes the width it is given: the template keeps the theme's 242 px
+    /// minimum on it, wider than the editor's half row, and that cut off the minutes and AM/PM.</summary>
+    private sealed partial class FitTimePicker : TimePicker
+    {
+        protected override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (GetTemplateChild("FlyoutButton") is Button button) button.MinWidth = 0;
+        }
     }
 }
