@@ -503,7 +503,11 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
     {
         var vm = DataContext as EventEditorViewModel;
         if (null != vm)
+        {
             await vm.LoadCommand.ExecuteAsync(null);
+            // Start, End, type, status and priority are filled by LoadEvent, not bound: the event as loaded goes back into them.
+            LoadEvent(await vm.Model.Event);
+        }
     }
 
     private async void Unlock_Click(object sender, RoutedEventArgs e)
