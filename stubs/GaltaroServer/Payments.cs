@@ -1,7 +1,7 @@
 // Stands in for the product's server: the payment lookups the order's payment dialog asks for. The
 // methods are the site's payment-method lookup list; the categories (id -> name) come from the seed's
 // "paymentCategories". The payable invoices of an entity (the Payments section) are its orders with a
-// balance due or not paid at all; with includeRelated, the orders of its related entities too. A payment posted
+// balance due or not paid at all (a return, owing nothing, is not one); with includeRelated, the orders of its related entities too. A payment posted
 // there (post-multi) or a card charged from an order's Add payment (post) is added to each allocated order.
 // Maintenance > Payment Methods lists the same methods with their payment type's and deposit group's
 // names; the payment types are the client's PaymentTypeEnum values, the deposit groups the seed's.
@@ -91,7 +91,7 @@ static class Payments
         if (c.QB("includeRelated") == true && Entities.Find(c.Store, entityId) is { } entity)
             entityIds.UnionWith(entity.A("relationshipDtos").Objs().Select(r => r.I("linkedEntityId")));
         return Reply.Ok(J.Arr(c.Store.Coll(Orders.Coll).Items
-            .Where(o => entityIds.Contains(o.O("entity").I("id")) && (o.D("balance") > 0 || o.D("amountPaid") == 0))
+            .Where(o => entityIds.Contains(o.O("entity").I("id")) && o.D("balance") >= 0 && (o.D("balance") > 0 || o.D("amountPaid") == 0))
             .OrderBy(o => o.S("orderDate")).ThenBy(o => o.I("id"))
             .Select(o => (JsonNode?)new JsonObject
             {

@@ -350,7 +350,8 @@ static class Processing
                 row.Remove("companyId");
                 row.Remove("id");
                 foreach (var i in row.A("items").Objs()) i["extended"] = i.D("quantity") * i.D("price") - i.D("discount");
-                row["pretax"] = row.A("items").Objs().Sum(i => i.D("extended"));
+                var type = c.Store.Coll(Meta.Coll("order-types")).Get(r.I("orderTypeId")); // a return's lines count negative, as the run's order does
+                row["pretax"] = row.A("items").Objs().Sum(i => i.D("extended")) * (type is not null && type.B("hasIncoming") && !type.B("hasOutgoing") ? -1 : 1);
                 if (r.B("hasEvent") && r.P("eventConfig") is JsonObject ev) // the event the run makes
                     (row["eventTypeName"], row["eventStart"]) = (c.Store.Coll(Meta.Coll("event-types")).Get(ev.I("eventTypeId"))?.S("name"), J.Iso(EventStart(date, ev)));
                 return (JsonNode?)row;
@@ -459,6 +460,7 @@ static class Processing
                     ["eventEntities"] = J.Arr(parties.Select(p => (JsonNode?)new JsonObject { ["eventRole"] = new JsonObject { ["id"] = p.Role }, ["entity"] = new JsonObject { ["id"] = p.Id } })),
                 });
                 line["eventId"] = (madeEvent.Body as JsonObject)?.I("eventId");
+                order["eventId"] = line.I("eventId"); // the event's Order tab lists the order
             }
             line["success"] = true;
             line["message"] = $"Order {order.I("id")} made.";
