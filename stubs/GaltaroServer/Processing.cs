@@ -112,10 +112,17 @@ static class Processing
             var b = c.BodyObj;
             if (c.Store.Coll(Schedules).Items.FirstOrDefault(r => r.I("recurringId") == b.I("recurringId")) is not { } r)
                 return Reply.Error(404, $"No recurring schedule {b.I("recurringId")}.");
+            var schedule = (r.S("startDate"), r.I("frequency"), r.I("frequencyTypeId"));
             foreach (var f in new[] { "startDate", "endDate", "frequency", "frequencyTypeId", "note", "hasOrder", "hasPayment", "eventConfig" }) r[f] = b.P(f)?.DeepClone();
             // The editor's rule: a config with no event type is no event unless hasEvent is set.
             r["hasEvent"] = r.P("eventConfig") is JsonObject ev && (b.B("hasEvent") || ev.I("eventTypeId") > 0);
             r["frequencyTypeName"] = c.Store.Coll(Meta.Alias("recurring/frequency-types")).Items.FirstOrDefault(t => t.I("id") == r.I("frequencyTypeId"))?.S("name");
+            // A changed start or repeat moves the next run to the schedule's first date from today on.
+            if (schedule != (r.S("startDate"), r.I("frequency"), r.I("frequencyTypeId")) && J.Time(r.S("startDate")) is DateTime next)
+            {
+                while (next.Date < DateTime.Today) next = Step(r, next.Date);
+                r["nextDate"] = J.Date(next.Date);
+            }
             (r["orderTypeId"], r["inventoryLocationId"]) = (b.O("orderConfig").I("orderTypeId"), b.O("orderConfig").I("inventoryLocationId"));
             r["items"] = J.Arr(b.O("orderConfig").A("items").Objs().Select(i => (JsonNode?)new JsonObject
             {
@@ -486,17 +493,22 @@ static class Processing
                 q["queueId"] = q.I("id");
                 line["paymentQueueId"] = q.I("id");
             }
-            var from = J.Time(r.S("nextDate"))!.Value.Date;
-            int n = Math.Max(1, r.I("frequency"));
-            r["nextDate"] = J.Date((r.S("frequencyTypeName") ?? "").ToLowerInvariant() switch
-            {
-                "daily" => from.AddDays(n),
-                "weekly" => from.AddDays(7 * n),
-                "yearly" or "annually" => from.AddYears(n),
-                _ => from.AddMonths(n),
-            });
+            r["nextDate"] = J.Date(Step(r, J.Time(r.S("nextDate"))!.Value.Date));
         }
         return Reply.Ok(new JsonObject { ["lines"] = lines });
+    }
+
+    /// <summary>The schedule's date after <paramref name="from"/>, by its frequency and unit.</summary>
+    static DateTime Step(JsonObject r, DateTime from)
+    {
+        int n = Math.Max(1, r.I("frequency"));
+        return (r.S("frequencyTypeName") ?? "").ToLowerInvariant() switch
+        {
+            "daily" => from.AddDays(n),
+            "weekly" => from.AddDays(7 * n),
+            "yearly" or "annually" => from.AddYears(n),
+            _ => from.AddMonths(n),
+        };
     }
 
     /// <summary>Charges each chosen queued payment as a card payment on its order (one with no order is
