@@ -85,8 +85,8 @@ static class Commission
 
     static bool IsReady(Call c, JsonObject line)
     {
-        var l = Payroll(c, line); // status 2 is Posted, pay basis 2 is Paid
-        return l.I("orderStatusId") == 2 && (Basis(c) != 2 || l.S("datePaid") is not null && l.D("balance") == 0);
+        var order = c.Store.Coll(Orders.Coll).Get(line.I("orderId")); // status 2 is Posted, pay basis 2 is Paid
+        return order.I("orderStatusId") == 2 && (Basis(c) != 2 || order.S("datePaid") is not null && order.D("balance") == 0);
     }
 
     /// <summary>A line as the payroll lanes send it: its order's status, posted date, paid date and balance.</summary>
