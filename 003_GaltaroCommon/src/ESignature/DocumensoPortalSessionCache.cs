@@ -26,6 +26,7 @@ public sealed class DocumensoPortalSessionCache
     {
         // The removal matches only this same Lazy, so a fresh login stored by another caller
         // survives.
+        bool retried = false;
         while (true)
         {
             // Only the first caller's baseUrl, email and password are used; while an entry exists,
@@ -41,6 +42,9 @@ public sealed class DocumensoPortalSessionCache
             // A failed login would otherwise be cached as "logged in" forever — evict
             // so the next attempt retries, then loop to create a fresh login.
             _sessions.TryRemove(new KeyValuePair<int, Lazy<Task<DocumensoPortalSession>>>(tenantId, lazy));
+            if (retried)
+                return task;
+            retried = true;
         }
     }
 
