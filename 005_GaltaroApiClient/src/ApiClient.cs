@@ -90,15 +90,15 @@ public partial class ApiClient
     }
 
     /// <summary>
-    /// A missing or zero Content-Length returns default without reading the body. A chunked reply
-    /// with no length header is therefore ignored too.
+    /// An empty body returns default without deserializing it. A chunked reply with no length
+    /// header is still read.
     /// </summary>
     public async Task<TResponse?> PostJsonAsync<TResponse>(string url, object body)
     {
         var content = new StringContent(JsonSerializer.Serialize(body, s_jsonOptions), Encoding.UTF8, "application/json");
         var response = await _http.PostAsync(endpointUri(url), content);
-        return response.Content.Headers.ContentLength > 0 ?
-            await response.Content.ReadFromJsonAsync<TResponse>(s_jsonOptions) : default;
+        var json = await response.Content.ReadAsStringAsync();
+        return string.IsNullOrEmpty(json) ? default : JsonSerializer.Deserialize<TResponse>(json, s_jsonOptions);
     }
 
     /// <summary>
