@@ -32,11 +32,11 @@ public class AppointmentClient(ApiClient client)
         await client.GetAsync<List<SchedulerAppointmentDto>>($"{ApiRoutes.Appointment}/{appointmentId}/{companyId}/{locationId}/{calendarId}");
 
     /// <summary>
-    /// Dates use the round-trip format, for example 2024-03-05T09:00:00.0000000. They are not
-    /// URL-escaped, so a value with a local offset carries a literal plus sign.
+    /// Dates use the round-trip format, for example 2024-03-05T09:00:00.0000000. They are
+    /// URL-escaped, so the plus sign of a local offset is sent as %2B.
     /// </summary>
     public async Task<List<SchedulerAppointmentDto>?> GetTileConflictsAsync(int companyId, int locationId, int calendarId, int tileId, DateTime from, DateTime to) =>
-        await client.GetAsync<List<SchedulerAppointmentDto>>($"{ApiRoutes.Appointment}/conflicts/{companyId}/{locationId}/{calendarId}?tileId={tileId}&from={from:O}&to={to:O}");
+        await client.GetAsync<List<SchedulerAppointmentDto>>($"{ApiRoutes.Appointment}/conflicts/{companyId}/{locationId}/{calendarId}?tileId={tileId}&from={Uri.EscapeDataString(from.ToString("O"))}&to={Uri.EscapeDataString(to.ToString("O"))}");
 
     public async Task<List<AdornmentTemplateDto>?> GetAdornmentTemplatesAsync() =>
         await client.GetAsync<List<AdornmentTemplateDto>>($"{ApiRoutes.Appointment}/adornment-templates");
