@@ -286,7 +286,7 @@ namespace Galtaro.Api.Client.Areas.Messaging
         /// This request type is shared by the testing and clear-tests calls. The provider name goes
         /// both into the URL segment and into the body.
         /// </summary>
-        private sealed class SetProviderTestingProviderRequest { public string ProviderName { get; set; } = string.Empty; }
+        public sealed class SetProviderTestingProviderRequest { public string ProviderName { get; set; } = string.Empty; }
 
         /// <summary>Sets a provider in testing status so any user can select it.</summary>
         public Task<bool> SetProviderTestingAsync(string providerName)
