@@ -226,7 +226,7 @@ public partial class MessagingArea(IRestClientService restClientService)
 
     public async Task DeleteSmsTemplateAsync(int id, CancellationToken cancellationToken)
     {
-        var request = new RestRequest($"api/messaging/sms-templates/{id}");
+        var request = new RestRequest($"api/messaging/sms-templates/{id}", Method.Delete);
         await restClientService.ExecuteRequestAsync(request, cancellationToken);
     }
 
