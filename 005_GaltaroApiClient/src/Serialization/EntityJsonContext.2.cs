@@ -75,6 +75,7 @@ namespace Galtaro.Api.Client.Serialization;
 [JsonSerializable(typeof(IReadOnlyList<CustomFieldAdminDto>))]
 [JsonSerializable(typeof(CustomListFieldValueDto))]
 [JsonSerializable(typeof(List<CustomListFieldValueDto>))]
+[JsonSerializable(typeof(IReadOnlyList<CustomListFieldValueDto>))]
 [JsonSerializable(typeof(CustomFieldLookupDto))]
 [JsonSerializable(typeof(List<CustomFieldLookupDto>))]
 [JsonSerializable(typeof(CustomFieldTemplateDto))]
