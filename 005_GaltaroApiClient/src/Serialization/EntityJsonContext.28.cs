@@ -39,11 +39,11 @@ namespace Galtaro.Api.Client.Serialization {
                         return typeof(CustomerPaymentAccountDto).GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
                     },
                     SerializeHandler = CustomerPaymentAccountDtoSerializeHandler,
-                    PolymorphismOptions = new(),
                     TypeClassifierFactory = null
                 };
                 jsonTypeInfo4 = JsonMetadataServices.CreateObjectInfo<CustomerPaymentAccountDto>(options, info);
                 jsonTypeInfo4.NumberHandling = null;
+                jsonTypeInfo4.PolymorphismOptions = new();
             }
 
             // Set on both paths, so converter-based metadata is also tied to this context.

@@ -163,10 +163,10 @@ namespace Galtaro.Api.Client.Serialization
                     PropertyMetadataInitializer = _ => PetDetailDtoPropInit(options),
                     ConstructorAttributeProviderFactory = static  () => typeof(global::Galtaro.Data.Dto.PetContainment.PetDetailDto).GetConstructor(BindingFlags.Public | BindingFlags.Instance | BindingFlags.NonPublic, null, Array.Empty<Type>(), null),
                     SerializeHandler = PetDetailDtoSerializeHandler,
-                    PolymorphismOptions = new()
                 };
                 jsonTypeInfo = JsonMetadataServices.CreateObjectInfo<global::Galtaro.Data.Dto.PetContainment.PetDetailDto>(options, objectInfo);
                 jsonTypeInfo.NumberHandling = null;
+                jsonTypeInfo.PolymorphismOptions = new();
             }
 
             jsonTypeInfo.OriginatingResolver = this;

@@ -98,11 +98,11 @@ public partial class EventJsonContext : JsonSerializerContext, IJsonTypeInfoReso
             JsonCollectionInfoValues<Dictionary<int, string>> collectionInfo = new()
             {
                 ObjectCreator = static () => new Dictionary<int, string>(),
-                PolymorphismOptions = new(),
             };
 
             jsonTypeInfo = JsonMetadataServices.CreateDictionaryInfo<Dictionary<int, string>, int, string>(options, collectionInfo);
             jsonTypeInfo.NumberHandling = default;
+            jsonTypeInfo.PolymorphismOptions = new();
         }
 
         jsonTypeInfo.OriginatingResolver = this;
@@ -116,11 +116,11 @@ public partial class EventJsonContext : JsonSerializerContext, IJsonTypeInfoReso
             JsonCollectionInfoValues<IReadOnlyList<decimal>> collectionInfo = new()
             {
                 SerializeHandler = IReadOnlyListDecimalSerializeHandler,
-                PolymorphismOptions = new(),
             };
 
             jsonTypeInfo = JsonMetadataServices.CreateIEnumerableInfo<IReadOnlyList<decimal>, decimal>(options, collectionInfo);
             jsonTypeInfo.NumberHandling = default;
+            jsonTypeInfo.PolymorphismOptions = new();
         }
 
         jsonTypeInfo.OriginatingResolver = this;
@@ -151,11 +151,11 @@ public partial class EventJsonContext : JsonSerializerContext, IJsonTypeInfoReso
             JsonCollectionInfoValues<IReadOnlyList<DateOnly?>> collectionInfo = new()
             {
                 SerializeHandler = IReadOnlyListNullableDateOnlySerializeHandler,
-                PolymorphismOptions = new(),
             };
 
             jsonTypeInfo = JsonMetadataServices.CreateIEnumerableInfo<IReadOnlyList<DateOnly?>, DateOnly?>(options, collectionInfo);
             jsonTypeInfo.NumberHandling = default;
+            jsonTypeInfo.PolymorphismOptions = new();
         }
 
         jsonTypeInfo.OriginatingResolver = this;
@@ -186,11 +186,11 @@ public partial class EventJsonContext : JsonSerializerContext, IJsonTypeInfoReso
             JsonCollectionInfoValues<IReadOnlyList<CustomFieldLinkDto>> collectionInfo = new()
             {
                 SerializeHandler = IReadOnlyListCustomFieldLinkDtoSerializeHandler,
-                PolymorphismOptions = new(),
             };
 
             jsonTypeInfo = JsonMetadataServices.CreateIEnumerableInfo<IReadOnlyList<CustomFieldLinkDto>, Galtaro.Data.Dto.CustomFields.CustomFieldLinkDto>(options, collectionInfo);
             jsonTypeInfo.NumberHandling = default;
+            jsonTypeInfo.PolymorphismOptions = new();
         }
 
         jsonTypeInfo.OriginatingResolver = this;

@@ -86,13 +86,11 @@ namespace Galtaro.Api.Client.Serialization
                     ConstructorParameterMetadataInitializer = null,
                     ConstructorAttributeProviderFactory = static () => typeof(global::Galtaro.Data.Dto.Messaging.Email.EmailMessageDto).GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, System.Array.Empty<Type>(), null),
                     SerializeHandler = EmailMessageDtoSerializeHandler,
-                    PolymorphismOptions = new()
-                    {
-                    },
                     TypeClassifierFactory = null
                 };
                 jsonTypeInfo = JsonMetadataServices.CreateObjectInfo<global::Galtaro.Data.Dto.Messaging.Email.EmailMessageDto>(options, objectInfo);
                 jsonTypeInfo.NumberHandling = null;
+                jsonTypeInfo.PolymorphismOptions = new();
             }
             // Set on both paths so the returned info is tied to this context even when it came
             // from a runtime converter.

@@ -207,11 +207,11 @@ namespace Galtaro.Api.Client.Serialization
                         ConstructorParameterMetadataInitializer = null,
                         ConstructorAttributeProviderFactory = static () => typeof(global::Galtaro.Data.Dto.Shared.NamedLookupDto).GetConstructor(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Array.Empty<Type>(), null),
                         SerializeHandler = NamedLookupDtoSerializeHandler,
-                        PolymorphismOptions = new(),
                         TypeClassifierFactory = null,
                     };
                     jsonTypeInfo = JsonMetadataServices.CreateObjectInfo<global::Galtaro.Data.Dto.Shared.NamedLookupDto>(options, objectInfo);
                     jsonTypeInfo.NumberHandling = null;
+                    jsonTypeInfo.PolymorphismOptions = new();
                 }
                 jsonTypeInfo.OriginatingResolver = this;
                 return jsonTypeInfo;

@@ -107,13 +107,13 @@ namespace Galtaro.Api.Client.Serialization
                     ConstructorParameterMetadataInitializer = null,
                     ConstructorAttributeProviderFactory = static () => typeof(global::Galtaro.Data.Dto.Products.ProductDto).GetConstructor(global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic, binder: null, global::System.Type.EmptyTypes, modifiers: null),
                     SerializeHandler = ProductDtoSerializeHandler,
-                    PolymorphismOptions = new(),
                     TypeClassifierFactory = null,
                 };
                 // The parameterless constructor is used for deserialization, and properties are
                 // assigned through the setters declared in ProductDtoPropInit.
                 jsonTypeInfo = JsonMetadataServices.CreateObjectInfo<global::Galtaro.Data.Dto.Products.ProductDto>(options, objectInfo);
                 jsonTypeInfo.NumberHandling = null;
+                jsonTypeInfo.PolymorphismOptions = new();
             }
             // Setting the originating resolver on both paths ties the returned type info to this
             // context.
@@ -331,13 +331,13 @@ namespace Galtaro.Api.Client.Serialization
                     ConstructorParameterMetadataInitializer = null,
                     ConstructorAttributeProviderFactory = static () => typeof(global::Galtaro.Data.Dto.Products.ProductEquipmentMaintenanceDto).GetConstructor(global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic, binder: null, global::System.Type.EmptyTypes, modifiers: null),
                     SerializeHandler = ProductEquipmentMaintenanceDtoSerializeHandler,
-                    PolymorphismOptions = new(),
                     TypeClassifierFactory = null,
                 };
                 jsonTypeInfo = JsonMetadataServices.CreateObjectInfo<global::Galtaro.Data.Dto.Products.ProductEquipmentMaintenanceDto>(options, objectInfo);
                 // Leaving NumberHandling null defers to the options, so numbers written as strings
                 // are accepted only if the options allow it.
                 jsonTypeInfo.NumberHandling = null;
+                jsonTypeInfo.PolymorphismOptions = new();
             }
             jsonTypeInfo.OriginatingResolver = this;
             return jsonTypeInfo;

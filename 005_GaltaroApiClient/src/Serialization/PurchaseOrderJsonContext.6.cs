@@ -88,7 +88,6 @@ namespace Galtaro.Api.Client.Serialization
                     ConstructorParameterMetadataInitializer = null,
                     ConstructorAttributeProviderFactory = () => typeof(global::Galtaro.Data.Dto.PurchaseOrders.PurchaseOrderItemDto).GetConstructor(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, global::System.Array.Empty<global::System.Type>(), modifiers: null),
                     SerializeHandler = PurchaseOrderItemDtoSerializeHandler,
-                    PolymorphismOptions = new(),
                     TypeClassifierFactory = null,
                 };
                 // Object metadata is built from the options passed in. A type info created for one
@@ -97,6 +96,7 @@ namespace Galtaro.Api.Client.Serialization
                 // A null NumberHandling leaves the options-level setting in force. Whether numbers
                 // may be read from strings is decided there, not per type.
                 jsonTypeInfo.NumberHandling = default(global::System.Text.Json.Serialization.JsonNumberHandling?);
+                jsonTypeInfo.PolymorphismOptions = new();
             }
             // This context is recorded as the source of the type info, including when a custom
             // converter supplied it. The options use this to tell which resolver produced the
