@@ -51,7 +51,7 @@ namespace Galtaro.Api.Client.Serialization;
 [JsonSerializable(typeof(RunCommandResult))]
 [JsonSerializable(typeof(List<RunCommandResult>))]
 [JsonSerializable(typeof(Words.RunCommandResponse))]
-[JsonSerializable(typeof(RunCommandResponse))]
+[JsonSerializable(typeof(RunCommandResponse), TypeInfoPropertyName = "CommandRunCommandResponse")]
 [JsonSerializable(typeof(CommandDto))]
 [JsonSerializable(typeof(List<CommandDto>))]
 [JsonSerializable(typeof(CommandTranscriptDetailDto))]
