@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.Immutable;
-using Galtaro.Api.Client.Areas.Messaging.MessagingArea;
+using static Galtaro.Api.Client.Areas.Messaging.MessagingArea;
 using Galtaro.Data.Dto.MessageTemplates;
 using Galtaro.Data.Dto.Messaging;
 using Galtaro.Data.Dto.Messaging.Email;
