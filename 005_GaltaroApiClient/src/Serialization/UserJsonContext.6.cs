@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Text.Json.Serialization;
-using Galtaro.Api.Client.Areas.User.UserArea;
+using static Galtaro.Api.Client.Areas.User.UserArea;
 using Galtaro.Data.Dto.Security;
 using Galtaro.Data.Dto.TenantAdmin;
 
