@@ -425,14 +425,15 @@ public class OrderServices : BaseClient, IOrderServices
     }
 
     /// <summary>
-    /// Unlike the other POST methods, this reads the body without checking the status code. A
-    /// failed search is therefore parsed as a result, or fails during deserialization, and it does
-    /// not go through GetErrorMessageAsync.
+    /// The body is read only after a success status. A failed search is raised as
+    /// InvalidOperationException carrying the message from GetErrorMessageAsync.
     /// </summary>
     public async Task<AdvancedOrderSearchResultDto?> AdvancedSearchAsync(AdvancedOrderSearchRequestDto request)
     {
         using var httpClient = GetClient();
         var response = await httpClient.PostAsJsonAsync("api/Orders/advanced-search", request, OrderJsonContext.Default.AdvancedOrderSearchRequestDto);
+        if (!response.IsSuccessStatusCode)
+            throw new InvalidOperationException(await GetErrorMessageAsync(response));
         return await response.Content.ReadFromJsonAsync(OrderJsonContext.Default.AdvancedOrderSearchResultDto);
     }
 }
