@@ -100,6 +100,7 @@ namespace Galtaro.Components.Scheduler.Controls
 
 			// Buttons
 			var buttonsGrid = new Grid { ColumnSpacing = 8d };
+			Grid.SetRow(buttonsGrid, 3);
 			buttonsGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
 			// The star column takes the slack, pushing the two Auto columns after it to the right
 			// edge.
@@ -124,13 +125,16 @@ namespace Galtaro.Components.Scheduler.Controls
 				Visibility = Visibility.Collapsed,
 				Content = "Apply"
 			};
+			ApplyDatesButton = applyDatesButton;
+			Grid.SetColumn(applyDatesButton, 2);
+			applyDatesButton.Click += OnApplyDatesButtonClick;
 			buttonsGrid.Children.Add(applyDatesButton);
 
 			// Resize grip
 			var resizeGlyph = new Microsoft.UI.Xaml.Shapes.Path
 			{
 				RenderTransformOrigin = new Windows.Foundation.Point(0.5, 0.5),
-				Data = (Geometry)ResizeGlyphData,
+				Data = (Geometry)Microsoft.UI.Xaml.Markup.XamlBindingHelper.ConvertValue(typeof(Geometry), ResizeGlyphData),
 				RenderTransform = new RotateTransform { Angle = 270d }
 			};
 			var resizeViewbox = new Viewbox
@@ -151,6 +155,7 @@ namespace Galtaro.Components.Scheduler.Controls
 				VerticalAlignment = VerticalAlignment.Bottom
 			};
 			resizeGrip.Children.Add(resizeViewbox);
+			Grid.SetColumn(resizeGrip, 3);
 			buttonsGrid.Children.Add(resizeGrip);
 
 			pickerContainer.Children.Add(buttonsGrid);
