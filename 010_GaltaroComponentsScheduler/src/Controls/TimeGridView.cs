@@ -463,7 +463,7 @@ internal sealed partial class TimeGridView : UserControl, ISelectionView
 
         foreach (UIElement column in panel.Children)
         {
-            if (!ReferenceEquals(column, _overlay))
+            if (!ReferenceEquals(column, _overlay) && !ReferenceEquals(column, _adornmentLayer))
             {
                 Canvas.SetZIndex(column, 0);
             }
