@@ -274,6 +274,7 @@ internal sealed class PlannerTimelineInteraction
         {
             _appt = hitLayout.Appointment;
             _mode = Mode.Click;
+            _overlay.CapturePointer(e.Pointer);
             e.Handled = true;
             return;
         }
@@ -312,6 +313,9 @@ internal sealed class PlannerTimelineInteraction
             _appt = null;
             _mode = Mode.None;
         }
+
+        if (_mode != Mode.None)
+            _overlay.CapturePointer(e.Pointer);
 
         e.Handled = true;
     }
@@ -366,14 +370,14 @@ internal sealed class PlannerTimelineInteraction
             {
                 // Resizing keeps the opposite edge fixed and enforces MinDurationMinutes. The
                 // ghost stays on the band where the press happened.
-                double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), 0, _origEndMin - MinDurationMinutes);
+                double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), 0, Math.Max(0, _origEndMin - MinDurationMinutes));
                 DrawGhost(_grabBandIndex, value, _origEndMin, _appt);
                 break;
             }
 
             case Mode.ResizeEnd:
             {
-                double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), _origStartMin + MinDurationMinutes, _totalMinutes);
+                double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), Math.Min(_origStartMin + MinDurationMinutes, _totalMinutes), _totalMinutes);
                 DrawGhost(_grabBandIndex, _origStartMin, value, _appt);
                 break;
             }
@@ -453,7 +457,7 @@ internal sealed class PlannerTimelineInteraction
             case Mode.ResizeStart:
                 if (appt is not null && moved)
                 {
-                    double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), 0, _origEndMin - MinDurationMinutes);
+                    double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), 0, Math.Max(0, _origEndMin - MinDurationMinutes));
                     _onResize(appt, BandResource(_grabBandIndex), value, _origEndMin, extend);
                 }
 
@@ -462,7 +466,7 @@ internal sealed class PlannerTimelineInteraction
             case Mode.ResizeEnd:
                 if (appt is not null && moved)
                 {
-                    double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), _origStartMin + MinDurationMinutes, _totalMinutes);
+                    double value = Math.Clamp(Snap(pos.X / _pixelsPerMinute), Math.Min(_origStartMin + MinDurationMinutes, _totalMinutes), _totalMinutes);
                     _onResize(appt, BandResource(_grabBandIndex), _origStartMin, value, extend);
                 }
 

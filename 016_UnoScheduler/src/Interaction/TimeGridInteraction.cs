@@ -209,6 +209,10 @@ internal sealed class TimeGridInteraction
                 _createStartMin = Snap(p.Y / PxPerMin);
             }
         }
+        if (_mode != Mode.None)
+        {
+            _overlay.CapturePointer(e.Pointer);
+        }
         e.Handled = true;
     }
 
