@@ -889,8 +889,9 @@ private static void Place(FrameworkElement element, int column, int row)
                     const double minLayerSize = 60;
                     // Each layer keeps at least 60. Example: total 200 and a drag of -180 from 150
                     // gives Clamp(-30, 60, 140) = 60. If the total is under 120 the minimum is
-                    // larger than the maximum and Math.Clamp throws.
-                    double newPrev = Math.Clamp(startPrev + cumulative, minLayerSize, total - minLayerSize);
+                    // half of the total instead.
+                    double minPrev = Math.Min(minLayerSize, total / 2);
+                    double newPrev = Math.Clamp(startPrev + cumulative, minPrev, total - minPrev);
                     double newNext = total - newPrev;
 
                     stack.RowDefinitions[prevTrack].Height =
@@ -1030,11 +1031,12 @@ private static void Place(FrameworkElement element, int column, int row)
                 {
                     double total = startPrev + startNext;
                     const double minSlotWidthDip = 60;
+                    double minPrev = Math.Min(minSlotWidthDip, total / 2);
 
                     double newPrev = Math.Clamp(
                         startPrev + cumulative,
-                        minSlotWidthDip,
-                        total - minSlotWidthDip);
+                        minPrev,
+                        total - minPrev);
 
                     double newNext = total - newPrev;
 
