@@ -148,6 +148,22 @@ internal sealed class DockItemHeader : Grid
             CommitDrag(commit: false);
         }), handledEventsToo: true);
 
+        // Leaving the header before the drag starts ends the press, since the release would
+        // not be seen without capture.
+        AddHandler(UIElement.PointerExitedEvent, new PointerEventHandler((_, e) =>
+        {
+            if (!pressed || dragging || e.Pointer.PointerId != pressedPointer)
+            {
+                return;
+            }
+            var p = e.GetCurrentPoint(this).Position;
+            if (p.X >= 0 && p.Y >= 0 && p.X < ActualWidth && p.Y < ActualHeight)
+            {
+                return;
+            }
+            CommitDrag(commit: false);
+        }), handledEventsToo: true);
+
         // Capture loss that bubbles up from a child, or that happens outside a drag, is ignored.
         PointerCaptureLost += (_, e) =>
         {
