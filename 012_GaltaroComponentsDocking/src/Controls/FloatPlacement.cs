@@ -120,7 +120,12 @@ internal static class FloatPlacement
 		width = Math.Clamp(width, Math.Min(MinWidth, maxW), Math.Max(maxW, 1));
 		height = Math.Clamp(height, Math.Min(MinHeight, maxH), Math.Max(maxH, 1));
 		if (cursorApplied)
-			y = Math.Max(y, area.Y); // x kept as anchored
+		{
+			// Re-anchored on the fitted width so the grab point stays inside the client area.
+			x = request.Cursor.GetValueOrDefault().X - insets.Left
+				- Math.Clamp(request.GrabX, 16, Math.Max(16, width - insets.Horizontal - 16));
+			y = Math.Max(y, area.Y);
+		}
 		else
 		{
 			// Width is already no larger than the area, so this range is never empty.
