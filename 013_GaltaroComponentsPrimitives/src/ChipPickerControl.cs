@@ -293,7 +293,10 @@ public sealed partial class ChipPickerControl : UserControl
 
 			// Items is replaced only after SaveAsync completes; if it throws, the old list stays
 			// and only the busy flag is reset.
-			Items = WorkingItems;
+			if (ReadLocalValue(ItemsProperty) is not Microsoft.UI.Xaml.Data.BindingExpression)
+			{
+				Items = WorkingItems;
+			}
 		}
 		finally
 		{
