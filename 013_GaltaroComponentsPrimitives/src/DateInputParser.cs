@@ -154,14 +154,17 @@ internal static partial class DateInputParser
         for (var index = 0; index < fields.Length; index++)
         {
             var part = parts[index];
-            // Four is the widest part any field takes, which also keeps int.Parse from overflowing
+            // Four is the widest part any field takes, which also keeps int.TryParse from overflowing
             // on long digit runs.
             if (part.Length == 0 || part.Length > 4)
             {
                 return false;
             }
 
-            var value = int.Parse(part, CultureInfo.InvariantCulture);
+            if (!int.TryParse(part, NumberStyles.Integer, CultureInfo.InvariantCulture, out var value))
+            {
+                return false;
+            }
             switch (fields[index])
             {
                 case Field.Month:

@@ -135,6 +135,6 @@ internal static partial class TimeInputParser
     }
 
     // An hour, optional minutes (with or without a colon), then an A or P marker.
-    [GeneratedRegex(@"^(\d{1,2})(?::(\d{1,2})|(\d{2}))?\s*([AP])\.?M?\.?$")]
+    [GeneratedRegex(@"^([0-9]{1,2})(?::([0-9]{1,2})|([0-9]{2}))?\s*([AP])\.?M?\.?$")]
     private static partial Regex MarkerPattern();
 }

@@ -29,6 +29,14 @@ public class TypedInputTests
         Assert.False(DateInputParser.TryParse(input, Today, new CultureInfo("en-US"), out _));
     }
 
+    [Fact]
+    public void Digits_of_another_script_are_refused_not_thrown()
+    {
+        // Full-width "3/4" and "9P", as an IME types them.
+        Assert.False(DateInputParser.TryParse("\uFF13/\uFF14", Today, new CultureInfo("en-US"), out _));
+        Assert.False(TimeInputParser.TryParse("\uFF19P", out _));
+    }
+
     [Theory]
     [InlineData("7", 7, 0)]
     [InlineData("945", 9, 45)]
