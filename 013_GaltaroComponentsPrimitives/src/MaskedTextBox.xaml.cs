@@ -184,7 +184,15 @@ public sealed partial class MaskedTextBox : UserControl
 		if (!this.HasMask)
 		{
 			// With no mask, the box content is mirrored verbatim into Text.
-			Text = PART_Box.Text;
+			_suppress = true;
+			try
+			{
+				Text = PART_Box.Text;
+			}
+			finally
+			{
+				_suppress = false;
+			}
 			_prevText = PART_Box.Text;
 			return;
 		}
