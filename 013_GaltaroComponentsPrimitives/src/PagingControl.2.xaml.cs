@@ -129,12 +129,13 @@ namespace Galtaro.Components.Primitives
 			PART_CompactIndicatorText.Name = "PART_CompactIndicatorText";
 			PART_CompactIndicatorText.TextTrimming = TextTrimming.CharacterEllipsis;
 
-			var indicatorContent = new StackPanel
+			var indicatorContent = new Grid
 			{
-				Orientation = Orientation.Horizontal,
-				Spacing = 4,
+				ColumnSpacing = 4,
 				VerticalAlignment = VerticalAlignment.Center,
 			};
+			indicatorContent.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+			indicatorContent.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
 			indicatorContent.Children.Add(PART_CompactIndicatorText);
 			indicatorContent.Children.Add(new FontIcon
 			{
@@ -142,6 +143,7 @@ namespace Galtaro.Components.Primitives
 				FontSize = 10,
 				VerticalAlignment = VerticalAlignment.Center,
 			});
+			Grid.SetColumn((FrameworkElement)indicatorContent.Children[1], 1);
 
 			PART_CompactPages = new StackPanel
 			{
@@ -199,13 +201,17 @@ namespace Galtaro.Components.Primitives
 			PART_CompactNext = CreateNavigationButton("PART_CompactNext", ">", "Next page");
 			PART_CompactNext.Click += OnNextClick;
 
-			var bar = new StackPanel
+			var bar = new Grid
 			{
-				Orientation = Orientation.Horizontal,
-				Spacing = 4,
+				ColumnSpacing = 4,
 				VerticalAlignment = VerticalAlignment.Center,
 				HorizontalAlignment = HorizontalAlignment.Stretch,
 			};
+			bar.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+			bar.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+			bar.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+			Grid.SetColumn(PART_CompactIndicator, 1);
+			Grid.SetColumn(PART_CompactNext, 2);
 			bar.Children.Add(PART_CompactPrev);
 			bar.Children.Add(PART_CompactIndicator);
 			bar.Children.Add(PART_CompactNext);
