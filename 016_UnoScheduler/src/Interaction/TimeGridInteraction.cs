@@ -272,7 +272,7 @@ internal sealed class TimeGridInteraction
             case Mode.ResizeTop:
             {
                 // The start can go no later than 15 minutes before the fixed end.
-                var newStart = Math.Clamp(Snap(p.Y / PxPerMin), 0, _origEndMin - MinDurationMinutes);
+                var newStart = Math.Clamp(Snap(p.Y / PxPerMin), 0, Math.Max(0, _origEndMin - MinDurationMinutes));
                 DrawGhost(_grabColumnIndex, newStart, _origEndMin, _appt);
                 break;
             }
@@ -280,7 +280,7 @@ internal sealed class TimeGridInteraction
             {
                 // The end can go no earlier than 15 minutes after the fixed start, and no later
                 // than midnight.
-                var newEnd = Math.Clamp(Snap(p.Y / PxPerMin), _origStartMin + MinDurationMinutes, 1440);
+                var newEnd = Math.Clamp(Snap(p.Y / PxPerMin), Math.Min(_origStartMin + MinDurationMinutes, 1440), 1440);
                 DrawGhost(_grabColumnIndex, _origStartMin, newEnd, _appt);
                 break;
             }
@@ -367,11 +367,11 @@ internal sealed class TimeGridInteraction
             }
             case Mode.ResizeTop when appt is not null && moved:
             {
-                var newStart = Math.Clamp(Snap(p.Y / PxPerMin), 0, _origEndMin - MinDurationMinutes);
+                var newStart = Math.Clamp(Snap(p.Y / PxPerMin), 0, Math.Max(0, _origEndMin - MinDurationMinutes));
                 _onResize(new AppointmentResizeArgs
                 {
                     Appointment = appt,
-                    NewStart = appt.Start.Date.AddMinutes(newStart),
+                    NewStart = _columns[_grabColumnIndex].Day.AddMinutes(newStart),
                     NewEnd = appt.End,
                     WithShift = withShift,
                 });
@@ -379,12 +379,12 @@ internal sealed class TimeGridInteraction
             }
             case Mode.ResizeBottom when appt is not null && moved:
             {
-                var newEnd = Math.Clamp(Snap(p.Y / PxPerMin), _origStartMin + MinDurationMinutes, 1440);
+                var newEnd = Math.Clamp(Snap(p.Y / PxPerMin), Math.Min(_origStartMin + MinDurationMinutes, 1440), 1440);
                 _onResize(new AppointmentResizeArgs
                 {
                     Appointment = appt,
                     NewStart = appt.Start,
-                    NewEnd = appt.Start.Date.AddMinutes(newEnd),
+                    NewEnd = _columns[_grabColumnIndex].Day.AddMinutes(newEnd),
                     WithShift = withShift,
                 });
                 break;
@@ -618,15 +618,21 @@ internal sealed class TimeGridInteraction
             case Mode.Move when (dC != 0 || dT != 0) && _onMoveMany is not null:
             {
                 var items = new List<AppointmentMoveItem>(_group.Count);
+                var seen = new List<AppointmentModel>();
                 foreach (var g in _group)
                 {
+                    if (seen.Any(s => Same(s, g.Appt)))
+                    {
+                        continue;
+                    }
+                    seen.Add(g.Appt);
                     var toCol = g.Col + dC;
-                    var start = _columns[toCol].Day.AddMinutes(g.StartMin + dT);
+                    var start = g.Appt.Start + (_columns[toCol].Day - _columns[g.Col].Day) + TimeSpan.FromMinutes(dT);
                     items.Add(new AppointmentMoveItem
                     {
                         Appointment = g.Appt,
                         NewStart = start,
-                        NewEnd = start.AddMinutes(g.EndMin - g.StartMin),
+                        NewEnd = start + (g.Appt.End - g.Appt.Start),
                         FromResourceId = _columns[g.Col].ResourceId,
                         ToResourceId = _columns[toCol].ResourceId,
                     });
@@ -650,18 +656,20 @@ internal sealed class TimeGridInteraction
         foreach (var g in _group)
         {
             // _group holds one entry per layout, so an appointment laid out in several columns
-            // appears more than once. Only its first entry is emitted, to avoid resizing it twice.
+            // appears more than once. Only one item is emitted per appointment, to avoid resizing
+            // it twice; a top resize reads its first entry and a bottom resize its last.
             if (seen.Any(s => Same(s, g.Appt)))
             {
                 continue;
             }
             seen.Add(g.Appt);
-            var day = g.Appt.Start.Date;
+            var e = top ? g : _group.Last(x => Same(x.Appt, g.Appt));
+            var day = _columns[e.Col].Day;
             items.Add(new AppointmentResizeItem
             {
                 Appointment = g.Appt,
-                NewStart = top ? day.AddMinutes(g.StartMin + delta) : g.Appt.Start,
-                NewEnd = top ? g.Appt.End : day.AddMinutes(g.EndMin + delta),
+                NewStart = top ? day.AddMinutes(e.StartMin + delta) : g.Appt.Start,
+                NewEnd = top ? g.Appt.End : day.AddMinutes(e.EndMin + delta),
             });
         }
         return items;
