@@ -69,17 +69,20 @@ public sealed class TimelineLanePanel : Panel
 
     protected override Size MeasureOverride(Size availableSize)
     {
-        // Honour the parent's provided width when available; otherwise report zero width.
+        // Honour the parent's provided width when available; otherwise report the children's extent.
         double height = Math.Max(1, RowCount) * RowHeight;
+        double extent = 0;
         foreach (UIElement child in Children)
         {
             double width = Math.Max(0, GetDurationMinutes(child) * PixelsPerMinute);
+            extent = Math.Max(extent, GetStartMinutes(child) * PixelsPerMinute + width);
             // Measure each child at its span width and one row's height; the
             // actual layout is applied in ArrangeOverride via Arrange().
             child.Measure(new Size(width, RowHeight));
         }
-        // Under an infinite width, such as a horizontal ScrollViewer, the reported width is zero.
-        return new Size(double.IsInfinity(availableSize.Width) ? 0 : availableSize.Width, height);
+        // Under an infinite width, such as a horizontal ScrollViewer, the reported width is the
+        // right edge of the furthest child.
+        return new Size(double.IsInfinity(availableSize.Width) ? extent : availableSize.Width, height);
     }
 
     protected override Size ArrangeOverride(Size finalSize)
