@@ -236,7 +236,7 @@ public partial record AutoRenewModel
                 }
                 finally
                 {
-                    await State.SetAsync(IsBusy, false, ct);
+                    await State.SetAsync(IsBusy, false, default);
                 }
             });
 

@@ -129,7 +129,7 @@ public partial record FulfillmentModel
             }
             finally
             {
-                await State.SetAsync(IsBusy, false, ct);
+                await State.SetAsync(IsBusy, false, default);
             }
         });
 

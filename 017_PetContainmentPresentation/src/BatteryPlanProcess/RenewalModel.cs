@@ -112,7 +112,7 @@ namespace PetContainment.Presentation.BatteryPlanProcess
                 finally
                 {
                     // IsBusy is cleared in finally so a failed load still ends the busy state.
-                    await IsBusy.SetAsync(false, ct);
+                    await IsBusy.SetAsync(false, default);
                 }
             });
 

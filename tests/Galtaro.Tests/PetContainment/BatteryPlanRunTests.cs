@@ -56,4 +56,45 @@ public class BatteryPlanRunTests
         Assert.Equal("Posted 2 shipment(s) across 1 order(s).", await step.StatusMessage);
         Directory.Delete(folder, recursive: true);
     }
+
+    [Fact]
+    public async Task Fulfillment_is_no_longer_busy_after_it_is_hidden_while_its_summary_loads()
+    {
+        using var summaryAsked = new ManualResetEventSlim();
+        using var summaryAnswer = new ManualResetEventSlim();
+        using var server = new GaltaroClientTests.LoopbackServer((request, body) =>
+        {
+            var path = request.Url!.AbsolutePath;
+            if (path == "/meta/CompanyDto")
+                return (200, """{"items":[{"id":1,"name":"North"}],"deletedIds":[],"version":"v1"}""");
+            if (path.EndsWith("/process/fulfillment-summary"))
+            {
+                summaryAsked.Set();
+                summaryAnswer.Wait(TimeSpan.FromSeconds(10));
+                return (200, """[{"sku":"RB-9V","deliveryMethod":"Ship","sendMethod":"Mail","quantity":2}]""");
+            }
+            return path.StartsWith("/meta/") ? (200, """{"items":[],"deletedIds":[],"version":"v1"}""") : (404, string.Empty);
+        });
+        var client = new GaltaroClient(NullLogger<GaltaroClient>.Instance, new RestClient(new RestClientOptions(server.BaseUrl)));
+        await client.InitializeAsync("token", "refresh", "demo", "admin@demo.test");
+        var folder = Path.Combine(Path.GetTempPath(), "galtaro-cache-" + Guid.NewGuid().ToString("N"));
+        var cache = new CacheService(new CacheStorageService(folder), client, new CacheLookup(), new CapabilityService(), NullLogger<CacheService>.Instance);
+        await cache.SeedReferencesAsync(fetchFresh: true, default);
+
+        var run = new BatteryPlanProcessModel(client, new ControlRegistry(), cache);
+        var step = new FulfillmentModel(run.ProcessDate, run.SelectedCompanyIds, client, cache, NullLogger<FulfillmentModel>.Instance);
+        step.Summary.ForEach((_, _) => ValueTask.CompletedTask);
+        await step.IsVisible.SetAsync(true);
+        Assert.True(summaryAsked.Wait(TimeSpan.FromSeconds(10)));
+        Assert.True(await step.IsBusy);
+
+        // The step is hidden while its summary is still loading; the load then finishes.
+        await step.IsVisible.SetAsync(false);
+        summaryAnswer.Set();
+
+        for (var i = 0; i < 50 && await step.IsBusy; i++)
+            await Task.Delay(100);
+        Assert.False(await step.IsBusy);
+        Directory.Delete(folder, recursive: true);
+    }
 }
