@@ -471,8 +471,8 @@ public sealed partial class EntityBatteryPlansControl : UserControl
                 FontSize = 13
             };
 
-            // current is always the first of the schedule's month in the year shown, so "of month"
-            // picks that first day.
+            // current is always the first of the schedule's month in the year shown; "of month"
+            // picks the schedule's day in that month, clamped to the month's length.
             var current = new DateOnly(year, row.ScheduleDate.Month, 1);
             resetBtn.Content = current.Year;
             // quick picks: day of month, month of year, latest pickable date
@@ -480,10 +480,10 @@ public sealed partial class EntityBatteryPlansControl : UserControl
             // Marking the press handled keeps the button's own press handling out of the way. The
             // pick runs from Tapped.
             dayBtn.PointerPressed += (_, e) => e.Handled = true;
-            dayBtn.Tapped += (_, __) => PickDate(row, flyout, current);
+            dayBtn.Tapped += (_, __) => PickDate(row, flyout, new DateOnly(current.Year, current.Month, Math.Min(row.ScheduleDate.Day, DateTime.DaysInMonth(current.Year, current.Month))));
             // The day is the later of day 1 and MinPickable's day. With MinPickable on the 15th,
-            // March of the year shown becomes 15 March.
-            var monthDate = new DateOnly(current.Year, row.ScheduleDate.Month, Math.Max(row.MinPickable.Day, current.Day));
+            // March of the year shown becomes 15 March. The day is capped at the month's length.
+            var monthDate = new DateOnly(current.Year, row.ScheduleDate.Month, Math.Min(Math.Max(row.MinPickable.Day, current.Day), DateTime.DaysInMonth(current.Year, row.ScheduleDate.Month)));
             var monthBtn = new Button { Padding = new Thickness(3, 5, 3, 3), Content = new TextBlock { FontSize = 10, HorizontalAlignment = HorizontalAlignment.Stretch, TextAlignment = Microsoft.UI.Xaml.TextAlignment.Center, TextWrapping = TextWrapping.Wrap, Inlines = { new Microsoft.UI.Xaml.Documents.Run { Text = new DateTime(2000, monthDate.Month, 1).ToString("MMM"), FontWeight = Microsoft.UI.Text.FontWeights.Bold, FontSize = 13 }, new Microsoft.UI.Xaml.Documents.LineBreak(), new Microsoft.UI.Xaml.Documents.Run { Text = $"of year", FontSize = 10 } } }, BorderThickness = new Thickness(0), HorizontalAlignment = HorizontalAlignment.Stretch, IsEnabled = monthDate != current };
             monthBtn.PointerPressed += (_, e) => e.Handled = true;
             monthBtn.Tapped += (_, __) => PickDate(row, flyout, monthDate);
@@ -495,6 +495,11 @@ public sealed partial class EntityBatteryPlansControl : UserControl
             // the year button reveals the quick picks below the header
             resetBtn.Click += (_, _) =>
             {
+                if (dayBtn.Parent is Panel previousGrid)
+                {
+                    previousGrid.Children.Clear();
+                }
+
                 // Clicking the year replaces the panel with the header plus a 2×2 grid. Day and
                 // month fill the first row.
                 BlockPanelContent(panel,
