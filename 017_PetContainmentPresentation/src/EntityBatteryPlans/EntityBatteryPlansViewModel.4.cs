@@ -16,7 +16,7 @@ namespace PetContainment.Presentation.EntityBatteryPlans;
 
 [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
 [global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(EntityBatteryPlansModel))]
-public class EntityBatteryPlansViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
+public partial class EntityBatteryPlansViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 {
     /// <summary>
     /// Because model is dynamic, the target methods are resolved at run time, so a renamed or
