@@ -718,7 +718,7 @@ namespace QuickBooksOnline.Presentation.BillSend
 							__nameScope.RegisterName("BillRowContainer", __p1);
 							__that.BillRowContainer = __p1;
 							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(__p1, global::Microsoft.UI.Xaml.Controls.Border.BorderBrushProperty, "CardStrokeColorDefaultBrush", isThemeResourceExtension: true, isHotReloadSupported: false, context: global::QuickBooksOnline.GlobalStaticResources.__ParseContext_);
-							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(__p1, global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty, "CardBackgroundFillColorDefaultBrush", isThemeResourceExtension: true, isHotReloadSupported: false, context: global::QuickBooksOnline.GlobalStaticResources.__ParseContext_);
+							global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(__p1, global::Microsoft.UI.Xaml.Controls.Border.BackgroundProperty, "CardBackgroundFillColorDefaultBrush", isThemeResourceExtension: true, isHotReloadSupported: false, context: global::QuickBooksOnline.GlobalStaticResources.__ParseContext_);
 							__p1.SetBinding(global::Microsoft.UI.Xaml.UIElement.OpacityProperty, new global::Microsoft.UI.Xaml.Data.Binding
 							{
 								Path = "RowOpacity"
