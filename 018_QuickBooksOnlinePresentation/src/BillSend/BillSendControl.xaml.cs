@@ -104,8 +104,6 @@ public sealed partial class BillSendControl : UserControl
         // The vendors and items steps show the work scroller; the bills step shows the
         // bills section in its place.
         var billsStep = step == BillsStepItem;
-        // The work scroller is also the target of ScrollRowIntoView, so the row scroll has an
-        // effect only while the scroller is visible.
         WorkScrollViewer.Visibility = billsStep ? Visibility.Collapsed : Visibility.Visible;
         VendorsSection.Visibility = step == VendorsStepItem ? Visibility.Visible : Visibility.Collapsed;
         ItemsSection.Visibility = step == ItemsStepItem ? Visibility.Visible : Visibility.Collapsed;
@@ -184,7 +182,7 @@ public sealed partial class BillSendControl : UserControl
     }
 
     /// <summary>
-    /// Scrolls the shared vertical scroller so the row's bill container is in view.
+    /// Scrolls the bills list's scroller so the row's bill container is in view.
     /// The container is resolved through the row's data context; if none is found,
     /// the scroll quietly does nothing.
     /// </summary>
@@ -198,13 +196,13 @@ public sealed partial class BillSendControl : UserControl
 
         try
         {
-            var transform = container.TransformToVisual(WorkScrollViewer);
+            var transform = container.TransformToVisual(BillsScrollViewer);
             var origin = transform.TransformPoint(new Point(0, 0));
             // The container's offset relative to the scroller is added to the current offset, so
             // the row's top lands at the top of the viewport. For example, an offset of 300 plus
             // an origin of 120 scrolls to 420.
-            var target = WorkScrollViewer.VerticalOffset + origin.Y;
-            WorkScrollViewer.ChangeView(null, target, null, disableAnimation: false);
+            var target = BillsScrollViewer.VerticalOffset + origin.Y;
+            BillsScrollViewer.ChangeView(null, target, null, disableAnimation: false);
         }
         catch
         {
