@@ -20,7 +20,7 @@ public static class BulkActionCatalog
 	/// the first candidate's <see cref="ResolveOption.ProductCompanyId"/>, falling back to the row's own
 	/// <see cref="CleanupRow.ProductCompanyId"/>.</summary>
 	private static int? BestCandidatePcId(CleanupRow row) =>
-		row.Options.FirstOrDefault(o => o.Kind == ResolveActionKind.Apply && o.ProductCompanyId.HasValue)?.ProductCompanyId
+		row.Options.FirstOrDefault(o => o.Kind == ResolveActionKind.Apply && !string.IsNullOrEmpty(o.QboItemId))?.ProductCompanyId
 		?? row.ProductCompanyId;
 
 	/// <summary>Maps each status to its bulk actions, in button order.</summary>
