@@ -632,9 +632,11 @@ public partial record CleanupModel
             entry.Text = skipped == 0
                 ? $"Bulk '{def.Label}': resolved {work.Count} row(s)"
                 : $"Bulk '{def.Label}': resolved {work.Count} row(s); {skipped} skipped (action not applicable)";
-            // Bulk refetches the active type from the server, replacing its row objects. The
+            // Bulk refetches the active type from the server, replacing its row objects, except
+            // for Dismiss, which is local only and just refreshes the filtered view. The
             // single-row path patches the row locally instead.
-            await RefreshReportAfterResolveAsync(ct);
+            if (def.Kind == ResolveActionKind.Dismiss) await ApplyFilterAsync(false, ct);
+            else await RefreshReportAfterResolveAsync(ct);
         }
         catch (Exception ex)
         {
