@@ -75,6 +75,10 @@ namespace QuickBooksOnline.Presentation.Cleanup
                 // block still hides the ring, and the status is left empty.
                 StatusMessage = Results.Count == 0 ? $"No unlinked Galtaro customers match \"{query}\"." : null;
             }
+            catch (Exception)
+            {
+                // A failed search leaves the status empty.
+            }
             finally
             {
                 IsSearching = Microsoft.UI.Xaml.Visibility.Collapsed;
