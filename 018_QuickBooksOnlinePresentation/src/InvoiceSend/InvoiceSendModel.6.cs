@@ -26,10 +26,18 @@ public partial record InvoiceSendModel
 
 		await IsResolvingCustomers.SetAsync(true, ct);
 
-		// Renames run before the resolve request so it sees the new names. They run outside the
-		// try, so a rename exception skips the resolve and the finally below.
-		foreach (var row in rows.Where(r => r.RenameSelected && !string.IsNullOrWhiteSpace(r.StaleNameExpected)))
-			await RenameCustomerAsync(row, ct);
+		// Renames run before the resolve request so it sees the new names. A rename exception
+		// skips the resolve; the busy flag is cleared before the exception propagates.
+		try
+		{
+			foreach (var row in rows.Where(r => r.RenameSelected && !string.IsNullOrWhiteSpace(r.StaleNameExpected)))
+				await RenameCustomerAsync(row, ct);
+		}
+		catch
+		{
+			await IsResolvingCustomers.SetAsync(false, ct);
+			throw;
+		}
 
 		var activity = AddActivity($"Resolving {rows.Count} customer(s)...");
 		foreach (var row in rows)
