@@ -151,14 +151,14 @@ public sealed partial class InvoiceSendControl : UserControl, IQboSectionGrids
 		var scope = AccountFilterControl?.SelectedAccountIds;
 		// Only rows with Rename ticked, not deleted and with an expected name are listed; with no
 		// account selected (scope null) every company's rows count.
-		var staleRenames = rows
+		var staleRenames = rows?
 			.Where(r => r.RenameSelected
 				&& !r.IsDeleted
 				&& !string.IsNullOrWhiteSpace(r.StaleNameExpected)
 				&& (scope is null || scope.Contains(r.ProductCompanyId)))
 			.ToList();
 
-		if (staleRenames.Count > 0)
+		if (staleRenames is { Count: > 0 })
 		{
 			var names = string.Join("\n",
 				staleRenames.Select(r => $"  • \"{r.Name}\"  →  \"{r.StaleNameExpected}\""));
