@@ -29,7 +29,7 @@ using DataTemplate = Microsoft.UI.Xaml.DataTemplate;
 namespace QuickBooksOnline.Presentation.InvoiceSend
 {
 	[global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
-	[global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(global::QuickBooksOnline.InvoiceSendModel))]
+	[global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(global::QuickBooksOnline.Presentation.InvoiceSend.InvoiceSendModel))]
 	public partial class InvoiceSendViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
 	{
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]
