@@ -97,11 +97,11 @@ public sealed partial class PaymentSendControl : UserControl, IQboSectionGrids
             // The row's offset relative to the scroll viewer is added to the current offset.
             // Example: offset 400 with the row 120 above the viewport top (pt.Y = -120) gives
             // target 280, bringing the row to the top.
-            var pt = element.TransformToVisual(WorkScrollViewer).TransformPoint(new Point(0, 0));
-            double target = WorkScrollViewer.VerticalOffset + pt.Y;
+            var pt = element.TransformToVisual(PaymentsScrollViewer).TransformPoint(new Point(0, 0));
+            double target = PaymentsScrollViewer.VerticalOffset + pt.Y;
             // Failures from transforming an element that is no longer in the tree are swallowed;
             // the row simply stays out of view.
-            WorkScrollViewer.ChangeView(null, target, null, disableAnimation: false);
+            PaymentsScrollViewer.ChangeView(null, target, null, disableAnimation: false);
         }
         catch { /* best-effort */ }
     }
