@@ -567,7 +567,7 @@ namespace QuickBooksOnline.Presentation.PaymentSend
 
                     __that._component_9 = _bindingsTracking;
                     global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(_bindingsTracking, global::Microsoft.UI.Xaml.Controls.Border.BorderBrushProperty, "CardStrokeColorDefaultBrush", true, false, global::GlobalStaticResources.__ParseContext_);
-                    global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(_bindingsTracking, global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty, "CardBackgroundFillColorDefaultBrush", true, false, global::GlobalStaticResources.__ParseContext_);
+                    global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(_bindingsTracking, global::Microsoft.UI.Xaml.Controls.Border.BackgroundProperty, "CardBackgroundFillColorDefaultBrush", true, false, global::GlobalStaticResources.__ParseContext_);
                     _bindingsTracking.SetBinding(
                         global::Microsoft.UI.Xaml.UIElement.OpacityProperty,
                         new global::Microsoft.UI.Xaml.Data.Binding
