@@ -7,43 +7,43 @@ namespace QuickBooksOnline.Presentation.Shared;
 public sealed partial class QboItemsResolveControl : UserControl
 {
 	/// <summary>
-	/// These plain auto-properties and the registered dependency properties below are separate
-	/// stores; a value set through one is not read through the other.
+	/// These CLR properties wrap the registered dependency properties below, so a value set
+	/// through one is read through the other.
 	/// </summary>
 	public object ItemsSource
 	{
-		get;
-		set;
+		get => GetValue(ItemsSourceProperty);
+		set => SetValue(ItemsSourceProperty, value);
 	}
 	public object ItemCount
 	{
-		get;
-		set;
+		get => GetValue(ItemCountProperty);
+		set => SetValue(ItemCountProperty, value);
 	}
 	public bool IsResolving
 	{
-		get;
-		set;
+		get => (bool)GetValue(IsResolvingProperty);
+		set => SetValue(IsResolvingProperty, value);
 	}
 	public object IncomeAccounts
 	{
-		get;
-		set;
+		get => GetValue(IncomeAccountsProperty);
+		set => SetValue(IncomeAccountsProperty, value);
 	}
 	public object CogsAccounts
 	{
-		get;
-		set;
+		get => GetValue(CogsAccountsProperty);
+		set => SetValue(CogsAccountsProperty, value);
 	}
 	public object AssetAccounts
 	{
-		get;
-		set;
+		get => GetValue(AssetAccountsProperty);
+		set => SetValue(AssetAccountsProperty, value);
 	}
 	public object ExpenseAccounts
 	{
-		get;
-		set;
+		get => GetValue(ExpenseAccountsProperty);
+		set => SetValue(ExpenseAccountsProperty, value);
 	}
 
 	/// <summary>
