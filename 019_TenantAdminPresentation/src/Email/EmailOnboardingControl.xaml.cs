@@ -21,6 +21,7 @@ namespace TenantAdmin.Presentation.Email
         private int _entityId;
         private bool _loaded;
         private bool _busy;
+        private bool _reloadPending;
 
         public EmailOnboardingControl()
         {
@@ -47,8 +48,14 @@ namespace TenantAdmin.Presentation.Email
         {
             // A tenant change before the first load is ignored; EnsureLoadedAsync reads the
             // current tenant when it runs.
-            if (!this._loaded || this._busy)
+            if (!this._loaded)
             {
+                return;
+            }
+
+            if (this._busy)
+            {
+                this._reloadPending = true;
                 return;
             }
 
@@ -172,6 +179,11 @@ namespace TenantAdmin.Presentation.Email
                 this.LoadingRing.IsActive = false;
                 this.ImportButton.IsEnabled = true;
                 this._busy = false;
+                if (this._reloadPending)
+                {
+                    this._reloadPending = false;
+                    _ = this.RefreshAsync();
+                }
             }
         }
 
