@@ -102,9 +102,10 @@ public sealed partial class SubscriptionCalculatorControl : UserControl
     /// </summary>
     public async Task OnEntityChangedAsync()
     {
-        // While EnsureLoadedAsync is running it will load the saved quote for whichever tenant is
-        // current when it gets there, so a second load here is skipped.
-        if (_catalog is null || _loading) { return; }
+        // While the price list is loading, EnsureLoadedAsync will load the saved quote for
+        // whichever tenant is current when it gets there, so a second load here is skipped. A
+        // saved-quote load already running for the previous tenant is overtaken by this one.
+        if (_catalog is null) { return; }
         try
         {
             await LoadSavedAsync();
@@ -126,7 +127,9 @@ public sealed partial class SubscriptionCalculatorControl : UserControl
         // and the dirty flag off. The editors and baseline stay as they were.
         _entityId = entity?.Id ?? 0;
         if (_entityId <= 0) { return; }
-        var saved = await _client!.GaltaroTenant.TenantAdmin.GetSubscriptionByEntityAsync(_entityId);
+        var entityId = _entityId;
+        var saved = await _client!.GaltaroTenant.TenantAdmin.GetSubscriptionByEntityAsync(entityId);
+        if (entityId != _entityId) { return; }
         SetBaseline(saved);
         ApplyPicks(_baseline);
     }
@@ -211,7 +214,9 @@ public sealed partial class SubscriptionCalculatorControl : UserControl
         ActionBar.IsDirty = false;   // settled either way: saved now, or set back by the catch below
         try
         {
-            var saved = await _client.GaltaroTenant.TenantAdmin.SaveSubscriptionByEntityAsync(_entityId, new SaveTenantSubscriptionRequestDto { Picks = picks });
+            var entityId = _entityId;
+            var saved = await _client.GaltaroTenant.TenantAdmin.SaveSubscriptionByEntityAsync(entityId, new SaveTenantSubscriptionRequestDto { Picks = picks });
+            if (entityId != _entityId) { return; }
             SetBaseline(saved);
         }
         catch (Exception ex)
