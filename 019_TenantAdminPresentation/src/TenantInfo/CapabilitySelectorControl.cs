@@ -32,6 +32,8 @@ public sealed partial class CapabilitySelectorControl : UserControl
 
     private TaskCompletionSource<IReadOnlyList<ChipItem>?>? _pending;
     private readonly List<(ChipItem Item, CheckBox Box)> _rows = new();
+    // Position of each row's item in the list handed to PickAsync, parallel to _rows.
+    private readonly List<int> _rowIndex = new();
     private readonly List<(Border Group, int Weight)> _groups = new();
     private HashSet<int> _baseline = new();
     // 0 until the first layout, after which it is how many columns the groups occupy.
@@ -97,7 +99,8 @@ public sealed partial class CapabilitySelectorControl : UserControl
     private void OnCancelRequested(object sender, EventArgs e) => Cancel();
 
     private void Save()
-        => Complete(_rows.Select(r => r.Item with { IsSelected = r.Box.IsChecked == true }).ToList());
+        => Complete(_rows.Select((r, k) => (Index: _rowIndex[k], Item: r.Item with { IsSelected = r.Box.IsChecked == true }))
+            .OrderBy(x => x.Index).Select(x => x.Item).ToList());
 
     private void OnRootKeyDown(object sender, KeyRoutedEventArgs e)
     {
@@ -122,6 +125,7 @@ public sealed partial class CapabilitySelectorControl : UserControl
     private void BuildGroups(IReadOnlyList<ChipItem> items)
     {
         _rows.Clear();
+        _rowIndex.Clear();
         _groups.Clear();
 
         // Both styles must exist in the application resources. The cast fails if a key is absent.
@@ -130,8 +134,8 @@ public sealed partial class CapabilitySelectorControl : UserControl
 
         // Column packing works in whole groups and never reorders them. Anything
         // without a group is collected up under "Other".
-        foreach (var groupEntries in items.GroupBy(
-                     i => string.IsNullOrEmpty(i.GroupName) ? UngroupedHeading : i.GroupName))
+        foreach (var groupEntries in items.Select((item, index) => (Item: item, Index: index)).GroupBy(
+                     i => string.IsNullOrEmpty(i.Item.GroupName) ? UngroupedHeading : i.Item.GroupName))
         {
             var panel = new StackPanel { Spacing = 2 };
             panel.Children.Add(new TextBlock
@@ -142,7 +146,7 @@ public sealed partial class CapabilitySelectorControl : UserControl
             });
 
             int rowCount = 0;
-            foreach (var item in groupEntries)
+            foreach (var (item, index) in groupEntries)
             {
                 var box = new CheckBox
                 {
@@ -159,6 +163,7 @@ public sealed partial class CapabilitySelectorControl : UserControl
                 box.Unchecked += OnBoxToggled;
                 panel.Children.Add(box);
                 _rows.Add((item, box));
+                _rowIndex.Add(index);
                 rowCount++;
             }
 
