@@ -254,9 +254,8 @@ public sealed partial class OrderActionsCapabilityEditor : UserControl
 
         if (_idFollowsName)
         {
-            // The id box is set under _loading so that Field_TextChanged skips it. Otherwise that
-            // handler would see IdBox as the sender and clear _idFollowsName on the first
-            // keystroke.
+            // The id box is set to the name's slug, which Field_TextChanged recognises, so it keeps
+            // _idFollowsName even though the text-change event arrives after this handler.
             _loading = true;
             IdBox.Text = Slug(NameBox.Text);
             _loading = false;
@@ -269,9 +268,10 @@ public sealed partial class OrderActionsCapabilityEditor : UserControl
     {
         if (_loading) return;
 
-        // Any edit in the id box cuts the link to the name for the rest of this selection.
-        // Reselecting the action works the rule out again from the stored values.
-        if (sender == IdBox)
+        // Any edit in the id box that departs from the name's slug cuts the link to the name for
+        // the rest of this selection. Reselecting the action works the rule out again from the
+        // stored values.
+        if (sender == IdBox && IdBox.Text != Slug(NameBox.Text))
             _idFollowsName = false;
 
         WriteBack();
