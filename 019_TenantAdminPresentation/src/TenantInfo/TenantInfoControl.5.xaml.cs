@@ -89,7 +89,7 @@ namespace TenantAdmin.Presentation.TenantInfo
         // its width decides how much room the name keeps.
         global::Microsoft.UI.Xaml.Controls.Grid.SetRow(__p1, 0);
         global::Microsoft.UI.Xaml.Controls.Grid.SetColumn(__p1, 1);
-        global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(__p1, global::Microsoft.UI.Xaml.FrameworkElement.BackgroundProperty, "SystemFillColorSuccessBackgroundBrush", isThemeResourceExtension: true, isHotReloadSupported: false, context: (object) global::GlobalStaticResources.__ParseContext_);
+        global::Uno.UI.ResourceResolverSingleton.Instance.ApplyResource(__p1, global::Microsoft.UI.Xaml.Controls.Border.BackgroundProperty, "SystemFillColorSuccessBackgroundBrush", isThemeResourceExtension: true, isHotReloadSupported: false, context: (object) global::GlobalStaticResources.__ParseContext_);
         // Candidate.IsInUno drives the badge through BoolToVisibilityConverter. When the value is
         // false the badge collapses and the auto column shrinks, so the name gets the full width.
         __p1.SetBinding(
