@@ -146,8 +146,17 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
         if (DataContext is not TenantInfoViewModel vm) return;
 
         // Reading the status first decides whether the dialog and labels say create or refresh.
-        var status = await vm.Model.GetSandboxStatusAsync();
-        var exists = status.Exists;
+        bool exists;
+        try
+        {
+            var status = await vm.Model.GetSandboxStatusAsync();
+            exists = status.Exists;
+        }
+        catch (Exception ex)
+        {
+            await ShowOutcomeAsync(false, "Sandbox status unavailable", ex.Message);
+            return;
+        }
 
         var confirm = new ContentDialog
         {
