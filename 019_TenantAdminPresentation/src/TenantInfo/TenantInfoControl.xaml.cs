@@ -397,12 +397,16 @@ namespace TenantAdmin.Presentation.TenantInfo
 
             ScrollViewer.SetVerticalScrollBarVisibility(listView, ScrollBarVisibility.Auto);
 
+            var pickedRows = new HashSet<OnboardCandidateRow>();
+
             filter.TextChanged += (_, _) =>
             {
                 var q = (filter.Text ?? string.Empty).Trim();
                 // The selection is captured before Clear(), because clearing the bound collection
                 // drops the ListView's selected items.
-                var selectedIds = list.SelectedItems.OfType<OnboardCandidateRow>().ToHashSet();
+                pickedRows.ExceptWith(visible);
+                pickedRows.UnionWith(list.SelectedItems.OfType<OnboardCandidateRow>());
+                var selectedIds = pickedRows;
 
                 // Filtering always starts from the full `rows` list, so clearing the text brings
                 // every candidate back.
