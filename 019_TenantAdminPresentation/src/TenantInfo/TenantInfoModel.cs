@@ -67,7 +67,7 @@ public partial record TenantInfoModel
                 }
                 finally
                 {
-                    await IsTenantInfoLoading.SetAsync(false, ct);
+                    await IsTenantInfoLoading.SetAsync(false, CancellationToken.None);
                 }
             });
 
