@@ -298,6 +298,17 @@ public sealed partial class ChipPickerControl : UserControl
 				Items = WorkingItems;
 			}
 		}
+		catch (Exception ex)
+		{
+			var errorDialog = new ContentDialog
+			{
+				XamlRoot = XamlRoot,
+				Title = "Save failed",
+				Content = ex.Message,
+				CloseButtonText = "OK",
+			};
+			await errorDialog.ShowAsync();
+		}
 		finally
 		{
 			IsBusy = false;

@@ -135,8 +135,8 @@ public sealed partial class ChipPickerControl : UserControl
         if (result == ContentDialogResult.Primary && WorkingItems is not null)
         {
             IsBusy = true;
-            // The finally block clears the spinner even if the callback throws; the exception then
-            // escapes an async void handler.
+            // The finally block clears the spinner even if the callback throws; the exception is
+            // caught and shown to the user rather than escaping an async void handler.
             try
             {
                 // With no callback set, Save still toggles IsBusy but nothing is persisted.
@@ -144,6 +144,15 @@ public sealed partial class ChipPickerControl : UserControl
                 {
                     await SaveAsync.Invoke(WorkingItems);
                 }
+            }
+            catch (Exception ex)
+            {
+                ContentDialog errorDialog = new ContentDialog();
+                errorDialog.XamlRoot = this.XamlRoot;
+                errorDialog.Title = "Save failed";
+                errorDialog.Content = ex.Message;
+                errorDialog.CloseButtonText = "OK";
+                await errorDialog.ShowAsync();
             }
             finally
             {
