@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Reflection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -18,6 +19,7 @@ public sealed class LookupPicker : UserControl
 {
     private readonly LookupSuggestBox _box = new();
     private bool _committing;
+    private INotifyCollectionChanged? _observed;
 
     public LookupPicker()
     {
@@ -71,6 +73,16 @@ public sealed class LookupPicker : UserControl
 
     private void OnItemsSourceChanged(object? source)
     {
+        if (_observed is not null)
+        {
+            _observed.CollectionChanged -= OnSourceCollectionChanged;
+        }
+
+        _observed = source as INotifyCollectionChanged;
+        if (_observed is not null)
+        {
+            _observed.CollectionChanged += OnSourceCollectionChanged;
+        }
         // A null or non-enumerable source is ignored, and the previous options stay in the box.
         if (source is not System.Collections.IEnumerable enumerable)
         {
@@ -93,6 +105,9 @@ public sealed class LookupPicker : UserControl
         // arrived gets displayed.
         _box.SetSelection(SelectedId);
     }
+
+    private void OnSourceCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e) =>
+        OnItemsSourceChanged(ItemsSource);
 
     private void OnSelectedIdChanged(int id)
     {
