@@ -113,7 +113,9 @@ public sealed partial class MaskedTextBox : UserControl
 
 		if (!HasMask)
 		{
-			Text = PART_Box.Text;
+			_suppress = true;
+			try { Text = PART_Box.Text; }
+			finally { _suppress = false; }
 			_prevText = PART_Box.Text;
 			return;
 		}
