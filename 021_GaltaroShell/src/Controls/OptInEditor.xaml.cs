@@ -72,9 +72,9 @@ public sealed partial class OptInEditor : UserControl
     private void SeedFromInputs()
     {
         int bits = OptInStatusId;
-        OutSwitch.IsOn = (bits & (int)OptInStatusEnum.Out) == (int)OptInStatusEnum.Out;
         TransSwitch.IsOn = (bits & (int)OptInStatusEnum.Transactional) == (int)OptInStatusEnum.Transactional;
         MktgSwitch.IsOn = (bits & (int)OptInStatusEnum.Marketing) == (int)OptInStatusEnum.Marketing;
+        OutSwitch.IsOn = (bits & (int)OptInStatusEnum.Out) == (int)OptInStatusEnum.Out;
 
         // Out and the flavors are mutually-exclusive display states. If a malformed bits arrive with both,
         // Out wins (matches OnOutToggled).
@@ -116,18 +116,22 @@ public sealed partial class OptInEditor : UserControl
         // consistent the moment the Out switch goes on.
         if (OutSwitch.IsOn)
         {
-            // Each assignment raises OnFlavorToggled, which only turns Out off when a flavor is
-            // on, so Out stays on.
+            // Each assignment raises OnFlavorToggled, which leaves Out alone while the flavors
+            // are being cleared here, so Out stays on.
+            _clearingFlavors = true;
             TransSwitch.IsOn = false;
             MktgSwitch.IsOn = false;
+            _clearingFlavors = false;
         }
 
         ApplyTagListVisibility();
     }
 
+    private bool _clearingFlavors;
+
     private void OnFlavorToggled(object sender, RoutedEventArgs e)
     {
-        if (TransSwitch.IsOn || MktgSwitch.IsOn)
+        if (!_clearingFlavors && (TransSwitch.IsOn || MktgSwitch.IsOn))
         {
             // This raises OnOutToggled, which with Out off only refreshes visibility.
             OutSwitch.IsOn = false;
