@@ -379,6 +379,9 @@ namespace Galtaro.Components.Primitives
             if (TotalItemCount <= SmallestPageSizeOption())
             {
                 this.Visibility = Visibility.Collapsed;
+                // Keep CurrentPage within the data while hidden; re-enters Refresh via OnCurrentPageChanged.
+                uint maxPage = pageCount == 0 ? 1u : pageCount;
+                if (CurrentPage > maxPage) CurrentPage = maxPage;
                 return;
             }
             this.Visibility = Visibility.Visible;

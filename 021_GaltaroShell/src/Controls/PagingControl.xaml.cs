@@ -529,6 +529,9 @@ namespace Galtaro.Shell.Controls
             if (TotalItemCount <= SmallestPageSizeOption())
             {
                 Visibility = Visibility.Collapsed;
+                // Keep CurrentPage within the data while hidden; re-enters Refresh via OnAnyChanged.
+                uint maxPage = pageCount == 0 ? 1u : pageCount;
+                if (CurrentPage > maxPage) CurrentPage = maxPage;
                 return;
             }
 
