@@ -158,7 +158,13 @@ public sealed partial class TypeableTimeBox : UserControl
     // ---------- formatting / parsing ----------
 
     private static string FormatTime(TimeOnly? t)
-        => t is { } v ? v.ToString("h:mm tt", CultureInfo.CurrentCulture) : string.Empty;
+        => t is { } v ? v.ToString(DisplayFormat(), CultureInfo.CurrentCulture) : string.Empty;
+
+    private static string DisplayFormat()
+    {
+        var dtf = CultureInfo.CurrentCulture.DateTimeFormat;
+        return string.IsNullOrEmpty(dtf.AMDesignator) || string.IsNullOrEmpty(dtf.PMDesignator) ? "H:mm" : "h:mm tt";
+    }
 
     private static List<string> BuildQuarterHourSuggestions()
     {
@@ -169,7 +175,7 @@ public sealed partial class TypeableTimeBox : UserControl
         {
             for (var m = 0; m < 60; m += 15)
             {
-                list.Add(new TimeOnly(h, m).ToString("h:mm tt", CultureInfo.CurrentCulture));
+                list.Add(FormatTime(new TimeOnly(h, m)));
             }
         }
         return list;

@@ -123,7 +123,13 @@ public sealed partial class TypeableTimeBox : UserControl
     }
 
     private static string FormatTime(TimeOnly? t)
-        => t is null ? string.Empty : t.Value.ToString("h:mm tt", CultureInfo.CurrentCulture);
+        => t is null ? string.Empty : t.Value.ToString(DisplayFormat(), CultureInfo.CurrentCulture);
+
+    private static string DisplayFormat()
+    {
+        var dtf = CultureInfo.CurrentCulture.DateTimeFormat;
+        return string.IsNullOrEmpty(dtf.AMDesignator) || string.IsNullOrEmpty(dtf.PMDesignator) ? "H:mm" : "h:mm tt";
+    }
 
     private static List<string> BuildQuarterHourSuggestions()
     {
@@ -131,7 +137,7 @@ public sealed partial class TypeableTimeBox : UserControl
         var list = new List<string>(96);
         for (int h = 0; h < 24; h++)
             for (int m = 0; m < 60; m += 15)
-                list.Add(new TimeOnly(h, m).ToString("h:mm tt", CultureInfo.CurrentCulture));
+                list.Add(FormatTime(new TimeOnly(h, m)));
         return list;
     }
 
