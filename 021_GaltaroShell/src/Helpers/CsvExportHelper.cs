@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading.Tasks;
 using Windows.Storage;
@@ -54,6 +55,10 @@ public static class CsvExportHelper
             FileTypeChoices = { { "CSV", new List<string> { ".csv" } } },
         };
 
+        // user32 exists only on Windows; elsewhere the picker needs no owner handle.
+        if (OperatingSystem.IsWindows())
+            InitializeWithWindow.Initialize(picker, GetActiveWindow());
+
         var file = await picker.PickSaveFileAsync();
         // A cancelled picker returns false and writes nothing.
         if (file is null) return false;
@@ -62,4 +67,7 @@ public static class CsvExportHelper
         await FileIO.WriteTextAsync(file, csv, Windows.Storage.Streams.UnicodeEncoding.Utf8);
         return true;
     }
+
+    [DllImport("user32.dll")]
+    private static extern nint GetActiveWindow();
 }
