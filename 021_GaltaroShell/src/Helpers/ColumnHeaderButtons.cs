@@ -416,9 +416,9 @@ public sealed class ValueChecklist
             _boxes.Add(box);
             stack.Children.Add(box);
         }
-        // Click only fires on user clicks; an indeterminate state counts as ticked, so clicking it
-        // selects all. SetAll stays silent, so Changed is raised here.
-        _all.Click += (_, _) => { SetAll(_all.IsChecked != false); Changed?.Invoke(); };
+        // Click only fires on user clicks; only a fully ticked list counts as on, so clicking a
+        // partial state selects all. SetAll stays silent, so Changed is raised here.
+        _all.Click += (_, _) => { SetAll(!AllTicked); Changed?.Invoke(); };
         // Sets the select-all box from the initial ticks; per-box events are not raised during
         // construction.
         SyncAll();

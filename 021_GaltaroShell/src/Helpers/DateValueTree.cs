@@ -52,9 +52,9 @@ public sealed class DateValueTree
         // holds the empty token.
         _blankTicked = _hasBlank && (ticked is null || ticked.Contains(Blank));
         if (_years.Count == 1) _expandedYears.Add(_years.Keys.First()); // one year: open it by default
-        // An indeterminate click state counts as on, so clicking select-all from a partial state
+        // Only a fully ticked state counts as on, so clicking select-all from a partial state
         // ticks everything.
-        _all.Click += (_, _) => { SetAll(_all.IsChecked != false); Changed?.Invoke(); };
+        _all.Click += (_, _) => { SetAll(!AllTicked); Changed?.Invoke(); };
         var body = new StackPanel { Spacing = 0 };
         body.Children.Add(_all);
         body.Children.Add(_rows);
