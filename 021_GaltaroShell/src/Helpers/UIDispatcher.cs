@@ -6,13 +6,15 @@ namespace Galtaro.Shell.Helpers;
 
 public static class UIDispatcher
 {
+    private static DispatcherQueue? _mainDQ;
+
     /// <summary>
-    /// Uses only the current thread's queue, so off the UI thread this throws instead of
-    /// dispatching; the enqueue path below is only reached from a thread that has a queue other
-    /// than the one it runs on.
+    /// Keeps the first queue seen on a thread that has one (normally the UI thread), so later
+    /// calls from background threads are enqueued onto it; throws only if no queue has been seen
+    /// yet.
     /// </summary>
     private static DispatcherQueue MainDQ =>
-        DispatcherQueue.GetForCurrentThread()
+        _mainDQ ??= DispatcherQueue.GetForCurrentThread()
         ?? throw new System.InvalidOperationException("No DispatcherQueue available.");
 
     public static bool HasAccess => MainDQ.HasThreadAccess;
