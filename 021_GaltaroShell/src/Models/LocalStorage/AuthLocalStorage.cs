@@ -18,6 +18,7 @@ public record AuthLocalStorage(string LastTenantKey, IReadOnlyDictionary<string,
     /// </summary>
     [JsonIgnore]
     public UserCredential? LastUserCredential => !string.IsNullOrEmpty(LastTenantKey) &&
+                                                 TenantUserDictionary is not null &&
                                                  TenantUserDictionary.TryGetValue(LastTenantKey, out var users) && users.Count != 0
         ? users.OrderByDescending(u => u.CreateDate).FirstOrDefault()
         : null;
