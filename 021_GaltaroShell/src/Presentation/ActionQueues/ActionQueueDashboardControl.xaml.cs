@@ -57,7 +57,15 @@ public sealed partial class ActionQueueDashboardControl : UserControl
                     // Page numbers are 1-based; a pager value of 0 is clamped to page 1 rather
                     // than sent to the server.
                     _claimsPage = Math.Max(1, (int)ClaimsPager.CurrentPage);
-                    await LoadClaimsAsync();
+                    try
+                    {
+                        await LoadClaimsAsync();
+                    }
+                    catch (Exception ex)
+                    {
+                        ErrorBar.Message = ex.Message;
+                        ErrorBar.IsOpen = true;
+                    }
                 }
             });
     }
@@ -248,6 +256,11 @@ public sealed partial class ActionQueueDashboardControl : UserControl
     private async Task LoadClaimsAsync()
     {
         var page = await _client.GaltaroTenant.ActionQueues.GetClaimsAsync(_claimsPage, ClaimsPageSize);
+        if (page.Items.Count == 0 && _claimsPage > 1)
+        {
+            _claimsPage = Math.Max(1, (page.TotalCount + ClaimsPageSize - 1) / ClaimsPageSize);
+            page = await _client.GaltaroTenant.ActionQueues.GetClaimsAsync(_claimsPage, ClaimsPageSize);
+        }
         ClaimRows.Children.Clear();
         ClaimsEmpty.Visibility = page.TotalCount == 0 ? Visibility.Visible : Visibility.Collapsed;
         // The pager shows only when more than one page exists; with 25 per page, 26 held items
