@@ -115,7 +115,10 @@ public sealed partial class AiSpendControl : UserControl
     private async void ResetKeysButton_Click(object sender, RoutedEventArgs e)
     {
         await RunAsync(() => _client.GaltaroTenant.TenantAdmin.ResetAiKeysAsync());
-        await LoadAsync();
+        if (!ErrorBar.IsOpen)
+        {
+            await LoadAsync();
+        }
     }
 
     private async void GrantButton_Click(object sender, RoutedEventArgs e)
@@ -141,7 +144,10 @@ public sealed partial class AiSpendControl : UserControl
             GrantCreditsBox.Value = double.NaN;
         });
 
-        await LoadAsync();
+        if (!ErrorBar.IsOpen)
+        {
+            await LoadAsync();
+        }
     }
 
     private void ShowGrant(InfoBarSeverity severity, string message)
