@@ -91,7 +91,7 @@ public sealed partial class SalesTaxChangesControl : UserControl
 
         await RunAsync(() => _client.GaltaroTenant.TenantAdmin.AddTaxRegionChangeDateAsync(region,
             new AddTaxRegionChangeDateRequestDto { EffectiveDate = date, Note = NewNoteBox.Text }));
-        await LoadAsync(reselect: region);
+        await ReloadKeepingErrorAsync(region);
     }
 
     private async void WithdrawButton_Click(object sender, RoutedEventArgs e)
@@ -116,7 +116,7 @@ public sealed partial class SalesTaxChangesControl : UserControl
         // The region is captured before the await, since the reload replaces _selected.
         var region = _selected.Region;
         await RunAsync(() => _client.GaltaroTenant.TenantAdmin.WithdrawTaxRegionChangeDateAsync(id));
-        await LoadAsync(reselect: region);
+        await ReloadKeepingErrorAsync(region);
     }
 
     private async void CheckButton_Click(object sender, RoutedEventArgs e)
@@ -124,15 +124,32 @@ public sealed partial class SalesTaxChangesControl : UserControl
         var keep = _selected?.Region;
         var added = new List<string>();
         StatusText.Text = "Reading the Streamlined Sales Tax files (about a minute)…";
-        // added is replaced inside the lambda; if the call throws it keeps the empty list, so the
-        // status reads "no new dates" while ErrorBar shows the failure.
-        await RunAsync(async () => added = await _client.GaltaroTenant.TenantAdmin.CheckTaxRegionChangesAsync());
+        // added is replaced inside the lambda; if the call throws, checked stays false, the
+        // status keeps the last-checked line and ErrorBar shows the failure.
+        bool checkedOk = false;
+        await RunAsync(async () =>
+        {
+            added = await _client.GaltaroTenant.TenantAdmin.CheckTaxRegionChangesAsync();
+            checkedOk = true;
+        });
         // The reload overwrites StatusText with the last-checked line, so the check result is
         // written after it to stay visible.
-        await LoadAsync(reselect: keep);
-        StatusText.Text = added.Count == 0
+        await ReloadKeepingErrorAsync(keep);
+        if (checkedOk) StatusText.Text = added.Count == 0
             ? "Checked: no new dates."
             : $"Checked: {added.Count} date(s) added — {string.Join("; ", added)}";
+    }
+
+    private async Task ReloadKeepingErrorAsync(string? reselect)
+    {
+        bool failed = ErrorBar.IsOpen;
+        string message = ErrorBar.Message;
+        await LoadAsync(reselect);
+        if (failed && !ErrorBar.IsOpen)
+        {
+            ErrorBar.Message = message;
+            ErrorBar.IsOpen = true;
+        }
     }
 
     /// <summary>
