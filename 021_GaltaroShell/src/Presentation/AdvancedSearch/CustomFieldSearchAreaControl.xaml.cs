@@ -106,6 +106,12 @@ public sealed partial class CustomFieldSearchAreaControl : UserControl
             _hub.AdvancedSearchReady -= OnSearchReady;
             _hub.AdvancedSearchReady += OnSearchReady;
         }
+        // A search still pending from before an unload gets its timeout back, so Search is
+        // re-enabled even if the ready event arrived while the control was detached.
+        if (_pendingToken is not null && _timeoutCts is null)
+        {
+            StartTimeout(_pendingToken);
+        }
     }
 
     private void OnDetached(object sender, RoutedEventArgs e)
