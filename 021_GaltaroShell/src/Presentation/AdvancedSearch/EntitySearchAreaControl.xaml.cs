@@ -127,6 +127,13 @@ public sealed partial class EntitySearchAreaControl : UserControl
             _hub.AdvancedSearchReady -= OnSearchReady;
             _hub.AdvancedSearchReady += OnSearchReady;
         }
+
+        // A search still pending from before an unmount gets its timeout back, so a notification
+        // missed while detached can't leave the search waiting forever.
+        if (_pendingToken is not null && _timeoutCts is null)
+        {
+            StartTimeout(_pendingToken);
+        }
     }
 
     private void OnDetached(object sender, RoutedEventArgs e)
