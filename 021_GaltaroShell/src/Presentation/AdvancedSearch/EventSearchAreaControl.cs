@@ -110,6 +110,13 @@ public sealed partial class EventSearchAreaControl : UserControl
             _hub.AdvancedSearchReady -= OnSearchReady;
             _hub.AdvancedSearchReady += OnSearchReady;
         }
+
+        // A search still pending from before an unload gets its timer back, so a doorbell missed
+        // while detached still ends the wait.
+        if (_pendingToken is not null && _timeoutCts is null)
+        {
+            StartTimeout(_pendingToken);
+        }
     }
 
     private void OnDetached(object sender, RoutedEventArgs e)
