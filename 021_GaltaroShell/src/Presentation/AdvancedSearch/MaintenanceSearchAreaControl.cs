@@ -123,6 +123,13 @@ public sealed partial class MaintenanceSearchAreaControl : UserControl
             _hub.AdvancedSearchReady -= OnSearchReady;
             _hub.AdvancedSearchReady += OnSearchReady;
         }
+
+        // A search still pending from before an unload gets its timeout armed again.
+        if (_pendingToken != null)
+        {
+            CancelTimeout();
+            StartTimeout(_pendingToken);
+        }
     }
 
     /// <summary>Drop the hub relay subscription and cancel any in-flight doorbell timeout on teardown.</summary>
