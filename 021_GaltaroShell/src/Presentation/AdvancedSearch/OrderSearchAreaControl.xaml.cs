@@ -107,6 +107,13 @@ public sealed partial class OrderSearchAreaControl : UserControl
             this._hub.AdvancedSearchReady -= this.OnSearchReady;
             this._hub.AdvancedSearchReady += this.OnSearchReady;
         }
+
+        // A search still pending from before an unload gets its timer back, so it always ends.
+        if (this._pendingToken != null)
+        {
+            this.CancelTimeout();
+            this.StartTimeout(this._pendingToken);
+        }
     }
 
     private void OnDetached(object sender, RoutedEventArgs e)
