@@ -111,6 +111,11 @@ public sealed partial class ProductSearchAreaControl : UserControl
             _hub.AdvancedSearchReady -= OnSearchReady;
             _hub.AdvancedSearchReady += OnSearchReady;
         }
+
+        if (_pendingToken is not null && _timeoutCts is null)
+        {
+            StartTimeout(_pendingToken);
+        }
     }
 
     private void OnDetached(object sender, RoutedEventArgs e)

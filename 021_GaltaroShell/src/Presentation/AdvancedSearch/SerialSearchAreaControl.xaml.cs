@@ -83,6 +83,12 @@ public sealed partial class SerialSearchAreaControl : UserControl
             _hub.AdvancedSearchReady -= OnSearchReady;   // never double-subscribe
             _hub.AdvancedSearchReady += OnSearchReady;
         }
+
+        // A search still pending from before an unload gets its timeout back.
+        if (_pendingToken is not null && _timeoutCts is null)
+        {
+            StartTimeout(_pendingToken);
+        }
     }
 
     private void OnDetached(object? sender, RoutedEventArgs e)
