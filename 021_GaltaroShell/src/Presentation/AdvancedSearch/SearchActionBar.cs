@@ -45,6 +45,7 @@ public sealed partial class SearchActionBar : UserControl
 		if (d is SearchActionBar bar)
 		{
 			bar.MessageButton.Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed;
+			bar.MessageButton.IsEnabled = (bool)e.NewValue && bar.HasResults;
 		}
 	}
 
@@ -65,7 +66,7 @@ public sealed partial class SearchActionBar : UserControl
 			var hasResults = (bool)e.NewValue;
 			bar.ExportButton.IsEnabled = hasResults;
 			// This depends on ShowSendMessage when results change. Turning ShowSendMessage back on
-			// afterwards only changes visibility, not enablement.
+			// afterwards updates both visibility and enablement.
 			bar.MessageButton.IsEnabled = hasResults && bar.ShowSendMessage;
 		}
 	}
