@@ -30,6 +30,7 @@ public sealed partial class SearchResultsGrid : UserControl {
         Search.SetColumns(norm);
         CurrentColumns = norm.ToList();          // remembered for OnLoaded re-apply
         TableView.AutoGenerateColumns = false;
+        TableView.Columns.Clear();
         var bindSteps = new List<StarGrid.CellBindStep>();
         foreach (var column in norm) {
             var display = column.DisplayHeader;
