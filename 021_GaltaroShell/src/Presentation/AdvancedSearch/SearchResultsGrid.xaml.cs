@@ -79,6 +79,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
             table.ClearSorting += OnClearSorting;
             table.SelectionChanged += OnSelectionChanged;
             table.ColumnReordered += OnColumnReordered;
+            _cornerMenuAttempts = 0;
             table.Loaded += (_, _) => AttachCornerMenu(table);
 
             // Handled events too, so the header's own drag handling does not hide them.
@@ -279,6 +280,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
             {
                 _hidden.Clear();
                 BuildColumns();
+                ColumnVisibilityChanged?.Invoke(this, EventArgs.Empty);
                 _ = SaveHiddenAsync();
             };
             flyout.Items.Add(showAll);
@@ -335,6 +337,14 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
             }
 
             // Could not reuse the built-in menu. Keep this one rather than show none.
+            flyout.Closed += (_, _) =>
+            {
+                if (!_openChooserOnMenuClose) return;
+                _openChooserOnMenuClose = false;
+
+                // Posting lets the menu finish closing first.
+                DispatcherQueue.TryEnqueue(() => _ = ShowColumnVisibilityAsync());
+            };
             table.ContextFlyout = flyout;
         }
 
@@ -441,6 +451,8 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
             // neighbours.
             all.Remove(descriptor);
             var position = all.IndexOf(anchor);
+            var from = visible.IndexOf(descriptor);
+            if (position >= 0 && from >= 0 && from < target) position++;
 
             // Dropping on the column's own slot has no other anchor, so it lands at
             // the target index.
@@ -458,6 +470,7 @@ namespace Galtaro.Shell.Presentation.AdvancedSearch
                 _hidden.Remove(header);
 
             BuildColumns();
+            ColumnVisibilityChanged?.Invoke(this, EventArgs.Empty);
             _ = SaveHiddenAsync();
         }
 
