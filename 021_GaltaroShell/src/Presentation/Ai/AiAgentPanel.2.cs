@@ -212,6 +212,7 @@ public sealed partial class AiAgentPanel : UserControl
 		if (!_personalityLoaded && TourRuntime.DebugForceTourForAvatar == 0)
 		{
 			_personalityLoaded = true;
+			bool instanceActive = AnyInstanceActive;
 			Task.Run(delegate
 			{
 				// Settings are read on the thread pool; all UI work below is marshalled back
@@ -230,7 +231,7 @@ public sealed partial class AiAgentPanel : UserControl
 							ApplyPersonalityChecks(personality);
 						}
 						AvatarPickers.NotifyChanged();
-						if (TourRuntime.AvatarTourPending && AnyInstanceActive)
+						if (TourRuntime.AvatarTourPending && instanceActive)
 						{
 							// The nested enqueue shows the notice only after the current
 							// dispatcher callback, including the menu and picker updates, has
