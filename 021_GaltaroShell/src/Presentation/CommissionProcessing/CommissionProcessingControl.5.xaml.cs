@@ -110,9 +110,9 @@ public sealed partial class CommissionProcessingControl
 			SyncHeaderCheckbox(indexes.Count);
 			SyncSelectionGlyphs();
 
-			// Checked lines hidden by the filter stay in the batch; with 7 ready and 4 shown this
-			// notes 3 out of view.
-			var hidden = readyGroup.Length - indexes.Count;
+			// Checked lines hidden by the filter stay in the batch; with 7 ready and 4 of them shown
+			// this notes 3 out of view.
+			var hidden = readyGroup.Length - indexes.Count(i => readyGroup.Contains(dedup.Lines.ElementAt(i)));
 			HiddenCheckedNote.Text = hidden > 0
 				? $"{CommissionSearchFlow.FormatCount(hidden, "checked line")} filtered out of view but still in the batch."
 				: string.Empty;
