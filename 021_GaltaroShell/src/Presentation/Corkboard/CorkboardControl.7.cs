@@ -67,7 +67,15 @@ public sealed partial class CorkboardControl : UserControl
         flyout.Items.Add(new MenuFlyoutSeparator());
         flyout.Items.Add(Item("Hide jokes", "CorkJokeMenuHide", async () =>
         {
-            await Api.UpdateSettingsAsync(new CorkboardSettingDto { ShowJokes = false });
+            try
+            {
+                await Api.UpdateSettingsAsync(new CorkboardSettingDto { ShowJokes = false });
+            }
+            catch (Exception ex)
+            {
+                ShowError("Jokes could not be hidden", ex);
+                return;
+            }
             // The cached preferences are invalidated before listeners hear of the change, so they
             // read the new ShowJokes value.
             Galtaro.Shell.Services.Settings.ListingPreferences.Instance.Invalidate();
