@@ -492,9 +492,9 @@ public sealed partial class CorkboardControl : UserControl
             return;
         }
 
-        // With no opener, or one that returns false, only a card with no title shows a notice;
-        // otherwise the notice text is empty.
-        ShowNotice(string.IsNullOrEmpty(card.Title) ? "Only the desktop app can show a note" : string.Empty);
+        // With no opener, or one that returns false, a notice explains that the card cannot be
+        // opened here.
+        ShowNotice("Only the desktop app can show a note");
     }
 
     /// <summary>Hosts the full card editor for a note.</summary>
