@@ -215,7 +215,13 @@ public sealed partial class DocumentControl : UserControl, IDisposable
         {
             // Every exception is caught here because it would otherwise escape an async void
             // handler.
-            _ = ex; // Best effort.
+            SafeUi.FireAndForget(async () => await new ContentDialog
+            {
+                Title = "The image could not be saved",
+                Content = ex.Message,
+                CloseButtonText = "OK",
+                XamlRoot = XamlRoot,
+            }.ShowAsync());
         }
     }
 
