@@ -64,7 +64,7 @@ namespace Galtaro.Shell.Presentation.Documents
 					// parent id, then name.
 					return GroupItems(items);
 				}
-				finally { await State.SetAsync(IsBusy, false, ct); }
+				finally { await State.SetAsync(IsBusy, false, CancellationToken.None); }
 			});
 
 		/// <summary>True when the current scope has no documents (empty state view).</summary>

@@ -82,7 +82,7 @@ public partial record InventoryMovesModel
             {
                 // Runs even when the service call throws, so the busy flag is not left set after a
                 // failed fetch.
-                await IsBusy.SetAsync(false, ct);
+                await IsBusy.SetAsync(false, CancellationToken.None);
             }
         });
 

@@ -151,7 +151,7 @@ public partial record ConversationListModel
                 finally
                 {
                     // Runs even when a fetch throws, so the busy flag does not stay set.
-                    await IsBusyState.SetAsync(false, ct);
+                    await IsBusyState.SetAsync(false, CancellationToken.None);
                 }
             });
 

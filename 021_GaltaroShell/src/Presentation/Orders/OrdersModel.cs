@@ -165,7 +165,7 @@ public partial record OrdersModel : IDisposable
                 finally
                 {
                     // Runs even when the API call throws, so the busy flag is always cleared.
-                    await IsBusy.SetAsync(false, ct);
+                    await IsBusy.SetAsync(false, CancellationToken.None);
                 }
             }
 
@@ -217,7 +217,7 @@ public partial record OrdersModel : IDisposable
             finally
             {
                 // Runs even when the API call throws, so the busy flag is always cleared.
-                await IsBusy.SetAsync(false, ct);
+                await IsBusy.SetAsync(false, CancellationToken.None);
             }
         });
 

@@ -54,7 +54,7 @@ public partial record PaymentsModel
 					{
 						// Cleared in finally so a failed fetch does not leave the screen marked
 						// busy.
-						await State.SetAsync(IsBusy, false, ct);
+						await State.SetAsync(IsBusy, false, CancellationToken.None);
 					}
 				})
 			.AsListFeed());

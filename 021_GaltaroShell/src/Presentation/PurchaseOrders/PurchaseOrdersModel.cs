@@ -96,7 +96,7 @@ public partial record PurchaseOrdersModel : IAsyncDisposable
             {
                 // This runs on success, failure and cancellation alike, so the busy flag does not
                 // stay set after a failed load.
-                await IsBusy.SetAsync(false, ct);
+                await IsBusy.SetAsync(false, CancellationToken.None);
             }
         });
 

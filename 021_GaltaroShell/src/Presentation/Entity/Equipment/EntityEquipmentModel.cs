@@ -51,7 +51,7 @@ public partial record EntityEquipmentModel
                 {
                     // Runs even when the fetch throws, so a failed load does not leave the busy
                     // flag set.
-                    await IsBusy.SetAsync(false, ct);
+                    await IsBusy.SetAsync(false, CancellationToken.None);
                 }
             });
 

@@ -114,7 +114,7 @@ public partial record EntityRecurringModel
             finally
             {
                 // This runs even when the request throws, so the busy flag never stays set.
-                await IsBusy.SetAsync(false, ct);
+                await IsBusy.SetAsync(false, CancellationToken.None);
             }
         });
     

@@ -220,7 +220,7 @@ public partial record EntityTimelineModel
                 {
                     // Runs on success, on failure and on cancellation, so IsBusy never stays true
                     // after a request ends.
-                    await IsBusy.SetAsync(false, ct);
+                    await IsBusy.SetAsync(false, CancellationToken.None);
                 }
             });
 
