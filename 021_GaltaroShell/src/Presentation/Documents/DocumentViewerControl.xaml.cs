@@ -214,6 +214,8 @@ public sealed partial class DocumentViewerControl : UserControl, IDisposable
             bmp.ImageOpened -= FullImage_Opened;
             bmp.ImageFailed -= FullImage_Failed;
         }
+        // A bitmap from a previously shown document no longer owns the view.
+        if (!ReferenceEquals(sender, ImageView.Source)) return;
         SetLoading(false);
         // Original decoded — drop the thumbnail underneath it.
         ImageThumb.Visibility = Visibility.Collapsed;
@@ -227,6 +229,8 @@ public sealed partial class DocumentViewerControl : UserControl, IDisposable
             bmp.ImageOpened -= FullImage_Opened;
             bmp.ImageFailed -= FullImage_Failed;
         }
+        // A bitmap from a previously shown document no longer owns the view.
+        if (!ReferenceEquals(sender, ImageView.Source)) return;
         SetLoading(false);
         // Keep the thumbnail if we have one; otherwise fall back to the hint + a Download button.
         if (ImageThumb.Source is null)
@@ -305,9 +309,10 @@ public sealed partial class DocumentViewerControl : UserControl, IDisposable
             }
 
             var bmp = new BitmapImage();
-            // Either outcome ends the loading state; a failed page keeps no fallback panel.
-            bmp.ImageOpened += (_, _) => SetLoading(false);
-            bmp.ImageFailed += (_, _) => SetLoading(false);
+            // Either outcome ends the loading state, unless another bitmap owns the view by then; a
+            // failed page keeps no fallback panel.
+            bmp.ImageOpened += (_, _) => { if (ReferenceEquals(bmp, ImageView.Source)) SetLoading(false); };
+            bmp.ImageFailed += (_, _) => { if (ReferenceEquals(bmp, ImageView.Source)) SetLoading(false); };
             ImageView.Source = bmp;
             bmp.UriSource = imageUri;
         }
