@@ -76,8 +76,21 @@ public sealed partial class ESignTemplateEditorControl : UserControl
     BusyRing.IsActive = false;
     BusyRing.Visibility = Visibility.Collapsed;
 
-    // Runs after every completed navigation, including failed ones, so the page may receive the
-    // context more than once.
+    string hostUrl = _config?["ESignTemplateEditorHostUrl"];
+    if (string.IsNullOrWhiteSpace(hostUrl))
+    {
+      hostUrl = DefaultDevUrl;
+    }
+
+    if (!Uri.TryCreate(hostUrl, UriKind.Absolute, out var expected)
+        || !Uri.TryCreate(sender.CoreWebView2?.Source, UriKind.Absolute, out var current)
+        || !string.Equals(current.GetLeftPart(UriPartial.Authority), expected.GetLeftPart(UriPartial.Authority), StringComparison.OrdinalIgnoreCase))
+    {
+      return;
+    }
+
+    // Runs after every completed navigation on the editor origin, including failed ones, so the
+    // page may receive the context more than once.
     await PushContextAsync();
   }
 

@@ -190,6 +190,12 @@ public sealed partial class ReportViewerHostControl : UserControl
 
     private async Task PushContextAsync()
     {
+        // The token goes only to a page on the viewer's own origin.
+        if (!Uri.TryCreate(_viewerBaseUrl, UriKind.Absolute, out var expected)
+            || !Uri.TryCreate(HostWebView.CoreWebView2?.Source, UriKind.Absolute, out var current)
+            || !string.Equals(current.GetLeftPart(UriPartial.Authority), expected.GetLeftPart(UriPartial.Authority), StringComparison.OrdinalIgnoreCase))
+            return;
+
         var token = _client?.AuthToken;
         // Falls back to the stored tenant when the settings value is null.
         var tenant = _authSettings?.LastTenantKey ?? _authSettings?.AuthStorage?.LastTenantKey;
