@@ -15,30 +15,45 @@ public sealed partial class EntityIntakeControl : UserControl
     public EntityIntakeControl()
     {
         this.InitializeComponent();
-        // WireEvents runs on every DataContext change and never unsubscribes, so a view model
-        // assigned twice gets its handlers attached twice.
+        // WireEvents runs on every DataContext change; it detaches the handlers from the
+        // previously wired view model before attaching them to the current one.
         this.DataContextChanged += (_, _) => WireEvents();
     }
 
+    private IEntityIntakeViewModel? _wiredVm;
+
     private void WireEvents()
     {
+        if (_wiredVm != null)
+        {
+            _wiredVm.ModeChanged     -= OnModeChanged;
+            _wiredVm.FocusRequested  -= OnFocusRequested;
+            _wiredVm.Save.ValidationFailed -= OnValidationFailed;
+            _wiredVm = null;
+        }
+
         if (DataContext is IEntityIntakeViewModel vm)
         {
+            _wiredVm = vm;
             vm.ModeChanged     += OnModeChanged;
             vm.FocusRequested  += OnFocusRequested;
 
             // Apply inline error styles when validation fails
-            vm.Save.ValidationFailed += (_, errors) =>
-            {
-                ApplyFieldError(CompanyNameBox, vm.Name,            HasError(errors, "Name"));
-                ApplyFieldError(EntityTypeCombo, vm.SelectedEntityTypeId,
-                    HasError(errors, "EntityType"));
-                if (!HasError(errors, "Name"))
-                    CompanyNameBox.ClearValue(Control.BackgroundProperty);
-                if (!HasError(errors, "EntityType"))
-                    EntityTypeCombo.ClearValue(Control.BackgroundProperty);
-            };
+            vm.Save.ValidationFailed += OnValidationFailed;
         }
+    }
+
+    private void OnValidationFailed(object? sender, IDictionary<string, string> errors)
+    {
+        if (_wiredVm is not { } vm)
+            return;
+        ApplyFieldError(CompanyNameBox, vm.Name,            HasError(errors, "Name"));
+        ApplyFieldError(EntityTypeCombo, vm.SelectedEntityTypeId,
+            HasError(errors, "EntityType"));
+        if (!HasError(errors, "Name"))
+            CompanyNameBox.ClearValue(Control.BackgroundProperty);
+        if (!HasError(errors, "EntityType"))
+            EntityTypeCombo.ClearValue(Control.BackgroundProperty);
     }
 
     private void OnModeChanged(object? sender, EventArgs e)
