@@ -19,7 +19,7 @@ namespace Galtaro.Shell.Presentation.Editors
             {
                 new Setter { Property = Control.PaddingProperty, Value = new Thickness(4, 2, 4, 2) },
                 new Setter { Property = FrameworkElement.MinWidthProperty, Value = 28.0 },
-                new Setter { Property = FrameworkElement.BackgroundProperty, Value = new SolidColorBrush(Microsoft.UI.Colors.Transparent) },
+                new Setter { Property = Control.BackgroundProperty, Value = new SolidColorBrush(Microsoft.UI.Colors.Transparent) },
                 new Setter { Property = Microsoft.UI.Xaml.Controls.Control.BorderThicknessProperty, Value = new Thickness(0) },
                 new Setter { Property = ToolTipService.ToolTipProperty, Value = "Remove this row" },
             }
