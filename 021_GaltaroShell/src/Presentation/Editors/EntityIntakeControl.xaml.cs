@@ -44,9 +44,20 @@ namespace Galtaro.Shell.Presentation.Editors
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // Detached on first run so a reload of the same instance does not resolve a second
-            // view model or subscribe the handlers twice.
+            // Detached while loaded so a repeated Loaded does not subscribe the handlers twice;
+            // OnUnloaded attaches it again, and a reload of the same instance only restores what
+            // OnUnloaded released instead of resolving a second view model.
             Loaded -= OnLoaded;
+            if (_vm is not null)
+            {
+                Unloaded += OnUnloaded;
+                Persons.CollectionChanged += OnPersonsChanged;
+                AddressEditor.SuggestionCommitted += OnAddressCommitted;
+                AddressEditor.Changed += OnAddressChanged;
+                _duplicateTimer = new DispatcherTimer { Interval = DuplicateDebounce };
+                _duplicateTimer.Tick += OnDuplicateTimerTick;
+                return;
+            }
 
             _vm = ServiceLocator.GetRequiredService<EntityIntakeViewModel>();
             DataContext = _vm;
@@ -111,6 +122,7 @@ namespace Galtaro.Shell.Presentation.Editors
         private void OnUnloaded(object sender, RoutedEventArgs e)
         {
             Unloaded -= OnUnloaded;
+            Loaded += OnLoaded;
             // Unhooked so an unloaded control no longer reacts to row changes or address edits.
             Persons.CollectionChanged -= OnPersonsChanged;
             if (AddressEditor is not null)
