@@ -145,7 +145,7 @@ public partial record EntityModel(
     public async ValueTask SaveEntityCompaniesAsync(IReadOnlyList<ChipVM>? values)
     {
         // Only the ids of selected chips are sent to the server.
-        var selectedIds = values
+        var selectedIds = (values ?? [])
             .Where(c => c.IsSelected)
             .Select(c => c.ChipId)
             .ToArray();
@@ -185,14 +185,13 @@ public partial record EntityModel(
             {
                 var (gi, tags) = values;
 
-                // Only tags whose EntityTypeId matches the current record's type are offered. This
-                // filter runs before the null check below.
-                tags = [.. tags.Where(t => t.EntityTypeId == gi?.EntityDto.EntityTypeId)];
-
                 if (gi is null || tags is null)
                 {
                     return [];
                 }
+
+                // Only tags whose EntityTypeId matches the current record's type are offered.
+                tags = [.. tags.Where(t => t.EntityTypeId == gi.EntityDto.EntityTypeId)];
 
                 return BuildTagChips(
                     tags,
@@ -204,7 +203,7 @@ public partial record EntityModel(
 
     public async ValueTask SaveEntityTagsAsync(IReadOnlyList<ChipVM>? values)
     {
-        var selectedIds = values
+        var selectedIds = (values ?? [])
             .Where(c => c.IsSelected)
             .Select(c => c.ChipId)
             .ToArray();
