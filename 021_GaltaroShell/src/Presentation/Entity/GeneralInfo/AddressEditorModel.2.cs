@@ -10,7 +10,7 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 /// Per-view model for one address card's editor modal: its selection and the
 /// feeds behind its dropdowns and address suggestions.
 /// </summary>
-public partial class AddressEditorModel
+public partial record AddressEditorModel
 {
     /// <summary>An option in the country dropdown.</summary>
     public sealed record CountryOption(string Name, string Value);
