@@ -100,6 +100,29 @@ public class EntityCardJobTests
     }
 
     [Fact]
+    public async Task An_address_save_the_server_refuses_leaves_the_addresses_card_shown()
+    {
+        using var server = new GaltaroClientTests.LoopbackServer((request, body) => (request.HttpMethod, request.Url!.AbsolutePath) switch
+        {
+            ("GET", "/entity/current/3") => (200, """{"id":3,"fileAs":"Rivera, Jordan"}"""),
+            ("GET", "/entity/current/3/generalinfo") => (200, """{"entityDto":{"id":3}}"""),
+            ("POST", "/entity/address") => (400, """{"message":"The address could not be saved."}"""),
+            _ => (404, string.Empty),
+        });
+        var client = await ClientAsync(server);
+        var record = new CurrentEntityService(client);
+        await record.SetCurrentEntityAsync(3);
+        var card = new AddressModel(client, record, null!);
+        await card.AddresssSeeder;
+
+        await Assert.ThrowsAsync<GaltaroClientException>(async () =>
+            await card.UpsertAddressAsync(new EntityAddressDto { EntityId = 3, Street = "418 Maple Ave" }));
+
+        // The busy flag hides the card's list, so a refused save must clear it as a saved one does.
+        Assert.False(await card.IsBusy);
+    }
+
+    [Fact]
     public void The_promotion_dialogs_date_reaches_the_picker_and_comes_back_as_the_picked_day()
     {
         static string ShellFile(string relative, [CallerFilePath] string here = "")

@@ -114,29 +114,34 @@ public partial record AddressModel
     {
         await IsBusy.SetAsync(true);
 
-        var updated = await _client.GaltaroTenant.Entity.UpsertAddressAsync(address);
-        // A null result leaves the local list unchanged.
-        if (updated != null)
+        try
         {
-            // 2) Optimistisches lokales Update: speziell die geänderte Adresse (Vorname/Nachname/etc.) direkt anzeigen
-            var current = await _addresses;
+            var updated = await _client.GaltaroTenant.Entity.UpsertAddressAsync(address);
+            // A null result leaves the local list unchanged.
+            if (updated != null)
+            {
+                // 2) Optimistisches lokales Update: speziell die geänderte Adresse (Vorname/Nachname/etc.) direkt anzeigen
+                var current = await _addresses;
 
-            var mutable = (current ?? Array.Empty<Galtaro.Data.Dto.Entities.EntityAddressDto>()).ToList();
-            // An address with a known Id replaces its entry, and any other address is added at the
-            // end.
-            var idx = mutable.FindIndex(p => p.Id == updated.Id);
-            if (idx >= 0)
-                mutable[idx] = updated;
-            else
-                mutable.Add(updated);
+                var mutable = (current ?? Array.Empty<Galtaro.Data.Dto.Entities.EntityAddressDto>()).ToList();
+                // An address with a known Id replaces its entry, and any other address is added at the
+                // end.
+                var idx = mutable.FindIndex(p => p.Id == updated.Id);
+                if (idx >= 0)
+                    mutable[idx] = updated;
+                else
+                    mutable.Add(updated);
 
-            await _addresses.UpdateAsync(_ => mutable.AsReadOnly());
-            await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
+                await _addresses.UpdateAsync(_ => mutable.AsReadOnly());
+                await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
 
+            }
         }
-
-        // IsBusy immer auf false setzen (auch bei success=false), damit der Button nicht “klebt”.
-        await IsBusy.SetAsync(false);
+        finally
+        {
+            // IsBusy immer auf false setzen (auch bei success=false), damit der Button nicht “klebt”.
+            await IsBusy.SetAsync(false);
+        }
     }
     // Entfernen direkt in der Datenbank wirksam machen
     public async ValueTask DeleteAddressAsync(int id, CancellationToken ct = default)

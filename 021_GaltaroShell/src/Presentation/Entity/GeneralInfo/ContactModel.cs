@@ -115,34 +115,39 @@ public partial record ContactModel
         CancellationToken ct = default)
     {
         await IsBusy.SetAsync(true);
-        var updated = await _client.GaltaroTenant.Entity.UpsertContactAsync(contact);
-
-        // A null result leaves the list as it is, but busy is still cleared.
-        if (updated is not null)
+        try
         {
-            // current contacts list
-            var current = await Contacts;
-            // Edits a copy of the shown list, or an empty list when there is none.
-            var mutable = current?.ToList() ?? new List<EntityContactDto>();
+            var updated = await _client.GaltaroTenant.Entity.UpsertContactAsync(contact);
 
-            // replace or add
-            int index = mutable.FindIndex(p => p.Id == updated.Id);
-
-            // A known Id is replaced in place, keeping its position. A new one is appended.
-            if (index >= 0)
+            // A null result leaves the list as it is, but busy is still cleared.
+            if (updated is not null)
             {
-                mutable[index] = updated;
-            }
-            else
-            {
-                mutable.Add(updated);
-            }
+                // current contacts list
+                var current = await Contacts;
+                // Edits a copy of the shown list, or an empty list when there is none.
+                var mutable = current?.ToList() ?? new List<EntityContactDto>();
 
-            await _contacts.UpdateAsync(_ => mutable.AsReadOnly());
-            await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
+                // replace or add
+                int index = mutable.FindIndex(p => p.Id == updated.Id);
+
+                // A known Id is replaced in place, keeping its position. A new one is appended.
+                if (index >= 0)
+                {
+                    mutable[index] = updated;
+                }
+                else
+                {
+                    mutable.Add(updated);
+                }
+
+                await _contacts.UpdateAsync(_ => mutable.AsReadOnly());
+                await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
+            }
         }
-
-        await IsBusy.SetAsync(false);
+        finally
+        {
+            await IsBusy.SetAsync(false);
+        }
     }
 
 

@@ -89,12 +89,17 @@ public partial record DirectionsModel
     {
         await IsBusy.SetAsync(true);
 
-        EntityUpdateResult result = await _client.GaltaroTenant
-            .Entity.UpdateEntityAsync(entity);
+        try
+        {
+            EntityUpdateResult result = await _client.GaltaroTenant
+                .Entity.UpdateEntityAsync(entity);
 
-        await _entity.UpdateAsync(_ => result.Entity, CancellationToken.None);
-        await _entityContext.RefreshGeneralInfoAsync(result.Entity.Id);
-
-        await IsBusy.SetAsync(false);
+            await _entity.UpdateAsync(_ => result.Entity, CancellationToken.None);
+            await _entityContext.RefreshGeneralInfoAsync(result.Entity.Id);
+        }
+        finally
+        {
+            await IsBusy.SetAsync(false);
+        }
     }
 }

@@ -51,13 +51,18 @@ public partial record NotesModel
     {
         await IsBusy.SetAsync(true);
 
-        var result = await _client.GaltaroTenant.Entity.UpdateEntityAsync(entity);
+        try
+        {
+            var result = await _client.GaltaroTenant.Entity.UpdateEntityAsync(entity);
 
-        // The record returned by the server replaces the shown one, so Entity shows what was
-        // saved, not the edit sent.
-        await _entity.UpdateAsync(_ => result.Entity);
-        await _entityContext.RefreshGeneralInfoAsync(result.Entity.Id);
-
-        await IsBusy.SetAsync(false);
+            // The record returned by the server replaces the shown one, so Entity shows what was
+            // saved, not the edit sent.
+            await _entity.UpdateAsync(_ => result.Entity);
+            await _entityContext.RefreshGeneralInfoAsync(result.Entity.Id);
+        }
+        finally
+        {
+            await IsBusy.SetAsync(false);
+        }
     }
 }

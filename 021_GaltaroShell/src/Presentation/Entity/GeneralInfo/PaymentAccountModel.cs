@@ -112,17 +112,23 @@ public partial record PaymentAccountModel : IAsyncDisposable
     public async ValueTask UpsertPaymentAccountAsync(CustomerPaymentAccountDto paymentAccount, CancellationToken ct = default)
     {
         await IsBusy.SetAsync(true, ct);
-        var refreshedDtos = await _client.GaltaroTenant.Entity.UpsertPaymentAccountAsync(paymentAccount);
-
-        // A null response leaves the current list unchanged.
-        if (refreshedDtos is null)
+        try
         {
-            return;
-        }
+            var refreshedDtos = await _client.GaltaroTenant.Entity.UpsertPaymentAccountAsync(paymentAccount);
 
-        await _customerPaymentAccounts.UpdateAsync(_ => refreshedDtos);
-        await _entityContext.RefreshGeneralInfoAsync(paymentAccount.EntityId, ct);
-        await IsBusy.SetAsync(false);
+            // A null response leaves the current list unchanged.
+            if (refreshedDtos is null)
+            {
+                return;
+            }
+
+            await _customerPaymentAccounts.UpdateAsync(_ => refreshedDtos);
+            await _entityContext.RefreshGeneralInfoAsync(paymentAccount.EntityId, ct);
+        }
+        finally
+        {
+            await IsBusy.SetAsync(false);
+        }
     }
 
     public async ValueTask SetDefaultPaymentAccountAsync(CustomerPaymentAccountVM row, bool isChecked, CancellationToken ct = default)

@@ -82,28 +82,33 @@ public partial record PersonModel
     {
         await IsBusy.SetAsync(true);
 
-        var upsertResult = await _client!.GaltaroTenant.Entity.UpsertPersonAsync(person);
+        try
+        {
+            var upsertResult = await _client!.GaltaroTenant.Entity.UpsertPersonAsync(person);
 
-        // Update shared current entity DTO from API so all pages stay in sync
-        await _entityContext!.FileAs.SetAsync(upsertResult.CurrentEntity.FileAs);
+            // Update shared current entity DTO from API so all pages stay in sync
+            await _entityContext!.FileAs.SetAsync(upsertResult.CurrentEntity.FileAs);
 
-        // Falls back to the submitted person when the service returns no person.
-        var updated = upsertResult.Person ?? person;
+            // Falls back to the submitted person when the service returns no person.
+            var updated = upsertResult.Person ?? person;
 
-        var current = await _persons ?? Array.Empty<EntityPersonDto>();
-        var mutable = current.ToList();
-        // People are matched by Id: an existing person is replaced in place, keeping its position,
-        // and a new one is appended.
-        int index = mutable.FindIndex(p => p.Id == updated.Id);
-        if (index >= 0) mutable[index] = updated; else mutable.Add(updated);
+            var current = await _persons ?? Array.Empty<EntityPersonDto>();
+            var mutable = current.ToList();
+            // People are matched by Id: an existing person is replaced in place, keeping its position,
+            // and a new one is appended.
+            int index = mutable.FindIndex(p => p.Id == updated.Id);
+            if (index >= 0) mutable[index] = updated; else mutable.Add(updated);
 
-        await _persons.UpdateAsync(_ => mutable.AsReadOnly());
-        await _entityContext.RefreshGeneralInfoAsync(upsertResult.CurrentEntity.Id, ct);
-        await Persons;
+            await _persons.UpdateAsync(_ => mutable.AsReadOnly());
+            await _entityContext.RefreshGeneralInfoAsync(upsertResult.CurrentEntity.Id, ct);
+            await Persons;
 
-        Console.WriteLine($"Number of People: {(await Persons)?.Count}");
-
-        await IsBusy.SetAsync(false);
+            Console.WriteLine($"Number of People: {(await Persons)?.Count}");
+        }
+        finally
+        {
+            await IsBusy.SetAsync(false);
+        }
     }
 
     public async ValueTask DeleteAsync(int id, CancellationToken ct = default)

@@ -101,23 +101,28 @@ public partial record PromotionModel
     {
         await IsBusy.SetAsync(true);
 
-        var updated = await _client.GaltaroTenant.Entity.UpsertPromotionAsync(promotion);
-
-        if (updated is not null)
+        try
         {
-            var current = await _customerPromotions ?? [];
-            var mutable = current.ToList();
-            // A promotion whose Id is already listed is replaced in place. Otherwise it is
-            // appended at the end.
-            var idx = mutable.FindIndex(p => p.Id == updated.Id);
-            if (idx >= 0) mutable[idx] = updated;
-            else mutable.Add(updated);
-            await _customerPromotions.UpdateAsync(_ => mutable.AsReadOnly());
-            await CustomerPromotions;
-            await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
-        }
+            var updated = await _client.GaltaroTenant.Entity.UpsertPromotionAsync(promotion);
 
-        await IsBusy.SetAsync(false);
+            if (updated is not null)
+            {
+                var current = await _customerPromotions ?? [];
+                var mutable = current.ToList();
+                // A promotion whose Id is already listed is replaced in place. Otherwise it is
+                // appended at the end.
+                var idx = mutable.FindIndex(p => p.Id == updated.Id);
+                if (idx >= 0) mutable[idx] = updated;
+                else mutable.Add(updated);
+                await _customerPromotions.UpdateAsync(_ => mutable.AsReadOnly());
+                await CustomerPromotions;
+                await _entityContext.RefreshGeneralInfoAsync(updated.EntityId, ct);
+            }
+        }
+        finally
+        {
+            await IsBusy.SetAsync(false);
+        }
     }
 
     public async ValueTask DeletePromotionAsync(int id, CancellationToken ct = default)
