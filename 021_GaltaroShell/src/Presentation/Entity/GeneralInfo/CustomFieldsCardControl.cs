@@ -51,12 +51,19 @@ public sealed partial class CustomFieldsCardControl : UserControl
         }
 
         // The handler is re-attached on every load, but the initial fetch runs only on the first
-        // load; later changes arrive through the event.
+        // load after construction or an unload; later changes arrive through the event.
         if (_initialized) return;
         _initialized = true;
 
-        var entity = _entityService is not null ? await _entityService.CurrentEntity : null;
-        await LoadAsync(entity?.Id ?? 0);
+        try
+        {
+            var entity = _entityService is not null ? await _entityService.CurrentEntity : null;
+            await LoadAsync(entity?.Id ?? 0);
+        }
+        catch (Exception)
+        {
+            _initialized = false;
+        }
     }
 
     private void OnCurrentEntityChanged(object? sender, CurrentEntityDto? entity)
@@ -70,6 +77,7 @@ public sealed partial class CustomFieldsCardControl : UserControl
     {
         if (_entityService is not null)
             _entityService.CurrentEntityChanged -= OnCurrentEntityChanged;
+        _initialized = false;
     }
 
     private async Task LoadAsync(int entityId)
