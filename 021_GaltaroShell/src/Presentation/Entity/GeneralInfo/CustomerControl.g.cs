@@ -29,7 +29,14 @@ public CustomerControl()
 					var edited = await Galtaro.Shell.Presentation.Entity.GeneralInfo.CustomerEditorDialog.ShowAsync(this.XamlRoot, customer, tag);
 					if (edited is not null)
 					{
-						await vm.Model.SaveAsync(edited, default);
+						try
+						{
+							await vm.Model.SaveAsync(edited, default);
+						}
+						catch (global::System.Exception ex)
+						{
+							global::System.Diagnostics.Debug.WriteLine(ex);
+						}
 					}
 				}
 			}
