@@ -147,6 +147,8 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo {
                 var services = global::Uno.Extensions.Navigation.UI.Region.GetServiceProvider(this) ?? global::Galtaro.Shell.Services.ServiceLocator.ServiceProvider;
                 // A new editor view model is resolved on every tap, so edits from a cancelled
                 // dialog never carry into the next one.
+                try
+                {
                 var dialogViewModel = services.GetRequiredService<global::Galtaro.Shell.Presentation.Entity.GeneralInfo.DirectionsEditorViewModel>();
                 
                 var state = dialogViewModel.Model.Directions;
@@ -174,6 +176,26 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo {
 
 				dialogViewModel = null;
 				dialog = null;
+                }
+                catch (Exception ex)
+                {
+                    // Show error dialog
+                    var errorDialog = new global::Microsoft.UI.Xaml.Controls.ContentDialog
+                    {
+                        Title = "Error",
+                        Content = ex.Message,
+                        CloseButtonText = "OK",
+                        XamlRoot = this.XamlRoot
+                    };
+                    global::Galtaro.Shell.Helpers.ContentDialogStyleHelper.ApplyDefaultStyle(errorDialog);
+                    try
+                    {
+                        await errorDialog.ShowAsync();
+                    }
+                    catch
+                    {
+                    }
+                }
             }
         }
     }
