@@ -31,7 +31,20 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
 					(sender as FrameworkElement)?.Tag as string is var unit &&
 					await EmployeeEditorDialog.ShowAsync(XamlRoot, dto, unit) is { } modifiedDto)
 			{
-				await vm.Model.SaveAsync(modifiedDto);
+				try
+				{
+					await vm.Model.SaveAsync(modifiedDto);
+				}
+				catch (Exception ex)
+				{
+					await new ContentDialog
+					{
+						XamlRoot = XamlRoot,
+						Title = "Save failed",
+						Content = ex.Message,
+						CloseButtonText = "OK"
+					}.ShowAsync();
+				}
 			}
 		}
 	}

@@ -34,7 +34,20 @@ public sealed partial class VendorControl : UserControl
 			// A null result means nothing is saved.
 			if (await VendorEditorDialog.ShowAsync(this.XamlRoot, original, tag) is { } dto)
 			{
-				await viewModel.Model.SaveAsync(dto);
+				try
+				{
+					await viewModel.Model.SaveAsync(dto);
+				}
+				catch (Exception ex)
+				{
+					await new ContentDialog
+					{
+						XamlRoot = XamlRoot,
+						Title = "Save failed",
+						Content = ex.Message,
+						CloseButtonText = "OK"
+					}.ShowAsync();
+				}
 			}
 		}
 	}
