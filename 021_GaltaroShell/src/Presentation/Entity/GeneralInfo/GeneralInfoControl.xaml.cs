@@ -213,7 +213,8 @@ public sealed partial class GeneralInfoControl : UserControl, IDisposable
         var column2 = (await vm.Model.Column2Collections)
                       ?? [];
 
-        if (this.Column0Panel is null || this.Column1Panel is null || this.Column2Panel is null)
+        if (_expandedWrapper is not null ||
+            this.Column0Panel is null || this.Column1Panel is null || this.Column2Panel is null)
             return;
 
         this.Column0Panel.Children.Clear();
