@@ -40,7 +40,7 @@ public partial record PersonModel
 
     public IState<uint> CurrentPage => State<uint>.Value(this, () => 1);
     public IState<uint> PageSize => State<uint>.Value(this, () => 10);
-    public IFeed<uint> TotalCount => CurrentEntity.Select(entity => entity is null ? 0 : (uint)1);
+    public IFeed<uint> TotalCount => Persons.Select(list => (uint)(list?.Count ?? 0));
     public IFeed<IReadOnlyList<EntityPersonDto>> PagedPersons => Persons.ListPaginatedByOffset(CurrentPage, PageSize);
     public IFeed<IReadOnlyList<EntityPersonDto>> PersonsSeeder =>
         CurrentEntity.Select(e => e?.Id ?? 0)
