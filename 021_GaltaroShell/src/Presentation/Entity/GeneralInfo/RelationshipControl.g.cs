@@ -70,7 +70,14 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo
             }
             if (DataContext is RelationshipViewModel vm)
             {
-                await vm.Model.DeleteAsync(relationshipId);
+                try
+                {
+                    await vm.Model.DeleteAsync(relationshipId);
+                }
+                catch (global::System.Exception)
+                {
+                    // The row stays visible when deletion does not succeed.
+                }
             }
         }
 
