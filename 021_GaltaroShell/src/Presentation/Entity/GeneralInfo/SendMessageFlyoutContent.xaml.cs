@@ -175,7 +175,8 @@ public sealed partial class SendMessageFlyoutContent : UserControl
 
     private void RebuildTemplateChoices()
     {
-        var previousTemplateId = (TemplateCombo.SelectedItem as TemplateChoice)?.TemplateId;
+        var previousChoice = TemplateCombo.SelectedItem as TemplateChoice;
+        var previousTemplateId = previousChoice?.TemplateId;
 
         _providersByKey = _allProviders
             .Where(p => (p.SupportedContexts & _activeContexts) != TemplateSendContexts.None)
@@ -199,7 +200,7 @@ public sealed partial class SendMessageFlyoutContent : UserControl
         _choices = choices;
         TemplateCombo.ItemsSource = _choices;
 
-        if (previousTemplateId is not null)
+        if (previousChoice is not null)
         {
             TemplateCombo.SelectedItem = _choices.FirstOrDefault(c => c.TemplateId == previousTemplateId)
                                          ?? _choices.FirstOrDefault();
