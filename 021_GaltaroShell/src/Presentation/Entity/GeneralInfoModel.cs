@@ -50,10 +50,22 @@ public partial record GeneralInfoModel
                 return new List<CardCollectionDto>().AsReadOnly();
             }
 
-            var items = await _client.GaltaroTenant.Navigation.GetNavigationGeneralInfoItemsAsync(currentEntity.Id);
-            var cards = items;
-            await _cardCollections.UpdateAsync(_ => cards, ct);
-            return cards;
+            try
+            {
+                var items = await _client.GaltaroTenant.Navigation.GetNavigationGeneralInfoItemsAsync(currentEntity.Id);
+                var cards = items;
+                await _cardCollections.UpdateAsync(_ => cards, ct);
+                return cards;
+            }
+            catch (Exception) when (!ct.IsCancellationRequested)
+            {
+                await CardsLoadFailed.SetAsync(true, CancellationToken.None);
+                throw;
+            }
+            finally
+            {
+                await IsCardsLoading.SetAsync(false, CancellationToken.None);
+            }
         });
 
     public IFeed<IReadOnlyList<CardCollectionDto>> Column0Collections =>
