@@ -73,6 +73,7 @@ public sealed partial class EntityRecurringControl : UserControl
         if (sender is ListView list && list.SelectedItem is RecurringDto selected && selected.RecurringId > 0)
         {
             var detail = await vm.Model.LoadRecurringForDetailAsync(selected.RecurringId);
+            if (!ReferenceEquals(list.SelectedItem, selected)) return;
             await vm.Model.SelectRecurringAsync(detail);
         }
         else
