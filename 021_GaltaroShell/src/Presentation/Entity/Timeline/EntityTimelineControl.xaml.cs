@@ -144,6 +144,20 @@ public sealed partial class EntityTimelineControl : UserControl
             _entityService.EventsChanged -= OnEventsChanged;
         }
         MasterDetail.PaneDismissRequested -= OnPaneDismissRequested;
+        Loaded -= OnReloaded;
+        Loaded += OnReloaded;
+    }
+
+    private void OnReloaded(object sender, RoutedEventArgs e)
+    {
+        Loaded -= OnReloaded;
+        if (_entityService != null)
+        {
+            _entityService.EventsChanged -= OnEventsChanged;
+            _entityService.EventsChanged += OnEventsChanged;
+        }
+        MasterDetail.PaneDismissRequested -= OnPaneDismissRequested;
+        MasterDetail.PaneDismissRequested += OnPaneDismissRequested;
     }
 
     private void OnEventsChanged(object? sender, EventArgs e)
