@@ -60,9 +60,9 @@ public sealed partial class EventEditorControl : UserControl, Galtaro.Shell.Serv
 
 	private void UpdateControl()
 	{
-		// Picks index 0 when IsForm is true and 1 otherwise, then loads that blade at the end of
+		// Picks index 1 when IsForm is true and 0 otherwise, then loads that blade at the end of
 		// this method.
-		BladeSelector.SelectedIndex = ViewModel.IsForm ? 0 : 1;
+		BladeSelector.SelectedIndex = ViewModel.IsForm ? 1 : 0;
 		// The "Form" item is added or removed by id on every change of event type, so the
 		// selector's items follow IsOxGang.
 		if (ViewModel.IsOxGang)
