@@ -182,6 +182,8 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
         }
 
         var links = await client.GaltaroTenant.Event.GetCustomFieldsAsync(eventId);
+        if (eventId != _loadedEventId)
+            return;
 
         EventCustomFields.Initialize(
             links,
@@ -222,7 +224,7 @@ public sealed partial class EventEditorControl : UserControl, IClosableControl
 
                 EventCustomFields.Initialize(Array.Empty<CustomFieldLinkDto>(), _ => Task.CompletedTask, null);
 
-                _isLocked = false;
+                ApplyLockedState(false);
                 ReportBar.TargetEntityId = 0;
                 _loadedEventId = 0;
                 _eventAdornments = new List<EventAdornmentEditDto>();
