@@ -131,7 +131,10 @@ public sealed partial class ImportControl : UserControl, IClosableControl
             await _client.ImportProfileDeleteAsync(profile.Id);
             // Reloads the list after the delete and clears the selection so the deleted profile is
             // no longer selected.
-            _profiles = await _hub!.ProfileListAsync();
+            if (_hub is not null)
+            {
+                _profiles = await _hub.ProfileListAsync();
+            }
             SelectedProfile = null;
         });
     }
