@@ -72,12 +72,23 @@ public sealed partial class ImportControl : UserControl, IClosableControl
         RunProgress.Value = 0;
         RunStatus.Text = "Queued…";
 
+        // Needs an existing batch; the returned batch replaces the local one for later reads.
+        try
+        {
+            _batch = await _client.GaltaroTenant.Import.RunAsync(_batch!.Id);
+        }
+        catch
+        {
+            RunButton.IsEnabled = true;
+            RunProgress.Visibility = Visibility.Collapsed;
+            RunStatus.Text = "The run could not be started.";
+            throw;
+        }
+
         // Once a run has started the mapping is locked for editing
         foreach (var row in _reviewRows)
             row.Lock();
 
-        // Needs an existing batch; the returned batch replaces the local one for later reads.
-        _batch = await _client.GaltaroTenant.Import.RunAsync(_batch!.Id);
         StartPolling();
 
         // Read straight away rather than waiting a poll
