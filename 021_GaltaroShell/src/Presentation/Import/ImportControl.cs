@@ -55,7 +55,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
     /// <summary>Drill-down editor for a lookup column's per-value record pick.</summary>
     private async Task OpenLookupMappingAsync(UnmatchedValueView view, ImportUnmatchedValueDto u)
     {
-        view.RawText = u.FieldKey;
+        view.RawText = u.Value;
 
         var field = _entities.SelectMany(e => e.Fields).FirstOrDefault(f => f.Key == u.FieldKey);
         // Server suggestions come first, followed by the field's own lookup options whose Id is
