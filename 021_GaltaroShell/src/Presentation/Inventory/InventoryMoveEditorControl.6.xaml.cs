@@ -62,6 +62,7 @@ public sealed partial class InventoryMoveEditorControl : UserControl
     {
       // On failure the list is emptied so rows from a previously loaded move are not left on
       // screen under an error.
+      _move = null;
       SetItems([]);
       ShowItemsState(ItemsState.Empty, $"Move {inventoryMoveId}: {e.Message}");
       ToastHelper.ShowError("Couldn't load move", e.Message);
