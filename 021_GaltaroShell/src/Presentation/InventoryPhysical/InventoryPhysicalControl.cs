@@ -335,17 +335,20 @@ public sealed partial class InventoryPhysicalControl : UserControl
             try
             {
                 // Count how many of the linked orders are already posted.
-                var orders = await Ioc.Default.GetRequiredService<IGaltaroHttpClient>()
-                    .PostAsJsonAsync<PageResult<Galtaro.Data.Dto.Orders.OrderDto>>(
-                        "/orders/query", new
-                        {
-                            quantity = orderIds.Count + 1, skip = 0, sortByField = "DateCreated",
-                            containsText = orderIds.Count == 1 ? orderIds[0].ToString() : null,
-                        }, CancellationToken.None);
-                // Only orders that are both posted and in the linked set count toward the warning
-                // shown in the dialog.
-                alreadyPosted = (orders?.Rows ?? []).Count(o =>
-                    o.PostedAt is not null && orderIds.Contains(o.Id));
+                foreach (var orderId in orderIds)
+                {
+                    var orders = await Ioc.Default.GetRequiredService<IGaltaroHttpClient>()
+                        .PostAsJsonAsync<PageResult<Galtaro.Data.Dto.Orders.OrderDto>>(
+                            "/orders/query", new
+                            {
+                                quantity = orderIds.Count + 1, skip = 0, sortByField = "DateCreated",
+                                containsText = orderId.ToString(),
+                            }, CancellationToken.None);
+                    // Only orders that are both posted and in the linked set count toward the warning
+                    // shown in the dialog.
+                    alreadyPosted += (orders?.Rows ?? []).Count(o =>
+                        o.PostedAt is not null && o.Id == orderId);
+                }
             }
             catch
             {
@@ -384,12 +387,14 @@ public sealed partial class InventoryPhysicalControl : UserControl
         // Disabled before the request so a second click cannot post the same session twice while
         // the call is in flight; it is re-enabled only when posting throws.
         PostButton.IsEnabled = false;
+        var posted = false;
         try
         {
             var req = BuildPostBucketsRequest();
             var posting = await Ioc.Default.GetRequiredService<IGaltaroHttpClient>()
                 .PostAsJsonAsync<InventoryDiscrepancyPostingDto>(
                     $"/inventory/physical-sessions/{_sessionId}/post", req, CancellationToken.None);
+            posted = true;
             await RenderResultAsync(posting, req);
 
             // Jump-back: for an Os-sourced discrepancy, give the operator a clear way
@@ -397,10 +402,16 @@ public sealed partial class InventoryPhysicalControl : UserControl
             FinishPanel.Visibility = _resultOrderId.HasValue ? Visibility.Visible : Visibility.Collapsed;
             ShowStep("Result");
         }
-        catch (Exception ex)
+        catch (Exception ex) when (!posted)
         {
             ScanStatus.Text = $"Posting failed — {ex.Message}";
             PostButton.IsEnabled = true;
+        }
+        catch (Exception ex)
+        {
+            ResolveResult.Text = $"Posted, but the result could not be reloaded — {ex.Message}";
+            FinishPanel.Visibility = _resultOrderId.HasValue ? Visibility.Visible : Visibility.Collapsed;
+            ShowStep("Result");
         }
     }
 
