@@ -211,10 +211,12 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
         if (_current?.ActionQueueId == (id ?? -1) && id != null)
             return;
 
-        if (_dirty)
-            ShowInfo("Unsaved changes to the previous queue were discarded.");
+        var discarded = _dirty;
 
         await LoadCurrentAsync(id);
+
+        if (discarded && !ErrorBar.IsOpen)
+            ShowInfo("Unsaved changes to the previous queue were discarded.");
     }
 
     /// <summary>
