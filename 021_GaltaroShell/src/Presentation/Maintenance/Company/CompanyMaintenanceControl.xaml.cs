@@ -290,8 +290,9 @@ public sealed partial class CompanyMaintenanceControl : UserControl, IClosableCo
 		if (this.XamlRoot is not null)
 		{
 			// The picker needs the hosting window handle.
-			IntPtr hwnd = WinRT.Interop.WindowNative.GetWindowHandle(
-				Window.Current ?? throw new InvalidOperationException("No active window"));
+			IntPtr hwnd = Window.Current is not null
+				? WinRT.Interop.WindowNative.GetWindowHandle(Window.Current)
+				: Microsoft.UI.Win32Interop.GetWindowFromWindowId(this.XamlRoot.ContentIslandEnvironment.AppWindowId);
 			WinRT.Interop.InitializeWithWindow.Initialize(picker, hwnd);
 		}
 
