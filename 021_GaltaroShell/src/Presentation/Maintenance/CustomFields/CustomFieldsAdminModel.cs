@@ -26,9 +26,15 @@ public partial record CustomFieldsAdminModel : ISourceContextAware
     public async ValueTask LoadAsync(CancellationToken ct = default)
     {
         await IsBusy.SetAsync(true, ct);
-        var result = await _client.GaltaroTenant.Entity.ListCustomFieldsAdminAsync();
-        await _fields.UpdateAsync(_ => result, ct);
-        await IsBusy.SetAsync(false, ct);
+        try
+        {
+            var result = await _client.GaltaroTenant.Entity.ListCustomFieldsAdminAsync();
+            await _fields.UpdateAsync(_ => result, ct);
+        }
+        finally
+        {
+            await IsBusy.SetAsync(false, CancellationToken.None);
+        }
     }
 
     public async ValueTask UpsertAsync(CustomFieldAdminDto dto, CancellationToken ct = default)
