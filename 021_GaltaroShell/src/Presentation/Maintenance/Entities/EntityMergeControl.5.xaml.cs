@@ -65,6 +65,8 @@ namespace Galtaro.Shell.Presentation.Maintenance.Entities
             KindCombo.Items.Add(new ComboBoxItem());
             KindCombo.Items.Add(new ComboBoxItem());
             KindCombo.Items.Add(new ComboBoxItem());
+            KindCombo.Items.Add(new ComboBoxItem());
+            KindCombo.Items.Add(new ComboBoxItem());
             KindCombo.SelectionChanged += KindCombo_SelectionChanged;
 
             KindPicker = new StackPanel();
