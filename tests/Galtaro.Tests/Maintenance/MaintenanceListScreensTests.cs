@@ -69,6 +69,17 @@ public class MaintenanceListScreensTests
     }
 
     [Fact]
+    public void A_new_event_item_opens_on_none_when_the_pickers_did_not_load()
+    {
+        var pick = typeof(Galtaro.Shell.Presentation.Maintenance.EventPlans.EventItemsControl)
+            .GetMethod("Pick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!;
+
+        var picked = (NamedLookupDto)pick.Invoke(null, [new List<NamedLookupDto>(), 0])!;
+
+        Assert.Equal((0, "(none)"), (picked.Id, picked.Name));
+    }
+
+    [Fact]
     public async Task An_event_plan_with_a_step_is_added_edited_and_deleted()
     {
         var records = new MaintenanceJobTests.Records();

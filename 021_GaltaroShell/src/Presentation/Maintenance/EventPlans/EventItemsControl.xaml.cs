@@ -154,7 +154,7 @@ public sealed partial class EventItemsControl : UserControl, IClosableControl
     /// new item or an id the picker lists omit.
     /// </summary>
     private static NamedLookupDto Pick(List<NamedLookupDto> items, int id)
-        => items.FirstOrDefault(i => i.Id == id) ?? items[0];
+        => items.FirstOrDefault(i => i.Id == id) ?? (items.Count > 0 ? items[0] : None);
 
     private void Open(EventItemAdminDto item)
     {
