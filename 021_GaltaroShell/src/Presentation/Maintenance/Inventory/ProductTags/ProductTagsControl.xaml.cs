@@ -130,7 +130,11 @@ namespace Galtaro.Shell.Presentation.Maintenance.Inventory.ProductTags
             dialog.SetColors(tagDto.BackgroundColor, tagDto.BorderColor, tagDto.TextColor);
 
             var result = await dialog.ShowAsync();
-            if (result != Microsoft.UI.Xaml.Controls.ContentDialogResult.Primary) return;
+            if (result != Microsoft.UI.Xaml.Controls.ContentDialogResult.Primary)
+            {
+                table.DeselectAll();
+                return;
+            }
 
             var updatedDto = await editorVm.Model.ToDto();
             updatedDto.ProductTagTypeId = dialog.GetTagTypeId();
