@@ -52,13 +52,19 @@ public partial record ProductTagsModel
 	public async ValueTask LoadAsync(CancellationToken ct = default)
 	{
 		await this.IsBusy.SetAsync(true, ct);
-		var tags = await _client.GaltaroTenant.Product.ListProductTagsAsync();
-		var types = await _client.GaltaroTenant.Product.ListProductTagTypesAsync();
-		// Both lists are fetched before either state changes, so a failing second call leaves both
-		// states as they were.
-		await _tags.UpdateAsync(_ => tags, ct);
-		await _tagTypes.UpdateAsync(_ => types, ct);
-		await this.IsBusy.SetAsync(false, ct);
+		try
+		{
+			var tags = await _client.GaltaroTenant.Product.ListProductTagsAsync();
+			var types = await _client.GaltaroTenant.Product.ListProductTagTypesAsync();
+			// Both lists are fetched before either state changes, so a failing second call leaves both
+			// states as they were.
+			await _tags.UpdateAsync(_ => tags, ct);
+			await _tagTypes.UpdateAsync(_ => types, ct);
+		}
+		finally
+		{
+			await this.IsBusy.SetAsync(false, CancellationToken.None);
+		}
 	}
 
 	/// <summary>
@@ -74,23 +80,29 @@ public partial record ProductTagsModel
 	public async ValueTask UpsertAsync(ProductTagDto tag, CancellationToken ct = default)
 	{
 		await this.IsBusy.SetAsync(true);
-		var updated = await _client.GaltaroTenant.Product.UpsertProductTagAsync(tag)
-			?? throw new InvalidOperationException("UpsertProductTagAsync returned null — refusing to update local list with unsaved input.");
+		try
+		{
+			var updated = await _client.GaltaroTenant.Product.UpsertProductTagAsync(tag)
+				?? throw new InvalidOperationException("UpsertProductTagAsync returned null — refusing to update local list with unsaved input.");
 
-		var list = await _tags;
-		// Works on a copy so the published list is never changed in place; an unloaded list counts
-		// as empty.
-		var mutable = list?.ToList() ?? [];
-		// Matches on the Id the server returned, so an existing tag keeps its position and a new
-		// one is appended.
-		var idx = mutable.FindIndex(t => t.Id == updated.Id);
-		if (idx >= 0)
-			mutable[idx] = updated;
-		else
-			mutable.Add(updated);
+			var list = await _tags;
+			// Works on a copy so the published list is never changed in place; an unloaded list counts
+			// as empty.
+			var mutable = list?.ToList() ?? [];
+			// Matches on the Id the server returned, so an existing tag keeps its position and a new
+			// one is appended.
+			var idx = mutable.FindIndex(t => t.Id == updated.Id);
+			if (idx >= 0)
+				mutable[idx] = updated;
+			else
+				mutable.Add(updated);
 
-		await _tags.UpdateAsync(_ => mutable.AsReadOnly());
-		await this.IsBusy.SetAsync(false);
+			await _tags.UpdateAsync(_ => mutable.AsReadOnly());
+		}
+		finally
+		{
+			await this.IsBusy.SetAsync(false);
+		}
 	}
 
 	public async ValueTask DeleteAsync(int id, CancellationToken ct = default)
