@@ -108,9 +108,8 @@ public sealed partial class ProductMergePanel : UserControl
     /// </summary>
     private static void WirePicker(ProductPickerControl picker, Flyout flyout, System.Func<ProductSearchResultDto, bool> isNew, System.Action<ProductSearchResultDto> set)
     {
-        // Starts at long.MinValue so that, before any press, the elapsed time is huge and a
-        // keyboard selection never closes the flyout.
-        var pressedAt = long.MinValue;
+        // Starts empty so that, before any press, a keyboard selection never closes the flyout.
+        long? pressedAt = null;
         // Registered with handledEventsToo set to true, so presses the picker's own list marks as
         // handled still record the time.
         picker.AddHandler(UIElement.PointerPressedEvent, new PointerEventHandler((_, _) => pressedAt = Environment.TickCount64), true);
@@ -131,7 +130,7 @@ public sealed partial class ProductMergePanel : UserControl
 
             // A pointer press at 10,000 ms followed by a selection at 10,300 ms closes the flyout;
             // arrowing through the list leaves it open.
-            if (Environment.TickCount64 - pressedAt < 500)
+            if (pressedAt is { } pressed && Environment.TickCount64 - pressed < 500)
             {
                 flyout.Hide();
             }
