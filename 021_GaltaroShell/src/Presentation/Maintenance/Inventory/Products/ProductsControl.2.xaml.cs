@@ -363,6 +363,7 @@ public sealed partial class ProductsControl : UserControl
         // The first company added becomes selected. If a company is already selected, that
         // selection is kept and the new entry only appears in the combos.
         var wasEmpty = _selectedCompany == null;
+        CollectCompanyFields();
         RefreshCompanyCombos(selectFirst: wasEmpty);
         MarkDirty();
     }
