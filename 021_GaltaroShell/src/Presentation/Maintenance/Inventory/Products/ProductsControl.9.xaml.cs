@@ -407,11 +407,11 @@ public sealed partial class ProductsControl
         // card appears on the active company tab without waiting for the
         // next SaveAndReloadAsync round-trip.
         Commissions ??= new ObservableCollection<ProductCommissionDto>();
-        // This refills Commissions from _current.Commissions, keeping only the rows that match the
-        // commission's company. AddCompanyViaDialog, by contrast, uses Commissions as the source
-        // and CommissionsForCurrentTab as the target.
+        // This refills CommissionsForCurrentTab from _current.Commissions, keeping only the rows
+        // that match the commission's company. AddCompanyViaDialog, by contrast, uses Commissions
+        // as the source.
         RefreshScopedCollection(
-            Commissions, _current.Commissions, p => p.CompanyId, commission.CompanyId);
+            CommissionsForCurrentTab, _current.Commissions, p => p.CompanyId, commission.CompanyId);
         ResetWorkingState();
         await SaveAndReloadAsync(commission.CompanyId);
     }
