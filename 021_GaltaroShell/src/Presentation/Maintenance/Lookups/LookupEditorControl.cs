@@ -100,6 +100,10 @@ public sealed partial class LookupEditorControl : UserControl
             _items = await _descriptor.LoadAsync();
             ItemsTable.ItemsSource = _items;
         }
+        catch (Exception ex)
+        {
+            await ShowMessageAsync("Load failed", ex.Message);
+        }
         finally
         {
             SetBusy(false);
