@@ -63,6 +63,9 @@ public sealed partial class ChannelListControl : UserControl, IClosableControl
             ChannelList.ItemsSource = rows;
             EmptyLabel.Visibility = rows.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
         }
+        catch (Exception ex) {
+            await ShowErrorAsync("Load failed", ex.Message);
+        }
         finally {
             ShowBusy(false);
         }
@@ -93,6 +96,8 @@ public sealed partial class ChannelListControl : UserControl, IClosableControl
                 _allUsers = await _client.GaltaroTenant.User.ListAsync();
 
             var monitorIds = await _client.GaltaroTenant.Messaging.GetChannelMonitorsAsync(channel.Id);
+            if (!ReferenceEquals(_selected, channel))
+                return;
             // Must be replaced before the view models are built, since each item's initial check
             // state is read from it.
             _snapshotMonitorIds = monitorIds.ToHashSet();
@@ -115,9 +120,15 @@ public sealed partial class ChannelListControl : UserControl, IClosableControl
             UpdateDirty();
             MasterDetail.ShowDetail(true);
         }
+        catch (Exception ex) {
+            if (ReferenceEquals(_selected, channel))
+                await ShowErrorAsync("Load failed", ex.Message);
+        }
         finally {
-            _isApplyingRender = false;
-            ShowBusy(false);
+            if (ReferenceEquals(_selected, channel)) {
+                _isApplyingRender = false;
+                ShowBusy(false);
+            }
         }
     }
 

@@ -61,6 +61,11 @@ public sealed partial class SmsChannelEditor : UserControl
         try
         {
             var monitors = await client.GaltaroTenant.Messaging.GetChannelMonitorsAsync(channel.Id);
+            if (!ReferenceEquals(_channel, channel))
+            {
+                return;
+            }
+
             // Replaces the snapshot before the rows are built, so each row's initial IsSelected
             // matches the server's monitor set.
             _snapshotMonitorIds = monitors.ToHashSet();
@@ -90,8 +95,11 @@ public sealed partial class SmsChannelEditor : UserControl
             // Cleared only after the rebuilt rows and the checkboxes hold snapshot values, so
             // toggle callbacks raised while loading never reach UpdateDirty with half-applied
             // state.
-            _isApplyingRender = false;
-            BusyChanged?.Invoke(this, false);
+            if (ReferenceEquals(_channel, channel))
+            {
+                _isApplyingRender = false;
+                BusyChanged?.Invoke(this, false);
+            }
         }
     }
 
