@@ -238,6 +238,10 @@ namespace Galtaro.Shell.Presentation.Maintenance.Messaging.Channels
 				await EmailEditor.LoadAsync(_client, EmailChannelEditor.NewChannel(), isNew: true, _allUsers, _installed);
 				MasterDetail.ShowDetail(true);
 			}
+			catch (Exception exception)
+			{
+				await ShowErrorAsync("Could not open a new mailbox", exception.Message);
+			}
 			finally
 			{
 				ShowBusy(false);
