@@ -169,7 +169,7 @@ public sealed partial class EmailChannelEditor : UserControl
         updated = identity with
         {
             DisplayName = DisplayNameBox.Text.Trim(),
-            OwnerUserId = OwnerBox.SelectedItem is Option o ? o.Value : null,
+            OwnerUserId = OwnerBox.SelectedItem is OwnerOption(var ownerId, _) ? ownerId : null,
             IsActive = ActiveSwitch.IsOn,
         };
         setting = SerializeSetting(dto);
