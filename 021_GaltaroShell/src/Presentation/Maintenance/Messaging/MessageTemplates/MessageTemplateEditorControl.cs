@@ -40,7 +40,7 @@ public sealed partial class MessageTemplateEditorControl : UserControl
         this._subscribed = true;
         parentModel.Model.SelectedTemplate.ForEach(async (template, ct) =>
         {
-            await this.Dispatcher.RunAsync(Windows.UI.Core.CoreDispatcherPriority.Normal, () =>
+            this.DispatcherQueue.TryEnqueue(Microsoft.UI.Dispatching.DispatcherQueuePriority.Normal, () =>
             {
                 // Set before any bound field changes so OnUserEdited ignores the
                 // TextChanged/Toggled events that loading a template raises.
@@ -58,7 +58,7 @@ public sealed partial class MessageTemplateEditorControl : UserControl
             // Runs at Low priority after the Normal-priority update above, so bound TextBox
             // TextChanged events raised while the new template loads are still suppressed and do
             // not mark the template dirty.
-            await this.Dispatcher.RunAsync(Windows.UI.Core.CoreDispatcherPriority.Low, () => this._suppressDirty = false);
+            this.DispatcherQueue.TryEnqueue(Microsoft.UI.Dispatching.DispatcherQueuePriority.Low, () => this._suppressDirty = false);
         });
     }
 
