@@ -203,14 +203,18 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
     {
         var current = cfg.GetValueOrDefault(key);
         var selected = choices.FirstOrDefault(c =>
-            string.Equals(c.Value as string, current, StringComparison.OrdinalIgnoreCase)
+            string.Equals(
+                Convert.ToString(c.Value, CultureInfo.InvariantCulture),
+                current,
+                StringComparison.OrdinalIgnoreCase
+            )
         );
         var combo = ChoiceCombo(
             choices,
             selected?.Value,
             v =>
             {
-                SetCfg(cfg, key, v as string);
+                SetCfg(cfg, key, Convert.ToString(v, CultureInfo.InvariantCulture));
                 changed();
             }
         );
