@@ -78,6 +78,10 @@ public sealed partial class PipelinesAdminControl : UserControl, IClosableContro
         Grid.SetColumn(propsFrame, 1);
 
         DiagramView = new Grid();
+        DiagramView.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        DiagramView.RowDefinitions.Add(new RowDefinition());
+        DiagramView.ColumnDefinitions.Add(new ColumnDefinition());
+        DiagramView.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
         DiagramView.Children.Add(diagramBar);
         DiagramView.Children.Add(diagramFrame);
         DiagramView.Children.Add(propsFrame);
