@@ -28,7 +28,7 @@ public sealed partial class AdornmentsControl : UserControl, IClosableControl
                 // FileOpenPicker needs an owner window handle on desktop WinUI; without an active
                 // window there is nothing to parent it to, so the click fails into the error
                 // message below.
-                var hwnd = WinRT.Interop.WindowNative.GetWindowHandle(Microsoft.UI.Xaml.Window.Current 
+                var hwnd = Win32Interop.GetWindowFromWindowId(this.XamlRoot?.ContentIslandEnvironment?.AppWindowId
                     ?? throw new InvalidOperationException("No active window."));
                 WinRT.Interop.InitializeWithWindow.Initialize(picker, hwnd);
                 var file = await picker.PickSingleFileAsync();
