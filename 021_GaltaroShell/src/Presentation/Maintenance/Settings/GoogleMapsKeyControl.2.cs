@@ -105,6 +105,9 @@ public sealed partial class GoogleMapsKeyControl : UserControl, IClosableControl
         keyGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
         keyGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
         keyGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+        keyGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        keyGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        Grid.SetRow(ApiKeyBox, 1);
         keyGrid.Children.Add(keyLabels);
         keyGrid.Children.Add(ApiKeyBox);
         keyGrid.Children.Add(ReplaceButton);
