@@ -219,7 +219,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings
         {
             OnCancelRequested(this, EventArgs.Empty);
             // Cancel runs before CloseRequested, so the editor is reset before the host closes it.
-            CloseRequested?.Invoke(this, e);
+            CloseRequested?.Invoke(this, EventArgs.Empty);
         }
     }
 }
