@@ -73,7 +73,21 @@ namespace Galtaro.Shell.Presentation.Maintenance.Settings
 				_catalog = await _model.GetCatalogAsync(
 					groupId != 0 ? groupId : (int?)null,
 					string.IsNullOrWhiteSpace(search) ? null : search);
-				SettingList.ItemsSource = BuildGroupedRows(_catalog);
+				_suppressSelectionChanged = true;
+				try
+				{
+					SettingList.ItemsSource = BuildGroupedRows(_catalog);
+					var current = _selected is null ? null : _catalog.FirstOrDefault(c => c.Id == _selected.Id);
+					if (current is not null)
+					{
+						_selected = current;
+						SettingList.SelectedItem = current;
+					}
+				}
+				finally
+				{
+					_suppressSelectionChanged = false;
+				}
 				EmptyListText.Visibility = _catalog.Count == 0 ? Visibility.Visible : Visibility.Collapsed;
 				// If the selected setting drops out of the filtered catalog, the detail is closed
 				// rather than left showing a setting missing from the list.
