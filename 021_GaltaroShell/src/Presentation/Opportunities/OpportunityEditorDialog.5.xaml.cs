@@ -87,6 +87,8 @@ public sealed partial class OpportunityEditorDialog : ContentDialog
         AutomationProperties.SetAutomationId(PauseToDoCheck, "OppDialogPauseToDo");
 
         var pauseGrid = new Grid();
+        pauseGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
+        pauseGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Auto) });
         pauseGrid.Children.Add(PauseUntilPicker);
         pauseGrid.Children.Add(PauseToDoCheck);
 
