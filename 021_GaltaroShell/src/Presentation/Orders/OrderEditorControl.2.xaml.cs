@@ -31,7 +31,7 @@ public sealed partial class OrderEditorControl : UserControl
                             IsClosable = true,
                             Margin = new Thickness(16, 12, 16, 0)
                         }),
-                        (HeaderExpander = new Expander
+                        InRow(HeaderExpander = new Expander
                         {
                             Name = "HeaderExpander",
                             IsExpanded = true,
@@ -40,8 +40,8 @@ public sealed partial class OrderEditorControl : UserControl
                             Margin = new Thickness(16, 12, 16, 0),
                             Header = CreateHeaderSummary(),
                             Content = CreateHeaderDetails()
-                        }),
-                        (HeaderTab = new Button
+                        }, 1),
+                        InRow(HeaderTab = new Button
                         {
                             Name = "HeaderTab",
                             HorizontalAlignment = HorizontalAlignment.Right,
@@ -55,10 +55,10 @@ public sealed partial class OrderEditorControl : UserControl
                                 FontSize = 12,
                                 Glyph = "\uE70E"
                             })
-                        }),
-                        CreateBody(),
-                        CreateFooter(),
-                        (FooterTab = new Button
+                        }, 1),
+                        InRow(CreateBody(), 2),
+                        InRow(CreateFooter(), 3),
+                        InRow(FooterTab = new Button
                         {
                             Name = "FooterTab",
                             HorizontalAlignment = HorizontalAlignment.Right,
@@ -72,8 +72,8 @@ public sealed partial class OrderEditorControl : UserControl
                                 FontSize = 12,
                                 Glyph = "\uE70E"
                             })
-                        }),
-                        (ReportBar = new ReportActionBar
+                        }, 3),
+                        InRow(ReportBar = new ReportActionBar
                         {
                             Name = "ReportBar",
                             TrailingActions = new StackPanel
@@ -95,7 +95,7 @@ public sealed partial class OrderEditorControl : UserControl
                                     })
                                 }
                             }
-                        })
+                        }, 4)
                     }
                 },
                 (LoadingOverlay = new Grid
@@ -120,6 +120,7 @@ public sealed partial class OrderEditorControl : UserControl
 
         HorizontalAlignment = HorizontalAlignment.Stretch;
         VerticalAlignment = VerticalAlignment.Stretch;
+        Grid.SetColumnSpan(HeaderEntitiesText, 3);
 
         Grid CreateHeaderSummary() => HeaderGrid = new Grid
         {
@@ -136,7 +137,7 @@ public sealed partial class OrderEditorControl : UserControl
                     FontWeight = FontWeights.SemiBold,
                     VerticalAlignment = VerticalAlignment.Center
                 }),
-                (HeaderStatusPill = new Border
+                InColumn(HeaderStatusPill = new Border
                 {
                     Name = "HeaderStatusPill",
                     CornerRadius = new CornerRadius(10),
@@ -149,8 +150,8 @@ public sealed partial class OrderEditorControl : UserControl
                         FontWeight = FontWeights.SemiBold,
                         Foreground = new SolidColorBrush(Colors.White)
                     })
-                }),
-                (HeaderDatesPanel = new StackPanel
+                }, 1),
+                InColumn(HeaderDatesPanel = new StackPanel
                 {
                     Name = "HeaderDatesPanel",
                     Orientation = Orientation.Horizontal,
@@ -162,13 +163,13 @@ public sealed partial class OrderEditorControl : UserControl
                         (HeaderOrderDateText = new TextBlock { Name = "HeaderOrderDateText" }),
                         (HeaderInstallDateText = new TextBlock { Name = "HeaderInstallDateText" })
                     }
-                }),
-                (HeaderEntitiesText = new TextBlock
+                }, 2),
+                InRow(HeaderEntitiesText = new TextBlock
                 {
                     Name = "HeaderEntitiesText",
                     TextTrimming = TextTrimming.CharacterEllipsis,
                     Margin = new Thickness(0, 2, 0, 0)
-                })
+                }, 1)
             }
         };
 
@@ -241,7 +242,7 @@ public sealed partial class OrderEditorControl : UserControl
                                 Children =
                                 {
                                     new TextBlock { Text = "Role" },
-                                    new TextBlock { Text = "Entity" }
+                                    InColumn(new TextBlock { Text = "Entity" }, 1)
                                 }
                             }
                         },
@@ -347,7 +348,7 @@ public sealed partial class OrderEditorControl : UserControl
                                             Text = "Notes",
                                             VerticalAlignment = VerticalAlignment.Center
                                         },
-                                        (NotesEditButton = new Button
+                                        InColumn(NotesEditButton = new Button
                                         {
                                             Name = "NotesEditButton",
                                             Padding = new Thickness(4),
@@ -356,7 +357,7 @@ public sealed partial class OrderEditorControl : UserControl
                                             BorderThickness = new Thickness(0),
                                             Tag = "Notes",
                                             Content = new FontIcon { Glyph = "\uE70F" }
-                                        })
+                                        }, 1)
                                     }
                                 },
                                 (NotesBox = new TextBox
@@ -411,12 +412,12 @@ public sealed partial class OrderEditorControl : UserControl
                                 Name = "FooterCompactStatusText",
                                 VerticalAlignment = VerticalAlignment.Center
                             }),
-                            (FooterCompactTotalsText = new TextBlock
+                            InColumn(FooterCompactTotalsText = new TextBlock
                             {
                                 Name = "FooterCompactTotalsText",
                                 VerticalAlignment = VerticalAlignment.Center,
                                 FontWeight = FontWeights.SemiBold
-                            })
+                            }, 1)
                         }
                     }),
                     (FooterTotalsGrid = new Grid
@@ -450,7 +451,7 @@ public sealed partial class OrderEditorControl : UserControl
                                         Text = "Tax Code",
                                         VerticalAlignment = VerticalAlignment.Center
                                     },
-                                    (TaxCodeLink = new HyperlinkButton
+                                    InColumn(TaxCodeLink = new HyperlinkButton
                                     {
                                         Name = "TaxCodeLink",
                                         MinWidth = 120,
@@ -458,11 +459,11 @@ public sealed partial class OrderEditorControl : UserControl
                                         VerticalAlignment = VerticalAlignment.Center,
                                         HorizontalAlignment = HorizontalAlignment.Left,
                                         Tag = "TaxCode"
-                                    }),
-                                    new TextBlock { Text = "Tax Rate" },
-                                    (TaxRateText = AmountText("TaxRateText")),
-                                    new TextBlock { Text = "Tax total" },
-                                    (TaxText = AmountText("TaxText"))
+                                    }, 1),
+                                    InRow(new TextBlock { Text = "Tax Rate" }, 1),
+                                    InRow(InColumn(TaxRateText = AmountText("TaxRateText"), 1), 1),
+                                    InRow(new TextBlock { Text = "Tax total" }, 2),
+                                    InRow(InColumn(TaxText = AmountText("TaxText"), 1), 2)
                                 }
                             }, 1),
                             InColumn(new Grid
@@ -475,11 +476,11 @@ public sealed partial class OrderEditorControl : UserControl
                                 Children =
                                 {
                                     new TextBlock { Text = "Non-tax" },
-                                    (NonTaxText = AmountText("NonTaxText")),
-                                    new TextBlock { Text = "Taxable" },
-                                    (TaxableText = AmountText("TaxableText")),
-                                    new TextBlock { Text = "Subtotal" },
-                                    (SubtotalText = AmountText("SubtotalText"))
+                                    InColumn(NonTaxText = AmountText("NonTaxText"), 1),
+                                    InRow(new TextBlock { Text = "Taxable" }, 1),
+                                    InRow(InColumn(TaxableText = AmountText("TaxableText"), 1), 1),
+                                    InRow(new TextBlock { Text = "Subtotal" }, 2),
+                                    InRow(InColumn(SubtotalText = AmountText("SubtotalText"), 1), 2)
                                 }
                             }, 2),
                             InColumn(new Grid
@@ -492,15 +493,15 @@ public sealed partial class OrderEditorControl : UserControl
                                 Children =
                                 {
                                     new TextBlock { Text = "Total" },
-                                    (TotalText = AmountText("TotalText", semiBold: true)),
-                                    new TextBlock { Text = "Paid" },
-                                    (PaidText = AmountText("PaidText")),
-                                    new TextBlock
+                                    InColumn(TotalText = AmountText("TotalText", semiBold: true), 1),
+                                    InRow(new TextBlock { Text = "Paid" }, 1),
+                                    InRow(InColumn(PaidText = AmountText("PaidText"), 1), 1),
+                                    InRow(new TextBlock
                                     {
                                         Text = "Balance",
                                         FontWeight = FontWeights.SemiBold
-                                    },
-                                    (BalanceText = AmountText("BalanceText", semiBold: true))
+                                    }, 2),
+                                    InRow(InColumn(BalanceText = AmountText("BalanceText", semiBold: true), 1), 2)
                                 }
                             }, 3)
                         }
@@ -544,7 +545,7 @@ public sealed partial class OrderEditorControl : UserControl
                     Text = label,
                     VerticalAlignment = VerticalAlignment.Center
                 },
-                value
+                InColumn((FrameworkElement)value, 1)
             }
         };
 
