@@ -30,8 +30,9 @@ public sealed partial class OrderEditorControl : Microsoft.UI.Xaml.Controls.User
             // Rounds up so a partial last page still counts: 25 orders at page size 10 give 3
             // pages, and 0 orders give 0 pages.
             totalPage = (int)Math.Ceiling((double)orderCount / datasource.PageSize); // Total pages
-            // Reads the page saved before the reset, so the fetch runs at that page and the saved
-            // page only drops to 0 after the fetch.
+            // Resets the saved page before reading it, so the fetch runs at page 0 for the new
+            // mode.
+            pagingState.Page = 0;
             int currentPage = pagingState.Page;
 
             _currentPage = currentPage;
@@ -60,6 +61,7 @@ public sealed partial class OrderEditorControl : Microsoft.UI.Xaml.Controls.User
 
             orderCount = await datasource!.GetCountWithFilterCriteria();
             totalPage = (int)Math.Ceiling((double)orderCount / datasource.PageSize);
+            pagingState.Page = 0;
             int currentPage = pagingState.Page;
 
             _currentPage = currentPage;
@@ -91,6 +93,7 @@ public sealed partial class OrderEditorControl : Microsoft.UI.Xaml.Controls.User
 
             orderCount = await datasource.GetCountWithFilterCriteria();
             totalPage = (int)Math.Ceiling((double)orderCount / datasource.PageSize);
+            pagingState.Page = 0;
             int currentPage = pagingState.Page;
 
             _currentPage = currentPage;
@@ -141,7 +144,7 @@ public sealed partial class OrderEditorControl : Microsoft.UI.Xaml.Controls.User
         _currentPage += 1;
         // Moving past the last page loads the latest orders for this terminal's POS id instead of
         // a numbered page. A null result becomes an empty list, so the fetch below skips.
-        if (_currentPage > totalPage)
+        if (_currentPage >= totalPage)
         {
             if (datasource is not null)
             {
