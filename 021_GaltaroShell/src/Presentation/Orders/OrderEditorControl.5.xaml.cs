@@ -159,9 +159,17 @@ namespace Galtaro.Shell.Presentation.Orders
 			HeaderMedium.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderEntitiesText, new PropertyPath("Margin")), Value = new Thickness(0, 2, 0, 0) });
 			widthStates.States.Add(HeaderMedium);
 
-			// HeaderNarrow has no setters, so below 600 the layout returns to the one set in code.
+			// Below 600 the narrow layout stacks the dates and related parties as the medium one does.
 			var headerNarrow = new VisualState { Name = "HeaderNarrow" };
 			headerNarrow.StateTriggers.Add(new AdaptiveTrigger { MinWindowWidth = 0d });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderDatesPanel, new PropertyPath("(Microsoft.UI.Xaml.Controls:Grid.Row)")), Value = 1 });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderDatesPanel, new PropertyPath("(Microsoft.UI.Xaml.Controls:Grid.Column)")), Value = 0 });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderDatesPanel, new PropertyPath("(Microsoft.UI.Xaml.Controls:Grid.ColumnSpan)")), Value = 3 });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderDatesPanel, new PropertyPath("Margin")), Value = new Thickness(0, 4, 0, 0) });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderEntitiesText, new PropertyPath("(Microsoft.UI.Xaml.Controls:Grid.Row)")), Value = 2 });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderEntitiesText, new PropertyPath("(Microsoft.UI.Xaml.Controls:Grid.Column)")), Value = 0 });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderEntitiesText, new PropertyPath("(Microsoft.UI.Xaml.Controls:Grid.ColumnSpan)")), Value = 3 });
+			headerNarrow.Setters.Add(new Setter { Target = new TargetPropertyPath(HeaderEntitiesText, new PropertyPath("Margin")), Value = new Thickness(0, 2, 0, 0) });
 			widthStates.States.Add(headerNarrow);
 
 			VisualStateManager.GetVisualStateGroups(HeaderGrid).Add(widthStates);
