@@ -71,9 +71,9 @@ public sealed partial class OrderEditorControl : UserControl
                     var role = dialog.SelectedRole;
                     var entity = dialog.SelectedEntity;
 
-                    // The condition holds only when both a role and an entity are picked, whatever
-                    // button closed the dialog; the Primary test adds nothing on its own.
-                    if ((result == ContentDialogResult.Primary || (role is not null && entity is not null)) && role is not null && entity is not null)
+                    // The condition holds only when the primary button closed the dialog and both a
+                    // role and an entity are picked.
+                    if (result == ContentDialogResult.Primary && role is not null && entity is not null)
                     {
                         if (editing is null)
                         {
