@@ -49,7 +49,7 @@ public class OrderEditorViewModel : BindableViewModelBase
                 {
                     new CommandConfig
                     {
-                        CanExecute = static reactive_commandParameter => reactive_commandParameter is int?,
+                        CanExecute = static reactive_commandParameter => reactive_commandParameter is null or int,
                         Execute = async (reactive_commandParameter, reactive_ct) =>
                         {
                             var reactive_typedParameter = (int?)reactive_commandParameter;
@@ -240,7 +240,7 @@ public class OrderEditorViewModel : BindableViewModelBase
                         new CommandConfig
                         {
                             CanExecute = static reactive_commandParameter =>
-                                reactive_commandParameter is int?,
+                                reactive_commandParameter is null or int,
                             Execute = async (reactive_commandParameter, reactive_ct) =>
                             {
                                 var reactive_typedParameter = (int?)reactive_commandParameter;

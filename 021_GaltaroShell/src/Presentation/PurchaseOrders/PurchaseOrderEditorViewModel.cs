@@ -60,10 +60,9 @@ public class PurchaseOrderEditorViewModel : global::Uno.Extensions.Reactive.Bind
                 {
                     CanExecute = reactive_commandParameter =>
                     {
-                        // A null parameter fails this type test, so the command cannot run without
-                        // an order number. Only a boxed int passes, even though the model receives
-                        // an int?.
-                        if (!(reactive_commandParameter is int?))
+                        // A null parameter passes as well as a boxed int, since the model receives
+                        // an int? and clears the order for null.
+                        if (!(reactive_commandParameter is null or int))
                         {
                             return false;
                         }
@@ -72,7 +71,7 @@ public class PurchaseOrderEditorViewModel : global::Uno.Extensions.Reactive.Bind
                     },
                     Execute = async (reactive_commandParameter, reactive_ct) =>
                     {
-                        // The cast cannot fail, because CanExecute already required a boxed int.
+                        // The cast cannot fail, because CanExecute already required a boxed int or null.
                         var a = (int?)reactive_commandParameter;
                         var t = reactive_ct;
                         await model.LoadPurchaseOrderAsync(a, t);
@@ -305,7 +304,7 @@ public class PurchaseOrderEditorViewModel : global::Uno.Extensions.Reactive.Bind
                     {
                         CanExecute = reactive_commandParameter =>
                         {
-                            if (!(reactive_commandParameter is int?))
+                            if (!(reactive_commandParameter is null or int))
                             {
                                 return false;
                             }
