@@ -48,10 +48,18 @@ public sealed partial class OrderItemImportDialog : ContentDialog
         var file = await picker.PickSingleFileAsync();
         if (file is null) return;
 
-        using var stream = await file.OpenStreamForReadAsync();
-        // Honours a byte-order mark when present and reads UTF-8 otherwise.
-        using var reader = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8, true);
-        _fileText = await reader.ReadToEndAsync();
+        try
+        {
+            using var stream = await file.OpenStreamForReadAsync();
+            // Honours a byte-order mark when present and reads UTF-8 otherwise.
+            using var reader = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8, true);
+            _fileText = await reader.ReadToEndAsync();
+        }
+        catch (Exception ex)
+        {
+            ShowError(ex.Message);
+            return;
+        }
         PickedName.Text = file.Name;
         PickedName.Opacity = 1;
         await PreviewAsync();
