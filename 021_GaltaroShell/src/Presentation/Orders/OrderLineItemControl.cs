@@ -31,6 +31,7 @@ public sealed partial class OrderLineItemControl : UserControl
 	{
 		this.InitializeComponent();
 		DataContextChanged += OnDataContextChanged;
+		this.Loaded += OnLoaded;
 		this.Unloaded += OnUnloaded;
 
 		// The exit width is higher than the enter width, so widths between 360 and 384 keep the
@@ -45,6 +46,16 @@ public sealed partial class OrderLineItemControl : UserControl
 			Grid.SetRow(PriceText, rowIndex);
 			Grid.SetRow(ExtText, rowIndex);
 		});
+	}
+
+	private void OnLoaded(object sender, RoutedEventArgs e)
+	{
+		if (_subscribedRow is null && Row is { } row)
+		{
+			_subscribedRow = row;
+			row.PropertyChanged += OnRowPropertyChanged;
+			UpdateDeleteButtonVisibility();
+		}
 	}
 
 	private void OnUnloaded(object sender, RoutedEventArgs e)
