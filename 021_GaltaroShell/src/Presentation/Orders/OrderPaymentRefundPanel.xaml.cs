@@ -206,7 +206,7 @@ public sealed partial class OrderPaymentRefundPanel : UserControl
         decimal.TryParse(text?.Trim(),
             NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite |
             NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign |
-            NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands |
+            NumberStyles.AllowDecimalPoint |
             NumberStyles.AllowCurrencySymbol,
             CultureInfo.InvariantCulture, out amount)
         || decimal.TryParse(text?.Trim(), NumberStyles.Currency, CultureInfo.CurrentCulture, out amount);
