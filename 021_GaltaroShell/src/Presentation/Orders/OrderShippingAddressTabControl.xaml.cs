@@ -15,6 +15,7 @@ public sealed partial class OrderShippingAddressTabControl : Microsoft.UI.Xaml.C
     private IGaltaroClient? _client;
     private OrderInformationDto? _currentOrder;
     private bool _applyingFromServer = false;
+    private bool _showingSaveError = false;
 
     public event EventHandler<OrderInformationDto>? OrderChanged;
 
@@ -123,18 +124,50 @@ public sealed partial class OrderShippingAddressTabControl : Microsoft.UI.Xaml.C
 
         try
         {
+            var boxes = new[] { NameBox, AddressBox, Address2Box, CityBox, StateBox, PostalCodeBox, CountyBox };
+            var sent = Array.ConvertAll(boxes, b => b.Text);
             // Only the fields that differ are set on the patch; the others stay unset.
             var updated = await _client.GaltaroTenant.Order.PatchOrderAsync(_currentOrder.Id, patch);
             if (updated != null)
             {
+                var typed = Array.ConvertAll(boxes, b => b.Text);
+                var carets = Array.ConvertAll(boxes, b => b.SelectionStart);
                 // Reloading from the server response makes the next comparison run against saved
                 // values, so the same edit is not sent twice.
                 LoadOrder(updated);
+                // Boxes edited while the request was in flight keep the user's text.
+                for (var i = 0; i < boxes.Length; i++)
+                {
+                    if (!string.Equals(typed[i], sent[i]))
+                    {
+                        boxes[i].Text = typed[i];
+                        boxes[i].SelectionStart = carets[i];
+                    }
+                }
                 OrderChanged?.Invoke(this, updated);
             }
         }
-        catch
+        catch (Exception ex)
         {
+            // The edited text stays in the boxes, so leaving a field again retries the save.
+            if (XamlRoot != null && !_showingSaveError)
+            {
+                _showingSaveError = true;
+                try
+                {
+                    await new ContentDialog
+                    {
+                        XamlRoot = XamlRoot,
+                        Title = "Shipping address not saved",
+                        Content = ex.Message,
+                        CloseButtonText = "OK"
+                    }.ShowAsync();
+                }
+                finally
+                {
+                    _showingSaveError = false;
+                }
+            }
         }
     }
 }
