@@ -29,7 +29,7 @@ public sealed partial class PaymentsControl : UserControl
 	/// merchantProfile is only guaranteed when capturePayment is set.
 	/// </summary>
 	[MemberNotNullWhen(true, nameof(selectedCustomer), nameof(receiptCategory),
-		nameof(receiptMethod), nameof(merchantProfile), nameof(capturePayment))]
+		nameof(receiptMethod))]
 	private bool CanPost =>
 		!IsPosting &&
 		invoices is { Count: > 0 }
