@@ -294,10 +294,9 @@ public sealed partial class PaymentsControl : UserControl
 
             if (!fromSeed) continue;
 
-            // Paid amount is subtracted again from Outstanding here, so the allocation can be
-            // smaller than the outstanding checked above; a zero or negative result skips the
-            // invoice.
-            var workingOutstanding = inv.Outstanding - inv.AmountPaid;
+            // Outstanding already excludes the paid amount; a zero or negative allocation skips
+            // the invoice.
+            var workingOutstanding = inv.Outstanding;
             var alloc = Math.Min(target - runTotal, workingOutstanding);
             if (alloc <= 0) continue;
 
