@@ -435,9 +435,6 @@ public sealed partial class PaymentsControl : UserControl
         {
             var result = await model.PostAsync(request);
             ShowResult(result);
-            // Refreshing reloads the invoice feed, which rebuilds the groups and rows, so the
-            // entered amounts come back from the model instead of staying on screen after posting.
-            await model.RefreshAsync();
 
             // The key is kept after a partial approval or an exception, so a retry of the same
             // request reuses it; it is dropped only once every allocation is approved, which makes
@@ -446,6 +443,17 @@ public sealed partial class PaymentsControl : UserControl
             {
                 _idempotencyKey = null;
                 _idempotencySignature = null;
+            }
+
+            // Refreshing reloads the invoice feed, which rebuilds the groups and rows, so the
+            // entered amounts come back from the model instead of staying on screen after posting.
+            try
+            {
+                await model.RefreshAsync();
+            }
+            catch
+            {
+                // The posted result stays shown when the reload fails.
             }
         }
         catch (Exception ex)
