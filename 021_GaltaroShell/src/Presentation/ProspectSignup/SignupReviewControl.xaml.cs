@@ -281,12 +281,12 @@ public sealed partial class SignupReviewControl : UserControl, Services.CustomCo
             // done, shows the server's message or a generic retry prompt.
             if (result is { Done: true })
                 ShowStatus(success);
-            else
-                ShowError(result?.Message ?? "That didn't work. Refresh and try again.");
             // Reloading after every outcome, success or refusal, means a signup that was applied,
             // created or discarded leaves the list, and one that was refused shows its current
             // state. No id is passed, so the selection falls back to the first signup in the list.
             await LoadAsync();
+            if (result is not { Done: true })
+                ShowError(result?.Message ?? "That didn't work. Refresh and try again.");
         }
         catch (Exception ex)
         {
