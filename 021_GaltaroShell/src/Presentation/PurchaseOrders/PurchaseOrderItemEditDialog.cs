@@ -39,8 +39,8 @@ public sealed partial class PurchaseOrderItemEditDialog : ContentDialog
         DescriptionBox.Text = _item.Description ?? string.Empty;
         // The display uses the current culture, the same one decimal.TryParse reads with, so the
         // shown text parses back.
-        QtyBox.Text = _item.Quantity.ToString("0.##");
-        PriceBox.Text = _item.Price.ToString("0.00");
+        QtyBox.Text = _item.Quantity.ToString("0.############################");
+        PriceBox.Text = _item.Price.ToString("0.00##########################");
         DiscountBox.Text = (_item.Discount * 100m).ToString("0.##");
 
         if (_item.ReceivedQuantity != 0m)
