@@ -214,7 +214,7 @@ public sealed partial class RecurringEditorControl : UserControl
         {
             _isSaving = false;
             EditorActions.IsBusy = false;
-            EditorActions.IsDirty = false;
+            EditorActions.SetBinding(EditorActionBar.IsDirtyProperty, new Binding { Path = new PropertyPath("IsDirty") });
         }
     }
 
