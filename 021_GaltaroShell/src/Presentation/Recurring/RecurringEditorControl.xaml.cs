@@ -285,7 +285,8 @@ public sealed partial class RecurringEditorControl : UserControl
         {
             _ = vm.Model.IsDirty.SetAsync(true);
             // The cast drops the fraction, so a value of 2.7 is sent as 2.
-            _ = vm.UpdateFrequency((int)FrequencyBox.Value);
+            if (!double.IsNaN(FrequencyBox.Value))
+                _ = vm.UpdateFrequency((int)FrequencyBox.Value);
         }
         UpdateScheduleSummaryFromControls();
     }
