@@ -24,6 +24,20 @@ public class EntityRuleTests
         Assert.Equal(expected, row.ExtendedPriceText);
     }
 
+    [Fact]
+    public void An_order_line_edit_leaves_a_four_decimal_price_as_it_is_stored()
+    {
+        var row = new OrderItemRow(new OrderItemDto { Quantity = 2, Price = 1.2345m, Description = "Air filter" }, isEditable: true)
+        {
+            DescriptionText = "Air filter 16x25",
+        };
+
+        var patch = row.BuildPatch();
+
+        Assert.Equal("Air filter 16x25", patch!.Description);
+        Assert.Null(patch.Price);
+    }
+
     [Theory]
     [InlineData("6", "2026", "2026-06-30")]
     [InlineData(" 2 ", "2028", "2028-02-29")]       // last day of a leap February

@@ -40,7 +40,7 @@ public sealed class OrderItemRow : INotifyPropertyChanged
         // Formatting and BuildPatch's TryParse both use the current culture, so untouched text
         // parses back to the same value.
         _quantityText = item.Quantity.ToString();
-        _priceText = item.Price.ToString("0.00");
+        _priceText = item.Price.ToString("0.00##########################");
         // Discount is stored as a fraction but edited as a percent, so 0.125 shows as "12.5".
         // BuildPatch and ExtendedPriceText divide by 100 to convert it back.
         _discountText = (item.Discount * 100m).ToString("0.##");

@@ -20,7 +20,7 @@ public sealed class RecurringOrderItemRow : INotifyPropertyChanged
         Dto = dto;
         // Shows at most four decimals and drops trailing zeros, so 2.50 displays as "2.5".
         _quantityText = dto.Quantity.ToString("0.####");
-        _priceText = dto.Price.ToString("0.00");
+        _priceText = dto.Price.ToString("0.00##########################");
         // The stored fraction is shown as a percentage, so 0.125 displays as "12.5".
         _discountText = (dto.Discount * 100m).ToString("0.##");
         _description = dto.Description;
