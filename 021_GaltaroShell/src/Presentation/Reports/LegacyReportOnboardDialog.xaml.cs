@@ -158,7 +158,10 @@ public sealed partial class LegacyReportOnboardDialog : ContentDialog
 
         try
         {
-            _preview = await reporting.GetLegacyPreviewAsync(legacyReportId);
+            var preview = await reporting.GetLegacyPreviewAsync(legacyReportId);
+            // A newer selection has superseded this request; its own preview will be shown.
+            if (_selected?.LegacyReportId != legacyReportId) return;
+            _preview = preview;
             ShowPreview(_preview);
             // This runs after ShowPreview's selection change called UpdatePrimaryEnabled, and it
             // sets the button from the preview alone.
@@ -166,6 +169,7 @@ public sealed partial class LegacyReportOnboardDialog : ContentDialog
         }
         catch (Exception ex)
         {
+            if (_selected?.LegacyReportId != legacyReportId) return;
             // Clearing _preview makes OnPrimaryButtonClick return early, and clearing _gateBoxes
             // drops the targeting of the previous report.
             _preview = null;
