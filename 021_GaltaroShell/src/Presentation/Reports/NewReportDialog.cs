@@ -19,6 +19,7 @@ public sealed partial class NewReportDialog : ContentDialog
     private List<DataQueryDescriptor> _queries = [];
     private bool _codeEdited;
     private bool _settingCode;
+    private string _derivedCode = string.Empty;
 
     /// <summary>The report created by the dialog, otherwise <see langword="null" />.</summary>
     public ReportMetadata? Created { get; private set; }
@@ -73,7 +74,8 @@ public sealed partial class NewReportDialog : ContentDialog
             // Marks the write below as derived so Code_TextChanged does not count it as a manual
             // edit.
             _settingCode = true;
-            CodeBox.Text = DeriveCode(GroupBox.Text, NameBox.Text);
+            _derivedCode = DeriveCode(GroupBox.Text, NameBox.Text);
+            CodeBox.Text = _derivedCode;
             _settingCode = false;
         }
 
@@ -87,7 +89,7 @@ public sealed partial class NewReportDialog : ContentDialog
         {
             // A non-empty code typed here stops Field_TextChanged from overwriting it; clearing
             // the box hands the code back to derivation.
-            _codeEdited = !string.IsNullOrWhiteSpace(CodeBox.Text);
+            _codeEdited = !string.IsNullOrWhiteSpace(CodeBox.Text) && CodeBox.Text != _derivedCode;
         }
 
         UpdateEnabled();
