@@ -34,12 +34,14 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
          ParameterNames = parameterNames;
       }
 
+      private bool isPath;
+
       /// <summary>"Path" (a source path) or "Calc" (an expression) — the field is exactly one of them.</summary>
       public string Kind
       {
          // A value with no Single source, including a null value, reads as "Calc", so a fresh row
          // starts out as a calculation.
-         get => Source is not null ? "Path" : "Calc";
+         get => Source is null || Source.Expression is not null || ( !isPath && Source.Path is null && Source.ModelName is null ) ? "Calc" : "Path";
          set => Rebuild( value == "Path" );
       }
 
@@ -177,6 +179,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
          // keep the collection traversal (aggregate / First / model), and drop the other.
          var value = Field.Value ?? new();
          Field.Value = value;
+         isPath = path;
          // Only the kept half of Single is copied; the new source never carries both a path and an
          // expression.
          value.Single = path
@@ -209,15 +212,21 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
          ParameterNames = parameterNames;
       }
 
+      private string bind;
+
       /// <summary>The value carrier: "Field", "Expression" or "Parameter" — it is exactly one.</summary>
       public string Bind
       {
-         // No binding means "Parameter"; with a binding, a non-blank Field wins, and anything
-         // else, including a binding whose three parts are all empty, reads as "Expression".
-         get => Parameter.Binding is null ? "Parameter" :
-                !string.IsNullOrWhiteSpace( Parameter.Binding.Field ) ? "Field" : "Expression";
+         // A filled carrier wins (Field, then Parameter, then Expression); with none filled, the
+         // last choice made here is shown, else no binding reads as "Parameter" and an empty
+         // binding as "Expression".
+         get => !string.IsNullOrWhiteSpace( Parameter.Binding?.Field ) ? "Field" :
+                Parameter.Binding?.Parameter is not null ? "Parameter" :
+                Parameter.Binding?.Expression is not null ? "Expression" :
+                bind ?? ( Parameter.Binding is null ? "Parameter" : "Expression" );
          set
          {
+            bind = value;
             // The binding is created on first choice so the clearing below always has an object to
             // write to.
             if( Parameter.Binding is null )
@@ -383,6 +392,8 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
          set => SetProperty( ref Set.Name, value ?? string.Empty, nameof( Name ) );
       }
 
+      private string parentKind;
+
       /// <summary>A source set's parent kind: none (report instance), Set or Dataset.</summary>
       public string ParentKind
       {
@@ -397,6 +408,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
          {
             if( Set is not QueryDefinitionSourceSet source )
                return;
+            parentKind = value;
 
             // Carries the current parent value over to the new kind, so switching between Set and
             // Dataset keeps the typed name.
@@ -416,7 +428,7 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
             if( Set is QueryDefinitionSourceSet source && source.From is not null )
             {
                // Replaces From whole, so only one of Set and Dataset is ever filled after an edit.
-               source.From = ParentKind == "Dataset" ? new() { Dataset = value } : new() { Set = value };
+               source.From = ( parentKind ?? ParentKind ) == "Dataset" ? new() { Dataset = value } : new() { Set = value };
                OnPropertyChanged();
             }
          }
@@ -664,11 +676,23 @@ public sealed partial class QueryDefinitionEditorControl : UserControl
    }
 
    /// <summary>Adds a field row.</summary>
-   private void AddVariable_Click( object sender, RoutedEventArgs e ) =>
-      Fields.Add( new( new(), ParameterNames ) { ColumnName = $"Variable{Fields.Count + 1}" } );
+   private void AddVariable_Click( object sender, RoutedEventArgs e )
+   {
+      var row = new FieldEdit( new(), ParameterNames ) { ColumnName = $"Variable{Fields.Count + 1}" };
+      Definition.Field = [ .. Definition.Field ?? [], row.Field ];
+      row.PropertyChanged += ( _, _ ) => Definition.SetRaw();
+      Fields.Add( row );
+      Definition.SetRaw();
+   }
 
-   private void AddParameter_Click( object sender, RoutedEventArgs e ) =>
-      Parameters.Add( new( new() { Name = $"Parameter{Parameters.Count + 1}", Type = "string" }, FieldNames, ParameterNames ) );
+   private void AddParameter_Click( object sender, RoutedEventArgs e )
+   {
+      var row = new ParameterEdit( new() { Name = $"Parameter{Parameters.Count + 1}", Type = "string" }, FieldNames, ParameterNames );
+      Definition.Parameter = [ .. Definition.Parameter ?? [], row.Parameter ];
+      row.PropertyChanged += ( _, _ ) => Definition.SetRaw();
+      Parameters.Add( row );
+      Definition.SetRaw();
+   }
 
    /// <summary>Rebuilds the drilldown-target choices and the consumers list, from the other definitions.</summary>
    private void RefreshConsumers()
