@@ -74,6 +74,8 @@ namespace Galtaro.Shell.Presentation.Reports
 			typeGrid.Children.Add(DefaultBox);
 
 			RequiredBox = new CheckBox { Content = "Required" };
+			RequiredBox.Checked += Field_Toggled;
+			RequiredBox.Unchecked += Field_Toggled;
 
 			var valueBox = new TextBox();
 			valueBox.TextChanged += Field_TextChanged;
