@@ -52,6 +52,7 @@ public sealed partial class QueryParameterDialog : ContentDialog
 		CloseButtonText = "Cancel";
 		DefaultButton = ContentDialogButton.Primary;
 		IsPrimaryButtonEnabled = false;
+		PrimaryButtonClick += OnPrimaryButtonClick;
 
 		Resources[typeof(QueryParameterDialog)] = new Style
 		{
@@ -192,7 +193,7 @@ public sealed partial class QueryParameterDialog : ContentDialog
 		foreach (var context in new[] { ChoiceContext.Table, ChoiceContext.Sql })
 			ChoicesModeBox.Items.Add(context);
 
-		foreach (var target in new[] { FilterTarget.FieldOfSet, FilterTarget.SameField })
+		foreach (var target in new[] { FilterTarget.FieldOfSet, FilterTarget.SameField, FilterTarget.DataColumn })
 			FilterModeBox.Items.Add(target);
 
 		foreach (var operation in new[]
@@ -254,7 +255,7 @@ public sealed partial class QueryParameterDialog : ContentDialog
 
 		ValueListPanel.Visibility = kind == ReportParameterKind.ValueList ? Visibility.Visible : Visibility.Collapsed;
 		ChoicesNote.Visibility = kind == ReportParameterKind.ValueList ? Visibility.Visible : Visibility.Collapsed;
-		TableChoicesPanel.Visibility = kind == ReportParameterKind.ValueList && mode == ChoiceContext.Table ? Visibility.Visible : Visibility.Collapsed;
+		TableChoicesPanel.Visibility = (kind == ReportParameterKind.ValueList && mode == ChoiceContext.Table) || kind == ReportParameterKind.Table ? Visibility.Visible : Visibility.Collapsed;
 		FilterNote.Visibility = kind == ReportParameterKind.Filter ? Visibility.Visible : Visibility.Collapsed;
 		ChoiceFiltersPanel.Visibility = kind == ReportParameterKind.ValueList ? Visibility.Visible : Visibility.Collapsed;
 		FieldFilterPanel.Visibility = kind == ReportParameterKind.Filter ? Visibility.Visible : Visibility.Collapsed;
