@@ -144,8 +144,13 @@ public sealed partial class ImageEditorHostControl : UserControl, IDisposable
 
     private async void OnNavigationCompleted(WebView2 sender, CoreWebView2NavigationCompletedEventArgs args)
     {
-        _navigated = true;
         ShowSpinner(false);
+
+        // A failed navigation leaves _navigated false, so the next call navigates again.
+        if (!args.IsSuccess)
+            return;
+
+        _navigated = true;
 
         if (_pendingPayload is not null)
         {

@@ -124,6 +124,12 @@ public sealed partial class ReportDesignerHostControl : UserControl
 
 	private async void OnNavigationCompleted(WebView2 sender, global::Microsoft.Web.WebView2.Core.CoreWebView2NavigationCompletedEventArgs args)
 	{
+		if (!args.IsSuccess)
+		{
+			ShowSpinner(false);
+			return;
+		}
+
 		_navigated = true;
 		await PushContextAsync();
 		if (_pendingReportPayload != null)
@@ -181,6 +187,12 @@ public sealed partial class ReportDesignerHostControl : UserControl
 
 	private async Task PushContextAsync()
 	{
+		// The token goes only to a page on the designer's own origin.
+		if (!Uri.TryCreate(_designerBaseUrl, UriKind.Absolute, out var expected)
+			|| !Uri.TryCreate(HostWebView.CoreWebView2?.Source, UriKind.Absolute, out var current)
+			|| !string.Equals(current.GetLeftPart(UriPartial.Authority), expected.GetLeftPart(UriPartial.Authority), StringComparison.OrdinalIgnoreCase))
+			return;
+
 		var token = _client?.AuthToken;
 		var tenant = _authSettings?.LastTenantKey ?? _authSettings?.AuthStorage?.LastTenantKey;
 		var apiBase = _config?["ApiLocation"];

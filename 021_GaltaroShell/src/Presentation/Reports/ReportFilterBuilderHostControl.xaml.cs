@@ -122,7 +122,13 @@ public sealed partial class ReportFilterBuilderHostControl : UserControl
 
     private async void OnNavigationCompleted(WebView2 sender, CoreWebView2NavigationCompletedEventArgs args)
     {
-        // Set even when navigation fails, so later calls push straight to whatever page loaded.
+        // A failed navigation leaves _navigated false, so the next EditFilterAsync navigates again.
+        if (!args.IsSuccess)
+        {
+            ShowSpinner(false);
+            return;
+        }
+
         _navigated = true;
         if (_pendingFilterPayload is not null)
             {

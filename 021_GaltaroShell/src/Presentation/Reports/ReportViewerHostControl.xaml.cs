@@ -139,6 +139,13 @@ public sealed partial class ReportViewerHostControl : UserControl
 
     private async void OnNavigationCompleted(WebView2 sender, CoreWebView2NavigationCompletedEventArgs args)
     {
+        // A failed navigation leaves _navigated false, so the next ShowReport navigates again.
+        if (!args.IsSuccess)
+        {
+            ShowSpinner(show: false);
+            return;
+        }
+
         // Set before pushing so later ShowReport calls push directly instead of navigating again.
         _navigated = true;
         // Context goes first so the viewer has token, tenant and API address before it opens the
