@@ -78,7 +78,10 @@ namespace Galtaro.Shell.Presentation.Reports
 			}
 			catch (Exception)
 			{
-				// Leave the gallery empty; the spinner clears below.
+				// Leave the gallery empty with the empty label shown, and allow the next Loaded to
+				// retry; the spinner clears below.
+				EmptyLabel.Visibility = Visibility.Visible;
+				_initialized = false;
 			}
 			finally
 			{
