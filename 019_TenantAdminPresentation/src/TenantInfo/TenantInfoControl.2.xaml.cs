@@ -60,9 +60,10 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
     /// Records the job id that progress messages are matched against and locks provisioning and
     /// deletion until a Completed or Failed message arrives.
     /// </summary>
-    private void BeginSandboxJob(Guid jobId, string initialText)
+    private void BeginSandboxJob(Guid jobId, string initialText, bool isDelete = false)
     {
         _activeSandboxJobId = jobId;
+        _activeSandboxJobIsDelete = isDelete;
         SandboxStatusText.Text = initialText;
         SandboxBusyRing.IsActive = true;
         SandboxProvisionButton.IsEnabled = false;
@@ -87,6 +88,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
         if (msg.Status is JobStageStatusEnum.Completed or JobStageStatusEnum.Failed)
         {
             var failed = msg.Status == JobStageStatusEnum.Failed;
+            var isDelete = _activeSandboxJobIsDelete;
             // Clearing the id first stops any later message for the same job from reaching this
             // method again.
             _activeSandboxJobId = null;
@@ -98,7 +100,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
 
             await ShowOutcomeAsync(
                 success: !failed,
-                title: failed ? "Sandbox operation failed" : "Sandbox ready",
+                title: failed ? "Sandbox operation failed" : isDelete ? "Sandbox deleted" : "Sandbox ready",
                 body: failed ? msg.Message ?? "The sandbox operation failed." : msg.Stage ?? "Done.");
             return;
         }

@@ -127,7 +127,7 @@ public sealed partial class TenantInfoControl : UserControl, IClosableControl
             // A null job id means no job was started, so the progress state is left untouched.
             if (jobId is not null)
             {
-                BeginSandboxJob(jobId.Value, "Deleting…");
+                BeginSandboxJob(jobId.Value, "Deleting…", isDelete: true);
                 var text = await vm.Model.TenantInfo;
                 // An empty name is passed to the tracker when tenant info is unavailable.
                 var tenantName = text?.Name ?? "";

@@ -53,6 +53,7 @@ public sealed partial class TenantInfoControl
     private ICurrentEntityService _currentEntity = null!;
     private ISandboxProgressService? _sandboxProgress;
     private Guid? _activeSandboxJobId;
+    private bool _activeSandboxJobIsDelete;
 
     /// <summary>The capability whose payload the editor shows (null when none is selected).</summary>
     private TenantCapabilityInfoDto? _selectedCapability;

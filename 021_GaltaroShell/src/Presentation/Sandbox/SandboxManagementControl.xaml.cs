@@ -17,6 +17,8 @@ public sealed partial class SandboxManagementControl : UserControl
     IJobProgressService? _jobProgress;
     // The sandbox job currently being tracked; progress for any other job is ignored.
     Guid? _activeSandboxJobId;
+    // Whether the tracked sandbox job is a delete rather than a create or refresh.
+    bool _activeSandboxJobIsDelete;
     // Live "time left" tick for the sandbox, driven by the expiresAtUtc the status exposes.
     private Microsoft.UI.Xaml.DispatcherTimer? _countdownTimer;
     private DateTime? _expiresAtUtc;
@@ -32,7 +34,7 @@ public sealed partial class SandboxManagementControl : UserControl
     private void OnLoaded(object sender, RoutedEventArgs e)
     {
         // Detaching right away means a later Loaded event does not resolve services or subscribe
-        // handlers a second time.
+        // handlers a second time; OnUnloaded re-attaches it once it has undone them.
         this.Loaded -= OnLoaded;
 
         // The navigation region's provider is preferred, with the global locator as a fallback. If
@@ -73,6 +75,7 @@ public sealed partial class SandboxManagementControl : UserControl
     private void OnUnloaded(object sender, RoutedEventArgs e)
     {
         this.Unloaded -= OnUnloaded;
+        this.Loaded += OnLoaded;
         if (_jobProgress is not null)
         {
             _jobProgress.ProgressReceived -= OnJobProgressReceived;
@@ -248,6 +251,7 @@ public sealed partial class SandboxManagementControl : UserControl
         // Replacing the tracked id supersedes any earlier job. Both the progress handler and the
         // poller check this id and ignore the old job from now on.
         _activeSandboxJobId = jobId;
+        _activeSandboxJobIsDelete = isDelete;
         SandboxStatusText.Text = initialText;
         SandboxBusyRing.IsActive = true;
 
@@ -361,6 +365,7 @@ public sealed partial class SandboxManagementControl : UserControl
             // this job, so the outcome dialog appears once.
             _activeSandboxJobId = null;
             var failed = msg.Status == JobStageStatusEnum.Failed;
+            var isDelete = _activeSandboxJobIsDelete;
 
             // Re-query the status so the countdown and buttons reflect the new state.
             if (DataContext is SandboxManagementViewModel vm)
@@ -371,7 +376,7 @@ public sealed partial class SandboxManagementControl : UserControl
             }
 
             await ShowOutcomeAsync(!failed,
-                failed ? "Sandbox operation failed" : "Sandbox ready",
+                failed ? "Sandbox operation failed" : isDelete ? "Sandbox deleted" : "Sandbox ready",
                 failed ? msg.Message ?? "The sandbox operation failed." : msg.Stage ?? "Done.");
         }
         else
