@@ -302,8 +302,8 @@ public sealed partial class NativeSchedulerControl : UserControl
         catch (Exception)
         {
             // If the dialog cannot be shown, for example because another ContentDialog is already
-            // open, this counts as confirmed. As a result, deletion proceeds without a prompt.
-            return true; // dialog unavailable: don't trap the caller
+            // open, this counts as declined. As a result, nothing is deleted.
+            return false; // dialog unavailable: don't trap the caller
         }
     }
 
