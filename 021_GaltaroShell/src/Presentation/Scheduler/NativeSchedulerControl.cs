@@ -52,7 +52,11 @@ public sealed partial class NativeSchedulerControl : UserControl
             else if (CalendarCombo.Items.FirstOrDefault() is Galtaro.Data.Dto.Scheduler.CalendarDto first)
                 CalendarCombo.SelectedItem = first;
         }
-        catch { /* Failures surface via the store's state. */ }
+        catch (Exception ex)
+        {
+            // This call does not go through the store, so the failure is shown to the user here.
+            await ShowNoticeDialogAsync("Couldn't load calendars", ex.Message);
+        }
     }
 
     private void CalendarCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
