@@ -168,8 +168,11 @@ public static class OnTheWayDialog
     {
         var lines = new List<string>();
         // Starts with "Arrived" only when there is an arrival, no share window, and the notified
-        // time equals the arrival time. Any other path assumes NotifiedTime is set.
-        if (state.ArrivedTime is not { } arrived || state.ShareUntil is not null || state.NotifiedTime != state.ArrivedTime)
+        // time equals the arrival time. A scheduled message not yet sent reports its time; any
+        // other path assumes NotifiedTime is set.
+        if (state.NotifiedTime is null && state.ArrivedTime is null && state.ScheduledTime is { } scheduled)
+            lines.Add($"The customer will be told at {When(scheduled)}.");
+        else if (state.ArrivedTime is not { } arrived || state.ShareUntil is not null || state.NotifiedTime != state.ArrivedTime)
             lines.Add($"On the way since {When(state.NotifiedTime!.Value)}.");
         else lines.Add($"Arrived at {When(arrived)}. No on-the-way message was sent.");
 
