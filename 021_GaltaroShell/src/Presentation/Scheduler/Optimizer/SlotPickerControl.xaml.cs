@@ -373,6 +373,12 @@ public sealed partial class SlotPickerControl : UserControl
             {
                 await LoadTechsAsync();
             }
+            catch (Exception ex)
+            {
+                _logger?.LogError(ex, "Slot picker: failed to load the calendar's technicians.");
+                ShowStatus(InfoBarSeverity.Error, "Couldn't load the calendar's technicians.", ex.Message);
+                return;
+            }
             finally
             {
                 _suppressFilters = false;
