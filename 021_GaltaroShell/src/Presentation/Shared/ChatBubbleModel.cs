@@ -76,7 +76,7 @@ public sealed record ChatBubbleModel
             ContactName = null,
             ContactNumber = null,
 
-            Media = message.MediaLinks,
+            Media = (IReadOnlyList<MessageAttachmentDto>)message.MediaLinks ?? Array.Empty<MessageAttachmentDto>(),
         };
     }
 
