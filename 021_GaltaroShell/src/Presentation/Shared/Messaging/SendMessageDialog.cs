@@ -176,7 +176,7 @@ public sealed partial class SendMessageDialog : ContentDialog
 
         // Never narrower than 260 nor wider than the target; e.g. a 700-wide window gives min(604,
         // 720) = 604.
-        RootGrid.Width = Math.Clamp(window.Width - 96, 260, width);
+        RootGrid.Width = Math.Clamp(window.Width - 96, 260, Math.Max(260, width));
 
         // Room below the title and above the window edge is split between the
         // recipients and the message, so neither can push the buttons away.
