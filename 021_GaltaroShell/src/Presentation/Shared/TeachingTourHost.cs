@@ -80,7 +80,7 @@ public sealed class TeachingTourHost
     /// <summary>Quick tool-tips on the step bars (name the task; the card's circle already marks the control).</summary>
     private readonly List<ToolTip> _barTips = new();
 
-    /// <summary>Watches the circled controls while a step is shown: when none of them is selectable any more, the circle has nothing to circle
+    /// <summary>Watches the circled controls while a step is shown: when none of them is shown any more, the circle has nothing to circle
     /// and the card is left floating, so this timer notices and pauses the tour.</summary>
     private DispatcherQueueTimer? _anchorWatch;
 
@@ -413,7 +413,7 @@ public sealed class TeachingTourHost
 
     /// <summary>
     /// Watches the circled controls while the step's card is shown, so the tour pauses (like it does when the user clicks away) as soon as none
-    /// of them is selectable any more. A watch from a finished step stops itself on its next tick, and Hide stops it outright.
+    /// of them is shown any more. A watch from a finished step stops itself on its next tick, and Hide stops it outright.
     /// </summary>
     private void WatchAnchors(int version)
     {
@@ -443,8 +443,8 @@ public sealed class TeachingTourHost
             return;
         }
 
-        // Any circled control still selectable keeps the tour going.
-        if (_marks.Any(mark => mark.Target is { } target && Activate(target)))
+        // Any circled control still laid out and shown keeps the tour going.
+        if (_marks.Any(mark => mark.Target is { } target && IsShown(target) && Bounds(target) != null))
         {
             return;
         }
@@ -957,7 +957,17 @@ public sealed class TeachingTourHost
     }
 
     /// <summary>The End button: ends the tour and saves it as finished.</summary>
-    private async void OnEndClicked(object _, RoutedEventArgs __) => await EndAsync();
+    private async void OnEndClicked(object _, RoutedEventArgs __)
+    {
+        try
+        {
+            await EndAsync();
+        }
+        catch (Exception exception)
+        {
+            _logger.LogWarning(exception, "Teaching tips: ending the tour failed.");
+        }
+    }
 
     private void OnBackClicked(object _, RoutedEventArgs __) => Show(_index - 1);
 
@@ -967,7 +977,14 @@ public sealed class TeachingTourHost
         if (_tour != null && _index >= _tour.Steps.Count - 1)
         {
             // Done: the tour ends and is marked finished.
-            await EndAsync(done: true);
+            try
+            {
+                await EndAsync(done: true);
+            }
+            catch (Exception exception)
+            {
+                _logger.LogWarning(exception, "Teaching tips: ending the tour failed.");
+            }
         }
         else
         {
@@ -1019,8 +1036,7 @@ public sealed class TeachingTourHost
             return true;
         }
 
-        // A control with neither a selection-item nor an invoke pattern counts as not selectable,
-        // so the watch treats it as gone.
+        // A control with neither a selection-item nor an invoke pattern counts as not selectable.
         return false;
     }
 
