@@ -40,7 +40,7 @@ public sealed partial class KnowledgeBaseEditorDialog : ContentDialog
     public string? SavedSlug { get; private set; }
 
     private List<string> _images = [];
-    // The form's state when loaded (taken again after an image is added). The save button is
+    // The form's state when loaded. The save button is
     // enabled strictly while the form differs from this: clearing a field back to its saved
     // value or typing then revisiting does not enable a pointless save.
     private string _baseline = string.Empty;
@@ -329,12 +329,22 @@ public sealed partial class KnowledgeBaseEditorDialog : ContentDialog
             return;
         }
 
-        var picker = new FileOpenPicker
+        Windows.Storage.StorageFile? file;
+        try
         {
-            SuggestedStartLocation = PickerLocationId.PicturesLibrary,
-            FileTypeFilter = { ".png", ".jpg", ".jpeg", ".gif", ".webp" },
-        };
-        var file = await picker.PickSingleFileAsync();
+            var picker = new FileOpenPicker
+            {
+                SuggestedStartLocation = PickerLocationId.PicturesLibrary,
+                FileTypeFilter = { ".png", ".jpg", ".jpeg", ".gif", ".webp" },
+            };
+            file = await picker.PickSingleFileAsync();
+        }
+        catch (Exception ex)
+        {
+            ShowError(ex.Message);
+            return;
+        }
+
         if (file is null)
         {
             return;
@@ -351,8 +361,7 @@ public sealed partial class KnowledgeBaseEditorDialog : ContentDialog
                 await File.ReadAllBytesAsync(file.Path),
                 file.ContentType) ?? [];
             ShowImages();
-            // The saved image joins what the dialog last read.
-            _baseline = Signature();
+            // The image is stored already; unsaved edits to the form stay pending.
             UpdateSaveEnabled();
         }
         catch (Exception ex)
