@@ -335,13 +335,13 @@ public sealed partial class SupportBookingDialog : ContentDialog
         }
 
         List<TimeOnly> ordered = [];
-        // At most 48 rows are made, however small the interval.
+        // At most 48 rows are walked, however small the interval; every slot time still gets its row.
         for (TimeSpan t = times[0].ToTimeSpan(); t <= times[^1].ToTimeSpan() && ordered.Count < 48; t += interval)
         {
             ordered.Add(TimeOnly.FromTimeSpan(t));
         }
 
-        return ordered;
+        return ordered.Union(times).OrderBy(t => t).ToList();
     }
 
     private void RenderWeek(string? message)
