@@ -746,11 +746,14 @@ public sealed class AiAgentSession
 
             var value = JsonNode.Parse(op.GetProperty("value").GetRawText());
             var leaf = parts[^1];
-            // An "add" on an array index overwrites the item at that index rather than inserting
-            // before it. If the walk stopped on a missing node, or on something other than an
+            // An "add" on an array index inserts before that index, and a "replace" overwrites the
+            // item there. If the walk stopped on a missing node, or on something other than an
             // object or array, the op changes nothing.
             if (node is JsonArray leafArray && int.TryParse(leaf, out var leafIndex))
-                leafArray[leafIndex] = value;
+            {
+                if (kind == "add") leafArray.Insert(leafIndex, value);
+                else leafArray[leafIndex] = value;
+            }
             else if (node is JsonObject leafObject)
                 leafObject[leaf] = value;
         }
