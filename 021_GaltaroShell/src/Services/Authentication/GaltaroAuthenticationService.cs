@@ -188,7 +188,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
     {
         // Serialise with RebindHubAsync, otherwise a concurrent refresh and
         // warmup race on the SignalR connection.
-        await _hubRefreshGate.WaitAsync().ConfigureAwait(false);
+        await _hubRefreshGate.WaitAsync();
         try
         {
             // Update saved local creds (same as login flow)
@@ -201,7 +201,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
                     RefreshToken = e.AuthResult.RefreshToken,
                     RefreshExpiryDate = e.AuthResult.RefreshExpiryDate
                 }
-            }).ConfigureAwait(false);
+            });
 
             // The gates and sandbox state are re-read from the refreshed token, because rights or
             // sandbox status may change between tokens.
@@ -220,7 +220,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
 
     public async Task<LoginResultDto?> LoginAsync(LoginRequestDto request)
     {
-        var result = await _client.LoginAsync(request).ConfigureAwait(false);
+        var result = await _client.LoginAsync(request);
         if (result is null)
             return null;
         // A non-success result, or a success without an auth token, goes back to the caller
@@ -228,7 +228,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
         if (result.Status != LoginStatusEnum.Success || string.IsNullOrEmpty(result.Tokens?.AuthToken))
             return result;
 
-        await _authSettingService.LoginSuccessful(request.TenantKey, result).ConfigureAwait(false);
+        await _authSettingService.LoginSuccessful(request.TenantKey, result);
 
         // Pre-warm capability/role/permission gates BEFORE NavigateToMainPage
         // so gated UI renders in its final state on first paint instead of
@@ -262,7 +262,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
         var pendingWarmup = _warmupTask;
         if (pendingWarmup is not null)
         {
-            try { await pendingWarmup.ConfigureAwait(false); } catch (OperationCanceledException) { /* expected */ } catch { /* warmup faulted; ignore in teardown */ }
+            try { await pendingWarmup; } catch (OperationCanceledException) { /* expected */ } catch { /* warmup faulted; ignore in teardown */ }
         }
         // Clearing the factory turns RetryWarmupAsync into a no-op until the next successful login
         // or restore.
@@ -275,7 +275,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
 
         // The hub is stopped before the session state resets, so no hub message can arrive partway
         // through teardown.
-        await _hubService.StopAsync().ConfigureAwait(false);
+        await _hubService.StopAsync();
 
         _rtTimer?.Stop();
         _rtTimer = null;
@@ -302,7 +302,7 @@ public sealed class GaltaroAuthenticationService : IGaltaroAuthenticationService
         {
             try
             {
-                await service.ResetSessionAsync().ConfigureAwait(false);
+                await service.ResetSessionAsync();
             }
             catch (Exception ex)
             {
