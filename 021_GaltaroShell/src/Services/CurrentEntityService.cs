@@ -92,16 +92,22 @@ public class CurrentEntityService : ICurrentEntityService, ISessionScoped
     {
         await IsBusy.SetAsync(true);
 
-        var fetched = await _client.GaltaroTenant.Entity.GetCurrentEntity(entityId).ConfigureAwait(false);
-        // A missing record becomes Id 0, which GeneralInfoFeed treats as no record and answers
-        // with empty info.
-        var current = fetched ?? new CurrentEntityDto(0, string.Empty);
+        CurrentEntityDto current;
+        try
+        {
+            var fetched = await _client.GaltaroTenant.Entity.GetCurrentEntity(entityId).ConfigureAwait(false);
+            // A missing record becomes Id 0, which GeneralInfoFeed treats as no record and answers
+            // with empty info.
+            current = fetched ?? new CurrentEntityDto(0, string.Empty);
 
-        await CurrentEntity
-            .UpdateAsync(_ => current, ct)
-            .ConfigureAwait(false);
-
-        await IsBusy.SetAsync(false);
+            await CurrentEntity
+                .UpdateAsync(_ => current, ct)
+                .ConfigureAwait(false);
+        }
+        finally
+        {
+            await IsBusy.SetAsync(false);
+        }
 
         // Raised only after the state is updated and busy is cleared, so handlers read the new
         // entity.
