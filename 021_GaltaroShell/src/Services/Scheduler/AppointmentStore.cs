@@ -61,6 +61,8 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
     // per-calendar tile layout, lazy-loaded on first access; SetCalendarAsync copies the active set in
     private readonly Dictionary<int, HashSet<string>> _tilesByCalendar = new();
     private DateTime _lastPull = DateTime.MinValue;
+    // bumped per tile enrichment run; only the latest run clears out-of-view tiles
+    private int _tileGeneration;
 
     // first attach subscribes to hub event changes and makes sure the hub is connected
     public void Attach()
@@ -429,6 +431,7 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
 
             // Work is sized to the visible, filtered slice. Non-forced runs fetch only items with
             // no tiles yet, so scrolling back over enriched items costs nothing.
+            var generation = Interlocked.Increment(ref _tileGeneration);
             var visible = await FilteredVisibleAsync();
             var visibleIds = visible.Select(a => a.Id).ToHashSet();
 
@@ -459,7 +462,7 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
                     a.Tiles = enriched.TryGetValue(a.Id, out var list) ? list : new List<AppointmentTileData>();
                     changed = true;
                 }
-                else if (!visibleIds.Contains(a.Id) && a.Tiles.Count > 0)
+                else if (generation == Volatile.Read(ref _tileGeneration) && !visibleIds.Contains(a.Id) && a.Tiles.Count > 0)
                 {
                     a.Tiles = new List<AppointmentTileData>();
                     changed = true;
@@ -671,6 +674,7 @@ public sealed class AppointmentStore : IAppointmentStore, ISessionScoped
             if (changed)
             {
                 await BumpAppointmentsAsync();
+                _ = EnrichTilesAsync();
             }
         }
         catch (Exception)
