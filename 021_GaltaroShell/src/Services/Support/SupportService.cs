@@ -135,7 +135,10 @@ public class SupportService : ISupportService, ISessionScoped
         try
         {
             var messages = await _client.GaltaroTenant.Support.GetTicketMessagesAsync(current.Value);
-            await _selectedTicketMessages.UpdateAsync(_ => messages);
+            if (await _selectedTicketId == current)
+            {
+                await _selectedTicketMessages.UpdateAsync(_ => messages);
+            }
         }
         catch (Exception ex)
         {
@@ -178,7 +181,11 @@ public class SupportService : ISupportService, ISessionScoped
         try
         {
             var msgs = await _client.GaltaroTenant.Support.GetTicketMessagesAsync(ticketId.Value);
-            await _selectedTicketMessages.UpdateAsync(_ => msgs);
+            var stillSelected = await _selectedTicketId;
+            if (stillSelected == ticketId)
+            {
+                await _selectedTicketMessages.UpdateAsync(_ => msgs);
+            }
 
             // Tell the server we've seen this thread and reset our own NumUnread.
             try
