@@ -68,7 +68,7 @@ public sealed class CrossTenantSearchService : ICrossTenantSearchService
                     onTenantResults?.Invoke(new TenantSearchStatus(tenant.TenantKey, tenant.DisplayName, true), results);
                     return results;
                 }
-                catch (OperationCanceledException)
+                catch (OperationCanceledException) when (ct.IsCancellationRequested)
                 {
                     // Rethrowing makes Task.WhenAll fault, so SearchAsync throws instead of
                     // returning a partial merge.
