@@ -98,8 +98,9 @@ public sealed partial class TenantSwitchService
                 {
                     var sw = Stopwatch.StartNew();
                     // A failing reset is logged and the loop continues, so one service cannot
-                    // block the switch; cancellation ends up here too.
+                    // block the switch; cancellation ends the switch instead.
                     try { await scoped.ResetSessionAsync(ct).ConfigureAwait(false); }
+                    catch (OperationCanceledException) when (ct.IsCancellationRequested) { throw; }
                     catch (Exception ex) { _logger.LogError(ex, "Session reset failed for {Service} during tenant switch.", scoped.GetType().Name); }
                     finally
                     {
