@@ -108,6 +108,10 @@ public class UpdateService : IUpdateService
 
             // Kept so DownloadUpdateAsync and ApplyUpdateAsync act on exactly the release this
             // check found.
+            if (!Equals(_pendingUpdate?.TargetFullRelease?.Version, info.TargetFullRelease?.Version))
+            {
+                _isDownloaded = false;
+            }
             _pendingUpdate = info;
             var availableVersion = info.TargetFullRelease?.Version?.ToString();
             _logger.LogInformation("UpdateService: update available ({Version}).", availableVersion);
