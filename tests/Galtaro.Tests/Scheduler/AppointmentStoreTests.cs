@@ -162,4 +162,32 @@ public class AppointmentStoreTests
         Assert.Equal(2, sinces.Count);
         Assert.Contains($"\"since\":\"{serverTime:s}", sinces.Last());
     }
+
+    [Fact]
+    public async Task A_change_pull_fetches_tiles_again_for_the_visible_appointments_it_replaced()
+    {
+        var tileAsks = 0;
+        using var server = new LoopbackServer((r, _) => (r.HttpMethod, r.Url!.AbsolutePath) switch
+        {
+            ("GET", "/scheduler/calendars/0") => (200, """{"resources":[{"id":1,"name":"Lane 1"}]}"""),
+            ("GET", "/scheduler/appointments") => (200, $"[{Appt(1, Monday.AddHours(9), Monday.AddHours(10))}]"),
+            ("POST", "/scheduler/appointments/tiles") => (200, $$"""[{"eventId":1,"text":"Tile {{Interlocked.Increment(ref tileAsks)}}"}]"""),
+            ("POST", "/scheduler/appointments/changes") => (200,
+                $$"""{"serverTime":"{{Monday:s}}","upserts":[{{Appt(1, Monday.AddHours(11), Monday.AddHours(12))}}],"deletedIds":[]}"""),
+            _ => (404, ""),
+        });
+        var (store, _) = await ConnectAsync(server);
+        await store.SetCalendarAsync(0);
+        await store.SetWindowAsync(Monday, Monday.AddDays(7));
+        await store.SetVisibleRangeAsync(Monday, Monday.AddDays(7));
+        await store.ToggleTileAsync("name", true);
+        Assert.Equal("Tile 1", Assert.Single(store.Find(1).Tiles).Text);
+
+        await store.DeltaRefreshAsync();
+
+        for (var i = 0; i < 100 && store.Find(1).Tiles.Count == 0; i++)
+            await Task.Delay(50);
+        Assert.Equal(Monday.AddHours(11), store.Find(1).StartTime);
+        Assert.Equal("Tile 2", Assert.Single(store.Find(1).Tiles).Text);
+    }
 }
