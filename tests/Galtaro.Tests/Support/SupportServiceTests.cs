@@ -81,4 +81,32 @@ public class SupportServiceTests
         await support.HandleTicketChanged(new SupportTicketStatusChangedDto { TicketId = 9, NewStatus = SupportTicketStatusEnum.Resolved });
         Assert.Equal(SupportTicketStatusEnum.Resolved, Assert.Single((await support.MyTickets)!).Status);
     }
+
+    [Fact]
+    public async Task A_thread_closed_while_its_messages_load_stays_empty()
+    {
+        var requested = new TaskCompletionSource();
+        using var answer = new ManualResetEventSlim();
+        using var server = new LoopbackServer((r, _) =>
+        {
+            if ((r.HttpMethod, r.Url!.AbsolutePath) == ("GET", "/support/tickets/9/messages"))
+            {
+                requested.TrySetResult();
+                answer.Wait(TimeSpan.FromSeconds(10));
+                return (200, $"[{Message(1, "Doubled?")}]");
+            }
+
+            return (404, "");
+        });
+        var support = await ConnectAsync(server);
+
+        var loading = support.SelectTicketAsync(9);
+        await requested.Task;
+        await support.SelectTicketAsync(null);
+        answer.Set();
+        await loading;
+
+        Assert.Null(await support.SelectedTicketId);
+        Assert.Empty((await support.SelectedTicketMessages)!);
+    }
 }
