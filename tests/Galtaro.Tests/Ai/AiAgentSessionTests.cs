@@ -53,6 +53,29 @@ public class AiAgentSessionTests
     }
 
     [Fact]
+    public async Task A_checklist_step_added_at_the_end_of_the_list_is_appended_and_the_run_completes()
+    {
+        using var server = new LoopbackServer((r, _) =>
+        {
+            if (r.HttpMethod != "POST" || r.Url!.AbsolutePath != "/ai/agent/run") return (404, "");
+            return (200,
+                Frame("""{"type":"RUN_STARTED","threadId":"t1","runId":"r1"}""") +
+                Frame("""{"type":"STATE_SNAPSHOT","snapshot":{"title":"Add a customer","steps":[{"text":"Open Entity","status":"done"}]}}""") +
+                Frame("""{"type":"STATE_DELTA","delta":[{"op":"add","path":"/steps/1","value":{"text":"Click New","status":"current"}}]}""") +
+                Frame("""{"type":"RUN_FINISHED","threadId":"t1","runId":"r1"}"""));
+        });
+        var session = new AiAgentSession(await ConnectAsync(server), NullLogger.Instance);
+        string? status = null;
+        session.StatusChanged += s => status = s;
+
+        await session.SendAsync("Help me add a new customer");
+
+        Assert.Equal("Done.", status);
+        Assert.Equal(["Open Entity", "Click New"], session.Steps.Select(s => s.Text));
+        Assert.Equal(["done", "current"], session.Steps.Select(s => s.Status));
+    }
+
+    [Fact]
     public async Task A_server_that_refuses_the_run_leaves_a_message_and_the_session_free_to_try_again()
     {
         using var server = new LoopbackServer((_, _) => (500, ""));
