@@ -956,18 +956,21 @@ public sealed class TeachingTourHost
         }
     }
 
-    /// <summary>The End button: ends the tour and saves it as finished.</summary>
-    private async void OnEndClicked(object _, RoutedEventArgs __)
+    /// <summary>An end from the card's End or Done button: a progress save that throws is logged and dropped, as in PauseSafelyAsync.</summary>
+    private async Task EndSafelyAsync(bool done = false)
     {
         try
         {
-            await EndAsync();
+            await EndAsync(done);
         }
         catch (Exception exception)
         {
             _logger.LogWarning(exception, "Teaching tips: ending the tour failed.");
         }
     }
+
+    /// <summary>The End button: ends the tour and saves it as finished.</summary>
+    private async void OnEndClicked(object _, RoutedEventArgs __) => await EndSafelyAsync();
 
     private void OnBackClicked(object _, RoutedEventArgs __) => Show(_index - 1);
 
@@ -977,14 +980,7 @@ public sealed class TeachingTourHost
         if (_tour != null && _index >= _tour.Steps.Count - 1)
         {
             // Done: the tour ends and is marked finished.
-            try
-            {
-                await EndAsync(done: true);
-            }
-            catch (Exception exception)
-            {
-                _logger.LogWarning(exception, "Teaching tips: ending the tour failed.");
-            }
+            await EndSafelyAsync(done: true);
         }
         else
         {
