@@ -348,6 +348,6 @@ namespace Galtaro.Shell.Presentation.Inventory
             }
         }
 
-        // Posting (PostButton_Click) and ShowErrorAsync are in InventoryMoveEditorControl.7.xaml.cs.
+        // Posting (PostButton_Click) and ShowErrorAsync are in InventoryMoveEditorControl.LoadAndPost.cs.
     }
 }
