@@ -191,7 +191,7 @@ public sealed partial class EntitySearchAreaControl : UserControl
     {
         if (width <= 0 || CriteriaGrid is null) return;
         // Desired width per column; always at least one column.
-        var columns = Math.Clamp((int)((width + 24) / (CriteriaMinColumnWidth + 24)), 1, 4);
+        var columns = Math.Clamp((int)((width + 24) / (CriteriaMinColumnWidth + 24)), 1, CriteriaMaxColumns);
         // Rebuilding happens only when the column count changes, so resizes within the same band
         // leave the layout alone.
         if (columns == _criteriaColumns) return;
