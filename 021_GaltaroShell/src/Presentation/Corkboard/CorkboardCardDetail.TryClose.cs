@@ -1,8 +1,12 @@
+using System.Threading.Tasks;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+
 namespace Galtaro.Shell.Presentation.Corkboard
 {
-	public sealed partial class CorkboardCardDetail : global::Microsoft.UI.Xaml.Controls.UserControl
+	public sealed partial class CorkboardCardDetail : UserControl
 	{
-		public async global::System.Threading.Tasks.Task<bool> TryCloseAsync()
+		public async Task<bool> TryCloseAsync()
 		{
 			if (_closed)
 			{
@@ -26,29 +30,29 @@ namespace Galtaro.Shell.Presentation.Corkboard
 				return true;
 			}
 			string message = (IsDirty && note.Length > 0) ? "You changed this card and typed a note you have not added." : (IsDirty ? "You changed this card." : "You typed a note you have not added.");
-			var dialog = new global::Microsoft.UI.Xaml.Controls.ContentDialog
+			var dialog = new ContentDialog
 			{
 				XamlRoot = XamlRoot,
 				Title = "Save your changes?",
-				Content = new global::Microsoft.UI.Xaml.Controls.TextBlock
+				Content = new TextBlock
 				{
 					Text = message,
-					TextWrapping = global::Microsoft.UI.Xaml.TextWrapping.Wrap,
+					TextWrapping = TextWrapping.Wrap,
 					MaxWidth = 360
 				},
 				PrimaryButtonText = "Save",
 				SecondaryButtonText = "Don't save",
 				CloseButtonText = "Keep editing",
-				DefaultButton = global::Microsoft.UI.Xaml.Controls.ContentDialogButton.Primary,
+				DefaultButton = ContentDialogButton.Primary,
 				IsPrimaryButtonEnabled = !IsDirty || CanSave
 			};
-			if (global::Microsoft.UI.Xaml.Application.Current.Resources.TryGetValue("DefaultContentDialogStyle", out object value)
-				&& value is global::Microsoft.UI.Xaml.Style style)
+			if (Application.Current.Resources.TryGetValue("DefaultContentDialogStyle", out object value)
+				&& value is Style style)
 			{
 				dialog.Style = style;
 			}
 			_modalOpen = true;
-			global::Microsoft.UI.Xaml.Controls.ContentDialogResult result;
+			ContentDialogResult result;
 			try
 			{
 				result = await dialog.ShowAsync();
@@ -58,11 +62,11 @@ namespace Galtaro.Shell.Presentation.Corkboard
 				// Cleared in finally so a failed ShowAsync cannot block every later close.
 				_modalOpen = false;
 			}
-			if (result == global::Microsoft.UI.Xaml.Controls.ContentDialogResult.Secondary)
+			if (result == ContentDialogResult.Secondary)
 			{
 				return true;
 			}
-			if (result != global::Microsoft.UI.Xaml.Controls.ContentDialogResult.Primary)
+			if (result != ContentDialogResult.Primary)
 			{
 				return false;
 			}
