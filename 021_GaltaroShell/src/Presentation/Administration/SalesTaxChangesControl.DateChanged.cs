@@ -1,5 +1,4 @@
-// The date picker's handler SalesTaxChangesControl.xaml names (no committed piece holds it): Add is
-// offered once a state and an effective date are chosen, which AddDateButton_Click then requires.
+// The date picker's handler that SalesTaxChangesControl.xaml names: Add is offered once a state and an effective date are chosen, which AddDateButton_Click then requires.
 using Microsoft.UI.Xaml.Controls;
 
 namespace Galtaro.Shell.Presentation.Administration;

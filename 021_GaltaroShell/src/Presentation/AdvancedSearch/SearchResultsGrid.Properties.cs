@@ -4,11 +4,9 @@ using WinUI.TableView;
 
 namespace Galtaro.Shell.Presentation.AdvancedSearch;
 
-// Members SearchResultsGrid.xaml.cs uses whose only copy is in the committed generator output
-// SearchResultsGrid.2.cs (left out of the build): the dependency properties behind ServerSort,
-// IsBusy, PersistenceKey and FrozenColumnCount, and the built-column record; and the export-field record,
-// whose other copy (SearchResultsGrid.3.cs) sits beside a code-built template that needs a DataTemplate
-// constructor Uno 7.0.65 lacks.
+// The dependency properties behind ServerSort, IsBusy, PersistenceKey and FrozenColumnCount, the
+// export-field and built-column records, closing the header filter flyouts, and which filter
+// operators carry a list of values.
 public sealed partial class SearchResultsGrid
 {
     public static readonly DependencyProperty ServerSortProperty = DependencyProperty.Register(

@@ -8,7 +8,7 @@ namespace Galtaro.Shell.Presentation.Ai;
 
 /// <summary>
 /// The named parts that the code-built view (AiAgentPanel.xaml_*.g.cs) assigns, and the handlers it
-/// wires that no committed piece of the panel has.
+/// wires for the prompt, the drop and buy-credits buttons and a chat bubble's replay.
 /// </summary>
 public sealed partial class AiAgentPanel : UserControl
 {
