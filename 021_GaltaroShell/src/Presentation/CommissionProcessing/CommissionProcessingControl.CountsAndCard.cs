@@ -6,8 +6,7 @@ using Galtaro.Shell.Services.CustomControl;
 namespace Galtaro.Shell.Presentation.CommissionProcessing;
 
 /// <summary>
-/// What the other pieces call and none holds: the line card template (the card of
-/// CommissionProcessingControl.g.cs, whose code-built DataTemplate constructor is internal in Uno 7),
+/// The line card template (read from XAML: the DataTemplate(Func) constructor is internal in Uno 7),
 /// the lane counts on the selector and the Ready lane's selection summary with the Submit button's state.
 /// </summary>
 public sealed partial class CommissionProcessingControl : UserControl, IClosableControl

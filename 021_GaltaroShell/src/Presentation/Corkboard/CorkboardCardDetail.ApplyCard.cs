@@ -8,7 +8,7 @@ using Galtaro.Data.Dto.Corkboard;
 namespace Galtaro.Shell.Presentation.Corkboard;
 
 /// <summary>
-/// ApplyCard, written from its callers (the constructor, a load, a card taken from the board and a save): it draws
+/// ApplyCard, called by the constructor, a load, a card taken from the board and a save: it draws
 /// the open card's paper, pin, state line, record and buttons from <c>_card</c>. With <paramref name="refreshInputs"/>
 /// the title, text and due date are set from the card again and become the clean state; a save does the same and
 /// its state line tells that the card was saved.

@@ -23,9 +23,9 @@ using Color = Windows.UI.Color;
 namespace Galtaro.Shell.Presentation.Corkboard;
 
 /// <summary>
-/// The board's own state and the helpers its pieces call, written from those calls: the record types (they sat
-/// in CorkboardControl.3.xaml.cs next to committed generator output, which is left out; CorkboardControl.xaml
-/// declares the named elements), the fields, the layout constants, the card menu, the notice and the activity log.
+/// The board's own state and the helpers its pieces call: the record types, the fields, the layout
+/// constants, the card menu, the notice and the activity log. (CorkboardControl.xaml declares the named
+/// elements.)
 /// </summary>
 public sealed partial class CorkboardControl : UserControl
 {

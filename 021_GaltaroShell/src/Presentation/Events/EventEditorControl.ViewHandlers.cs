@@ -12,9 +12,9 @@ using Galtaro.Shell.Helpers;
 
 namespace Galtaro.Shell.Presentation.Events;
 
-// The event editor's code-built view (EventEditorControl.3.xaml.cs) wires handlers under names the
-// code-behind files spell differently; these join the two. Also the templates the view asks for
-// (Uno 7 builds templates from XAML only) and the helpers the .2/.9 parts call.
+// The handlers the event editor's code-built view (EventEditorControl.View.cs) wires, each passing on
+// to the code-behind's own handler; the templates the view asks for (Uno 7 builds templates from XAML
+// only); the helpers the other pieces call; and the participant dialog.
 public sealed partial class EventEditorControl
 {
     private bool _participantTapHooked;

@@ -7,8 +7,7 @@ using Galtaro.Shell.Services.CustomControl;
 namespace Galtaro.Shell.Presentation.Import;
 
 /// <summary>
-/// What the built pieces of the import screen call and none of them holds: the busy marker of the
-/// first load, the remembered import area, the run and delete-definition buttons, the name prompt
+/// The busy marker of the first load, the remembered import area, the run and delete-definition buttons, the name prompt
 /// of the definitions, the value table of a mapping row, and taking a suggested list entry for a
 /// file value that matched none.
 /// </summary>
