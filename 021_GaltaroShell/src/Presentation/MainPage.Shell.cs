@@ -9,8 +9,7 @@ using Galtaro.Shell.Presentation.Editors;
 namespace Galtaro.Shell.Presentation;
 
 /// <summary>
-/// The members of MainPage that the page's code (MainPage.xaml.Generated.cs) calls and no committed
-/// file holds: loading the menu, moving to an entity, the editor overlay, the update check and the
+/// The members of MainPage that the page's code (MainPage.xaml.Generated.cs) calls: loading the menu, moving to an entity, the editor overlay, the update check and the
 /// header buttons of MainPage.xaml.
 /// </summary>
 public sealed partial class MainPage

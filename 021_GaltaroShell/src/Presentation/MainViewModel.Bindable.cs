@@ -1,6 +1,5 @@
-// The part of MainViewModel that the MVUX generator would emit and that no committed file holds
-// (its constructor from the model, the bindable properties and the commands), written in the shape of
-// the committed generated view models.
+// The bindable part of MainViewModel, in the shape of the MVUX-generated view models: its constructor
+// from the model, the bindable properties and the commands.
 namespace Galtaro.Shell.Presentation;
 
 public partial class MainViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase

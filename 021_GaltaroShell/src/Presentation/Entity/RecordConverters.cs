@@ -8,7 +8,7 @@ using Microsoft.UI.Xaml.Media.Imaging;
 namespace Galtaro.Shell.Helpers;
 
 // The value converters that the entity record's views (timeline, equipment, recurring, orders,
-// documents, product picker) name in their XAML; no committed copy of them exists.
+// documents, product picker) name in their XAML.
 
 /// <summary>True gives half opacity (an inactive row), false full.</summary>
 public sealed partial class BoolToDimmedOpacityConverter : IValueConverter

@@ -2,8 +2,7 @@ using Galtaro.Shell.Models.Layout;
 
 namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
-// The CurrentCardState dependency property, which the first commit declared through a
-// [DependencyProperty] generator attribute (no generator package is served).
+// The CurrentCardState dependency property.
 public sealed partial class CompanyControl
 {
     public static readonly DependencyProperty CurrentCardStateProperty = DependencyProperty.Register(
