@@ -47,10 +47,10 @@ public sealed partial class CommissionProcessingControl: UserControl, IClosableC
   }
 
   // Ready checklist row: selectable.
-  private Galtaro.Shell.Presentation.CommissionProcessing.CommissionLineRow CreateReadyRow(Galtaro.Data.Dto.Orders.CommissionPayrollLineDto l)
-          => new Galtaro.Shell.Presentation.CommissionProcessing.CommissionLineRow(l, _basis, selectable: true);
+  private CommissionLineRow CreateReadyRow(CommissionPayrollLineDto l)
+          => new CommissionLineRow(l, _basis, selectable: true);
 
   // Processed row: not selectable.
-  private Galtaro.Shell.Presentation.CommissionProcessing.CommissionLineRow CreateProcessedRow(Galtaro.Data.Dto.Orders.CommissionPayrollLineDto l)
-          => new Galtaro.Shell.Presentation.CommissionProcessing.CommissionLineRow(l, _basis, selectable: false);
+  private CommissionLineRow CreateProcessedRow(CommissionPayrollLineDto l)
+          => new CommissionLineRow(l, _basis, selectable: false);
 }
