@@ -1,5 +1,5 @@
-// The view model of FindFlyoutModel, written in the shape of the committed MVUX-generated view models
-// (no generated copy was committed), with the model's generated part (its back reference).
+// The view model of FindFlyoutModel, in the shape of the MVUX-generated view models, with the
+// model's generated part (its back reference).
 namespace Galtaro.Shell.Presentation.Entity;
 
 public partial record FindFlyoutModel

@@ -4,11 +4,9 @@ using Galtaro.Data.Dto.Inventory.Enums;
 
 namespace Galtaro.Shell.Presentation.InventoryPhysical;
 
-// The row types InventoryPhysicalControl.xaml.cs lists. ScanRowVm and BucketVm are declared only in
-// the code-built InventoryPhysicalControl.cs (another version, left out of the build); they are
-// repeated here with the same members. DiscrepancyRowVm is declared nowhere: its members are the
-// ones the code reads (Bucket, ProductId, SerialNumber, IsSelected) and the ones the bucket row
-// template binds (Primary, Detail, UnpostedNote, UnpostedVisibility).
+// The row types InventoryPhysicalControl.xaml.cs lists: ScanRowVm, BucketVm and DiscrepancyRowVm. A
+// discrepancy row holds what the code reads (Bucket, ProductId, SerialNumber, IsSelected) and what the
+// bucket row template binds (Primary, Detail, UnpostedNote, UnpostedVisibility).
 
 /// <summary>View-model for one scan row in the Scan step list.</summary>
 public sealed class ScanRowVm
