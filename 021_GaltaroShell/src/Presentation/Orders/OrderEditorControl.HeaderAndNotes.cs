@@ -10,7 +10,7 @@ using Galtaro.Data.Dto.Orders;
 
 namespace Galtaro.Shell.Presentation.Orders;
 
-// The order editor's view glue that OrderEditorControl.xaml.cs and .9.xaml.cs call and the
+// The order editor's view glue that OrderEditorControl.xaml.cs and .Entities.cs call and the
 // .xaml's handlers name; the header and totals themselves bind to the view model's Order.
 public sealed partial class OrderEditorControl
 {

@@ -1,6 +1,5 @@
-// What the action-queues admin screen's pieces call and none of them holds, written from those calls: the named
-// controls the code-built InitializeComponent (.cs) fills, the first load (LoadQueryCatalogAsync) and the send-text
-// outcomes an action's parameters carry (SmsOutcomes).
+// The named controls the code-built InitializeComponent (ActionQueuesAdminControl.cs) fills, the first load
+// (LoadQueryCatalogAsync) and the send-text outcomes an action's parameters carry (SmsOutcomes).
 using System;
 using System.Collections.Generic;
 using System.Linq;

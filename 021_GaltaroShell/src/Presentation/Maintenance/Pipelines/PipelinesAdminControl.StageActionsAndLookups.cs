@@ -1,7 +1,6 @@
-// What the pipelines admin screen's pieces call and none of them holds, written from those calls: the drop-down
-// entry (Choice), the time-in-stage reading (StageDurationTrigger), a rule's condition row, the settings caption,
-// the forms of CfgInt / CfgLookup / RemoveRule / Move the rule editor and the action cards call, the Corkboard
-// pin's text boxes, the stage actions editor and the lookups the editor's choices come from.
+// The drop-down entry (Choice), the time-in-stage reading (StageDurationTrigger), a rule's condition row, the
+// settings caption, the forms of CfgInt / CfgLookup / RemoveRule / Move the rule editor and the action cards call,
+// the Corkboard pin's text boxes, the stage actions editor and the lookups the editor's choices come from.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

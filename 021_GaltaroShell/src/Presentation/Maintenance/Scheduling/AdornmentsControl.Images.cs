@@ -3,9 +3,7 @@ using Galtaro.Data.Dto.Scheduler;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Scheduling;
 
-// Pieces AdornmentsControl.xaml.cs calls whose only copies sit in left-out files: the image row of
-// AdornmentsControl.2.xaml.cs, and the image upload that it asked of a ScheduledEventsControl that
-// exists nowhere (the pick-and-upload steps of AdornmentsControl.cs).
+// The image combo's row and the image pick-and-upload that AdornmentsControl.xaml.cs calls.
 public sealed partial class AdornmentsControl
 {
     /// <summary>An entry of the image combo; the item template binds Name and Source.</summary>

@@ -23,7 +23,7 @@ public sealed partial class MeetingSchedulerSettingsControl : UserControl, IClos
 {
     // ---- Load ------------------------------------------------------------------
 
-    // OnLoaded (options and settings fetched together, then BindLookups and Apply) is in .2.xaml.cs.
+    // OnLoaded (options and settings fetched together, then BindLookups and Apply) is in .Loading.cs.
 
     private void BindLookups()
     {

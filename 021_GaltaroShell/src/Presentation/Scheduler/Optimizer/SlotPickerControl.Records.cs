@@ -2,8 +2,7 @@ using Galtaro.Shell.Services.Scheduler.Optimizer;
 
 namespace Galtaro.Shell.Presentation.Scheduler.Optimizer;
 
-// The slot picker's ghost colour and two small types, as the committed generator output (SlotPickerControl.4.xaml.cs, left out)
-// declared them beside the generated view: this is their one built copy.
+// The slot picker's ghost colour and two small types.
 public sealed partial class SlotPickerControl
 {
 	/// <summary>

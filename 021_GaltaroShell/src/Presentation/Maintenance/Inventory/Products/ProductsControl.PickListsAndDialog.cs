@@ -3,9 +3,8 @@ using Galtaro.Data.Dto.Products;
 
 namespace Galtaro.Shell.Presentation.Maintenance.Inventory.Products;
 
-// Members ProductsControl.2.xaml.cs uses that no committed piece declares: the company and bundle
-// product pick lists (filled by LoadLookupsAsync in ProductsControl.2.cs from the cache) and the
-// OK/Cancel dialog its editors open.
+// The company and bundle product pick lists (filled by LoadLookupsAsync in ProductsControl.2.cs from the
+// cache) and the OK/Cancel dialog the editors in ProductsControl.Editing.cs open.
 public sealed partial class ProductsControl
 {
     /// <summary>The companies offered by "Add company".</summary>
