@@ -8,15 +8,14 @@ using Microsoft.UI.Xaml.Media;
 namespace Galtaro.Shell.Presentation.Reports;
 
 /// <summary>
-/// The row templates of the editor's lists. The first commit builds the field, variable and
-/// parameter rows in code (.4.xaml.cs, .5.xaml.cs, .2.g.cs) on the DataTemplate(Func) constructor,
-/// internal in Uno 7; here the same rows are read from XAML text. Such a template carries no
+/// The row templates of the editor's lists: the field, variable and parameter rows are read from
+/// XAML text, as the DataTemplate(Func) constructor is internal in Uno 7. Such a template carries no
 /// handlers, so each list takes the tap on a row's edit or remove button (its Tag is the row) and
-/// hands it to the click handler the code-built row wired.
+/// hands it to the row's edit or remove click handler.
 /// </summary>
 public sealed partial class QueryDefinitionEditorControl
 {
-    private void JoinRowTemplates()
+    private void SetRowTemplates()
     {
         SetsList.ItemTemplate = CreateConditionItemTemplate();
         FieldsList.ItemTemplate = Template(FieldRowXaml);
@@ -32,7 +31,7 @@ public sealed partial class QueryDefinitionEditorControl
     private static DataTemplate Template(string row) => (DataTemplate)XamlReader.Load(
         "<DataTemplate xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\">" + row + "</DataTemplate>");
 
-    // Name and source share the free width equally (.4.xaml.cs, BuildFieldRow).
+    // Name and source share the free width equally.
     private const string FieldRowXaml = """
         <Grid Padding="0,1,0,1" ColumnSpacing="8">
             <Grid.ColumnDefinitions>
@@ -52,7 +51,7 @@ public sealed partial class QueryDefinitionEditorControl
         </Grid>
         """;
 
-    // The name over its source in smaller, dimmed type (.5.xaml.cs, BuildVariableItem).
+    // The name over its source in smaller, dimmed type.
     private const string VariableRowXaml = """
         <Grid Padding="0,3,0,3" ColumnSpacing="8">
             <Grid.ColumnDefinitions>

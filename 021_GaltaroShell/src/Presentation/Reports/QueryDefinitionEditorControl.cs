@@ -51,7 +51,7 @@ namespace Galtaro.Shell.Presentation.Reports {
         public QueryDefinitionEditorControl()
         {
             InitializeComponent();
-            JoinRowTemplates();
+            SetRowTemplates();
             _client = (Region.GetServiceProvider(this) ?? ServiceLocator.ServiceProvider).GetRequiredService<IGaltaroClient>();
             SetsList.ItemsSource = _sets;
             SetSectionBar.SelectedItem = FieldsSection;
