@@ -11,7 +11,7 @@ public sealed partial class OrderEditorControl
     /// Picks the accessible label for a UI element: <paramref name="name"/>
     /// when it has text, otherwise <paramref name="prompt"/>.
     /// </summary>
-    internal static string shu(string name, string prompt)
+    internal static string AccessibleLabel(string name, string prompt)
     {
         // Whitespace-only names count as empty, so a name of just spaces falls back to the prompt
         // rather than giving an unreadable label.
