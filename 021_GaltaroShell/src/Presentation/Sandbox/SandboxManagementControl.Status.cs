@@ -1,4 +1,4 @@
-// Renders a sandbox status onto the page (no committed piece holds it; the status load, extend and job
+// Renders a sandbox status onto the page (the status load, extend and job
 // poll call it): the status line, which actions apply, and the countdown to the expiry.
 using Microsoft.UI.Xaml;
 using Galtaro.Data.Dto.Sandbox;

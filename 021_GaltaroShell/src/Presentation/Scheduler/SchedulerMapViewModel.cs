@@ -7,7 +7,7 @@ using Galtaro.Shell.Services.Scheduler;
 namespace Galtaro.Shell.Presentation.Scheduler;
 
 // The bindable view model of SchedulerMapModel, in the shape the MVUX generator gives the other
-// Scheduler view models (no generated copy of this one was committed). SchedulerMapControl reads
+// Scheduler view models. SchedulerMapControl reads
 // the model's states through Model and disposes the view model when it unloads.
 [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
 [global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(SchedulerMapModel))]

@@ -2,7 +2,7 @@ namespace Galtaro.Shell.Presentation.Support;
 
 /// <summary>
 /// The glyph shown for a knowledge-base section's icon name (one of
-/// <see cref="Galtaro.Data.Dto.KnowledgeBase.KnowledgeBaseSectionDto.Icons"/>). Written from its caller,
+/// <see cref="Galtaro.Data.Dto.KnowledgeBase.KnowledgeBaseSectionDto.Icons"/>), for
 /// <see cref="SupportKbCategory.Glyph"/>, in the way the report landing maps its category icons.
 /// </summary>
 public static class SupportKbCategories

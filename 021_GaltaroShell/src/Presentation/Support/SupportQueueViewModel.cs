@@ -11,7 +11,7 @@ using Galtaro.Shell.Services.Support;
 namespace Galtaro.Shell.Presentation.Support;
 
 // The bindable view model of SupportQueueModel, in the shape the MVUX generator gives the other
-// Support view models (no generated copy of this one was committed). SupportQueueView disposes
+// Support view models. SupportQueueView disposes
 // the one it creates through IDisposable.
 [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
 [global::Uno.Extensions.Reactive.Bindings.BindableAttribute(typeof(SupportQueueModel))]

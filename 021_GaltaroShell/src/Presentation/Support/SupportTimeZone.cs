@@ -4,8 +4,8 @@ namespace Galtaro.Shell.Presentation.Support;
 
 /// <summary>
 /// The time zone support bookings are shown in: the signed-in employee's own (from the support booking
-/// page's caller time zone), or this machine's when it can't be resolved. Written from its callers,
-/// SupportBookingDialog (which resolves it) and SupportBookingRow (which reads it).
+/// page's caller time zone), or this machine's when it can't be resolved. SupportBookingDialog
+/// resolves it and SupportBookingRow reads it.
 /// </summary>
 public static class SupportTimeZone
 {

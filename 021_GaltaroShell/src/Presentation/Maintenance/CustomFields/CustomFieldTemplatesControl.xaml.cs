@@ -1,5 +1,5 @@
-// Written for the "maintenance.fieldTemplates" registration (no control was committed), in the manner of
-// its sibling CustomFieldFiltersControl: the template filters of an owner type (entity/template-filters),
+// The "maintenance.fieldTemplates" screen, in the manner of its sibling
+// CustomFieldFiltersControl: the template filters of an owner type (entity/template-filters),
 // the fields each filter's template holds (entity/templates), and add, edit and delete of a template row
 // (entity/template).
 using Microsoft.Extensions.DependencyInjection;

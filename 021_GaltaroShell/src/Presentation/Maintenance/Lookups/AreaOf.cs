@@ -1,4 +1,4 @@
-// The list type ProductLookupDescriptors builds its columns and fields with (no copy was committed): a
+// The list type ProductLookupDescriptors builds its columns and fields with: a
 // read-only list of the items given.
 using System.Collections.ObjectModel;
 

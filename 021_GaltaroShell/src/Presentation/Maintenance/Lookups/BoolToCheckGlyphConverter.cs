@@ -1,4 +1,4 @@
-// The converter LookupEditorControl gives its Bool columns (no copy was committed): a check mark for
+// The converter LookupEditorControl gives its Bool columns: a check mark for
 // true, nothing otherwise, shown as the cell's text.
 using Microsoft.UI.Xaml.Data;
 

@@ -1,4 +1,4 @@
-// The descriptor types the lookup editor renders (no copy was committed), with the members the
+// The descriptor types the lookup editor renders, with the members the
 // descriptor factories (MaintenanceLookupDescriptors, ProductLookupDescriptors, LookupListDescriptors,
 // PaymentMethodsControl, ProductsControl) set and LookupEditorControl / LookupEditorDialog read.
 using Galtaro.Data.Dto.Shared;

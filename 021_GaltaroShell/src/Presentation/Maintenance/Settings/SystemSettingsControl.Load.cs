@@ -1,4 +1,4 @@
-// The screen's start (no committed piece holds it): the model from the registered view model, the
+// The screen's start: the model from the registered view model, the
 // container's back link forwarded as CloseRequested, then the setting groups (whose selection loads the
 // catalog).
 using Microsoft.Extensions.DependencyInjection;

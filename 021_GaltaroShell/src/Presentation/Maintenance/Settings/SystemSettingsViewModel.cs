@@ -1,5 +1,4 @@
-// The view model of SystemSettingsModel, written in the shape of the committed MVUX-generated view models
-// (no generated copy was committed).
+// The view model of SystemSettingsModel, in the shape of the MVUX-generated view models.
 namespace Galtaro.Shell.Presentation.Maintenance.Settings;
 
 [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(global::Galtaro.Shell.Presentation.Maintenance.Settings.SystemSettingsModel))]

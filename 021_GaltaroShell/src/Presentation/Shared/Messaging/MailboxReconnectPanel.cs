@@ -11,7 +11,7 @@ namespace Galtaro.Shell.Presentation.Shared.Messaging;
 
 /// <summary>
 /// Offers to reconnect a sending mailbox whose credentials stopped working: a provider sign-in in the
-/// browser, or a new password. Written from its callers (SendMessageDialog, ReportEmailPanel): they call
+/// browser, or a new password. Its callers (SendMessageDialog, ReportEmailPanel) call
 /// <see cref="Show"/> with the mailbox to reconnect (null hides the panel) and hear back through
 /// <see cref="StatusChanged"/>, <see cref="BusyChanged"/> and <see cref="Reconnected"/>.
 /// </summary>

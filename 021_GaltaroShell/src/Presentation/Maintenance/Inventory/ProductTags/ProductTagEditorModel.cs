@@ -1,4 +1,4 @@
-// The editor model behind ProductTagEditorDialog (no copy was committed): the dialog binds Name two-way;
+// The editor model behind ProductTagEditorDialog: the dialog binds Name two-way;
 // ProductTagsControl seeds it with LoadFromDto and reads it back with ToDto (the type and colours come
 // from the dialog's own pickers).
 using Galtaro.Data.Dto.Products;

@@ -1,5 +1,4 @@
-// The view model of ProductTagEditorModel, written in the shape of the committed MVUX-generated view
-// models (no generated copy was committed).
+// The view model of ProductTagEditorModel, in the shape of the MVUX-generated view models.
 namespace Galtaro.Shell.Presentation.Maintenance.Inventory.ProductTags;
 
 [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(global::Galtaro.Shell.Presentation.Maintenance.Inventory.ProductTags.ProductTagEditorModel))]

@@ -1,4 +1,4 @@
-// The row types ChannelsControl builds (no copy was committed): a channel of the list (an SMS line or an
+// The row types ChannelsControl builds: a channel of the list (an SMS line or an
 // email channel), and a user's "monitors this channel" check box.
 using System.ComponentModel;
 using Galtaro.Data.Dto.Messaging;

@@ -1,4 +1,4 @@
-// The editor model behind ContactTagEditorDialog (no copy was committed): the dialog binds Name,
+// The editor model behind ContactTagEditorDialog: the dialog binds Name,
 // Description and Symbol two-way; ContactTagsControl seeds it with LoadFromDto and reads it back with ToDto.
 using Galtaro.Data.Dto.Entities;
 

@@ -1,5 +1,4 @@
-// The view model of ContactTagEditorModel, written in the shape of the committed MVUX-generated view
-// models (no generated copy was committed).
+// The view model of ContactTagEditorModel, in the shape of the MVUX-generated view models.
 namespace Galtaro.Shell.Presentation.Maintenance.Messaging.ContactTags;
 
 [global::Uno.Extensions.Reactive.Bindings.Bindable(typeof(global::Galtaro.Shell.Presentation.Maintenance.Messaging.ContactTags.ContactTagEditorModel))]

@@ -1,5 +1,5 @@
-// The model behind the Message Templates screen (no copy was committed), written from its generated view
-// model (MessageTemplatesViewModel.Reactive.cs) and the controls that call it: the providers, the
+// The model behind the Message Templates screen, used by its generated view model
+// (MessageTemplatesViewModel.Reactive.cs) and the controls that call it: the providers, the
 // templates grouped by provider (filtered by SearchText when ApplyFilters runs), the template being
 // edited and its saved copy, and create, save, cancel and delete through the messagetemplate routes.
 using System.Collections.Immutable;

@@ -1,4 +1,4 @@
-// The records of the template list (no copy was committed), as ProviderGroupViewModel.uno.cs (the
+// The records of the template list, as ProviderGroupViewModel.uno.cs (the
 // generated view model of ProviderGroupViewModel) and the list controls read them: a provider's group
 // with its templates, and one template row.
 using System.Collections.Immutable;

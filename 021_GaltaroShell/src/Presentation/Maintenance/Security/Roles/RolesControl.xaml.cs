@@ -1,4 +1,4 @@
-// Written for the "maintenance.roles" registration (no control was committed): lists the roles of
+// The "maintenance.roles" screen: lists the roles of
 // RolesModel, shows the selected role's permissions as check boxes, and adds (AddRoleDialog), saves the
 // permission set of, and deletes a role through the model.
 using System.ComponentModel;

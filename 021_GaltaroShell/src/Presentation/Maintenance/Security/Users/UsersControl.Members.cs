@@ -1,4 +1,4 @@
-// The Users screen's own members that no committed piece of this version holds: its start, the user
+// The Users screen's own members: its start, the user
 // list (search, internal/consumer split), selection, the handlers UsersControl.Plain.xaml names, and the
 // helpers ShowDetail (UsersControl.axaml.cs) calls. The screen works against IUsersModel, so the same
 // control serves the tenant's Users blade (UsersModel) and the tenant-admin one.

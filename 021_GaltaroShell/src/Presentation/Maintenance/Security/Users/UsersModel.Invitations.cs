@@ -1,4 +1,4 @@
-// UsersModel's part of the invitation flow NewUserDialog calls (no copy was committed): the invite and
+// UsersModel's part of the invitation flow NewUserDialog calls: the invite and
 // the company list of the users/invitations and users/companies routes.
 using Galtaro.Data.Dto.Security;
 using Galtaro.Data.Dto.TenantAdmin;
