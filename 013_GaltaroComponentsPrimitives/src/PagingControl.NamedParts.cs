@@ -3,7 +3,7 @@ using Microsoft.UI.Xaml.Input;
 
 namespace Galtaro.Components.Primitives;
 
-// The named parts that PagingControl.2.xaml.cs builds in code (no PagingControl.xaml exists to
+// The named parts that PagingControl.Layouts.cs builds in code (no PagingControl.xaml exists to
 // declare them), and the two handlers it shares across the inline, overflow and compact parts.
 public sealed partial class PagingControl
 {
