@@ -6,7 +6,7 @@ using Microsoft.UI.Xaml.Media;
 namespace PetContainment.Presentation.EntityBatteryPlans;
 
 // Loaded: the handler the constructor (EntityBatteryPlansControl.xaml.cs) hooks, which no committed piece holds.
-// It makes the view model once, hooks the feed callbacks of EntityBatteryPlansControl.2.xaml.cs and loads the
+// It makes the view model once, hooks the feed callbacks of EntityBatteryPlansControl.RowTemplateAndCallbacks.cs and loads the
 // plans of the current entity.
 public sealed partial class EntityBatteryPlansControl
 {
