@@ -1,5 +1,5 @@
 // The constructors and backing fields of the generated EntityBatteryPlansViewModel, whose committed pieces
-// (EntityBatteryPlansViewModel.cs, .2.cs, .3.cs) hold the rest; written in the same shape as the other
+// (EntityBatteryPlansViewModel.cs, .ModelInitialization.cs, .Bindables.cs) hold the rest; written in the same shape as the other
 // generated view models of this project.
 namespace PetContainment.Presentation.EntityBatteryPlans;
 
