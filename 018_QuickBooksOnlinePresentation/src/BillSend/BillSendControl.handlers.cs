@@ -4,7 +4,7 @@ using Microsoft.UI.Xaml.Controls;
 namespace QuickBooksOnline.Presentation.BillSend;
 
 // Handlers of the Bill Send view's header buttons (Refresh, Send to QuickBooks), which its code-behind
-// pieces wire (BillSendControl.3.xaml.cs) but no piece defines, and the items step's reload after a load.
+// pieces wire (BillSendControl.Setup.cs) but no piece defines, and the items step's reload after a load.
 public sealed partial class BillSendControl : UserControl
 {
     private async void Refresh_Click(object sender, RoutedEventArgs e)
