@@ -19,7 +19,7 @@ namespace TenantAdmin.Presentation.TenantInfo;
 public sealed partial class WebhookIntakeCapabilityEditor : UserControl
 {
     // The named parts (LayoutRoot, DetailBorder, DetailPanel, AuthPanel, AuthTypeCombo...) are declared with the
-    // rest in WebhookIntakeCapabilityEditor.2.xaml.cs.
+    // rest in WebhookIntakeCapabilityEditor.View.cs.
 
     /// <summary>
     /// Resources are read at call time, so a missing key throws here, and the result is cast to
