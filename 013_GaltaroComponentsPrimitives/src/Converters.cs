@@ -8,7 +8,7 @@ using Microsoft.UI.Xaml.Media;
 namespace Galtaro.Components.Primitives;
 
 // Converters that this library's .xaml instantiates (ChipPickerControl, ChipPickerDialog,
-// Themes/Generic.xaml) and that no file of the first commit defines.
+// Themes/Generic.xaml).
 
 /// <summary>true shows, false or null collapses; ConverterParameter "invert" swaps the two.</summary>
 internal sealed class BoolToVisibilityConverter : IValueConverter

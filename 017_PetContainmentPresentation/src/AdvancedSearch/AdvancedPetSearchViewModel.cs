@@ -1,5 +1,5 @@
-// The view model of AdvancedPetSearchModel, which the MVUX generator did not emit for this model; written in the same
-// shape as the committed generated view models (AdvancedSerialSearchViewModel and others).
+// The bindable view model of AdvancedPetSearchModel, in the shape the MVUX generator gives the other view models
+// (AdvancedSerialSearchViewModel and others).
 namespace PetContainment.Presentation.AdvancedSearch
 {
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("ViewModelGenTool_3", "3")]

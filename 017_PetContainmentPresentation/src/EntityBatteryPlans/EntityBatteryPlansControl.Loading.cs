@@ -5,9 +5,9 @@ using Microsoft.UI.Xaml.Media;
 
 namespace PetContainment.Presentation.EntityBatteryPlans;
 
-// Loaded: the handler the constructor (EntityBatteryPlansControl.xaml.cs) hooks, which no committed piece holds.
-// It makes the view model once, hooks the feed callbacks of EntityBatteryPlansControl.RowTemplateAndCallbacks.cs and loads the
-// plans of the current entity.
+// Loaded: the handler the constructor (EntityBatteryPlansControl.xaml.cs) hooks. It makes the view model once,
+// hooks the feed callbacks of EntityBatteryPlansControl.RowTemplateAndCallbacks.cs and loads the plans of the
+// current entity.
 public sealed partial class EntityBatteryPlansControl
 {
     private async void OnLoaded(object sender, RoutedEventArgs e)

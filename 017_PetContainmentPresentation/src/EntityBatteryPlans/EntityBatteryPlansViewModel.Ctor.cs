@@ -1,6 +1,5 @@
-// The constructors and backing fields of the generated EntityBatteryPlansViewModel, whose committed pieces
-// (EntityBatteryPlansViewModel.cs, .ModelInitialization.cs, .Bindables.cs) hold the rest; written in the same shape as the other
-// generated view models of this project.
+// The constructors and backing fields of EntityBatteryPlansViewModel (EntityBatteryPlansViewModel.cs,
+// .ModelInitialization.cs and .Bindables.cs hold the rest), in the shape of the project's other generated view models.
 namespace PetContainment.Presentation.EntityBatteryPlans;
 
 public partial class EntityBatteryPlansViewModel

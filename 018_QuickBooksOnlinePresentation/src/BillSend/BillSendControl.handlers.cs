@@ -3,8 +3,8 @@ using Microsoft.UI.Xaml.Controls;
 
 namespace QuickBooksOnline.Presentation.BillSend;
 
-// Handlers of the Bill Send view's header buttons (Refresh, Send to QuickBooks), which its code-behind
-// pieces wire (BillSendControl.Setup.cs) but no piece defines, and the items step's reload after a load.
+// Handlers of the Bill Send view's header buttons (Refresh, Send to QuickBooks), which BillSendControl.Setup.cs
+// wires, and the items step's reload after a load.
 public sealed partial class BillSendControl : UserControl
 {
     private async void Refresh_Click(object sender, RoutedEventArgs e)
@@ -15,7 +15,7 @@ public sealed partial class BillSendControl : UserControl
 
     /// <summary>
     /// The items step keeps a snapshot of the rows, so it is reloaded from the refreshed model (after this
-    /// Refresh, and after the accounting shell's load, as BillSendControl.3.cs's OnLoaded does).
+    /// Refresh, and after the accounting shell's load).
     /// </summary>
     internal async Task ReloadItemsFromModelAsync()
     {

@@ -1,7 +1,7 @@
 namespace QuickBooksOnline.Presentation.BillSend;
 
 // The fields of the generated BillSendViewModel that its constructor (BillSendViewModel.cs) fills and its
-// bindable section (BillSendViewModel.Bindables.cs) reads, which no committed piece declares.
+// bindable section (BillSendViewModel.Bindables.cs) reads.
 public partial class BillSendViewModel
 {
 	[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]

@@ -12,8 +12,8 @@ using Galtaro.Data.Dto.QuickBooksOnline;
 namespace QuickBooksOnline.Presentation.Cleanup;
 
 
-// The bulk-action kinds surfaced per entity type (DRAFT-§8.1); resolved to the
-// closed BulkResolutionIntent enum (DRAFT-§5).
+// The bulk-action kinds surfaced per entity type; resolved to the
+// closed BulkResolutionIntent enum.
 public enum BulkActionKind
 {
 	/// <summary>
@@ -79,11 +79,11 @@ public partial class CleanupViewModel : BindableViewModelBase
 	public string SearchText { get => _searchText.GetValue(); set => _searchText.SetValue(value); }
 
 	// The active entity-type bucket the cleanup screen shows — one type at a
-	// time (DRAFT-§3.1, §6.1). Written from the switcher selector; `VisibleRows`
+	// time. Written from the switcher selector; `VisibleRows`
 	// and `FilteredCount` rebuild off it.
 	public CleanupEntityType ActiveEntityType { get => _activeEntityType.GetValue(); set => _activeEntityType.SetValue(value); }
 
-	// The entity-type switcher's destinations (DRAFT-§6.1).
+	// The entity-type switcher's destinations.
 	public IListFeed<CleanupEntityType> AvailableEntityTypes { [DynamicDependency(DynamicallyAccessedMemberTypes.PublicProperties, typeof(CleanupEntityType))] get; private set; }
 
 	// The entity-type switcher shows only when the result set holds more than
@@ -95,7 +95,7 @@ public partial class CleanupViewModel : BindableViewModelBase
 	// All button's label.
 	public int VisibleResolveCount { get => _visibleResolveCount.GetValue(); set => _visibleResolveCount.SetValue(value); }
 
-	// The active type's surfaced bulk actions (DRAFT-§8).
+	// The active type's surfaced bulk actions.
 	public IReadOnlyList<BulkActionDef> BulkActions { get => _bulkActions.GetValue(); set => _bulkActions.SetValue(value); }
 
 	// Whether the bulk-actions group is shown — hidden when this type has no
@@ -105,7 +105,7 @@ public partial class CleanupViewModel : BindableViewModelBase
 	// The selection possesses one or more bulk operations capable of committing a bulk change; take action button should be available
 	public bool CanBulkResolve { get => _canBulkResolve.GetValue(); set => _canBulkResolve.SetValue(value); }
 
-	// The positional row-window paging contract (DRAFT-§6.4).
+	// The positional row-window paging contract.
 	public uint CurrentPage { get => _currentPage.GetValue(); set => _currentPage.SetValue(value); }
 
 	/// <summary>
@@ -134,7 +134,7 @@ public partial class CleanupViewModel : BindableViewModelBase
 	public int CountNotInQbo { get => _countNotInQbo.GetValue(); set => _countNotInQbo.SetValue(value); }
 	public int CountNotInGaltaro { get => _countNotInGaltaro.GetValue(); set => _countNotInGaltaro.SetValue(value); }
 
-	// The screen layout split (DRAFT-§3.1); `ShowWorkArea` (the queue screen)
+	// The screen layout split; `ShowWorkArea` (the queue screen)
 	// is the fallthrough.
 	public bool ShowWarning { get => _showWarning.GetValue(); set => _showWarning.SetValue(value); }
 
@@ -153,7 +153,7 @@ public partial class CleanupViewModel : BindableViewModelBase
 	/// </summary>
 	public bool ShowReport { get => _showReport.GetValue(); set => _showReport.SetValue(value); }
 
-	// The "waiting" treatment (DRAFT-§4.6) — the queue area paints as waiting
+	// The "waiting" treatment — the queue area paints as waiting
 	// chrome, not as a live empty queue.
 	public bool ShowWaitingPlaceholder { get => _showWaitingPlaceholder.GetValue(); set => _showWaitingPlaceholder.SetValue(value); }
 
@@ -179,7 +179,7 @@ public partial class CleanupViewModel : BindableViewModelBase
 	/// </summary>
 	public IAsyncCommand SetActiveEntityTypeAsync { get; private set; }
 
-	// The Invoices side — DRAFT-§3.1: the invoices page, the read-only
+	// The Invoices side: the invoices page, the read-only
 	// three-check report (sequence break / link error / duplicate), the
 	// explicit clear-stale-links fix, and the break summary backing the
 	// queue's INVOICES status strip.
@@ -211,7 +211,7 @@ public partial class CleanupViewModel : BindableViewModelBase
 	/// </summary>
 	public IAsyncCommand ClearStaleInvoiceLinksAsync { get; private set; }
 
-	// The Items side — DRAFT-§3.1: the Items area and home of the empty
+	// The Items side: the Items area and home of the empty
 	// startDate repair.
 	public bool IsItemsArea { get => _isItemsArea.GetValue(); set => _isItemsArea.SetValue(value); }
 
@@ -229,7 +229,7 @@ public partial class CleanupViewModel : BindableViewModelBase
 
 	public IAsyncCommand RepairItemStartDatesAsync { get; private set; }
 
-	// Recounts FilteredCount for the paging control (DRAFT-§6.4).
+	// Recounts FilteredCount for the paging control.
 	public IAsyncCommand RefreshVisibleCountAsync { get; private set; }
 
 	// Toggle one status slice on or off.

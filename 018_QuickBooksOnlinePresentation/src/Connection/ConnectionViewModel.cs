@@ -11,7 +11,7 @@ using Uno.Extensions.Reactive.Core;
 namespace QuickBooksOnline.Presentation.Connection;
 
 // The bindable view model of ConnectionModel, in the shape the MVUX generator gives the other
-// QuickBooks view models (no generated copy of this one was committed): one Bindable per public
+// QuickBooks view models: one Bindable per public
 // feed/state of the model, one command per public method, and the model's back reference.
 [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
 [Bindable(typeof(ConnectionModel))]

@@ -7,9 +7,9 @@ using QuickBooksOnline.Presentation.Shared;
 
 namespace QuickBooksOnline.Presentation.InvoiceSend;
 
-// The invoice model's members that its callers (the generated view model, the view, the other model
-// pieces) use under one name while the pieces define them under another, plus the bulk send and the
-// job poll, which no piece defines (written the way BillSendModel/PaymentSendModel do them).
+// The invoice model's refresh, customer resolve and load size as its view model and view call them, the names
+// the other model pieces call the resolve steps by, the bulk send and the job poll (the same send and poll as
+// BillSendModel's and PaymentSendModel's).
 public partial record InvoiceSendModel
 {
     /// <summary>Reloads the preflight: invoices, customers, items and tax codes to resolve.</summary>

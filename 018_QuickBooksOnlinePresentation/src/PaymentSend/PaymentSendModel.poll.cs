@@ -3,7 +3,7 @@ using Galtaro.Data.Dto.QuickBooksOnline;
 
 namespace QuickBooksOnline.Presentation.PaymentSend;
 
-// The job poll the payment model's resolve path calls; no piece defines it (written as BillSendModel's).
+// The job poll the payment model's resolve path calls (the same poll as BillSendModel's).
 public partial record PaymentSendModel
 {
     /// <summary>

@@ -3,7 +3,7 @@ using Uno.Extensions.Reactive;
 namespace QuickBooksOnline.Presentation.PaymentSend;
 
 // The bindable section of the generated PaymentSendViewModel: the properties over the Bindable fields and the
-// command properties that PaymentSendViewModel.cs declares and fills, which no committed piece declares.
+// command properties over what PaymentSendViewModel.cs declares and fills.
 public partial class PaymentSendViewModel
 {
 	public PaymentSendModel Model => (PaymentSendModel)__reactiveModel!;

@@ -11,7 +11,7 @@ using Uno.Extensions.Reactive.Core;
 namespace QuickBooksOnline.Presentation.StatusPanel;
 
 // The bindable view model of StatusPanelModel, in the shape the MVUX generator gives the other
-// QuickBooks view models (no generated copy of this one was committed).
+// QuickBooks view models.
 [global::System.CodeDom.Compiler.GeneratedCode("ViewModelGenTool_3", "3")]
 [Bindable(typeof(StatusPanelModel))]
 public partial class StatusPanelViewModel : BindableViewModelBase

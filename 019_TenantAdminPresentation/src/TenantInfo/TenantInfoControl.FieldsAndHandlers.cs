@@ -18,9 +18,9 @@ using Galtaro.Shell.Services.Jobs;
 
 namespace TenantAdmin.Presentation.TenantInfo;
 
-// The pieces of TenantInfoControl that no committed part holds: the element fields the code-built view
-// (TenantInfoControl.View.cs) assigns, the constructor and loading, the tab and capability-list handlers,
-// the descriptor-driven capability editor, the capability chips and the sandbox status line.
+// The element fields the code-built view (TenantInfoControl.View.cs) assigns, the constructor and loading, the tab
+// and capability-list handlers, the descriptor-driven capability editor, the capability chips and the sandbox status
+// line.
 public sealed partial class TenantInfoControl
 {
     private Pivot TabsPivot = null!;
