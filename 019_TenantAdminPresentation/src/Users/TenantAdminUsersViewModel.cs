@@ -738,14 +738,12 @@ public class TenantAdminUsersViewModel : global::Uno.Extensions.Reactive.Binding
 		/// </summary>
 		public global::System.Threading.Tasks.Task<global::Galtaro.Data.Dto.TenantAdmin.OnboardUsersResultDto> AddTenantAccess(int globalUserId, int tenantId)
 		{
-			var result = this.Model.AddTenantAccess(globalUserId, tenantId);
-			return result;
+			return this.Model.AddTenantAccess(globalUserId, tenantId);
 		}
 
 		public global::System.Threading.Tasks.Task<global::Galtaro.Data.Dto.TenantAdmin.OnboardUsersResultDto> RemoveTenantAccess(int globalUserId, int tenantId)
 		{
-			var result = this.Model.RemoveTenantAccess(globalUserId, tenantId);
-			return result;
+			return this.Model.RemoveTenantAccess(globalUserId, tenantId);
 		}
 
 		/// <summary>
@@ -786,8 +784,7 @@ public class TenantAdminUsersViewModel : global::Uno.Extensions.Reactive.Binding
 		/// </summary>
 		public global::System.Threading.Tasks.ValueTask SaveMonitoredChannels(int userId, global::System.Collections.Generic.IEnumerable<int> channelIds, global::System.Threading.CancellationToken ct)
 		{
-			var result = this.Model.SaveMonitoredChannels(userId, channelIds, ct);
-			return result;
+			return this.Model.SaveMonitoredChannels(userId, channelIds, ct);
 		}
 
 		public global::Uno.Extensions.Reactive.IAsyncCommand Refresh { get; private set; }
@@ -798,20 +795,17 @@ public class TenantAdminUsersViewModel : global::Uno.Extensions.Reactive.Binding
 
 		public global::System.Threading.Tasks.ValueTask SaveRoles(int userId, global::System.Collections.Generic.IEnumerable<int> roleIds, global::System.Threading.CancellationToken ct)
 		{
-			var result = this.Model.SaveRoles(userId, roleIds, ct);
-			return result;
+			return this.Model.SaveRoles(userId, roleIds, ct);
 		}
 
 		public global::System.Threading.Tasks.ValueTask SetActive(int userId, bool isActive, global::System.Threading.CancellationToken ct)
 		{
-			var result = this.Model.SetActive(userId, isActive, ct);
-			return result;
+			return this.Model.SetActive(userId, isActive, ct);
 		}
 
 		public global::System.Threading.Tasks.ValueTask AssignToEntity(int userId, int userEntityId, global::System.Threading.CancellationToken ct)
 		{
-			var result = this.Model.AssignToEntity(userId, userEntityId, ct);
-			return result;
+			return this.Model.AssignToEntity(userId, userEntityId, ct);
 		}
 
 		public global::Uno.Extensions.Reactive.IAsyncCommand UpdateUser { get; private set; }
@@ -824,7 +818,6 @@ public class TenantAdminUsersViewModel : global::Uno.Extensions.Reactive.Binding
 		/// </summary>
 		public global::System.Threading.Tasks.Task UploadAvatarAsync(int userId, byte[] bytes, string fileName, string contentType, (int x, int y, int width)? cropRect = null, byte[]? originalBytes = null)
 		{
-			var result = this.Model.UploadAvatarAsync(userId, bytes, fileName, contentType, cropRect, originalBytes);
-			return result;
+			return this.Model.UploadAvatarAsync(userId, bytes, fileName, contentType, cropRect, originalBytes);
 		}
 }
