@@ -54,7 +54,7 @@ public sealed partial class EntityPetsControl : UserControl
     private ValueTask OnSelectedPetChanged(PetDetailDto dto, CancellationToken ct)
     {
         void ApplyPet() => LoadPetIntoFormAsync(dto);
-        _dispatcher.TryEnqueue(new Microsoft.UI.Dispatching.DispatcherQueueHandler(ApplyPet));
+        _dispatcher.TryEnqueue(ApplyPet);
         return default;
     }
 
@@ -62,7 +62,7 @@ public sealed partial class EntityPetsControl : UserControl
     {
         // A null message clears the text, and whitespace-only text keeps the banner closed.
         void ApplyError() { ErrorBanner.Message = msg ?? string.Empty; ErrorBanner.IsOpen = !string.IsNullOrWhiteSpace(msg); }
-        _dispatcher.TryEnqueue(new Microsoft.UI.Dispatching.DispatcherQueueHandler(ApplyError));
+        _dispatcher.TryEnqueue(ApplyError);
         return default;
     }
 
@@ -70,6 +70,6 @@ public sealed partial class EntityPetsControl : UserControl
     {
         // A null entity reloads with id 0.
         void ReloadPets() => _reload = Model.LoadPetsAsync(entity?.Id ?? 0).AsTask();
-        _dispatcher.TryEnqueue(new Microsoft.UI.Dispatching.DispatcherQueueHandler(ReloadPets));
+        _dispatcher.TryEnqueue(ReloadPets);
     }
 }
