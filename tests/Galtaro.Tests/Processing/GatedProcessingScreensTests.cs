@@ -4,7 +4,7 @@ using static Galtaro.Tests.GaltaroClientTests;
 
 namespace Galtaro.Tests.Processing;
 
-// The gated screens of issue 18, each through the client calls its control makes: commission processing
+// The gated screens, each through the client calls its control makes: commission processing
 // (CommissionProcessingControl: an employee's lanes, then the stamp), signup review (SignupReviewControl:
 // the pending list, then apply to a match), the prospect-signup settings (ProspectSignupSettingsControl:
 // load, then save) and import (ImportControl: the areas, then an area's definitions and history).

@@ -30,7 +30,7 @@ public sealed class ActionQueueStore : IActionQueueStore, INotifyPropertyChanged
     private readonly object _gate = new();
 
     // The hub pushes a refresh per save-rule evaluation; a burst of saves fires a burst of
-    // pushes. Coalesce the burst into one GetMine round-trip (RS §5 step 7): cancel the
+    // pushes. Coalesce the burst into one GetMine round-trip: cancel the
     // pending delay on each push and fetch once quiet.
     private CancellationTokenSource _debounce;
 

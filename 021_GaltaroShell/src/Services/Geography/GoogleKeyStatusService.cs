@@ -6,7 +6,7 @@ namespace Galtaro.Shell.Services.Geography;
 
 /// <summary>
 /// Session-owned cache of the location-lookup key status (enabled / authorized /
-/// key configured), so a change is picked up without a reopen (WO-XT1692).
+/// key configured), so a change is picked up without a reopen.
 /// </summary>
 public interface IGoogleKeyStatusService
 {

@@ -5,7 +5,7 @@ using Galtaro.Data.Dto.Geography;
 namespace Galtaro.Shell.Services.Geography;
 
 /// <summary>
-/// Cached Google usage report, refreshed when it is stale (WO-XT1693).
+/// Cached Google usage report, refreshed when it is stale.
 /// </summary>
 public interface IGoogleUsageService
 {

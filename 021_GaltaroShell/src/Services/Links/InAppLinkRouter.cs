@@ -11,7 +11,7 @@ using Galtaro.Shell.Services.Authentication;
 namespace Galtaro.Shell.Services.Links;
 
 /// <summary>
-/// Opens parsed in-app links (WO-XT1681). Record and order links navigate within the
+/// Opens parsed in-app links. Record and order links navigate within the
 /// current tenant; links pointing at a different tenant route through the tenant
 /// switcher when both are connected (switching is one click) or an impersonation
 /// window otherwise. Articles go through <see cref="ArticleOpener"/>.
@@ -194,7 +194,7 @@ public static class InAppLinkRouter
   }
 
   /// <summary>
-  /// The target tenant differs from the current one (WO-XT1681, Task 3). Switches in
+  /// The target tenant differs from the current one. Switches in
   /// place when that tenant is also connected; otherwise offers to start an
   /// impersonation window before opening there. When no impersonation target is
   /// known, the user is told the link can't be opened.

@@ -5,6 +5,6 @@ namespace Galtaro.Shell.Services.Links;
 
 /// <summary>
 /// Identity of the tenant behind an in-app link, for the cross-tenant "open in
-/// another tenant" handling (WO-XT1681, Task 3).
+/// another tenant" handling.
 /// </summary>
 public sealed record InAppLinkTenant(int TenantId, string TenantName);
