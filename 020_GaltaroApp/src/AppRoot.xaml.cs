@@ -1,4 +1,3 @@
-// Code-behind of AppRoot, recovered from its committed generator output (l_uJZvumdLzmDPc2Ad72P9.g.cs, left out of the build).
 namespace Galtaro.App
 {
     public sealed partial class AppRoot : global::Microsoft.UI.Xaml.Controls.UserControl

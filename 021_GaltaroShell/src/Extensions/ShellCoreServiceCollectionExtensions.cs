@@ -27,9 +27,8 @@ using Galtaro.Shell.Services.Theming;
 namespace Galtaro.Shell.Extensions;
 
 /// <summary>
-/// The registrations the shell's core needs and no committed file makes (the app that hosted the
-/// shell did them): the server client, the session and its gates, the services the login and main
-/// pages use, and their view models.
+/// The registrations the shell's core needs: the server client, the session and its gates, the services
+/// the login and main pages use, and their view models.
 /// </summary>
 public static class ShellCoreServiceCollectionExtensions
 {

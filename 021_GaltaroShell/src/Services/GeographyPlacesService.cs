@@ -5,8 +5,8 @@ namespace Galtaro.Shell.Services;
 
 /// <summary>
 /// Address suggestions and place details through the server's geography area (geography/suggestions,
-/// geography/place), for the address editor. GooglePlacesService, the committed version, asks Google
-/// directly with a key from GetGeographySettingsAsync, which no committed GeographyArea has.
+/// geography/place), for the address editor. GooglePlacesService (left out of the build) asks Google
+/// directly with a key from GetGeographySettingsAsync, which GeographyArea does not have.
 /// </summary>
 public sealed class GeographyPlacesService(IGaltaroClient client) : IGooglePlacesService
 {

@@ -10,9 +10,9 @@ using Galtaro.Data.Dto.Taxes;
 namespace Galtaro.Shell.Services.Caching;
 
 /// <summary>
-/// SeedOneAsync, which SeedAsync (CacheService.2.cs) calls and no committed piece holds: one list,
-/// from this device's store, or refreshed from the server when <c>fetchFresh</c> is set. The
-/// display name of each list's rows is the one SeedReferencesAsync uses.
+/// SeedOneAsync, which SeedAsync calls for each list: one list, from this device's store, or
+/// refreshed from the server when <c>fetchFresh</c> is set. The display name of each list's rows
+/// is the one SeedReferencesAsync uses.
 /// </summary>
 public sealed partial class CacheService
 {

@@ -1,6 +1,6 @@
 namespace Galtaro.Shell.Services.Corkboard;
 
-/// <summary>The constants the mock's seed data names and no committed file defines.</summary>
+/// <summary>The constants the mock's seed data names.</summary>
 public sealed partial class MockCorkboardApi
 {
 	/// <summary>The IRL of a plain card tied to no record (the seed appends ":photo=…" and similar to it).</summary>
