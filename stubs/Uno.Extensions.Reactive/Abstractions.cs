@@ -1,5 +1,5 @@
 // Stands in for the unserved Uno.Extensions.Reactive (MVUX) package: the feed, state and command contracts
-// that the project uses, written from its callers.
+// that the project uses.
 using System.Collections.Immutable;
 using System.ComponentModel;
 using System.Windows.Input;
