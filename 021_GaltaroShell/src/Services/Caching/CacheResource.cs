@@ -8,7 +8,7 @@ namespace Galtaro.Shell.Services.Caching;
 /// </summary>
 public sealed record CacheResource<TDto>(
    string ResourceKey,
-   string Segement,
+   string Segment,
    CacheScope Scope,
    TimeSpan? DefaultTtl = null,
    CapabilityEnum? Capability = null) : ICacheResource

@@ -18,7 +18,7 @@ public interface ICacheResource
 {
     string ResourceKey { get; }
 
-    string Segement { get; }
+    string Segment { get; }
 
     CacheScope Scope { get; }
 
