@@ -133,7 +133,7 @@ public static class CacheCatalog
             _ => "app"
         };
 
-        // For ProductDto under tenant "acme" the keys are "Cache::t-acme::products::Version",
+        // For ProductDto under tenant "acme" the keys are "Cache::t-acme::ProductDto::Version",
         // "...::Data" and "...::TTL". Changing this format orphans entries already stored under
         // the old keys.
         var baseKey = $"Cache::{scopeStr}::{resource.ResourceKey}";
