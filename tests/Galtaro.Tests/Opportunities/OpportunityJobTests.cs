@@ -100,7 +100,7 @@ public class OpportunityJobTests
         public static IHubService Create() => DispatchProxy.Create<IHubService, HubEvents>();
 
         public static void Raise(IHubService hub, ActionQueueChangedPayload payload) =>
-            ((HubEvents)(object)hub)._actionQueueChanged?.Invoke(hub, payload);
+            ((HubEvents)hub)._actionQueueChanged?.Invoke(hub, payload);
 
         protected override object? Invoke(MethodInfo? targetMethod, object?[]? args)
         {
