@@ -1,5 +1,5 @@
 // Stands in for CommunityToolkit.WinUI.Controls.Segmented (not served here): the members of SegmentedItem. The class
-// is declared in 014 (src/SegmentedItem.2.xaml.cs); its template is 014's RnsControlTemplate
+// is declared in 014 (src/SegmentedItem.TemplateParts.cs); its template is 014's RnsControlTemplate
 // (src/components/Segmented/SegmentedItem.xaml), whose PART_Root this code fills with 014's code-built parts.
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
