@@ -11,7 +11,7 @@ namespace Galtaro.Data.Helpers.Tenants;
 public static class TenantKeyGenerator
 {
     /// <summary>
-    /// Environment scheme (Step 2): strips non-alphanumeric characters from the
+    /// Environment scheme: strips non-alphanumeric characters from the
     /// environment name so the result is a directory-safe name.
     /// </summary>
     /// <param name="environmentName">The environment-name setting value.</param>
@@ -22,7 +22,7 @@ public static class TenantKeyGenerator
         => (environmentName ?? string.Empty).StripNonAlpha();
 
     /// <summary>
-    /// ID scheme (Step 3): the database Tenant ID, formatted invariantly.
+    /// ID scheme: the database Tenant ID, formatted invariantly.
     /// </summary>
     /// <param name="tenantId">The database Tenant primary key.</param>
     /// <returns>The numeric ID as a string, e.g. "42".</returns>

@@ -1,7 +1,7 @@
 namespace Galtaro.Data.Helpers.Tenants;
 
 /// <summary>
-/// Validation for a custom tenant name (comparative scheme, sitemgmt Step 1a).
+/// Validation for a custom tenant name (comparative scheme).
 /// Pure and client-runnable so the sitemgmt UI can give instant feedback; the
 /// server re-validates and adds the only check that needs IO — uniqueness.
 /// </summary>
@@ -10,8 +10,8 @@ namespace Galtaro.Data.Helpers.Tenants;
 /// storable by construction.
 ///
 /// Rules: ASCII letter first; then ASCII letters/digits only; 3..50 chars;
-/// reserved operational names refused. (sitemgmt Step 1a — refined: a custom
-/// name must not collide with operational names.)
+/// reserved operational names refused, so a custom name cannot collide with
+/// operational names.
 /// </remarks>
 public static class TenantKeyRules
 {

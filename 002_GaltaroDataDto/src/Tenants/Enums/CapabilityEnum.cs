@@ -104,8 +104,7 @@ namespace Galtaro.Data.Dto.Tenants.Enums
         TimeClock = 37,
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
         BroadcastMessages = 38,
-        // 39-42 were written for the knowledge-base editor and feed, which call them; the first commit
-        // records these members' numbers nowhere, so they take the next free ones.
+        // 39-42 are used by the knowledge-base editor and feed.
         [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
         SelfManagedGaltaro = 39,
         [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
@@ -115,8 +114,7 @@ namespace Galtaro.Data.Dto.Tenants.Enums
         [CapabilityGroupAttribute(CapabilityGroup.AdminSupport)]
         KnowledgeBaseManager = 42,
         /// <summary>
-        /// A pipeline whose appointment stage tells the customer the technician is on the way. Its
-        /// number is recorded nowhere in the first commit; 43 is the next free one.
+        /// A pipeline whose appointment stage tells the customer the technician is on the way.
         /// </summary>
         [CapabilityGroupAttribute(CapabilityGroup.Features)]
         PipelineAppointmentTell = 43
