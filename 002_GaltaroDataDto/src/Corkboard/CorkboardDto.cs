@@ -92,7 +92,7 @@ namespace Galtaro.Data.Dto.Corkboard {
         ///<summary>True when the active user owns the board this card is on.</summary>
         public bool IsOwner { get; set; }
         /// <summary>How this card came to be on its board (see CorkboardAuthorKindEnum).
-        /// Used only to explain provenance, never to drive behaviour. Joins now work the
+        /// Used only to explain provenance, never to drive behaviour. Joins work the
         /// same whoever added the card.</summary>
         public CorkboardAuthorKindEnum AuthorKind { get; set; }
         /// <summary>Who added the card: the user who added the CRM record for a linked

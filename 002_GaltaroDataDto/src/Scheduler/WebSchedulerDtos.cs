@@ -20,7 +20,7 @@ namespace Galtaro.Data.Dto.Scheduler
     /// <summary>
     ///     Customer profile + every named pet on the lead. Scheduler upserts a
     ///     Customer entity for the (firstName, lastName) and links a Pet entity
-    ///     per entry in Pets — no longer a single petName string. Mirrors the
+    ///     per entry in Pets. Mirrors the
     ///     pattern of <see cref="Scheduler.ListAvailableAppointmentsRequestDto" />.
     /// </summary>
     public sealed class GetEntityIdRequestDto

@@ -57,8 +57,7 @@ public interface ICorkboardApi
     // Brings back a card that was put away.
     Task<CorkboardCardDto> RestoreCardAsync(int cardId) => throw new NotSupportedException("Undo needs the Corkboard API.");
     /// <summary>
-    /// This has no comment of its own in the interface. Like restore, it has no default and throws
-    /// unless the real client overrides it.
+    /// Like restore, it has no working default and throws unless the real client overrides it.
     /// </summary>
     Task<CorkboardCardDto> RecallCardAsync(int cardId) => throw new NotSupportedException("Undo needs the Corkboard API.");
 

@@ -440,7 +440,7 @@ public class LookupAdminArea(IAuthenticatedWebClient client)
     public Task<List<Galtaro.Data.Dto.Maintenance.SourceAdminDto>?> ListSourcesAsync()
         => GetAsync<List<Galtaro.Data.Dto.Maintenance.SourceAdminDto>>("sources");
 
-    /// <summary>Create or update a source (IsDefault its own column now, not piggybacked on Notes; IsLadsi dropped).</summary>
+    /// <summary>Create or update a source (IsDefault is a column of its own, not carried in Notes).</summary>
     public Task<Galtaro.Data.Dto.Maintenance.SourceAdminDto?> UpsertSourceAsync(Galtaro.Data.Dto.Maintenance.SourceAdminDto dto)
         => PostAsync<Galtaro.Data.Dto.Maintenance.SourceAdminDto>("sources", dto);
 
