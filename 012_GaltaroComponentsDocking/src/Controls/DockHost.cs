@@ -2435,7 +2435,7 @@ private static void Place(FrameworkElement element, int column, int row)
         // redocks through OnFloatDragDropped.
         if (_dragItem.AllowFloat && PlatformServices.SupportsFloatingWindows)
         {
-            const double floatTearThreshold = 32; // one estimated caption height of slack past the host edge
+            const double floatTearThreshold = EstimatedCaptionDip; // one estimated caption height of slack past the host edge
             // Leaving by the left or top is tested against −32, and leaving by the right or bottom
             // against the size plus the caption estimate, which is also 32.
             if (pointer.X < -floatTearThreshold ||
@@ -2659,8 +2659,8 @@ private static void Place(FrameworkElement element, int column, int row)
         return new Windows.Foundation.Rect(
             pointer.X - grabX,
             pointer.Y - 12,
-            Math.Max(width, 200 / scale),
-            Math.Max(height, 150 / scale));
+            Math.Max(width, FloatPlacement.MinWidth / scale),
+            Math.Max(height, FloatPlacement.MinHeight / scale));
     }
 
     private double DragGrabX() => Math.Max(_dragPointer.X - _dragOrigin.X, 0);
@@ -2741,17 +2741,17 @@ private static void Place(FrameworkElement element, int column, int row)
         AddGuidePlates(_clusterPlates, rectElements);
 
         AddClusterGuide(GuideGlyph.Tab, DockEdge.None, centerX, centerY, DropKind.Group);
-        AddClusterGuide(GuideGlyph.Split, DockEdge.Top, centerX, centerY - 30, DropKind.InsertAbove);
-        AddClusterGuide(GuideGlyph.Split, DockEdge.Bottom, centerX, centerY + 30, DropKind.InsertBelow);
-        AddClusterGuide(GuideGlyph.Split, DockEdge.Left, centerX - 30, centerY, DropKind.InsertLeft);
-        AddClusterGuide(GuideGlyph.Split, DockEdge.Right, centerX + 30, centerY, DropKind.InsertRight);
+        AddClusterGuide(GuideGlyph.Split, DockEdge.Top, centerX, centerY - DockGuideVisuals.Cell, DropKind.InsertAbove);
+        AddClusterGuide(GuideGlyph.Split, DockEdge.Bottom, centerX, centerY + DockGuideVisuals.Cell, DropKind.InsertBelow);
+        AddClusterGuide(GuideGlyph.Split, DockEdge.Left, centerX - DockGuideVisuals.Cell, centerY, DropKind.InsertLeft);
+        AddClusterGuide(GuideGlyph.Split, DockEdge.Right, centerX + DockGuideVisuals.Cell, centerY, DropKind.InsertRight);
 
         _clusterBounds = clusterBounds;
     }
 
     private void AddClusterGuide(GuideGlyph glyph, DockEdge direction, double cx, double cy, DropKind kind)
     {
-        const double size = 30;
+        const double size = DockGuideVisuals.Cell;
         var left = cx - size / 2;
         var top = cy - size / 2;
 
@@ -2815,14 +2815,14 @@ private static void Place(FrameworkElement element, int column, int row)
 
             // The inner guide sits 30 from the centre and the outer one 60, one and two guide
             // sizes out along each arm.
-            AddDocumentGuide(GuideGlyph.EdgeInner, centerX + dx * 30, centerY + dy * 30, edge, DockBand.Inner);
-            AddDocumentGuide(GuideGlyph.EdgeOuter, centerX + dx * (30 * 2), centerY + dy * (30 * 2), edge, DockBand.Outer);
+            AddDocumentGuide(GuideGlyph.EdgeInner, centerX + dx * DockGuideVisuals.Cell, centerY + dy * DockGuideVisuals.Cell, edge, DockBand.Inner);
+            AddDocumentGuide(GuideGlyph.EdgeOuter, centerX + dx * (DockGuideVisuals.Cell * 2), centerY + dy * (DockGuideVisuals.Cell * 2), edge, DockBand.Outer);
         }
     }
 
     private void AddDocumentGuide(GuideGlyph glyph, double cx, double cy, DockEdge edge, DockBand band)
     {
-        const double size = 30;
+        const double size = DockGuideVisuals.Cell;
         var left = cx - size / 2;
         var top = cy - size / 2;
 
@@ -3318,9 +3318,8 @@ private bool ApplyDropPlacement(DockItem item, DropKind kind, DockEdge targetEdg
             return;
         }
 
-        // The enter margin is 24 on every side: the near sides are written out as 24 and the far
-        // sides use RedockEnterMargin.
-        var insideHost = p.X >= -24 && p.Y >= -24 &&
+        // The enter margin is RedockEnterMargin on every side.
+        var insideHost = p.X >= -RedockEnterMargin && p.Y >= -RedockEnterMargin &&
                         p.X <= _overlayLayer.ActualWidth + RedockEnterMargin &&
                         p.Y <= _overlayLayer.ActualHeight + RedockEnterMargin;
 
