@@ -32,20 +32,20 @@ internal sealed record DockGuidePalette
     {
         // A missing resource falls back to the built-in brush one role at a time, so the host can
         // override any subset.
-        Brush Tok(string role, Brush dflt) =>
-            ComponentHost.TryGetBrush("XcDockGuide" + role + "Brush", theme) ?? dflt;
+        Brush Token(string role, Brush builtIn) =>
+            ComponentHost.TryGetBrush("XcDockGuide" + role + "Brush", theme) ?? builtIn;
         // The copy replaces every brush, so a new role must be added here too or it can never be
         // overridden.
         return fallback with
         {
-            Plate = Tok("Plate", fallback.Plate),
-            PlateOutline = Tok("PlateOutline", fallback.PlateOutline),
-            PlateShadow = Tok("PlateShadow", fallback.PlateShadow),
-            Glyph = Tok("Glyph", fallback.Glyph),
-            Landing = Tok("Landing", fallback.Landing),
-            Hover = Tok("Hover", fallback.Hover),
-            Preview = Tok("Preview", fallback.Preview),
-            PreviewOutline = Tok("PreviewOutline", fallback.PreviewOutline),
+            Plate = Token("Plate", fallback.Plate),
+            PlateOutline = Token("PlateOutline", fallback.PlateOutline),
+            PlateShadow = Token("PlateShadow", fallback.PlateShadow),
+            Glyph = Token("Glyph", fallback.Glyph),
+            Landing = Token("Landing", fallback.Landing),
+            Hover = Token("Hover", fallback.Hover),
+            Preview = Token("Preview", fallback.Preview),
+            PreviewOutline = Token("PreviewOutline", fallback.PreviewOutline),
         };
     }
 
