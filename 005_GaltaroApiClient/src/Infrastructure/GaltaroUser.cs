@@ -9,7 +9,7 @@ public class GaltaroUser
 
 	public string UserName { get; }
 
-	public string TentantKey { get; }
+	public string TenantKey { get; }
 
 
 	/// <summary>
@@ -19,6 +19,6 @@ public class GaltaroUser
 	{
 		UserId = userId;
 		UserName = emailAddress;
-		TentantKey = tenantKey;
+		TenantKey = tenantKey;
 	}
 }
