@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.Pipelines;
-using OppDto = Galtaro.Data.Dto.Pipelines.OpportunityDto;
-using OppHist = Galtaro.Data.Dto.Pipelines.OpportunityStageHistoryDto;
-using OppLink = Galtaro.Data.Dto.Pipelines.OpportunityLinkDto;
-using OppLinkType = Galtaro.Data.Dto.Pipelines.OpportunityLinkTypeEnum;
 
 namespace Galtaro.Api.Client.Areas.Pipelines;
 
@@ -23,9 +19,9 @@ public class OpportunitiesArea : GaltaroTenantAreaBase
     /// Every filter is sent even when null or false; narrowing beyond the given filters is left to
     /// the server.
     /// </summary>
-    public Task<List<OppDto>> QueryAsync(int? pipelineId = null, int? entityId = null,
+    public Task<List<OpportunityDto>> QueryAsync(int? pipelineId = null, int? entityId = null,
         int? ownerUserId = null, bool openOnly = false)
-        => GetAsync<List<OppDto>>("", new
+        => GetAsync<List<OpportunityDto>>("", new
         {
             pipelineId,
             entityId,
@@ -33,43 +29,43 @@ public class OpportunitiesArea : GaltaroTenantAreaBase
             openOnly,
         });
 
-    public Task<OppDto?> GetAsync(int id) => GetAsync<OppDto>($"{id}");
+    public Task<OpportunityDto?> GetAsync(int id) => GetAsync<OpportunityDto>($"{id}");
 
-    public Task<OppDto?> SaveAsync(OppDto opportunity) => PostAsync<OppDto>("", opportunity);
+    public Task<OpportunityDto?> SaveAsync(OpportunityDto opportunity) => PostAsync<OpportunityDto>("", opportunity);
 
     public Task DeleteAsync(int id) => DeleteAsync($"{id}");
 
-    public Task<List<OppHist>> GetHistoryAsync(int id) => GetAsync<List<OppHist>>($"{id}/history");
+    public Task<List<OpportunityStageHistoryDto>> GetHistoryAsync(int id) => GetAsync<List<OpportunityStageHistoryDto>>($"{id}/history");
 
     public Task<List<OpportunityMoveOptionDto>> GetMoveOptionsAsync(int id)
         => GetAsync<List<OpportunityMoveOptionDto>>($"{id}/move-options");
 
-    public Task<OppDto?> MoveAsync(int id, OpportunityMoveRequestDto request)
-        => PostAsync<OppDto>($"{id}/move", request);
+    public Task<OpportunityDto?> MoveAsync(int id, OpportunityMoveRequestDto request)
+        => PostAsync<OpportunityDto>($"{id}/move", request);
 
-    public Task<OppDto?> PauseAsync(int id, OpportunityPauseRequestDto request)
-        => PostAsync<OppDto>($"{id}/pause", request);
+    public Task<OpportunityDto?> PauseAsync(int id, OpportunityPauseRequestDto request)
+        => PostAsync<OpportunityDto>($"{id}/pause", request);
 
     /// <summary>
     /// Resume sends no body; the server is expected to restore the state that the pause recorded.
     /// </summary>
-    public Task<OppDto?> ResumeAsync(int id) => PostAsync<OppDto>($"{id}/resume", null);
+    public Task<OpportunityDto?> ResumeAsync(int id) => PostAsync<OpportunityDto>($"{id}/resume", null);
 
-    public Task<List<OppLink>> GetLinksAsync(int id) => GetAsync<List<OppLink>>($"{id}/links");
+    public Task<List<OpportunityLinkDto>> GetLinksAsync(int id) => GetAsync<List<OpportunityLinkDto>>($"{id}/links");
 
     /// <summary>
     /// The link type goes into the path as its integer value, so renumbering the enum changes which
     /// link kind the server receives.
     /// </summary>
-    public Task AddLinkAsync(int id, OppLinkType type, int sourceId) => PostAsync($"{id}/links/{(int)type}/{sourceId}", null!);
+    public Task AddLinkAsync(int id, OpportunityLinkTypeEnum type, int sourceId) => PostAsync($"{id}/links/{(int)type}/{sourceId}", null!);
 
     public Task RemoveLinkAsync(int id, int linkId) => DeleteAsync($"{id}/links/{linkId}");
 
     /// <summary>
     /// Appointment calls are keyed by the calendar event ID, not by an opportunity ID.
     /// </summary>
-    public Task<List<OppDto>> GetForAppointmentAsync(int eventId)
-        => GetAsync<List<OppDto>>($"subject/appointment/{eventId}");
+    public Task<List<OpportunityDto>> GetForAppointmentAsync(int eventId)
+        => GetAsync<List<OpportunityDto>>($"subject/appointment/{eventId}");
 
     public Task<AppointmentActivationDto?> GetActivationAsync(int eventId)
         => GetAsync<AppointmentActivationDto>($"subject/appointment/{eventId}/activation");
