@@ -309,11 +309,7 @@ namespace Galtaro.Api.Client.Areas.Entity
             var response = await PostAsync<PersonUpsertResult>("person", personDto);
             return response;
         }
-        /// <summary>
-        /// The name is spelled "Deletet" here and on the other delete methods below. Callers depend
-        /// on these names, so renaming them breaks those callers.
-        /// </summary>
-        public async Task<PersonDeleteResult> DeletetPersonAsync(int id)
+        public async Task<PersonDeleteResult> DeletePersonAsync(int id)
         {
             var response = await DeleteAsync<PersonDeleteResult>($"person/{id}", null!);
             return response;
@@ -330,7 +326,7 @@ namespace Galtaro.Api.Client.Areas.Entity
             return response;
         }
 
-        public async Task DeletetContactAsync(int id)
+        public async Task DeleteContactAsync(int id)
         {
             await DeleteAsync($"contact/{id}", null!);
         }
@@ -346,7 +342,7 @@ namespace Galtaro.Api.Client.Areas.Entity
             return response;
         }
 
-        public async Task DeletetAddressAsync(int id)
+        public async Task DeleteAddressAsync(int id)
         {
             await DeleteAsync($"address/{id}", null!);
         }
@@ -375,7 +371,7 @@ namespace Galtaro.Api.Client.Areas.Entity
             return response;
         }
 
-        public async Task DeletetCustomerEventPlanAsync(int id)
+        public async Task DeleteCustomerEventPlanAsync(int id)
         {
             await DeleteAsync($"event-plan/{id}", null!);
         }
@@ -385,7 +381,7 @@ namespace Galtaro.Api.Client.Areas.Entity
             return response;
         }
 
-        public async Task DeletetGroupAsync(int id)
+        public async Task DeleteGroupAsync(int id)
         {
             await DeleteAsync($"group/{id}", null!);
         }

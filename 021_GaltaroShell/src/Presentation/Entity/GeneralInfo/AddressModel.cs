@@ -148,7 +148,7 @@ public partial record AddressModel
     {
         // The local list is only changed after the API call returns. An unknown id leaves it as it
         // is.
-        await _client.GaltaroTenant.Entity.DeletetAddressAsync(id);
+        await _client.GaltaroTenant.Entity.DeleteAddressAsync(id);
 
         var current = await _addresses;
         var mutable = (current ?? Array.Empty<Galtaro.Data.Dto.Entities.EntityAddressDto>()).ToList();

@@ -153,7 +153,7 @@ public partial record ContactModel
 
     public async ValueTask DeleteContactAsync(int id, CancellationToken ct = default)
     {
-        await _client.GaltaroTenant.Entity.DeletetContactAsync(id);
+        await _client.GaltaroTenant.Entity.DeleteContactAsync(id);
 
         var current = await Contacts;
         var mutable = current?.ToList() ?? new List<EntityContactDto>();

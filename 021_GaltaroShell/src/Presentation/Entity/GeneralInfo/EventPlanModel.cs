@@ -151,7 +151,7 @@ public partial record EventPlanModel
     public async ValueTask DeleteEventPlanAsync(int id, CancellationToken ct = default)
     {
         // Call server delete
-        await _client.GaltaroTenant.Entity.DeletetCustomerEventPlanAsync(id);
+        await _client.GaltaroTenant.Entity.DeleteCustomerEventPlanAsync(id);
         // The local list changes only after the server delete returns, and an unknown id is
         // ignored.
         var current = await _customerEventPlans;

@@ -92,7 +92,7 @@ public partial record GroupModel
     public async Task DeleteAsync(int id, CancellationToken ct = default)
     {
         if (id == 0) return;
-        await Client.GaltaroTenant.Entity.DeletetGroupAsync(id);
+        await Client.GaltaroTenant.Entity.DeleteGroupAsync(id);
         await _groups.UpdateAsync(list =>
             (list ?? Array.Empty<EntityGroupEntityDto>()).Where(r => r.Id != id).ToList().AsReadOnly(), ct);
         await EntityContext.RefreshGeneralInfoAsync((await CurrentEntity)?.Id ?? 0, ct);

@@ -114,7 +114,7 @@ public partial record PersonModel
     public async ValueTask DeleteAsync(int id, CancellationToken ct = default)
     {
         // Delete via API, refresh current entity FileAs, and update persons state.
-        var result = await _client.GaltaroTenant.Entity.DeletetPersonAsync(id);
+        var result = await _client.GaltaroTenant.Entity.DeletePersonAsync(id);
         // A null result leaves the display name and the list unchanged.
         if (result is null)
             return;
