@@ -21,8 +21,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<CreateEntityResponseDto> CreateEntityAsync(EntityIntakeDto intake)
         {
-            var response = await PostAsync<CreateEntityResponseDto>("create", intake);
-            return response;
+            return await PostAsync<CreateEntityResponseDto>("create", intake);
         }
 
         /// <summary>
@@ -31,19 +30,16 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<List<EntityDuplicateCandidateDto>> GetPotentialDuplicatesAsync(EntityIntakeDto intake)
         {
-            var response = await PostAsync<List<EntityDuplicateCandidateDto>>("potential-duplicates", intake);
-            return response;
+            return await PostAsync<List<EntityDuplicateCandidateDto>>("potential-duplicates", intake);
         }
         public async Task<List<ContactTagDto>> ListContactTagsAsync()
         {
-            var response = await GetAsync<List<ContactTagDto>>("contact-tag");
-            return response;
+            return await GetAsync<List<ContactTagDto>>("contact-tag");
         }
 
         public async Task<ContactTagDto> UpsertContactTagAsync(ContactTagDto tag)
         {
-            var response = await PostAsync<ContactTagDto>("contact-tag", tag);
-            return response;
+            return await PostAsync<ContactTagDto>("contact-tag", tag);
         }
 
         public async Task DeleteContactTagAsync(int id)
@@ -55,14 +51,12 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<List<EntitySearchResultDto>> SearchLightAsync(EntitySearchRequestDto searchDto)
         {
-            var response = await GetAsync<List<EntitySearchResultDto>>("search", searchDto);
-            return response;
+            return await GetAsync<List<EntitySearchResultDto>>("search", searchDto);
         }
 
         public async Task<List<EntityFilterLiteDto>> ListEntityFiltersAsync()
         {
-            var response = await GetAsync<List<EntityFilterLiteDto>>("filters");
-            return response;
+            return await GetAsync<List<EntityFilterLiteDto>>("filters");
         }
 
         public async Task<List<EntityViewHistoryDto>> GetViewHistoryAsync(int? take = null)
@@ -70,14 +64,12 @@ namespace Galtaro.Api.Client.Areas.Entity
             // When take is null no query object is sent, so the server decides how many entries to
             // return. Otherwise the query carries a single "take" value.
             var query = take is null ? null : new { take };
-            var response = await GetAsync<List<EntityViewHistoryDto>>("view-history", query);
-            return response;
+            return await GetAsync<List<EntityViewHistoryDto>>("view-history", query);
         }
 
         public async Task<EntityViewHistoryDto> RecordViewHistoryAsync(int entityId)
         {
-            var response = await PostAsync<EntityViewHistoryDto>($"view-history/{entityId}");
-            return response;
+            return await PostAsync<EntityViewHistoryDto>($"view-history/{entityId}");
         }
 
         public async Task ClearViewHistoryAsync()
@@ -89,26 +81,22 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<CurrentEntityDto> GetCurrentEntity(int id)
         {
-            var response = await GetAsync<CurrentEntityDto>($"current/{id}");
-            return response;
+            return await GetAsync<CurrentEntityDto>($"current/{id}");
         }
 
         public async Task<int> GetLastEntityIdAsync()
         {
-            var response = await GetAsync<int>("last-entity-id");
-            return response;
+            return await GetAsync<int>("last-entity-id");
         }
         public async Task<PagedResult<EntityTimelineItemDto>> GetTimelineForEntityAsync(int entityId, int? page = null, int? pageSize = null, bool includeEvents = true, bool includeOrders = true, bool includeMessages = true, bool sortDescending = true, string? search = null)
         {
             // Every option is sent in the query even when it is null or left at its default. By
             // default all three item kinds are included and sorted newest first.
-            var response = await GetAsync<PagedResult<EntityTimelineItemDto>>($"{entityId}/timeline", new { page, pageSize, includeEvents, includeOrders, includeMessages, sortDescending, search });
-            return response;
+            return await GetAsync<PagedResult<EntityTimelineItemDto>>($"{entityId}/timeline", new { page, pageSize, includeEvents, includeOrders, includeMessages, sortDescending, search });
         }
         public async Task<List<EntityEquipmentDto>> GetEquipmentAsync(int entityId)
         {
-            var response = await GetAsync<List<EntityEquipmentDto>>($"{entityId}/equipment");
-            return response;
+            return await GetAsync<List<EntityEquipmentDto>>($"{entityId}/equipment");
         }
 
         /// <summary>
@@ -123,8 +111,7 @@ namespace Galtaro.Api.Client.Areas.Entity
                 Schedule = schedule
             };
 
-            var response = await PutAsync<List<EntityEquipmentDto>>($"equipment/maintenance/{customerEquipmentMaintenanceId}/schedule", request);
-            return response;
+            return await PutAsync<List<EntityEquipmentDto>>($"equipment/maintenance/{customerEquipmentMaintenanceId}/schedule", request);
         }
 
         /// <summary>
@@ -132,9 +119,8 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<List<EntityEquipmentDto>> SetEquipmentInactiveAsync(int orderItemId, bool isInactive)
         {
-            var response = await PutAsync<List<EntityEquipmentDto>>($"equipment/{orderItemId}/inactive",
+            return await PutAsync<List<EntityEquipmentDto>>($"equipment/{orderItemId}/inactive",
                 new SetEquipmentInactiveRequest { IsInactive = isInactive });
-            return response;
         }
 
         /// <summary>
@@ -143,20 +129,17 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<List<EntityEquipmentDto>> SetMaintenanceInactiveAsync(int customerEquipmentMaintenanceId, bool isInactive)
         {
-            var response = await PutAsync<List<EntityEquipmentDto>>($"equipment/maintenance/{customerEquipmentMaintenanceId}/inactive",
+            return await PutAsync<List<EntityEquipmentDto>>($"equipment/maintenance/{customerEquipmentMaintenanceId}/inactive",
                 new SetEquipmentInactiveRequest { IsInactive = isInactive });
-            return response;
         }
         public async Task<List<CustomFieldAdminDto>> ListCustomFieldsAdminAsync()
         {
-            var response = await GetAsync<List<CustomFieldAdminDto>>("custom-field-admin");
-            return response;
+            return await GetAsync<List<CustomFieldAdminDto>>("custom-field-admin");
         }
 
         public async Task<CustomFieldAdminDto> UpsertCustomFieldAdminAsync(CustomFieldAdminDto dto)
         {
-            var response = await PostAsync<CustomFieldAdminDto>("custom-field-admin", dto);
-            return response;
+            return await PostAsync<CustomFieldAdminDto>("custom-field-admin", dto);
         }
 
         public async Task DeleteCustomFieldAdminAsync(int id)
@@ -170,26 +153,22 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<List<CustomFieldLookupDto>> GetTemplateFiltersAsync(CustomFieldOwnerType owner)
         {
-            var response = await GetAsync<List<CustomFieldLookupDto>>($"template-filters/{owner}");
-            return response;
+            return await GetAsync<List<CustomFieldLookupDto>>($"template-filters/{owner}");
         }
 
         public async Task<List<CustomFieldLookupDto>> GetTemplateFieldsAsync(CustomFieldOwnerType owner)
         {
-            var response = await GetAsync<List<CustomFieldLookupDto>>($"template-fields/{owner}");
-            return response;
+            return await GetAsync<List<CustomFieldLookupDto>>($"template-fields/{owner}");
         }
 
         public async Task<List<CustomFieldTemplateDto>> GetTemplatesAsync(CustomFieldOwnerType owner, int filterId)
         {
-            var response = await GetAsync<List<CustomFieldTemplateDto>>($"templates/{owner}/{filterId}");
-            return response;
+            return await GetAsync<List<CustomFieldTemplateDto>>($"templates/{owner}/{filterId}");
         }
 
         public async Task<CustomFieldTemplateDto> UpsertTemplateAsync(CustomFieldOwnerType owner, CustomFieldTemplateDto dto)
         {
-            var response = await PostAsync<CustomFieldTemplateDto>($"template/{owner}", dto);
-            return response;
+            return await PostAsync<CustomFieldTemplateDto>($"template/{owner}", dto);
         }
 
         public async Task DeleteTemplateAsync(CustomFieldOwnerType owner, int id)
@@ -199,14 +178,12 @@ namespace Galtaro.Api.Client.Areas.Entity
 
         public async Task<List<FilterAdminDto>> GetFiltersAsync(CustomFieldOwnerType owner)
         {
-            var response = await GetAsync<List<FilterAdminDto>>($"filters/{owner}");
-            return response;
+            return await GetAsync<List<FilterAdminDto>>($"filters/{owner}");
         }
 
         public async Task<FilterAdminDto> UpsertFilterAsync(CustomFieldOwnerType owner, FilterAdminDto dto)
         {
-            var response = await PostAsync<FilterAdminDto>($"filter/{owner}", dto);
-            return response;
+            return await PostAsync<FilterAdminDto>($"filter/{owner}", dto);
         }
 
         public async Task DeleteFilterAsync(CustomFieldOwnerType owner, int id)
@@ -219,20 +196,17 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<List<EntityFilterRuleDto>> GetEntityFilterRulesAsync(int filterId)
         {
-            var response = await GetAsync<List<EntityFilterRuleDto>>($"entity-filter-rules/{filterId}");
-            return response;
+            return await GetAsync<List<EntityFilterRuleDto>>($"entity-filter-rules/{filterId}");
         }
 
         public async Task<List<EntityFilterRuleDto>> GetFilterRulesAsync(CustomFieldOwnerType owner, int filterId)
         {
-            var response = await GetAsync<List<EntityFilterRuleDto>>($"filter-rules/{owner}/{filterId}");
-            return response;
+            return await GetAsync<List<EntityFilterRuleDto>>($"filter-rules/{owner}/{filterId}");
         }
 
         public async Task<List<CustomFieldLookupDto>> GetEntityFilterRuleOptionsAsync(EntityFilterRuleKind kind)
         {
-            var response = await GetAsync<List<CustomFieldLookupDto>>($"entity-filter-rule-options/{kind}");
-            return response;
+            return await GetAsync<List<CustomFieldLookupDto>>($"entity-filter-rule-options/{kind}");
         }
 
         /// <summary>
@@ -241,8 +215,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<EntityFilterRuleDto> UpsertEntityFilterRuleAsync(int filterId, EntityFilterRuleDto dto)
         {
-            var response = await PostAsync<EntityFilterRuleDto>($"entity-filter-rule/{filterId}", dto);
-            return response;
+            return await PostAsync<EntityFilterRuleDto>($"entity-filter-rule/{filterId}", dto);
         }
 
         public async Task DeleteEntityFilterRuleAsync(EntityFilterRuleKind kind, int id)
@@ -251,8 +224,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         }
         public async Task<IReadOnlyList<CustomFieldLinkDto>> GetCustomFieldsAsync(int entityId)
         {
-            var response = await GetAsync<IReadOnlyList<CustomFieldLinkDto>>($"{entityId}/custom-fields");
-            return response;
+            return await GetAsync<IReadOnlyList<CustomFieldLinkDto>>($"{entityId}/custom-fields");
         }
 
         /// <summary>
@@ -271,59 +243,49 @@ namespace Galtaro.Api.Client.Areas.Entity
 
         public async Task<CustomerCardDto> UpsertCustomerAsync(CustomerCardDto dto)
         {
-            var response = await PostAsync<CustomerCardDto>("customer-card", dto);
-            return response;
+            return await PostAsync<CustomerCardDto>("customer-card", dto);
         }
 
         public async Task<List<TaxCodeDto>> ListOverrideTaxCodesAsync()
         {
-            var response = await GetAsync<List<TaxCodeDto>>("override-tax-codes");
-            return response;
+            return await GetAsync<List<TaxCodeDto>>("override-tax-codes");
         }
 
         public async Task<VendorCardDto> UpsertVendorAsync(VendorCardDto dto)
         {
-            var response = await PostAsync<VendorCardDto>("vendor-card", dto);
-            return response;
+            return await PostAsync<VendorCardDto>("vendor-card", dto);
         }
 
         public async Task<EmployeeCardDto> UpsertEmployeeAsync(EmployeeCardDto dto)
         {
-            var response = await PostAsync<EmployeeCardDto>("employee-card", dto);
-            return response;
+            return await PostAsync<EmployeeCardDto>("employee-card", dto);
         }
 
         public async Task<EntityGeneralInfoDto> GetGeneralInfoAsync(int id)
         {
-            var response = await GetAsync<EntityGeneralInfoDto>($"current/{id}/generalinfo");
-            return response;
+            return await GetAsync<EntityGeneralInfoDto>($"current/{id}/generalinfo");
         }
         public async Task<EntityUpdateResult> UpdateEntityAsync(EntityDto entityDto)
         {
-            var response = await PostAsync<EntityUpdateResult>("entity", entityDto);
-            return response;
+            return await PostAsync<EntityUpdateResult>("entity", entityDto);
         }
 
         public async Task<PersonUpsertResult> UpsertPersonAsync(EntityPersonDto personDto)
         {
-            var response = await PostAsync<PersonUpsertResult>("person", personDto);
-            return response;
+            return await PostAsync<PersonUpsertResult>("person", personDto);
         }
         public async Task<PersonDeleteResult> DeletePersonAsync(int id)
         {
-            var response = await DeleteAsync<PersonDeleteResult>($"person/{id}", null!);
-            return response;
+            return await DeleteAsync<PersonDeleteResult>($"person/{id}", null!);
         }
 
         public async Task<SearchRecipientsResultDto> GetSearchRecipientsAsync(SearchRecipientsRequestDto request)
         {
-            var response = await PostAsync<SearchRecipientsResultDto>("recipients", request);
-            return response;
+            return await PostAsync<SearchRecipientsResultDto>("recipients", request);
         }
         public async Task<EntityContactDto> UpsertContactAsync(EntityContactDto dto)
         {
-            var response = await PostAsync<EntityContactDto>("contact", dto);
-            return response;
+            return await PostAsync<EntityContactDto>("contact", dto);
         }
 
         public async Task DeleteContactAsync(int id)
@@ -332,14 +294,12 @@ namespace Galtaro.Api.Client.Areas.Entity
         }
         public async Task<List<EntityAddressDto>> ListAddressesAsync(int entityId)
         {
-            var response = await GetAsync<List<EntityAddressDto>>($"{entityId}/addresses");
-            return response;
+            return await GetAsync<List<EntityAddressDto>>($"{entityId}/addresses");
         }
 
         public async Task<EntityAddressDto> UpsertAddressAsync(EntityAddressDto dto)
         {
-            var response = await PostAsync<EntityAddressDto>("address", dto);
-            return response;
+            return await PostAsync<EntityAddressDto>("address", dto);
         }
 
         public async Task DeleteAddressAsync(int id)
@@ -349,16 +309,14 @@ namespace Galtaro.Api.Client.Areas.Entity
 
         public async Task<AutoGeocodeSettingDto> GetAutoGeocodeModeAsync(int entityId)
         {
-            var response = await GetAsync<AutoGeocodeSettingDto>($"address/auto-geocode-mode/{entityId}");
-            return response;
+            return await GetAsync<AutoGeocodeSettingDto>($"address/auto-geocode-mode/{entityId}");
         }
 
         public async Task<AddressResolveResultDto> ResolveAddressAsync(int id, bool force = false)
         {
             // The flag is written into the query string by hand as lowercase "true" or "false",
             // not from bool.ToString(), which would give "True" or "False".
-            var response = await GetAsync<AddressResolveResultDto>($"address/{id}/resolve?force={(force ? "true" : "false")}");
-            return response;
+            return await GetAsync<AddressResolveResultDto>($"address/{id}/resolve?force={(force ? "true" : "false")}");
         }
 
         public async Task UpdateAddressGeocodeAsync(AddressGeocodeUpdateDto dto)
@@ -367,8 +325,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         }
         public async Task<CustomerEventPlanDto> UpsertCustomerEventPlanAsync(CustomerEventPlanDto dto)
         {
-            var response = await PostAsync<CustomerEventPlanDto>("event-plan", dto);
-            return response;
+            return await PostAsync<CustomerEventPlanDto>("event-plan", dto);
         }
 
         public async Task DeleteCustomerEventPlanAsync(int id)
@@ -377,8 +334,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         }
         public async Task<EntityGroupEntityDto> UpsertGroupAsync(EntityGroupEntityDto dto)
         {
-            var response = await PostAsync<EntityGroupEntityDto>("group", dto);
-            return response;
+            return await PostAsync<EntityGroupEntityDto>("group", dto);
         }
 
         public async Task DeleteGroupAsync(int id)
@@ -387,8 +343,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         }
         public async Task<CustomerPromotionDto> UpsertPromotionAsync(CustomerPromotionDto dto)
         {
-            var response = await PostAsync<CustomerPromotionDto>("promotion", dto);
-            return response;
+            return await PostAsync<CustomerPromotionDto>("promotion", dto);
         }
 
         public async Task DeletePromotionAsync(int id)
@@ -397,14 +352,12 @@ namespace Galtaro.Api.Client.Areas.Entity
         }
         public async Task<IReadOnlyList<EntityRelationshipTypeDto>> GetRelationshipTypesAsync()
         {
-            var response = await GetAsync<IReadOnlyList<EntityRelationshipTypeDto>>("relationship-types");
-            return response;
+            return await GetAsync<IReadOnlyList<EntityRelationshipTypeDto>>("relationship-types");
         }
 
         public async Task<EntityRelationshipUpsertDto> UpsertRelationshipAsync(EntityRelationshipUpsertDto dto)
         {
-            var response = await PostAsync<EntityRelationshipUpsertDto>("relationship", dto);
-            return response;
+            return await PostAsync<EntityRelationshipUpsertDto>("relationship", dto);
         }
 
         public async Task DeleteRelationshipAsync(int id)
@@ -417,16 +370,14 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<IReadOnlyList<CustomerPaymentAccountDto>> UpsertPaymentAccountAsync(CustomerPaymentAccountDto dto)
         {
-            var response = await PostAsync<IReadOnlyList<CustomerPaymentAccountDto>>("payment-account", dto);
-            return response;
+            return await PostAsync<IReadOnlyList<CustomerPaymentAccountDto>>("payment-account", dto);
         }
 
         public async Task<IReadOnlyList<CustomerPaymentAccountDto>> SetAsDefaultPaymentAccountAsync(int id, bool isDefault)
         {
             // isDefault is placed in the route through interpolation, so it appears as "True" or
             // "False". The server route has to accept that casing.
-            var response = await PutAsync<IReadOnlyList<CustomerPaymentAccountDto>>($"payment-account/default/{id}/{isDefault}");
-            return response;
+            return await PutAsync<IReadOnlyList<CustomerPaymentAccountDto>>($"payment-account/default/{id}/{isDefault}");
         }
 
         public async Task DeletePaymentAccountAsync(int id)
@@ -439,8 +390,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<IReadOnlyList<EntityCompanyDto>> UpdateCompaniesAsync(int id, int[] selected)
         {
-            var response = await PostAsync<IReadOnlyList<EntityCompanyDto>>($"update-companies/{id}", selected);
-            return response;
+            return await PostAsync<IReadOnlyList<EntityCompanyDto>>($"update-companies/{id}", selected);
         }
 
         /// <summary>
@@ -449,8 +399,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<IReadOnlyList<EntityTagEntityDto>> UpdateEntityTagsAsync(int id, int[] selected)
         {
-            var response = await PostAsync<IReadOnlyList<EntityTagEntityDto>>($"update-entity-tags/{id}", selected);
-            return response;
+            return await PostAsync<IReadOnlyList<EntityTagEntityDto>>($"update-entity-tags/{id}", selected);
         }
 
         /// <summary>
@@ -459,8 +408,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         public async Task<bool> SetEntityActiveAsync(int id, bool isActive)
         {
             // As with the default payment account, the bool is part of the path, not the body.
-            var response = await PutAsync<bool>($"entity/{id}/active/{isActive}");
-            return response;
+            return await PutAsync<bool>($"entity/{id}/active/{isActive}");
         }
 
         /// <summary>
@@ -519,8 +467,7 @@ namespace Galtaro.Api.Client.Areas.Entity
         /// </summary>
         public async Task<EntitySendMessageResultDto> SendMessageAsync(int entityId, EntitySendMessageRequestDto request)
         {
-            var response = await PostAsync<EntitySendMessageResultDto>($"{entityId}/sendmessage", request);
-            return response;
+            return await PostAsync<EntitySendMessageResultDto>($"{entityId}/sendmessage", request);
         }
     }
 }
