@@ -925,7 +925,7 @@ private static void Place(FrameworkElement element, int column, int row)
             var group = layers[layerOrdinal];
             var layer = BuildLayer(edge, finalSlots, group);
 
-            const double layerMargin = 9;
+            const double layerMargin = DockSplitter.StraddleClearance;
 
             var layerHost = PadAgainstSeam(
                 layer,
@@ -1067,7 +1067,7 @@ private static void Place(FrameworkElement element, int column, int row)
             var slot = slots[slotIndexes[i]];
             var slotChrome = BuildSlotChrome(slot);
 
-            const double layerMargin = 9;
+            const double layerMargin = DockSplitter.StraddleClearance;
 
             var panel = PadAgainstSeam(
                 slotChrome,
