@@ -1,4 +1,4 @@
-namespace Galtaro.Data.Dto.LeadPefection;
+namespace Galtaro.Data.Dto.LeadPerfection;
 
 public class LeadPerfectionCapabilityPayloadDto
 {
