@@ -353,7 +353,7 @@ public sealed partial class CorkboardControl : UserControl
     {
       // Movement under 5 pixels on both axes still counts as a click, so a slightly shaky tap
       // opens the card instead of nudging it.
-      if (Math.Abs(dx) < 5 && Math.Abs(dy) < 5) return;
+      if (Math.Abs(dx) < CorkboardUi.DragThreshold && Math.Abs(dy) < CorkboardUi.DragThreshold) return;
 
       _dragging = true;
       // One below int.MaxValue keeps the dragged card above the rest of the board while it moves.

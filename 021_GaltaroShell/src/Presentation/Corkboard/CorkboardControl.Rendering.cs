@@ -111,7 +111,7 @@ namespace Galtaro.Shell.Presentation.Corkboard
         {
             // A width of 0 comes before the control is measured; treating it as wide keeps the
             // board from flipping to the stack and back on start-up.
-            var narrow = e.NewSize.Width > 0 && e.NewSize.Width < 640;
+            var narrow = e.NewSize.Width > 0 && e.NewSize.Width < CorkboardUi.NarrowThreshold;
             // Only a crossing of the 640 threshold rebuilds anything; ordinary resizes within one
             // mode return here.
             if (narrow == _isNarrow)

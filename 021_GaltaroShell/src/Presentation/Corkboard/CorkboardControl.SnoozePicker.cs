@@ -44,7 +44,7 @@ public sealed partial class CorkboardControl : UserControl
             return;
         // The picked day carries only its date; adding 8 hours gives 8 AM of that day, e.g. a pick
         // of the 14th becomes the 14th at 08:00 in the picker's offset.
-        var local = value.Date.AddHours(8.0);
+        var local = value.Date.AddHours(CorkboardMorningHour);
         await SnoozeAsync(card, local);
     }
 

@@ -257,7 +257,7 @@ public sealed partial class CorkboardControl : UserControl
 		SizeChanged += (_, e) =>
 		{
 			if (_templatesLabel is not null)
-				_templatesLabel.Visibility = e.NewSize.Width > 0 && e.NewSize.Width < 640
+				_templatesLabel.Visibility = e.NewSize.Width > 0 && e.NewSize.Width < CorkboardUi.NarrowThreshold
 					? Visibility.Collapsed
 					: Visibility.Visible;
 		};
@@ -311,11 +311,11 @@ public sealed partial class CorkboardControl : UserControl
 	{
 		// "Later today" is offered only before 16:00. Example: at 15:00 it snoozes until 18:00.
 		if (now.Hour < 16) yield return ("Later today", "Later", now.AddHours(3));
-		yield return ("Tomorrow morning", "Tomorrow", now.Date.AddDays(1).AddHours(8));
+		yield return ("Tomorrow morning", "Tomorrow", now.Date.AddDays(1).AddHours(CorkboardMorningHour));
 		// This counts days until the next Monday at 08:00. On a Monday the result is 0, so a full
 		// week is used. Example: on a Wednesday, (1 - 3 + 7) % 7 = 5.
 		var daysUntilMonday = ((int)DayOfWeek.Monday - (int)now.DayOfWeek + 7) % 7;
-		yield return ("Next week", "NextWeek", now.Date.AddDays(daysUntilMonday == 0 ? 7 : daysUntilMonday).AddHours(8));
+		yield return ("Next week", "NextWeek", now.Date.AddDays(daysUntilMonday == 0 ? 7 : daysUntilMonday).AddHours(CorkboardMorningHour));
 	}
 
 	private async Task SnoozeAsync(CorkboardCardDto card, DateTime until)

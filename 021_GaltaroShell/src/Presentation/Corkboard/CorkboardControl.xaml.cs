@@ -186,7 +186,7 @@ public sealed partial class CorkboardControl : UserControl
         var delta = e.GetCurrentPoint(StringCanvas).Position;
         // A move under 5 pixels on both axes from the press point is not a drag yet, so a plain
         // click or double-click on the pin draws no string.
-        if (!_tieMoved && Math.Abs(delta.X - _tieStart.X) < 5 && Math.Abs(delta.Y - _tieStart.Y) < 5)
+        if (!_tieMoved && Math.Abs(delta.X - _tieStart.X) < CorkboardUi.DragThreshold && Math.Abs(delta.Y - _tieStart.Y) < CorkboardUi.DragThreshold)
         {
             return;
         }
