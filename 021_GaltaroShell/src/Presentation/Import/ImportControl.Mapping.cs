@@ -90,7 +90,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
     {
         var batch = _batch!;
         var page = await _client.GaltaroTenant.Import.GetRowsAsync(
-            batch.Id, _parsedShown, 200);
+            batch.Id, _parsedShown, ParsedPageSize);
         foreach (var row in page.Rows)
         {
             // Row 0 is the header row, so the next grid row index equals the current row count.

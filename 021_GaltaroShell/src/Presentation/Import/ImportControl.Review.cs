@@ -226,7 +226,7 @@ public sealed partial class ImportControl : UserControl, IClosableControl
 
             // The offset is the number of rows already listed, so "Show more" fetches the next 200
             // after them. A reset clears the list first, so the fetch starts again at 0.
-            var page = await _client.GaltaroTenant.Import.GetRowsAsync(_batch.Id, _reviewRows.Count, 200, _reviewFilter);
+            var page = await _client.GaltaroTenant.Import.GetRowsAsync(_batch.Id, _reviewRows.Count, ReviewPageSize, _reviewFilter);
             // Once the batch has left Ready, each row is built as an outcome rather than an open
             // decision.
             var decided = _batch.Status != ImportBatchStatusEnum.Ready;
