@@ -261,7 +261,7 @@ public sealed partial class ReportPermissionsControl : UserControl, IClosableCon
 				Content = string.IsNullOrWhiteSpace(report.Group)
 					? report.Name
 					: report.Name + "  (" + report.Group + ")",
-				IsChecked = _subDecisions.TryGetValue(report.ReportCode, out var qq) && qq,
+				IsChecked = _subDecisions.TryGetValue(report.ReportCode, out var subscribed) && subscribed,
 			};
 			var code = report.ReportCode;
 			cb.Checked += (_, _) => SetSubscription(code, true);
