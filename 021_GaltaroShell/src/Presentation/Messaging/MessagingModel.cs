@@ -51,14 +51,13 @@ namespace Galtaro.Shell.Presentation.Messaging
 				// Expansion follows the selection read each time a channel list arrives. Only the
 				// matching channel starts expanded.
 				var selectedChannelId = await _messagingService.SelectedChannel;
-				var xx=channels.Select(ch =>
+				return channels.Select(ch =>
 					new ChannelViewModel(ch)
 					{
 						IsExpanded = ch.Id == selectedChannelId
 					}
 				)
 				.ToImmutableList();
-				return xx;
 			});
 
 		public IListState<ChannelViewModel> Channels => ListState.FromFeed(this,
