@@ -81,12 +81,8 @@ public sealed class WhatsNewDay
         days.AddRange(coming
             .GroupBy(r => r.Release)
             .OrderByDescending(g => g.Key.ReleasedAt)
-            .Select(g =>
-            {
-                // A waiting block has no date, which is what makes it report itself as pending.
-                var day = new WhatsNewDay(null, g.Key, Order(g));
-                return day;
-            }));
+            // A waiting block has no date, which is what makes it report itself as pending.
+            .Select(g => new WhatsNewDay(null, g.Key, Order(g))));
 
         // Rows on the latest local day are grouped by release object, so two builds shipped that
         // day get separate headings.
