@@ -90,9 +90,8 @@ public sealed class SupportChatWindowModel : ISupportConversationHost, INotifyPr
 	public async ValueTask<bool> AttachToLastSent(string fileName, string contentType, byte[] content)
 	{
 		// With no message sent yet, this returns false and never calls the service.
-		var attached = _lastSentMessageId is { } messageId
+		return _lastSentMessageId is { } messageId
 			&& await _support.AttachToMessageAsync(messageId, fileName, contentType, content) is not null;
-		return attached;
 	}
 
 	/// <summary>Topic areas an agent can promote the ticket into.</summary>
