@@ -403,9 +403,9 @@ public sealed partial class NativeSchedulerControl : UserControl
     /// Default name for a role source (other sources are left empty).
     private string ResolveRoleEntityName(int sourceId) => sourceId switch
     {
-        2 => this._currentEntity?.FileAs ?? string.Empty,
-        3 => this._selectedResourceName ?? string.Empty,
-        1 => this._currentUserName ?? string.Empty,
+        SourceActiveEntity => this._currentEntity?.FileAs ?? string.Empty,
+        SourceSelectedResource => this._selectedResourceName ?? string.Empty,
+        SourceCurrentUser => this._currentUserName ?? string.Empty,
         _ => string.Empty
     };
 
@@ -423,7 +423,7 @@ public sealed partial class NativeSchedulerControl : UserControl
         _currentEntity = entity;
         var fileAs = entity?.FileAs ?? string.Empty;
         // Followers track the live current entity…
-        foreach (var role in _newEventRoles!.Where(r => r.SourceId == 2)) role.ResolvedName = fileAs;
+        foreach (var role in _newEventRoles!.Where(r => r.SourceId == SourceActiveEntity)) role.ResolvedName = fileAs;
         // …and the company list is reseeded to the new entity.
         _ = ReseedCompaniesForCurrentEntityAsync(entity);
     }
@@ -471,7 +471,7 @@ public sealed partial class NativeSchedulerControl : UserControl
         // show empty.
         _selectedResourceName = (this.NativeScheduler.SchedulerResources ?? [])
             .FirstOrDefault(r => r.Id is int i && i == rid)?.Name;
-        foreach (var role in _newEventRoles!.Where(r => r.SourceId == 3))
+        foreach (var role in _newEventRoles!.Where(r => r.SourceId == SourceSelectedResource))
             role.ResolvedName = _selectedResourceName ?? string.Empty;
     }
 
