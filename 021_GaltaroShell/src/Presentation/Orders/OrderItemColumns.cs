@@ -98,8 +98,8 @@ internal static class OrderItemColumns
             col.Width = narrow
                 ? (i switch
                 {
-                    0 => new GridLength(1, GridUnitType.Star),
-                    6 => WideWidths[6],
+                    Product => new GridLength(1, GridUnitType.Star),
+                    Ext => WideWidths[Ext],
                     _ => new GridLength(0),
                 })
                 : WideWidths[i];
