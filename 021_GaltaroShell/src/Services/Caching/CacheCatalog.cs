@@ -109,7 +109,7 @@ public static class CacheCatalog
     /// <typeparam name="TDto">The DTO type.</typeparam>
     /// <param name="scope">The scope context (TenantKey, UserName).</param>
     /// <returns>(VersionKey, DataKey, TTLKey) tuple.</returns>
-    [SuppressMessage("Usage", "CA2208:Instantiate argument exceptions correctly", Justification = "This is a static method of a sealed class is only used by generated code with correct arguments")]
+    [SuppressMessage("Usage", "CA2208:Instantiate argument exceptions correctly", Justification = "The exception concerns the type argument TDto, which has no parameter name to give")]
     public static (string VersionKey, string DataKey, string TtlKey) For<TDto>(ScopeContext scope)
     {
         // Lookup uses the short type name only, so the dictionary key must match the class name
