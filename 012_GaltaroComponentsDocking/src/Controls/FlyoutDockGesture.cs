@@ -5,18 +5,17 @@ using Microsoft.UI.Xaml.Media;
 namespace Galtaro.Components.Docking.Controls;
 
 /// <summary>
-/// What should happen when a flyout's point-mode dismissal comes so close, in time
-/// and distance, that it's almost certainly the gesture that's about to dock it.
+/// What a pinned item does while the host is in its narrow width zone.
 /// </summary>
 public enum DockNarrowBehavior
 {
-	/// <summary>Re-pin the flyout in place so the gesture can continue.</summary>
+	/// <summary>Shown over the layout, behind a scrim, instead of docked.</summary>
 	Overlay,
-	/// <summary>Let dismissal proceed normally.</summary>
+	/// <summary>Hidden; opening it shows it as a flyout.</summary>
 	Hide,
-	/// <summary>Keep the flyout pinned open.</summary>
+	/// <summary>Stays docked as in the wide zone.</summary>
 	Keep,
-	/// <summary>Auto-hide the flyout to its edge tab.</summary>
+	/// <summary>Auto-hidden to its edge tab.</summary>
 	AutoHide,
 }
 
