@@ -162,13 +162,13 @@ public sealed partial class EntityBatteryPlansControl : UserControl
         return ValueTask.CompletedTask;
     }
 
-    private void OnCurrentEntityChanged(object @_, Galtaro.Data.Dto.Entities.CurrentEntityDto entity)
+    private void OnCurrentEntityChanged(object sender, Galtaro.Data.Dto.Entities.CurrentEntityDto entity)
     {
         _dispatcher.TryEnqueue(() =>
         {
             // A null entity loads with id 0; the task is discarded, so a load failure is not
             // observed here.
-            @_ = Model.LoadPlansAsync(entity?.Id ?? 0).AsTask();
+            _ = Model.LoadPlansAsync(entity?.Id ?? 0).AsTask();
         });
     }
 
