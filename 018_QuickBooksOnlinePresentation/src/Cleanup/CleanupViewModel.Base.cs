@@ -1,7 +1,0 @@
-using Uno.Extensions.Reactive.Bindings;
-
-namespace QuickBooksOnline.Presentation.Cleanup;
-
-public partial class CleanupViewModel : BindableViewModelBase
-{
-}
