@@ -14,4 +14,4 @@ if [ -f stubs/GaltaroServer/GaltaroServer.csproj ]; then
   trap 'kill $SERVER 2>/dev/null || true' EXIT
   for _ in $(seq 1 60); do curl -sf http://127.0.0.1:5080/health >/dev/null 2>&1 && break; sleep 1; done
 fi
-dotnet run --project 020_GaltaroApp/Galtaro.App.csproj
+dotnet run --project src/Galtaro.App/Galtaro.App.csproj

@@ -126,10 +126,10 @@ public class EntityCardJobTests
     public void The_promotion_dialogs_date_reaches_the_picker_and_comes_back_as_the_picked_day()
     {
         static string ShellFile(string relative, [CallerFilePath] string here = "")
-            => File.ReadAllText(Path.Combine(Path.GetDirectoryName(here)!, "..", "..", "..", "021_GaltaroShell", relative));
-        var key = Regex.Match(ShellFile("src/Presentation/Entity/GeneralInfo/PromotionEditorDialog.xaml"),
+            => File.ReadAllText(Path.Combine(Path.GetDirectoryName(here)!, "..", "..", "..", "src", "Galtaro.Shell", relative));
+        var key = Regex.Match(ShellFile("Presentation/Entity/GeneralInfo/PromotionEditorDialog.xaml"),
             @"x:Name=""DateBox""\s+Date=""\{Binding PromotionDate, Mode=TwoWay, Converter=\{StaticResource (\w+)\}").Groups[1].Value;
-        var type = Regex.Match(ShellFile("src/Themes/GaltaroShellResources.xaml"), $@"<helpers:(\w+) x:Key=""{key}""").Groups[1].Value;
+        var type = Regex.Match(ShellFile("Themes/GaltaroShellResources.xaml"), $@"<helpers:(\w+) x:Key=""{key}""").Groups[1].Value;
         var converter = (IValueConverter)Activator.CreateInstance(typeof(ShortDateConverter).Assembly.GetType("Galtaro.Shell.Helpers." + type)!)!;
 
         var shown = Assert.IsType<DateTimeOffset>(converter.Convert(new DateTime(2026, 11, 12), typeof(DateTimeOffset), null!, ""));
@@ -180,8 +180,8 @@ public class EntityCardJobTests
     public async Task The_add_packing_slip_rows_button_makes_a_slip_under_its_order_that_the_slip_editor_opens()
     {
         static string ShellFile(string relative, [CallerFilePath] string here = "")
-            => File.ReadAllText(Path.Combine(Path.GetDirectoryName(here)!, "..", "..", "..", "021_GaltaroShell", relative));
-        var handler = Regex.Match(ShellFile("src/Presentation/PurchaseOrders/PurchaseOrdersControl.xaml"),
+            => File.ReadAllText(Path.Combine(Path.GetDirectoryName(here)!, "..", "..", "..", "src", "Galtaro.Shell", relative));
+        var handler = Regex.Match(ShellFile("Presentation/PurchaseOrders/PurchaseOrdersControl.xaml"),
             @"x:Key=""AddPackingSlipNodeTemplate"">(?:(?!</DataTemplate>).)*?<Button[^>]*?Click=""(\w+)""", RegexOptions.Singleline).Groups[1].Value;
         Assert.NotNull(typeof(PurchaseOrdersControl).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance));
 

@@ -14,12 +14,12 @@ namespace Galtaro.Tests.Entity;
 public class EntityRecordFaultTests
 {
     private static string ShellFile(string relative, [CallerFilePath] string here = "")
-        => File.ReadAllText(Path.Combine(Path.GetDirectoryName(here)!, "..", "..", "..", "021_GaltaroShell", relative));
+        => File.ReadAllText(Path.Combine(Path.GetDirectoryName(here)!, "..", "..", "..", "src", "Galtaro.Shell", relative));
 
     [Fact]
     public void The_contact_dialogs_note_box_binds_a_property_of_its_view_model()
     {
-        var xaml = ShellFile("src/Presentation/Entity/GeneralInfo/ContactEditorDialog.xaml");
+        var xaml = ShellFile("Presentation/Entity/GeneralInfo/ContactEditorDialog.xaml");
         var path = Regex.Match(xaml, @"x:Name=""NoteBox""[^>]*?Text=""\{Binding (\w+)").Groups[1].Value;
 
         // The dialog's DataContext is the view model; a path it lacks binds nothing and the note is lost.
@@ -29,7 +29,7 @@ public class EntityRecordFaultTests
     [Fact]
     public void The_order_editors_header_links_bind_names_the_order_has()
     {
-        var xaml = ShellFile("src/Presentation/Orders/OrderEditorControl.xaml");
+        var xaml = ShellFile("Presentation/Orders/OrderEditorControl.xaml");
         var paths = Regex.Matches(xaml, @"\{Binding Order\.(Order(?:Type|Term|Category)|AccountingClass|InventoryLocation|TaxCode)\.(\w+)\}")
             .Select(m => (Part: m.Groups[1].Value, Name: m.Groups[2].Value)).ToList();
 
@@ -42,7 +42,7 @@ public class EntityRecordFaultTests
     [Fact]
     public void The_order_editors_header_links_open_the_header_dialog_at_their_field()
     {
-        var xaml = ShellFile("src/Presentation/Orders/OrderEditorControl.xaml");
+        var xaml = ShellFile("Presentation/Orders/OrderEditorControl.xaml");
         var links = Regex.Matches(xaml, @"x:Name=""\w+Link""\s+Tag=""(\w+)""\s+Click=""(\w+)""")
             .Select(m => (Tag: m.Groups[1].Value, Click: m.Groups[2].Value)).ToList();
 
@@ -56,7 +56,7 @@ public class EntityRecordFaultTests
     [Fact]
     public void The_card_on_file_picker_shows_a_property_of_the_cards_it_lists()
     {
-        var xaml = ShellFile("src/Presentation/Shared/CardEntryControl.xaml");
+        var xaml = ShellFile("Presentation/Shared/CardEntryControl.xaml");
         var path = Regex.Match(xaml, @"x:Name=""AccountCombo""[^>]*?DisplayMemberPath=""(\w+)""").Groups[1].Value;
 
         // Add payment's "Card on file" lists PaymentAccountOptionDto rows; a path they lack shows an empty picker.
