@@ -1,5 +1,5 @@
 // Stands in for CommunityToolkit.WinUI.Extensions (not served here): the attached AncestorType / Ancestor properties
-// that Segmented's items panel (014 Themes/Generic.xaml) binds through.
+// that Segmented's items panel (CommunityToolkit.WinUI.Controls.Segmented Themes/Generic.xaml) binds through.
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Media;
 

@@ -1,5 +1,5 @@
 // Stands in for CommunityToolkit.WinUI.Controls.Segmented (not served here): the Segmented control, a ListViewBase
-// whose item containers are SegmentedItem (014). Default style: 014 Themes/Generic.xaml.
+// whose item containers are SegmentedItem (CommunityToolkit.WinUI.Controls.Segmented). Default style: CommunityToolkit.WinUI.Controls.Segmented Themes/Generic.xaml.
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 

@@ -1,6 +1,6 @@
 // Stands in for CommunityToolkit.WinUI.Controls.Segmented (not served here): the members of SegmentedItem. The class
-// is declared in 014 (src/SegmentedItem.TemplateParts.cs); its template is 014's RnsControlTemplate
-// (src/components/Segmented/SegmentedItem.xaml), whose PART_Root this code fills with 014's code-built parts.
+// is declared in CommunityToolkit.WinUI.Controls.Segmented (SegmentedItem.TemplateParts.cs); its template is CommunityToolkit.WinUI.Controls.Segmented's RnsControlTemplate
+// (components/Segmented/SegmentedItem.xaml), whose PART_Root this code fills with CommunityToolkit.WinUI.Controls.Segmented's code-built parts.
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;

@@ -1,5 +1,5 @@
 // Stands in for CommunityToolkit.WinUI.Controls.Segmented (not served here): access to the library's own resource
-// dictionary (014 Themes/Generic.xaml, recovered from the committed generator output).
+// dictionary (CommunityToolkit.WinUI.Controls.Segmented Themes/Generic.xaml, recovered from the committed generator output).
 using Microsoft.UI.Xaml;
 
 namespace CommunityToolkit.WinUI.Controls;
@@ -14,7 +14,7 @@ internal static class SegmentedResources
 
     internal static object? Get(string key) => Dictionary.TryGetValue(key, out var value) ? value : null;
 
-    // 014's template (SegmentedItem.xaml, its ThemeResources) and its code-built states (SegmentedItemSelectedState,
+    // CommunityToolkit.WinUI.Controls.Segmented's template (SegmentedItem.xaml, its ThemeResources) and its code-built states (SegmentedItemSelectedState,
     // SegmentedItemVisualStates) look their brushes up in the application's resources, so the dictionary is merged
     // there once, before the first item is templated.
     internal static void EnsureInApplication()

@@ -1,5 +1,5 @@
 // Stands in for CommunityToolkit.WinUI.Controls.Sizers (not served here): SizerBase, the dragged bar whose template
-// is 009's SizerBase.xaml. It turns pointer drags into OnDragHorizontal/OnDragVertical calls and keeps the template's
+// is CommunityToolkit.WinUI.Controls.Sizers's SizerBase.xaml. It turns pointer drags into OnDragHorizontal/OnDragVertical calls and keeps the template's
 // CommonStates and OrientationStates current.
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;

@@ -1,5 +1,5 @@
 // Stands in for Intuit's QuickBooks Desktop SDK COM interop (Interop.QBFC13, Windows-only, not served):
-// the session manager, request/response and field interfaces that 018 QbdClient.cs and QbdClient.Session.cs call. The real
+// the session manager, request/response and field interfaces that QuickBooksOnline.Presentation QbdClient.cs and QbdClient.Session.cs call. The real
 // component is a COM server installed with QuickBooks; there is none here, so creating a session throws.
 namespace Interop.QBFC13;
 
@@ -48,7 +48,7 @@ public interface IMsgSetRequest
     IInvoiceAdd AppendInvoiceAddRq();
     IBillAdd AppendBillAddRq();
     IReceivePaymentAdd AppendReceivePaymentAddRq();
-    // The list writes, list reads and lookups of 018 QbdClient.Session.cs.
+    // The list writes, list reads and lookups of QuickBooksOnline.Presentation QbdClient.Session.cs.
     IAccountQuery AppendAccountQueryRq();
     IPaymentMethodQuery AppendPaymentMethodQueryRq();
     IClassQuery AppendClassQueryRq();

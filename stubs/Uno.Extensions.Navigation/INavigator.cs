@@ -1,5 +1,5 @@
 // Stands in for the unserved Uno.Extensions.Navigation package: the navigator contract, reduced to the
-// view-model navigation that 021 Events/EventEditorControl.5.xaml.cs asks for.
+// view-model navigation that Galtaro.Shell Events/EventEditorControl.5.xaml.cs asks for.
 namespace Uno.Extensions.Navigation;
 
 public interface INavigator

@@ -97,7 +97,7 @@ public static class ShellCoreServiceCollectionExtensions
         return services;
     }
 
-    /// <summary>Every feature's gates (002's Navigation/*Gates) in one registry.</summary>
+    /// <summary>Every feature's gates (Galtaro.Data.Dto's Navigation/*Gates) in one registry.</summary>
     private static NavigationGateRegistry CreateGateRegistry()
     {
         var gates = new NavigationGateRegistry();

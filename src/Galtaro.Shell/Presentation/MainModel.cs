@@ -185,7 +185,7 @@ public partial record MainModel : IDisposable
     // ---- Time clock ----------------------------------------------------------------------------
 
     /// <summary>
-    /// The tenant's TimeClock capability. The capability list of this build (002's CapabilityEnum)
+    /// The tenant's TimeClock capability. The capability list of this build (Galtaro.Data.Dto's CapabilityEnum)
     /// has no TimeClock member, so it is looked up by name and the clock stays off without it.
     /// </summary>
     private bool HasTimeClock => Enum.TryParse<CapabilityEnum>("TimeClock", out var timeClock) && _capabilities.HasCapability(timeClock);

@@ -17,7 +17,7 @@ using static Galtaro.Tests.GaltaroClientTests;
 
 namespace Galtaro.Tests.Accounting;
 
-// One test a job of the accounting screen (018), each through the screen's own model and the real
+// One test a job of the accounting screen (QuickBooksOnline.Presentation), each through the screen's own model and the real
 // API client against a loopback server answering the quickbooksonline/* routes.
 public class AccountingJobTests
 {

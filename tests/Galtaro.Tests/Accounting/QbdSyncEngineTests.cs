@@ -4,7 +4,7 @@ using QuickBooksOnline.Presentation.QuickBooksDesktop.Qbd;
 
 namespace Galtaro.Tests.Accounting;
 
-// The QuickBooks Desktop sync (018): the engine's rules through its session interface (the mock company
+// The QuickBooks Desktop sync (QuickBooksOnline.Presentation): the engine's rules through its session interface (the mock company
 // file standing where QBFC would), and the guard that keeps it off where QuickBooks Desktop can't run.
 public class QbdSyncEngineTests
 {

@@ -2,7 +2,7 @@ using Galtaro.Components.Cards;
 
 namespace Galtaro.Tests.Components;
 
-// The card docker's saved layout repaired against the cards that exist now (008 CardDockerLayoutRules).
+// The card docker's saved layout repaired against the cards that exist now (Galtaro.Components.Cards CardDockerLayoutRules).
 public class CardDockerLayoutTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using Galtaro.Components.Primitives;
 
 namespace Galtaro.Tests.Components;
 
-// Which page buttons the pager shows (013 PagingControl.BuildPageButtonModel; 0 stands for an ellipsis).
+// Which page buttons the pager shows (Galtaro.Components.Primitives PagingControl.BuildPageButtonModel; 0 stands for an ellipsis).
 public class PagingTests
 {
     [Theory]

@@ -3,7 +3,7 @@ using Galtaro.Components.Scheduler.Rendering;
 
 namespace Galtaro.Tests.Components;
 
-// The week view's side-by-side placement of overlapping appointments (010 EventBlockLayout).
+// The week view's side-by-side placement of overlapping appointments (Galtaro.Components.Scheduler EventBlockLayout).
 public class SchedulerLayoutTests
 {
     private static readonly DateTime Day = new(2026, 12, 16);

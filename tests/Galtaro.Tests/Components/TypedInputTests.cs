@@ -3,7 +3,7 @@ using Galtaro.Components.Primitives;
 
 namespace Galtaro.Tests.Components;
 
-// The typeable date and time boxes of the editors (013 DateInputParser, TimeInputParser).
+// The typeable date and time boxes of the editors (Galtaro.Components.Primitives DateInputParser, TimeInputParser).
 public class TypedInputTests
 {
     private static readonly DateOnly Today = new(2026, 12, 13);

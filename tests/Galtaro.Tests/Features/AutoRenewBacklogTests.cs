@@ -4,7 +4,7 @@ using PetContainment.Presentation.BatteryPlanProcess;
 
 namespace Galtaro.Tests.Features;
 
-// The battery plan run's "due to auto-renew" banner (017 AutoRenewBacklog.From).
+// The battery plan run's "due to auto-renew" banner (PetContainment.Presentation AutoRenewBacklog.From).
 public class AutoRenewBacklogTests
 {
     [Fact]

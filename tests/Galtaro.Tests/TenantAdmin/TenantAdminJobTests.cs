@@ -12,7 +12,7 @@ using Uno.Extensions.Reactive;
 
 namespace Galtaro.Tests.TenantAdmin;
 
-// The jobs of an entity's Tenant Admin section (019), through its models and the real API client against a
+// The jobs of an entity's Tenant Admin section (TenantAdmin.Presentation), through its models and the real API client against a
 // loopback server: the tenant's capabilities and a capability change, the subscription quote, the sandbox,
 // taking the tenant offline, its users and onboarding, and the copy to local.
 public class TenantAdminJobTests

@@ -1,5 +1,5 @@
 // The contract the Users screen (UsersControl, NewUserDialog) works against:
-// UsersModel serves the tenant's own Users blade, 019's TenantAdminUsersModel the tenant-admin one.
+// UsersModel serves the tenant's own Users blade, TenantAdmin.Presentation's TenantAdminUsersModel the tenant-admin one.
 // Its members are the ones both models have and the screen calls; InviteUser and GetCompanies (NewUserDialog)
 // refuse on a model that has no route for them.
 using Galtaro.Data.Dto.Messaging;
