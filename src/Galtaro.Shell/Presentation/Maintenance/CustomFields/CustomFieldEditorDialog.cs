@@ -15,7 +15,7 @@ namespace Galtaro.Shell.Presentation.Maintenance.CustomFields;
 public sealed partial class CustomFieldEditorDialog : ContentDialog
 {
     private static readonly EditorTypeEnum[] _editorTypes =
-        { EditorTypeEnum.Text, EditorTypeEnum.Date, EditorTypeEnum.SpinEdit };
+        { EditorTypeEnum.Text, EditorTypeEnum.Date, EditorTypeEnum.SpinEdit, EditorTypeEnum.Lookup };
 
     private readonly int _id;
     private readonly ObservableCollection<ValueRow> _values = new();
