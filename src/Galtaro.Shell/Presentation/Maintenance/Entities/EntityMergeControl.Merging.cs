@@ -395,6 +395,16 @@ public sealed partial class EntityMergeControl : UserControl, IClosableControl
                 _lastCommitCards.AddRange(_suggestions.Where(s => s.EntityId == m.SourceEntityId));
                 _suggestions.RemoveAll(s => s.EntityId == m.SourceEntityId);
             }
+            // After a partial commit the failed one and those after it stay listed but unticked, so
+            // the refresh below does not take them for a new merge and Undo stays offered for the
+            // ones that went through.
+            if (done.Count > 0)
+            {
+                foreach (var p in previews.Skip(done.Count))
+                {
+                    _ticked.Remove(p.SourceEntityId);
+                }
+            }
             RenderSuggestions();
         }
         else if (done.Count > 0)
