@@ -261,7 +261,7 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
             {
                 combo.SelectedItem = combo.ItemsSource.OfType<Choice>()
                                                       .Where(c => c.Value?.ToString() == $"{item.ReasonId}")
-                                                      .First();
+                                                      .FirstOrDefault();
             }
             else if (combo.Name == "StatusCombo")
             {
