@@ -60,9 +60,11 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
                     .ToHashSet();
 
                 var templates = await _client.GaltaroTenant.MessageTemplate.GetAllTemplatesAsync();
-                // Matching "Sms" ignores case, so "SMS" and "sms" templates are both kept.
+                // Matching "Sms" ignores case, so "SMS" and "sms" templates are both kept; only
+                // templates of a reachable provider are offered.
                 _smsTemplates = templates
                     .Where(t => string.Equals(t.MessageType, "Sms", StringComparison.OrdinalIgnoreCase))
+                    .Where(t => entityProviders.Contains(t.ProviderKey))
                     .OrderBy(t => t.Name).ToList();
             }
             catch
