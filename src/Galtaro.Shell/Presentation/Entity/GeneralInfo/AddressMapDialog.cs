@@ -71,9 +71,8 @@ public sealed class AddressMapDialog : ContentDialog
             map.Layers.Insert(0, OpenStreetMap.CreateTileLayer("GaltaroCRM"));
         }
 
-        // Inserted at index 0 after the tile layer, so the tile layer moves up and the pin layer
-        // ends up in front of it.
-        map.Layers.Insert(0, _pinLayer);
+        // Added after the tile layer; layers draw in list order, so the pin is drawn over the tiles.
+        map.Layers.Add(_pinLayer);
 
         _mapControl = new MapControl { Map = map };
 
