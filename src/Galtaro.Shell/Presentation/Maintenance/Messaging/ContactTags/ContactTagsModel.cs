@@ -36,10 +36,16 @@ public partial record ContactTagsModel
     public async ValueTask LoadAsync(CancellationToken ct = default)
     {
         await IsBusy.SetAsync<bool>(true, ct);
-        var tags = await _client.GaltaroTenant.Entity.ListContactTagsAsync();
-        var result = tags;
-        await _tags.UpdateAsync(_ => result, ct);
-        await IsBusy.SetAsync<bool>(false, ct);
+        try
+        {
+            var tags = await _client.GaltaroTenant.Entity.ListContactTagsAsync();
+            var result = tags;
+            await _tags.UpdateAsync(_ => result, ct);
+        }
+        finally
+        {
+            await IsBusy.SetAsync<bool>(false, ct);
+        }
     }
 
     /// <summary>
@@ -50,30 +56,36 @@ public partial record ContactTagsModel
     public async ValueTask UpsertAsync(ContactTagDto tag, CancellationToken ct = default)
     {
         await IsBusy.SetAsync<bool>(true);
-        // A null result throws before the cache is touched, so the list never holds unsaved input.
-        var updated = await _client.GaltaroTenant.Entity.UpsertContactTagAsync(tag)
-            ?? throw new InvalidOperationException(
-                "UpsertContactTagAsync returned null — refusing to update local cache with unsaved input.");
-        var current = await _tags;
-        // A cache with no value yet counts as an empty list.
-        var mutable = (current ?? Array.Empty<ContactTagDto>()).ToList();
-        // Matching on Id keeps one entry per tag. If Id 5 sits at index 2, it is replaced there
-        // and the order holds. An unseen Id goes to the end.
-        var existing = mutable.FindIndex(t => t.Id == updated.Id);
-        if (existing >= 0)
+        try
         {
-            mutable[existing] = updated;
+            // A null result throws before the cache is touched, so the list never holds unsaved input.
+            var updated = await _client.GaltaroTenant.Entity.UpsertContactTagAsync(tag)
+                ?? throw new InvalidOperationException(
+                    "UpsertContactTagAsync returned null — refusing to update local cache with unsaved input.");
+            var current = await _tags;
+            // A cache with no value yet counts as an empty list.
+            var mutable = (current ?? Array.Empty<ContactTagDto>()).ToList();
+            // Matching on Id keeps one entry per tag. If Id 5 sits at index 2, it is replaced there
+            // and the order holds. An unseen Id goes to the end.
+            var existing = mutable.FindIndex(t => t.Id == updated.Id);
+            if (existing >= 0)
+            {
+                mutable[existing] = updated;
+            }
+            else
+            {
+                // New tag created server-side — append to the cached
+                // feed so the page sees it without a server
+                // round-trip.
+                mutable.Add(updated);
+            }
+            // A new read-only list is published rather than the old one being mutated.
+            await _tags.UpdateAsync(_ => mutable.AsReadOnly());
         }
-        else
+        finally
         {
-            // New tag created server-side — append to the cached
-            // feed so the page sees it without a server
-            // round-trip.
-            mutable.Add(updated);
+            await IsBusy.SetAsync<bool>(false);
         }
-        // A new read-only list is published rather than the old one being mutated.
-        await _tags.UpdateAsync(_ => mutable.AsReadOnly());
-        await IsBusy.SetAsync<bool>(false);
     }
 
     public async ValueTask DeleteAsync(int id, CancellationToken ct = default)
