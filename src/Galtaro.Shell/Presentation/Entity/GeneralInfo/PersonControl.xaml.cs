@@ -6,8 +6,6 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
 public sealed partial class PersonControl : UserControl
 {
-    private const double _mediumBreakpoint = 400;
-
     public PersonControl()
     {
         this.InitializeComponent();
@@ -27,26 +25,27 @@ public sealed partial class PersonControl : UserControl
     }
 
     /// <summary>
-    /// Below 400 px, only the first and last name header columns stay visible;
-    /// the prefix, middle initial, suffix, title and note columns collapse to zero
-    /// width. Driven off the control's own width rather than the host window so the
-    /// panel stays coherent wherever the control is embedded.
+    /// The prefix, middle initial, suffix, title and note header columns drop to zero
+    /// width one step at a time as the width shrinks, by the same PersonColumnLayout
+    /// the rows use, so the header stays over the row cells. Driven off the control's
+    /// own width rather than the host window so the panel stays coherent wherever the
+    /// control is embedded.
     /// </summary>
     private void Control_SizeChanged(object sender, SizeChangedEventArgs e)
         => this.ApplyHeaderResponsive(e.NewSize.Width);
 
     private void ApplyHeaderResponsive(double width)
     {
-        // At exactly 400 px the secondary columns show; below it only first and last name columns
-        // and the trailing 36 px column stay sized.
-        var showSecondary = width >= _mediumBreakpoint;
+        // The header's padding is taken off as the rows take off theirs, so both choose from the
+        // same inner width and the trailing 36 px column stays in view.
+        var cols = PersonColumnLayout.For(PersonColumnLayout.InnerWidth(width, this.HdrBorder.Padding, this.HdrBorder.BorderThickness));
         // These widths must match the XAML ColumnDefinitions, or the header will drift from the
         // rows after the first resize.
-        SetCol(this.HdrPreCol,    this.HdrPre,    showSecondary,  44);
-        SetCol(this.HdrMiCol,     this.HdrMi,     showSecondary,  32);
-        SetCol(this.HdrSufCol,    this.HdrSuf,    showSecondary,  44);
-        SetCol(this.HdrTitleCol,  this.HdrTitle,  showSecondary,  90);
-        SetCol(this.HdrNoteCol,   this.HdrNote,   showSecondary, 120);
+        SetCol(this.HdrPreCol,    this.HdrPre,    cols.Pre,    44);
+        SetCol(this.HdrMiCol,     this.HdrMi,     cols.Mi,     32);
+        SetCol(this.HdrSufCol,    this.HdrSuf,    cols.Suf,    44);
+        SetCol(this.HdrTitleCol,  this.HdrTitle,  cols.Title,  90);
+        SetCol(this.HdrNoteCol,   this.HdrNote,   cols.Note,  120);
     }
 
     private static void SetCol(ColumnDefinition col, FrameworkElement label, bool show, double width)

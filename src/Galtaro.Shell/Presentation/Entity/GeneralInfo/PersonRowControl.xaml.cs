@@ -11,8 +11,6 @@ namespace Galtaro.Shell.Presentation.Entity.GeneralInfo;
 
 public sealed partial class PersonRowControl : UserControl
 {
-    private const double _mediumBreakpoint = 400;
-
     private string? _pressedField;
 
     public PersonRowControl()
@@ -47,18 +45,19 @@ public sealed partial class PersonRowControl : UserControl
     }
 
     /// <summary>
-    /// Below 400 pixels wide only the first name, last name and delete columns remain; the other
-    /// five collapse to zero width.
+    /// The first name, last name and delete columns always remain; the other five collapse to zero
+    /// width one step at a time as the row narrows, by PersonColumnLayout, so the delete column
+    /// stays in view.
     /// </summary>
     private void OnSizeChanged(object sender, SizeChangedEventArgs e)
     {
-        var showMedium = e.NewSize.Width >= _mediumBreakpoint;
+        var cols = PersonColumnLayout.For(PersonColumnLayout.InnerWidth(e.NewSize.Width, RowButton.Padding, RowButton.BorderThickness));
 
-        SetCol(PreColumn, PreCell, showMedium, width: 44);
-        SetCol(MiColumn, MiCell, showMedium, width: 32);
-        SetCol(SufColumn, SufCell, showMedium, width: 44);
-        SetCol(TitleColumn, TitleCell, showMedium, width: 90);
-        SetCol(NoteColumn, NoteCell, showMedium, width: 120);
+        SetCol(PreColumn, PreCell, cols.Pre, width: 44);
+        SetCol(MiColumn, MiCell, cols.Mi, width: 32);
+        SetCol(SufColumn, SufCell, cols.Suf, width: 44);
+        SetCol(TitleColumn, TitleCell, cols.Title, width: 90);
+        SetCol(NoteColumn, NoteCell, cols.Note, width: 120);
     }
 
     private static void SetCol(ColumnDefinition col, FrameworkElement cell, bool show, double width)
