@@ -1,4 +1,5 @@
 using System.Reflection;
+using Galtaro.Api.Client.Infrastructure;
 using Galtaro.Data.Dto.CustomFields.Enums;
 using Galtaro.Data.Dto.Entities;
 using Galtaro.Shell.Presentation.Maintenance.CustomFields;
@@ -7,8 +8,8 @@ using Uno.Extensions.Reactive;
 
 namespace Galtaro.Tests.Maintenance;
 
-// Maintenance edits the earlier tests don't drive: an opt-in tag edited and deleted through its model, and the
-// custom field editor's type choices.
+// Maintenance edits the earlier tests don't drive: an opt-in tag edited and deleted through its model (and a refused
+// save or load), and the custom field editor's type choices.
 [Collection("ServiceLocator")]
 public class MaintenanceEditJobTests
 {
@@ -28,6 +29,30 @@ public class MaintenanceEditJobTests
         await model.DeleteAsync(added.Id);
         Assert.Empty((await model.Tags) ?? []);
         Assert.Empty(records.List("entity/contact-tag"));
+    }
+
+    [Fact]
+    public async Task A_tag_save_or_list_load_the_server_refuses_clears_the_busy_flag()
+    {
+        var listRefused = false;
+        using var server = new GaltaroClientTests.LoopbackServer((request, body) => (request.HttpMethod, request.Url!.AbsolutePath) switch
+        {
+            ("GET", "/entity/contact-tag") when listRefused => (500, """{"message":"The tags could not be read."}"""),
+            ("GET", "/entity/contact-tag") => (200, "[]"),
+            ("POST", "/entity/contact-tag") => (400, """{"message":"A tag of that name already exists."}"""),
+            _ => (404, string.Empty),
+        });
+        var model = new ContactTagsModel(await MaintenanceJobTests.ClientAsync(server));
+        await model.LoadAsync();
+
+        await Assert.ThrowsAsync<GaltaroClientException>(async () =>
+            await model.UpsertAsync(new ContactTagDto { Name = "Monthly Newsletter" }));
+        // The busy flag hides the tag list, so a refused save must clear it as a saved one does.
+        Assert.False(await model.IsBusy);
+
+        listRefused = true;
+        await Assert.ThrowsAsync<GaltaroClientException>(async () => await model.LoadAsync());
+        Assert.False(await model.IsBusy);
     }
 
     [Fact]
