@@ -90,4 +90,31 @@ public class GaltaroClientTests
         Assert.Equal(400, failure.StatusCode);
         Assert.Equal("Section is required", failure.Message);
     }
+    [Fact]
+    public async Task Query_values_with_an_offset_spaces_ampersands_or_plus_signs_reach_the_server_unchanged()
+    {
+        var queries = new List<System.Collections.Specialized.NameValueCollection>();
+        using var server = new LoopbackServer((request, _) =>
+        {
+            lock (queries) queries.Add(request.QueryString);
+            return (200, "[]");
+        });
+
+        var client = new GaltaroClient(NullLogger<GaltaroClient>.Instance, new RestClient(new RestClientOptions(server.BaseUrl)));
+        await client.InitializeAsync("token", "refresh", "acme", "user@example.test");
+        IAuthenticatedWebClient web = client;
+        var at = new DateTimeOffset(2025, 3, 4, 9, 30, 0, TimeSpan.FromHours(2));
+
+        await web.GetAsync<List<string>>("things", new { At = at, Search = "salt & pepper+1" });
+        await web.GetAsync<List<string>>("things", new Dictionary<string, object?> { ["At"] = at, ["Search"] = "salt & pepper+1", ["Tags"] = new[] { "a b", "c&d" } });
+        await web.GetAsync<List<string>>("things", new Dictionary<string, string?> { ["At"] = "2025-03-04T09:30:00.0000000+02:00", ["Search"] = "salt & pepper+1" });
+
+        Assert.Equal(3, queries.Count);
+        foreach (var query in queries)
+        {
+            Assert.Equal("2025-03-04T09:30:00.0000000+02:00", query["At"]);
+            Assert.Equal("salt & pepper+1", query["Search"]);
+        }
+        Assert.Equal("a b,c&d", queries[1]["Tags"]);
+    }
 }

@@ -305,13 +305,13 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
                             if (item != null) list.Add(FormatQueryParameterValue(item));
                         }
                         var joined = string.Join(",", list);
-                        // encode: false adds the text unescaped, so callers must pass
-                        // values that are already valid in a query string.
-                        request.AddQueryParameter(kvp.Key, joined, encode: false);
+                        // The value is escaped here, so callers pass plain text: a "+" in an
+                        // offset or an "&" in a search reaches the server as written.
+                        request.AddQueryParameter(kvp.Key, joined);
                     }
                     else
                     {
-                        request.AddQueryParameter(kvp.Key, FormatQueryParameterValue(kvp.Value), encode: false);
+                        request.AddQueryParameter(kvp.Key, FormatQueryParameterValue(kvp.Value));
                     }
                 }
             }
@@ -321,10 +321,10 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
             foreach (var kvp in stringDictionary)
             {
                 // Null entries are dropped, and the other values are passed through without
-                // formatting or encoding.
+                // formatting, only escaped.
                 if (kvp.Value != null)
                 {
-                    request.AddQueryParameter(kvp.Key, kvp.Value, encode: false);
+                    request.AddQueryParameter(kvp.Key, kvp.Value);
                 }
             }
         }
@@ -345,11 +345,11 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
                             if (item != null) list.Add(FormatQueryParameterValue(item));
                         }
                         var joined = string.Join(",", list);
-                        request.AddQueryParameter(param.Item1, joined, encode: false);
+                        request.AddQueryParameter(param.Item1, joined);
                     }
                     else
                     {
-                        request.AddQueryParameter(param.Item1, FormatQueryParameterValue(param.Item2), encode: false);
+                        request.AddQueryParameter(param.Item1, FormatQueryParameterValue(param.Item2));
                     }
                 }
             }
