@@ -795,11 +795,13 @@ public class CardDockerControl : ContentControl
     {
         // A release without an active resize only clears the box reference.
         if (_resizePanelId == null) { _resizeBox = null; return; }
-        if (sender is Border grip) grip.ReleasePointerCapture(e.Pointer);
+        // The panel id and height are copied before ReleasePointerCapture, because releasing
+        // capture can raise PointerCaptureLost, whose handler clears the resize fields.
         var panelId = _resizePanelId;
         // For example, a start height of 120 dragged down by 35.6 gives 155.6, which is stored as
         // 156.
         var applied = (int)System.Math.Round(_resizeBox?.MinHeight ?? _resizeStartHeight);
+        if (sender is Border grip) grip.ReleasePointerCapture(e.Pointer);
         _resizePanelId = null;
         _resizeBox = null;
         Commit(l =>
