@@ -129,8 +129,8 @@ public sealed partial class PagingControl : Microsoft.UI.Xaml.Controls.UserContr
 	}
 
 	/// <summary>
-	/// Only the indicator and trailing text are kept as fields here; the compact root itself is not
-	/// stored.
+	/// The compact root is kept in PART_CompactRoot, like the inline root, so its visibility can be
+	/// switched against the inline bar.
 	/// </summary>
 	private Border CreateCompactRoot()
 	{
@@ -148,13 +148,15 @@ public sealed partial class PagingControl : Microsoft.UI.Xaml.Controls.UserContr
 
 		_component_8 = new TextBlock();
 
-		return new Border
+		PART_CompactRoot = new Border
 		{
+			Name = "PART_CompactRoot",
 			Child = new StackPanel
 			{
 				Children = { PART_CompactPrev, PART_CompactIndicatorText, pagesScroller, _component_8 },
 			},
 		};
+		return PART_CompactRoot;
 	}
 
 	private static Button CreateNavigationButton(string name, string toolTip, RoutedEventHandler click)
