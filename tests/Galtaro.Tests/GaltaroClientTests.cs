@@ -105,7 +105,7 @@ public class GaltaroClientTests
         IAuthenticatedWebClient web = client;
         var at = new DateTimeOffset(2025, 3, 4, 9, 30, 0, TimeSpan.FromHours(2));
 
-        await web.GetAsync<List<string>>("things", new { At = at, Search = "salt & pepper+1" });
+        await web.GetAsync<List<string>>("things", new { At = at, Search = "salt & pepper+1", Tags = new[] { "a b", "c&d" } });
         await web.GetAsync<List<string>>("things", new Dictionary<string, object?> { ["At"] = at, ["Search"] = "salt & pepper+1", ["Tags"] = new[] { "a b", "c&d" } });
         await web.GetAsync<List<string>>("things", new Dictionary<string, string?> { ["At"] = "2025-03-04T09:30:00.0000000+02:00", ["Search"] = "salt & pepper+1" });
 
@@ -115,6 +115,7 @@ public class GaltaroClientTests
             Assert.Equal("2025-03-04T09:30:00.0000000+02:00", query["At"]);
             Assert.Equal("salt & pepper+1", query["Search"]);
         }
+        Assert.Equal("a b,c&d", queries[0]["Tags"]);
         Assert.Equal("a b,c&d", queries[1]["Tags"]);
     }
 }

@@ -302,12 +302,12 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
                         var list = new List<string>();
                         foreach (var item in enumerable)
                         {
-                            if (item != null) list.Add(FormatQueryParameterValue(item));
+                            if (item != null) list.Add(Uri.EscapeDataString(FormatQueryParameterValue(item)));
                         }
                         var joined = string.Join(",", list);
-                        // The value is escaped here, so callers pass plain text: a "+" in an
-                        // offset or an "&" in a search reaches the server as written.
-                        request.AddQueryParameter(kvp.Key, joined);
+                        // Each item is escaped above and the joining commas are kept as they
+                        // are, so encode: false adds the list without escaping it a second time.
+                        request.AddQueryParameter(kvp.Key, joined, encode: false);
                     }
                     else
                     {
@@ -342,10 +342,10 @@ public class GaltaroClient : IGaltaroClient, IAuthenticatedWebClient
                         var list = new List<string>();
                         foreach (var item in enumerable)
                         {
-                            if (item != null) list.Add(FormatQueryParameterValue(item));
+                            if (item != null) list.Add(Uri.EscapeDataString(FormatQueryParameterValue(item)));
                         }
                         var joined = string.Join(",", list);
-                        request.AddQueryParameter(param.Item1, joined);
+                        request.AddQueryParameter(param.Item1, joined, encode: false);
                     }
                     else
                     {
