@@ -27,6 +27,7 @@ public sealed partial class UsersControl
     private ILogger? _logger;
     private UserDetailDto? _snapshot;
     private bool _isApplyingRender;
+    private int _renderGeneration;
     private int _pendingEntityId;
     private string _pendingEntityName = string.Empty;
     private bool _pendingIsActive;
@@ -198,7 +199,13 @@ public sealed partial class UsersControl
         MasterDetail.SetBusy(true);
         try
         {
+            // A row selected later whose render has already started wins over this slower fetch.
+            var generation = _renderGeneration;
             var detail = await _model.GetDetail(userId);
+            if (generation != _renderGeneration)
+            {
+                return;
+            }
             await RenderAsync(detail);
         }
         catch (Exception ex)
@@ -259,7 +266,13 @@ public sealed partial class UsersControl
             TenantAccessPanel.Visibility = Visibility.Collapsed;
             return;
         }
+        var generation = _renderGeneration;
         var access = await _model.GetTenantAccess(email);
+        // Dropped when another user's render started meanwhile; that render fetches its own.
+        if (generation != _renderGeneration)
+        {
+            return;
+        }
         _tenantAccess = access;
         TenantAccessChips.ItemsSource = access.Tenants;
         TenantAccessSummary.Text = access.Tenants.Count == 1

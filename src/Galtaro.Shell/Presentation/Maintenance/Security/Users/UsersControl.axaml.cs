@@ -28,7 +28,8 @@ public sealed partial class UsersControl : UserControl, IClosableControl
     /// <summary>
     /// Renders one user's detail into the pane. Header fields are set synchronously, then roles,
     /// channels and permissions load over several awaits. Null clears the pane; with no model
-    /// nothing changes at all.
+    /// nothing changes at all. A render overtaken by a newer one stops at its next await, so a
+    /// slow earlier row never overwrites the row selected after it.
     /// </summary>
     private async Task ShowDetail(UserDetailDto? detail)
     {
@@ -46,7 +47,8 @@ public sealed partial class UsersControl : UserControl, IClosableControl
 
         // Raised for the whole render so handlers that fire when controls are set programmatically
         // can tell the changes apart from user edits. The finally clears it even when an await
-        // throws.
+        // throws, but only for the newest render, so an overtaken one leaves it raised.
+        var generation = ++_renderGeneration;
         _isApplyingRender = true;
         try
         {
@@ -120,6 +122,10 @@ public sealed partial class UsersControl : UserControl, IClosableControl
                 .HasCapability(CapabilityEnum.TenantAdministration) == true;
 
             var allRoles = await _model.AllRoles;
+            if (generation != _renderGeneration)
+            {
+                return;
+            }
             // Everything below, including the role-detail fetches, uses this filtered list. Hidden
             // system roles therefore add nothing to the effective permissions shown.
             var roleList = allRoles
@@ -165,6 +171,10 @@ public sealed partial class UsersControl : UserControl, IClosableControl
 
             // A null channel list becomes empty, which collapses the channels section below.
             var channelsSource = await _model.MonitorableChannels ?? Enumerable.Empty<ChannelDto>();
+            if (generation != _renderGeneration)
+            {
+                return;
+            }
 
             // The user's saved monitoring — authoritative from the detail response.
             var monitoredSet = detail.MonitoredChannelIds.ToHashSet();
@@ -211,6 +221,10 @@ public sealed partial class UsersControl : UserControl, IClosableControl
                             return (RoleId: r.Id, Perms: new HashSet<int>());
                         }
                     }).ToList());
+            if (generation != _renderGeneration)
+            {
+                return;
+            }
             foreach (var (roleId, perms) in roleDetails)
             {
                 _rolePerms[roleId] = perms;
@@ -219,6 +233,10 @@ public sealed partial class UsersControl : UserControl, IClosableControl
             // Awaited only after the role map is filled, because the effective-permission
             // recompute needs both the role map and the permission list.
             var allPerms = await permissionsTask;
+            if (generation != _renderGeneration)
+            {
+                return;
+            }
             _allPerms = allPerms;
             RecomputeEffectivePermissions();
             UpdateValidationAndDirty();
@@ -229,7 +247,10 @@ public sealed partial class UsersControl : UserControl, IClosableControl
         }
         finally
         {
-            _isApplyingRender = false;
+            if (generation == _renderGeneration)
+            {
+                _isApplyingRender = false;
+            }
         }
     }
 
