@@ -47,6 +47,8 @@ public sealed partial class SerialSearchAreaControl : UserControl
     private readonly Brush _altRowBrush;
 
     private string? _pendingToken;
+    /// <summary>Ready notices that arrived while the enqueue was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
     private CancellationTokenSource? _timeoutCts;
     private AdvancedSerialSearchResultDto? _result;
 
@@ -156,6 +158,7 @@ public sealed partial class SerialSearchAreaControl : UserControl
         // Disabled so only one search is pending at a time. Every path turns it back on: failed
         // enqueue, ready notice, timeout and reset.
         SearchButton.IsEnabled = false;
+        _earlyNotices.Clear();
 
         try
         {
@@ -172,6 +175,11 @@ public sealed partial class SerialSearchAreaControl : UserControl
 
             _pendingToken = enqueued.Token;
             StartTimeout(_pendingToken);
+            // A quick search can ring before the token came back; its notice is handled now.
+            if (_earlyNotices.Remove(_pendingToken, out AdvancedSearchReadyDto? early))
+            {
+                OnSearchReady(this, early);
+            }
         }
         catch (Exception)
         {
@@ -191,9 +199,14 @@ public sealed partial class SerialSearchAreaControl : UserControl
         {
             // Only the notice for the search still pending is handled. Notices for an earlier
             // search, a second notice for the same token, or one arriving after the timeout
-            // cleared the token are dropped.
+            // cleared the token are dropped. One arriving while the enqueue still awaits its
+            // token is kept, as it may be this search's.
             if (_pendingToken is null || !string.Equals(payload.Token, _pendingToken, StringComparison.Ordinal))
             {
+                if (_pendingToken is null && !SearchButton.IsEnabled && payload.Token is not null)
+                {
+                    _earlyNotices[payload.Token] = payload;
+                }
                 return;   // not ours / already handled / timed out
             }
 
