@@ -265,7 +265,7 @@ public sealed partial class ActionQueuesAdminControl : UserControl, IClosableCon
             }
             else if (combo.Name == "StatusCombo")
             {
-                combo.SelectedValue = new StatusChoice().StatusType;
+                combo.SelectedValue = item.Status;
             }
         }
         
