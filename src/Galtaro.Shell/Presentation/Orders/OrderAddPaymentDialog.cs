@@ -39,6 +39,12 @@ public sealed partial class OrderAddPaymentDialog : ContentDialog
     private bool _editingSendToAccounting;
 
     /// <summary>
+    /// The approved card charge, kept when the order fetch after it fails, so Save fetches the
+    /// order again instead of charging the card a second time.
+    /// </summary>
+    private PaymentProcessResultDto? _approvedCharge;
+
+    /// <summary>
     /// The API's response after the payment was applied. XAML binding updates
     /// re-assign the page's Order on focus changes, which would wipe an
     /// in-place change, so the caller reads this instead.
@@ -313,7 +319,8 @@ public sealed partial class OrderAddPaymentDialog : ContentDialog
         }
         catch (Exception ex)
         {
-            ShowError(ex.Message);
+            ShowError(_approvedCharge is null ? ex.Message
+                : "The card was charged, but the order could not be reloaded: " + ex.Message);
             args.Cancel = true;
         }
         finally
@@ -338,7 +345,7 @@ public sealed partial class OrderAddPaymentDialog : ContentDialog
             return false;
         }
 
-        var result = await _client.GaltaroTenant.Payment.PostPaymentAsync(
+        var result = _approvedCharge ?? await _client.GaltaroTenant.Payment.PostPaymentAsync(
             new PaymentProcessRequestDto
             {
                 CompanyId = _order.CompanyId,
@@ -363,6 +370,7 @@ public sealed partial class OrderAddPaymentDialog : ContentDialog
             return false;
         }
 
+        _approvedCharge = result;
         // The card endpoint returns only the processor result, so the order is fetched again to
         // give the caller current payments and balance.
         UpdatedOrder = await _client.GaltaroTenant.Order.GetOrderAsync(_order.Id);
