@@ -191,9 +191,10 @@ public sealed partial class ProductPickerControl : UserControl
 
         // This runs after the client is resolved, since the key reads the tenant and user from it.
         _persistKey = BuildPersistKey();
-        BuildConfig();
 
         await LoadLookupsAsync();
+        // Built after the lookups, so a first-time default config gets the default tag id.
+        BuildConfig();
 
         // The flag is set only after the lookups, because ApplyCompanyContext needs _singleCompany
         // and _soleCompanyId.
