@@ -177,6 +177,27 @@ public class EntityCardJobTests
     }
 
     [Fact]
+    public async Task A_vendors_grand_total_is_cleared_with_its_list_when_no_vendor_is_open()
+    {
+        using var server = new GaltaroClientTests.LoopbackServer((request, _) => (request.HttpMethod, request.Url!.AbsolutePath) switch
+        {
+            ("GET", "/entity/current/5") => (200, """{"id":5,"fileAs":"Acme Supply Co."}"""),
+            ("GET", "/purchaseorder") => (200, """{"items":[{"id":9001,"total":467.04}],"page":1,"pageSize":50,"totalCount":1,"grandTotal":467.04}"""),
+            _ => (404, string.Empty),
+        });
+        var client = await ClientAsync(server);
+        var record = new CurrentEntityService(client);
+        await record.SetCurrentEntityAsync(5);
+        await using var list = new PurchaseOrdersModel(client, record);
+        Assert.Single((await list.PurchaseOrders)!);
+
+        await record.ResetSessionAsync();
+
+        Assert.Empty((await list.PurchaseOrders)!);
+        Assert.Equal(0m.ToString("C"), await list.GrandTotalDisplay);
+    }
+
+    [Fact]
     public async Task The_add_packing_slip_rows_button_makes_a_slip_under_its_order_that_the_slip_editor_opens()
     {
         static string ShellFile(string relative, [CallerFilePath] string here = "")

@@ -73,6 +73,7 @@ public partial record PurchaseOrdersModel : IAsyncDisposable
             if (vendorId == 0 || pageSize == 0)
             {
                 await TotalCount.SetAsync(0u, ct);
+                await GrandTotalState.SetAsync(0m, ct);
                 return [];
             }
 
