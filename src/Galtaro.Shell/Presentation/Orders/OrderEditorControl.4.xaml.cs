@@ -349,7 +349,7 @@ public sealed partial class OrderEditorControl : Microsoft.UI.Xaml.Controls.User
 
         // A search always starts from page 0 and clears both caches. The whole match set is bound
         // straight to the list, so paging does not apply to search results.
-        var (orders, driversOrders) = await datasource!.SearchDriverOrderEntities(batchSize, OrderSearchBox.Text);
+        (orders, driversOrders) = await datasource!.SearchDriverOrderEntities(batchSize, OrderSearchBox.Text);
 
         SchedulerDrivers = [];
         // Every branch gives orders.Count as text, so the label always shows the number of
