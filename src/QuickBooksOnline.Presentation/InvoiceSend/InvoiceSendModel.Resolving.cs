@@ -112,8 +112,8 @@ public partial record InvoiceSendModel
 		if (allRows == null || allRows.Count == 0)
 			return;
 
-		// A null itemScope means every row. Otherwise only rows whose OrderId is in scope are
-		// touched.
+		// A null itemScope means every row. Otherwise only rows whose ResolveEntityId (the item's
+		// ProductCompanyId) is in scope are touched.
 		IReadOnlyList<TRow> rows = itemScope != null
 			? allRows.Where(r => itemScope.Contains(r.ResolveEntityId)).ToList()
 			: allRows;
