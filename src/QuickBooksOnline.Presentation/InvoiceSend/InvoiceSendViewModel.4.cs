@@ -14,9 +14,9 @@ namespace QuickBooksOnline.Presentation.InvoiceSend
 {
     public partial class InvoiceSendViewModel : global::Uno.Extensions.Reactive.Bindings.BindableViewModelBase
     {
-        public global::Uno.Extensions.Reactive.IAsyncCommand SendInvoices => global::Uno.Extensions.Reactive.Command.Async<object>(async (object reactive_commandParameter, CancellationToken reactive_ct) =>
+        public global::Uno.Extensions.Reactive.IAsyncCommand SendInvoices => global::Uno.Extensions.Reactive.Command.Async(async (global::System.Threading.CancellationToken reactive_ct) =>
         {
-            await model.SaveItemAccountsAsync((System.Collections.Generic.IReadOnlyList<global::QuickBooksOnline.Presentation.Shared.QboItemRow>)reactive_commandParameter, reactive_ct);
+            await model.SendInvoicesAsync(reactive_ct);
         });
 
         public global::Uno.Extensions.Reactive.IAsyncCommand FetchTaxCodes => global::Uno.Extensions.Reactive.Command.Async(async (global::System.Threading.CancellationToken reactive_ct) =>
@@ -24,9 +24,9 @@ namespace QuickBooksOnline.Presentation.InvoiceSend
             await model.ResolveTaxCodesAsync(reactive_ct);
         });
 
-        public global::Uno.Extensions.Reactive.IAsyncCommand SendOne => global::Uno.Extensions.Reactive.Command.Async<object>(async (object reactive_commandParameter, CancellationToken reactive_ct) =>
+        public global::Uno.Extensions.Reactive.IAsyncCommand SendOne => global::Uno.Extensions.Reactive.Command.Async<global::QuickBooksOnline.Presentation.InvoiceSend.InvoiceSendInvoiceRow>(async (global::QuickBooksOnline.Presentation.InvoiceSend.InvoiceSendInvoiceRow reactive_commandParameter, CancellationToken reactive_ct) =>
         {
-            await model.SendOneInvoiceRowAsync((global::QuickBooksOnline.Presentation.InvoiceSend.InvoiceSendInvoiceRow)reactive_commandParameter, reactive_ct);
+            await model.SendOneInvoiceRowAsync(reactive_commandParameter, reactive_ct);
         });
     }
 }
