@@ -51,6 +51,30 @@ public class QbdSyncEngineTests
         Assert.Equal(2, file.Transactions.Count);
     }
 
+    private sealed class CancelOnReport(CancellationTokenSource cts) : IProgress<string>
+    {
+        public void Report(string value) => cts.Cancel();
+    }
+
+    [Fact]
+    public void Sync_cancelled_after_an_invoice_went_in_keeps_its_success_and_fails_only_the_records_not_tried()
+    {
+        var file = new MockQbdFile { Items = ["Install"] };
+        using IQbdSession session = new MockQbdSession(file);
+        using var cts = new CancellationTokenSource();
+
+        // The first progress line (invoice 501 added) cancels the run.
+        var results = QbdSyncEngine.SyncToQuickBooks(session,
+            [Invoice(501, "Jordan Rivera", "Install"), Invoice(502, "Harbor View", "Install")],
+            [], [Payment(7, "Jordan Rivera", 501)],
+            new CancelOnReport(cts), cts.Token);
+
+        Assert.True(results.Single(r => r.Id == 501).Success);
+        Assert.False(results.Single(r => r.Id == 502).Success);
+        Assert.False(results.Single(r => r.Kind == QuickBooksDesktopRecordKindEnum.Payment).Success);
+        Assert.Single(file.Transactions);
+    }
+
     [Fact]
     public async Task Sync_stops_at_the_platform_guard_before_claiming_any_record()
     {

@@ -128,17 +128,18 @@ public static class QbdSyncEngine
                 ? await EnsureCcFeeAccountAsync(client, companyId, claimedPayments, askCcFeeAccount, ct)
                 : null;
 
+            // The wait is not cancelled: a cancel would end it while the thread still adds records.
+            // The work sees the token itself, stops between records and reports each one.
             results = await QbdOps.RunAsync(companyId,
-                (qb, c) => SyncToQuickBooks(qb, invoices, bills, payments, progress, c, feeAccount),
-                ct);
+                (qb, _) => SyncToQuickBooks(qb, invoices, bills, payments, progress, ct, feeAccount));
         }
         catch (Exception ex)
         {
             // Anything failed before/while running: release every claimed record
             // so it isn't stranded in Sending by reporting each as failed.
             progress.Report($"Sync aborted: {ex.Message} — releasing claimed records…");
-            // Every claimed ID is reported as failed, including any that QuickBooks may already
-            // have accepted before the exception, because no per-record results survive an abort.
+            // Every claimed ID is reported as failed. None has been added to QuickBooks: once the
+            // load runs, each record's outcome, cancellation included, is caught and kept as its own row.
             var releaseResults = BuildFailedResults(claimedInvoices, claimedBills, claimedPayments,
                 $"Sync aborted before this record was attempted: {ex.Message}");
             // If this post itself throws, the original exception is replaced and the claimed
@@ -224,13 +225,12 @@ public static class QbdSyncEngine
         // payments are linked.
         foreach (var inv in invoices)
         {
-            // Cancellation is checked only between records and is not caught by the per-record
-            // handler, so it escapes to RunSyncAsync, which then releases every claimed record as
-            // failed.
-            ct.ThrowIfCancellationRequested();
             // Each record fails on its own: one bad invoice is recorded and the loop continues.
+            // Cancellation is checked before each record inside that handler, so the records not
+            // yet tried are reported failed and those already added keep their success.
             try
             {
+                ct.ThrowIfCancellationRequested();
                 qb.EnsureCustomer(inv.CustomerFullName);
                 // Blank item names are skipped; only named items must already exist. Customers are
                 // created on demand, items never are.
@@ -250,9 +250,9 @@ public static class QbdSyncEngine
 
         foreach (var bill in bills)
         {
-            ct.ThrowIfCancellationRequested();
             try
             {
+                ct.ThrowIfCancellationRequested();
                 qb.EnsureVendor(bill.Name);
                 // Item names are NOT auto-created.
                 var missingItem = bill.Details.Select(d => d.ItemFullName).FirstOrDefault(name => !string.IsNullOrEmpty(name) && !qb.ItemExists(name));
@@ -270,9 +270,9 @@ public static class QbdSyncEngine
 
         foreach (var payment in payments)
         {
-            ct.ThrowIfCancellationRequested();
             try
             {
+                ct.ThrowIfCancellationRequested();
                 // Link to the invoice synced just above; the API never saw its QB TxnID.
                 foreach (var d in payment.Details.Where(d => string.IsNullOrEmpty(d.OrderAccountingId)))
                 {
