@@ -131,8 +131,27 @@ public sealed partial class TenantSwitchService
             {
                 _logger.LogError(ex, "Tenant switch to {TenantKey} failed after {Total}ms ({Breakdown}); staying on {Previous}.",
                     target.TenantKey, swapTimer.ElapsedMilliseconds, FormatMarks(phases), previous?.TenantKey ?? "(none)");
-                // A failure here returns with ActiveTenant and the cards unchanged, though the hub
-                // may already be stopped and sessions reset.
+                // A failure here returns with ActiveTenant and the cards unchanged. Once the token
+                // is in hand the hub may be stopped and sessions reset, and once the sessions are
+                // reset the client may be re-seated, so those are put back on the previous tenant.
+                if (previous != null && phases.Count > 0)
+                {
+                    try
+                    {
+                        if (phases.Exists(p => p.Phase == "sessionReset")
+                            && await GetOrMintTenantTokenAsync(previous.TenantKey).ConfigureAwait(false) is { } back)
+                        {
+                            await _client.InitializeAsync(back.Tokens.AuthToken, back.Tokens.RefreshToken,
+                                back.TenantKey, _client.UserName).ConfigureAwait(false);
+                            _services.GetService<IGaltaroAuthenticationService>()?.HydrateSessionGates(back.Tokens.AuthToken);
+                        }
+                        StartWarmup(cache, hub, currentEntity, previous.LastEntityId.GetValueOrDefault(), previous.DisplayName);
+                    }
+                    catch (Exception restoreEx)
+                    {
+                        _logger.LogError(restoreEx, "Restoring {Previous} after the failed switch failed.", previous.TenantKey);
+                    }
+                }
                 Report("Switch failed.", false, null);
                 return false;
             }
