@@ -94,12 +94,13 @@ public sealed partial class EventEditorControl : UserControl, Galtaro.Shell.Serv
 			{
 				if (tb.DataContext is Participant participant && tb.Text is not null)
 				{
-					// Enter only ends the edit when the text differs from FileAs, ignoring case;
-					// matching text leaves the editor open but still marks the key handled.
-					if (!string.Equals(tb.Text, participant.FileAs, StringComparison.OrdinalIgnoreCase))
+					// Enter keeps text that differs from FileAs, a change of case included, on the
+					// participant, then ends the edit either way.
+					if (!string.Equals(tb.Text, participant.FileAs, StringComparison.Ordinal))
 					{
-						CancelNameEdit();
+						participant.FileAs = tb.Text;
 					}
+					CancelNameEdit();
 					e.Handled = true;
 				}
 			}
