@@ -139,9 +139,9 @@ public sealed partial class EventEditorControl : UserControl, Galtaro.Shell.Serv
 	{
 		if (sender is ListView lv && lv.Tag is Participant participant)
 		{
-			// Assumes the list sits directly inside a Button; the cast throws otherwise. The
-			// flyout is hidden even when nothing is selected.
-			FlyoutBase.GetAttachedFlyout((Button)lv.Parent).Hide();
+			// The list sits in the type button's own flyout, not directly inside the button, so
+			// that flyout is hidden, even when nothing is selected.
+			ParticipantTypeImpactButton.Flyout.Hide();
 			if (lv.SelectedItem is EventRole type)
 			{
 				participant.ChangeRole(type);
