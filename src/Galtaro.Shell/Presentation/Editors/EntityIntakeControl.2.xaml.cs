@@ -156,12 +156,15 @@ namespace Galtaro.Shell.Presentation.Editors
             }
 
             AddAt(body, new TextBlock { Text = "Company", Margin = new Thickness(0, 0, 0, 3) }, 0, 0);
-            AddAt(body, new ComboBox
+            ComboBox companyCombo = new ComboBox
             {
                 DisplayMemberPath = "Name",
                 SelectedValuePath = "Id",
                 PlaceholderText = "Select Company",
-            }, 1, 0);
+            };
+            companyCombo.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Path = new PropertyPath("Companies") });
+            companyCombo.SetBinding(ComboBox.SelectedValueProperty, new Binding { Path = new PropertyPath("SelectedCompanyId"), Mode = BindingMode.TwoWay });
+            AddAt(body, companyCombo, 1, 0);
 
             AddAt(body, new TextBlock { Text = "Type*", Margin = new Thickness(0, 8, 0, 3) }, 2, 0);
             AddAt(body, new TextBlock { Text = "Tags", Margin = new Thickness(0, 8, 0, 3) }, 2, 1);
@@ -174,6 +177,8 @@ namespace Galtaro.Shell.Presentation.Editors
                 SelectedValuePath = "Id",
                 PlaceholderText = "Select Entity Type",
             };
+            EntityTypeCombo.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Path = new PropertyPath("EntityTypes") });
+            EntityTypeCombo.SetBinding(ComboBox.SelectedValueProperty, new Binding { Path = new PropertyPath("SelectedEntityTypeId"), Mode = BindingMode.TwoWay });
             AddAt(body, EntityTypeCombo, 3, 0);
 
             ChipPickerControl tagPicker = new ChipPickerControl
