@@ -234,8 +234,9 @@ namespace Galtaro.Shell.Presentation.Editors
 
             // Local tab navigation lets Tab move through the rows and then leave the list, instead
             // of passing over it as one stop.
-            PersonsItems = new ItemsControl { Name = "PersonsItems", TabNavigation = KeyboardNavigationMode.Local };
+            PersonsItems = new ItemsControl { Name = "PersonsItems", TabNavigation = KeyboardNavigationMode.Local, ItemsSource = Persons, ItemTemplate = CreatePersonNameRowTemplate() };
             AddPersonButton = CreateAddButton("AddPersonButton");
+            AddPersonButton.Click += AddPerson_Click;
             // The People card is visible only while IsPerson is true.
             column.Children.Add(CreateListCard("People", header, PersonsItems, AddPersonButton, "IsPerson"));
 
@@ -268,8 +269,9 @@ namespace Galtaro.Shell.Presentation.Editors
                 },
                 "Type", "Contact");
 
-            ContactsItems = new ItemsControl { Name = "ContactsItems", TabNavigation = KeyboardNavigationMode.Local };
+            ContactsItems = new ItemsControl { Name = "ContactsItems", TabNavigation = KeyboardNavigationMode.Local, ItemsSource = Contacts, ItemTemplate = CreateContactRowTemplate() };
             AddContactButton = CreateAddButton("AddContactButton");
+            AddContactButton.Click += AddContact_Click;
             column.Children.Add(CreateListCard("Contacts", contactsHeader, ContactsItems, AddContactButton, "ShowContactsSection"));
 
             Grid promotionsHeader = CreateColumnHeader(
@@ -284,8 +286,9 @@ namespace Galtaro.Shell.Presentation.Editors
 
             // Unlike the other lists, this one is held in no field, so it is reachable only
             // through the card's visual tree.
-            ItemsControl promotionsItems = new ItemsControl { TabNavigation = KeyboardNavigationMode.Local };
+            ItemsControl promotionsItems = new ItemsControl { TabNavigation = KeyboardNavigationMode.Local, ItemsSource = Promotions };
             AddPromotionButton = CreateAddButton("AddPromotionButton");
+            AddPromotionButton.Click += AddPromotion_Click;
             column.Children.Add(CreateListCard("Promotions", promotionsHeader, promotionsItems, AddPromotionButton, "ShowPromotionsSection"));
 
             return column;
