@@ -341,7 +341,7 @@ namespace Galtaro.Shell.Presentation.Editors
             return card;
         }
 
-        private static Border CreateDuplicatesCard()
+        private Border CreateDuplicatesCard()
         {
             // Shows DuplicateCount from the DataContext as the badge in the heading.
             TextBlock countText = new TextBlock { FontWeight = FontWeights.SemiBold };
@@ -360,9 +360,11 @@ namespace Galtaro.Shell.Presentation.Editors
 
             StackPanel content = new StackPanel { Spacing = 8 };
             content.Children.Add(heading);
-            // This text and the instruction below it have no visibility bindings, so both are
-            // always shown.
-            content.Children.Add(new TextBlock { Text = "No potential duplicates found.", TextWrapping = TextWrapping.Wrap });
+            // This text shows only while there are no duplicates; the instruction below it has no
+            // visibility binding, so it is always shown.
+            TextBlock noneText = new TextBlock { Text = "No potential duplicates found.", TextWrapping = TextWrapping.Wrap };
+            noneText.SetBinding(VisibilityProperty, new Binding { Path = new PropertyPath("HasDuplicates"), Converter = BoolToVisibilityConverter, ConverterParameter = "invert" });
+            content.Children.Add(noneText);
             content.Children.Add(new TextBlock
             {
                 Text = "Click one to open it instead — your entries here are discarded. Or keep filling in the form to create a new entity.",
@@ -371,12 +373,16 @@ namespace Galtaro.Shell.Presentation.Editors
             // With selection off and item click on, a click raises ItemClick without leaving a
             // selected item behind. MaxHeight 360 makes a long list scroll inside the card instead
             // of stretching it.
-            content.Children.Add(new ListView
+            ListView duplicatesList = new ListView
             {
                 SelectionMode = ListViewSelectionMode.None,
                 IsItemClickEnabled = true,
                 MaxHeight = 360,
-            });
+                DisplayMemberPath = "FileAs",
+            };
+            duplicatesList.SetBinding(ItemsControl.ItemsSourceProperty, new Binding { Path = new PropertyPath("Duplicates") });
+            duplicatesList.ItemClick += Duplicate_ItemClick;
+            content.Children.Add(duplicatesList);
 
             return new Border
             {
