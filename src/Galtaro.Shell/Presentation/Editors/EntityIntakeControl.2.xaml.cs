@@ -79,6 +79,7 @@ namespace Galtaro.Shell.Presentation.Editors
             CardsGrid.Children.Add(FormColB);
 
             TextBlock messageText = new TextBlock { TextWrapping = TextWrapping.Wrap };
+            messageText.SetBinding(TextBlock.TextProperty, new Binding { Path = new PropertyPath("ErrorMessage") });
             Grid.SetRow(messageText, 3);
             CardsGrid.Children.Add(messageText);
 
@@ -197,6 +198,7 @@ namespace Galtaro.Shell.Presentation.Editors
             AddAt(body, new TextBlock { Text = "Name*", Margin = new Thickness(0, 8, 0, 3) }, 4, 0);
 
             CompanyNameBox = new TextBox { Name = "CompanyNameBox", PlaceholderText = "Enter Name" };
+            CompanyNameBox.SetBinding(TextBox.TextProperty, new Binding { Path = new PropertyPath("Name"), Mode = BindingMode.TwoWay, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
             AddAt(body, CompanyNameBox, 5, 0);
 
             SectionCard card = new SectionCard { Body = body };
