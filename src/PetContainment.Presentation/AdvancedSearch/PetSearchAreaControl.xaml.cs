@@ -26,6 +26,8 @@ public sealed partial class PetSearchAreaControl : UserControl
     private readonly ICacheLookup? _lookup;
     private readonly ICurrentEntityService? _currentEntity;
     private string? _pendingToken;
+    /// <summary>Ready notices that arrived while the enqueue was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
     private CancellationTokenSource? _timeoutCts;
 
     public PetSearchAreaControl()
@@ -94,6 +96,7 @@ public sealed partial class PetSearchAreaControl : UserControl
         ShowStatus("Searching…", busy: true);
         // One search at a time: re-enabled by the ready notice, a failure, the timeout or Clear.
         SearchButton.IsEnabled = false;
+        _earlyNotices.Clear();
         try
         {
             var token = await _client.GaltaroTenant.Search.PostAsync("pet", request);
@@ -104,6 +107,11 @@ public sealed partial class PetSearchAreaControl : UserControl
             }
             _pendingToken = token.Token;
             StartTimeout(_pendingToken);
+            // A quick search can ring before the token came back; its notice is handled now.
+            if (_earlyNotices.Remove(_pendingToken, out AdvancedSearchReadyDto? early))
+            {
+                OnSearchReady(this, early);
+            }
         }
         catch (Exception)
         {
@@ -111,12 +119,19 @@ public sealed partial class PetSearchAreaControl : UserControl
         }
     }
 
-    /// <summary>Hub notices can arrive off the UI thread; only the notice of the pending search is used.</summary>
+    /// <summary>
+    /// Hub notices can arrive off the UI thread; only the notice of the pending search is used, or kept when it
+    /// arrives while the post still awaits its token.
+    /// </summary>
     private void OnSearchReady(object? sender, AdvancedSearchReadyDto payload) =>
         DispatcherQueue?.TryEnqueue(async () =>
         {
             if (_pendingToken is null || !string.Equals(payload.Token, _pendingToken, StringComparison.Ordinal))
             {
+                if (_pendingToken is null && !SearchButton.IsEnabled && payload.Token is not null)
+                {
+                    _earlyNotices[payload.Token] = payload;
+                }
                 return;
             }
 

@@ -56,6 +56,8 @@ public sealed partial class CustomFieldSearchAreaControl : UserControl
     private readonly Brush _altRowBrush;
 
     private string _pendingToken;
+    /// <summary>Ready notices that arrived while the enqueue was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
     private CancellationTokenSource _timeoutCts;
     private AdvancedCustomFieldSearchResultDto _result;
     private bool _suppressPagerRender;
@@ -162,6 +164,7 @@ public sealed partial class CustomFieldSearchAreaControl : UserControl
         ResultsStatus.Text = "Searching…";
         SearchSpinner.IsActive = true;
         SearchButton.IsEnabled = false;
+        _earlyNotices.Clear();
 
         try
         {
@@ -178,6 +181,11 @@ public sealed partial class CustomFieldSearchAreaControl : UserControl
 
             _pendingToken = details.Token;
             StartTimeout(_pendingToken);
+            // A quick search can ring before the token came back; its notice is handled now.
+            if (_earlyNotices.Remove(_pendingToken, out AdvancedSearchReadyDto early))
+            {
+                OnSearchReady(this, early);
+            }
         }
         catch (Exception)
         {
@@ -195,9 +203,14 @@ public sealed partial class CustomFieldSearchAreaControl : UserControl
         {
             // Ignore events for other or stale searches. A null _pendingToken means nothing is
             // waiting, for example after a timeout, Clear, or an earlier matching event. The match
-            // is exact and case-sensitive.
+            // is exact and case-sensitive. An event arriving while the enqueue still awaits its
+            // token is kept, as it may be this search's.
             if (_pendingToken is null || !string.Equals(payload.Token, _pendingToken, StringComparison.Ordinal))
             {
+                if (_pendingToken is null && !SearchButton.IsEnabled && payload.Token is not null)
+                {
+                    _earlyNotices[payload.Token] = payload;
+                }
                 return;
             }
 

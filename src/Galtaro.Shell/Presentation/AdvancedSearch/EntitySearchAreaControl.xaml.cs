@@ -63,6 +63,9 @@ public sealed partial class EntitySearchAreaControl : UserControl
     /// </summary>
     private string? _pendingToken;
 
+    /// <summary>Ready notices that arrived while the post was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
+
     private CancellationTokenSource? _timeoutCts;
 
     /// <summary>
@@ -196,6 +199,7 @@ public sealed partial class EntitySearchAreaControl : UserControl
         ResultsStatus.Text = "Searching…";
         SearchSpinner.IsActive = true;
         SearchButton.IsEnabled = false;
+        _earlyNotices.Clear();
 
         try
         {
@@ -210,6 +214,12 @@ public sealed partial class EntitySearchAreaControl : UserControl
                 // Don't wait forever for a hub notification that may never
                 // come.
                 StartTimeout(_pendingToken);
+
+                // A quick search can ring before the token came back; its notice is handled now.
+                if (_earlyNotices.Remove(_pendingToken, out AdvancedSearchReadyDto? early))
+                {
+                    OnSearchReady(this, early);
+                }
             }
             else
             {
@@ -235,9 +245,14 @@ public sealed partial class EntitySearchAreaControl : UserControl
         DispatcherQueue?.TryEnqueue(DispatcherQueuePriority.Normal, async () =>
         {
             // Ignore notifications for another search, or for one that the
-            // timeout or a newer search has already claimed.
+            // timeout or a newer search has already claimed. One arriving while
+            // the post still awaits its token is kept, as it may be this search's.
             if (_pendingToken is null || !string.Equals(payload.Token, _pendingToken, StringComparison.Ordinal))
             {
+                if (_pendingToken is null && !SearchButton.IsEnabled && payload.Token is not null)
+                {
+                    _earlyNotices[payload.Token] = payload;
+                }
                 return;
             }
 

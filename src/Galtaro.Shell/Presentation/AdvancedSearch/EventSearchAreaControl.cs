@@ -58,6 +58,8 @@ public sealed partial class EventSearchAreaControl : UserControl
     private readonly Brush? _altRowBrush;
 
     private string? _pendingToken;
+    /// <summary>Doorbells that arrived while the enqueue was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
     private CancellationTokenSource? _timeoutCts;
     private AdvancedEventSearchResultDto? _result;
     private bool _suppressPagerRender;
@@ -218,6 +220,7 @@ public sealed partial class EventSearchAreaControl : UserControl
         ResultsStatus.Text = "Searching…";
         SearchSpinner.IsActive = true;
         SearchButton.IsEnabled = false;
+        _earlyNotices.Clear();
 
         try
         {
@@ -236,6 +239,11 @@ public sealed partial class EventSearchAreaControl : UserControl
             // The timer captures this token and only gives up on the search if it is still the
             // pending one.
             StartTimeout(_pendingToken);
+            // A quick search can ring before the token came back; its doorbell is handled now.
+            if (_earlyNotices.Remove(_pendingToken, out AdvancedSearchReadyDto? early))
+            {
+                OnSearchReady(this, early);
+            }
         }
         catch (Exception)
         {
@@ -258,9 +266,14 @@ public sealed partial class EventSearchAreaControl : UserControl
         {
             // Only the doorbell for the search this control is still waiting on is acted on.
             // Doorbells for other tokens, late ones after a timeout, and ones arriving after Clear
-            // are all dropped here.
+            // are all dropped here. One arriving while the enqueue still awaits its token is kept,
+            // as it may be this search's.
             if (_pendingToken is null || !string.Equals(payload.Token, _pendingToken, StringComparison.Ordinal))
             {
+                if (_pendingToken is null && !SearchButton.IsEnabled && payload.Token is not null)
+                {
+                    _earlyNotices[payload.Token] = payload;
+                }
                 return;
             }
 

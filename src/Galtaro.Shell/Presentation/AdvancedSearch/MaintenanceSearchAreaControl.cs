@@ -61,6 +61,8 @@ public sealed partial class MaintenanceSearchAreaControl : UserControl
 
     /// <summary>Token of the in-flight search, so the hub handler can tell ours from any other doorbell ring.</summary>
     private string? _pendingToken;
+    /// <summary>Ready notices that arrived while the enqueue was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
 
     private CancellationTokenSource? _timeoutCts;
 
@@ -201,6 +203,7 @@ public sealed partial class MaintenanceSearchAreaControl : UserControl
         // The button stays disabled until the hub ring, the timeout, a failed start or a clear
         // re-enables it. This keeps one search in flight at a time.
         SearchButton.IsEnabled = false;
+        _earlyNotices.Clear();
 
         try
         {
@@ -218,6 +221,11 @@ public sealed partial class MaintenanceSearchAreaControl : UserControl
             // The completion message is awaited off the hub; the timeout gives up if it never comes.
             _pendingToken = token.Token;
             StartTimeout(_pendingToken);
+            // A quick search can ring before the token came back; its ring is handled now.
+            if (_earlyNotices.Remove(_pendingToken, out AdvancedSearchReadyDto? early))
+            {
+                OnSearchReady(this, early);
+            }
         }
         catch (Exception)
         {
@@ -238,9 +246,14 @@ public sealed partial class MaintenanceSearchAreaControl : UserControl
         // handlers.
         DispatcherQueue?.TryEnqueue(async () =>
         {
-            // Only the search we dispatched counts.
+            // Only the search we dispatched counts. A ring arriving while the enqueue still awaits
+            // its token is kept, as it may be this search's.
             if (_pendingToken == null || !string.Equals(payload.Token, _pendingToken, StringComparison.Ordinal))
             {
+                if (_pendingToken == null && !SearchButton.IsEnabled && payload.Token != null)
+                {
+                    _earlyNotices[payload.Token] = payload;
+                }
                 return;
             }
 

@@ -48,6 +48,8 @@ public sealed partial class OrderSearchAreaControl : UserControl
     private readonly Brush? _altRowBrush;
 
     private string? _pendingToken;
+    /// <summary>Ready notices that arrived while the enqueue was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
     private CancellationTokenSource? _timeoutCts;
     private AdvancedOrderSearchResultDto? _result;
     private bool _suppressPagerRender;
@@ -211,6 +213,7 @@ public sealed partial class OrderSearchAreaControl : UserControl
         // The button stays disabled until a ready notice, a timeout or a failure to start
         // re-enables it, so only one search is in flight per control.
         this.SearchButton.IsEnabled = false;
+        this._earlyNotices.Clear();
 
         try
         {
@@ -231,6 +234,11 @@ public sealed partial class OrderSearchAreaControl : UserControl
             // The timer captures this exact token, so it can only end this search and never a
             // later one.
             this.StartTimeout(this._pendingToken);
+            // A quick search can ring before the token came back; its notice is handled now.
+            if (this._earlyNotices.Remove(this._pendingToken, out AdvancedSearchReadyDto? early))
+            {
+                this.OnSearchReady(this, early);
+            }
         }
         catch
         {
@@ -248,10 +256,15 @@ public sealed partial class OrderSearchAreaControl : UserControl
         this.DispatcherQueue?.TryEnqueue(async () =>
         {
             // Notices for other searches, or ones arriving after a timeout or a new search, are
-            // ignored; Ordinal matches the token exactly, with no culture rules.
+            // ignored; Ordinal matches the token exactly, with no culture rules. One arriving while
+            // the enqueue still awaits its token is kept, as it may be this search's.
             if (this._pendingToken == null ||
                 !string.Equals(payload.Token, this._pendingToken, StringComparison.Ordinal))
             {
+                if (this._pendingToken == null && !this.SearchButton.IsEnabled && payload.Token != null)
+                {
+                    this._earlyNotices[payload.Token] = payload;
+                }
                 return;
             }
 

@@ -58,6 +58,8 @@ public sealed partial class ProductSearchAreaControl : UserControl
     /// only acts when its token matches this one ordinally.
     /// </summary>
     private string? _pendingToken;
+    /// <summary>Ready notices that arrived while the enqueue was still awaiting its token.</summary>
+    private readonly Dictionary<string, AdvancedSearchReadyDto> _earlyNotices = new();
     private CancellationTokenSource? _timeoutCts;
     private AdvancedProductSearchResultDto? _result;
     /// <summary>
@@ -173,6 +175,7 @@ public sealed partial class ProductSearchAreaControl : UserControl
         ResultsStatus.Text = "Searching…";
         SearchSpinner.IsActive = true;
         SearchButton.IsEnabled = false; // re-enabled on Clear, on ready, or on failure
+        _earlyNotices.Clear();
 
         try
         {
@@ -189,6 +192,11 @@ public sealed partial class ProductSearchAreaControl : UserControl
 
             _pendingToken = token.Token;
             StartTimeout(_pendingToken); // wait for the server's doorbell
+            // A quick search can ring before the token came back; its notice is handled now.
+            if (_earlyNotices.Remove(_pendingToken, out AdvancedSearchReadyDto? early))
+            {
+                OnSearchReady(this, early);
+            }
         }
         catch
         {
@@ -206,9 +214,14 @@ public sealed partial class ProductSearchAreaControl : UserControl
         DispatcherQueue?.TryEnqueue(async () =>
         {
             // Notices for cleared or superseded searches, or for tokens that aren't ours, are
-            // ignored.
+            // ignored. One arriving while the enqueue still awaits its token is kept, as it may be
+            // this search's.
             if (_pendingToken is null || !string.Equals(payload.Token, _pendingToken, StringComparison.Ordinal))
             {
+                if (_pendingToken is null && !SearchButton.IsEnabled && payload.Token is not null)
+                {
+                    _earlyNotices[payload.Token] = payload;
+                }
                 return; // stale doorbell; ignore
             }
 
