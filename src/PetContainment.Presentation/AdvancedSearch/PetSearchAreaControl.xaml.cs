@@ -52,6 +52,11 @@ public sealed partial class PetSearchAreaControl : UserControl
             _hub.AdvancedSearchReady -= OnSearchReady;
             _hub.AdvancedSearchReady += OnSearchReady;
         }
+        // A search still pending from before an unmount gets its timeout back, as a notice missed while detached never comes.
+        if (_pendingToken is not null && _timeoutCts is null)
+        {
+            StartTimeout(_pendingToken);
+        }
     }
 
     private void OnDetached(object sender, RoutedEventArgs e)
