@@ -28,6 +28,7 @@ public sealed partial class UsersControl
     private UserDetailDto? _snapshot;
     private bool _isApplyingRender;
     private int _renderGeneration;
+    private int _selectionGeneration;
     private int _pendingEntityId;
     private string _pendingEntityName = string.Empty;
     private bool _pendingIsActive;
@@ -199,10 +200,10 @@ public sealed partial class UsersControl
         MasterDetail.SetBusy(true);
         try
         {
-            // A row selected later whose render has already started wins over this slower fetch.
-            var generation = _renderGeneration;
+            // A row selected later wins over this fetch, whichever of the two answers first.
+            var selection = ++_selectionGeneration;
             var detail = await _model.GetDetail(userId);
-            if (generation != _renderGeneration)
+            if (selection != _selectionGeneration)
             {
                 return;
             }
